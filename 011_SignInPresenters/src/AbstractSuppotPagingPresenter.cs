@@ -1,0 +1,78 @@
+using SignIn.Core.Interface;
+using SignIn.Entity;
+using SignIn.Presenters.ViewInterfaces;
+using SignIn.Common.EventArgs;
+using SignIn.Common;
+
+namespace SignIn.Presenters
+{
+    /// <summary>
+    /// 支持分页的Presenter抽象类
+    /// </summary>
+    /// <typeparam name="T"></typeparam>
+    public abstract class AbstractSuppotPagingPresenter<T> : AbstractPresenterBase<T>
+        where T : EntityObjectBase, new()
+    {
+        protected AbstractSuppotPagingPresenter(IPagedListOperationView<T> view, IModelBase<T> model)
+            : base(view, model)
+        {
+            // The cast succeeds because the constructor only accepts a paged view; the null check
+            // still guards subclasses that replace the view.
+            var currentView = (CurrentView as IPagedListOperationView<T>);
+            if (currentView != null)
+            {
+                // Paging starts at page 1 with 4 records per page, so page 3 asks the model for
+                // records 9 to 12.
+                currentView.PageSize = 4;
+                currentView.CurrentPageIndex = 1;
+                currentView.OnPageMoving += CurrentView_OnPageMoving;
+                currentView.OnSearchConditionChanged += CurrentView_OnSearchConditionChanged;
+            }
+        }
+
+        protected virtual void CurrentView_OnSearchConditionChanged(object sender, SearchConditionChangedEventArgs e)
+        {
+            var currentView = (CurrentView as IPagedListOperationView<T>);
+            if (currentView != null)
+            {
+                // A new search condition always resets to the first page, since the old page index
+                // may be past the end of the new result set.
+                currentView.CurrentPageIndex = 1;
+                PageMoveTo(currentView.CurrentPageIndex);
+            }
+        }
+
+        protected virtual void CurrentView_OnPageMoving(object sender, PageMovingEventArgs e)
+        {
+            PageMoveTo(e.MoveToPageIndex);
+        }
+
+        protected void PageMoveTo(int pageIndex)
+        {
+            var currentView = (CurrentView as IPagedListOperationView<T>);
+            if (currentView != null)
+            {
+                // The query runs on the calling thread; only the assignment to the view goes
+                // through UiInvoke, so this can be called from background work.
+                PagerDto<T> pager = CurrentModel.GetPagerByFilter(currentView.CurrentCondition,
+                        pageIndex,
+                        currentView.PageSize);
+
+                UiInvoke(() =>
+                {
+                    // A null pager shows as zero total and an empty array, so the view never
+                    // receives a null list.
+                    currentView.Total = pager != null ? pager.Total : 0;
+                    currentView.Entites = pager == null
+                        ? new T[0]
+                        : pager.Data;
+                });
+            }
+        }
+
+        protected override void DoInitView(params string[] args)
+        {
+            PageMoveTo(((IPagedListOperationView<T>) CurrentView).CurrentPageIndex);
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System.Reflection;
+using SignIn.Common;
+using SignIn.Core.Interface;
+using SignIn.Entity;
+using SignIn.Framework;
+using SignIn.Presenters.ViewInterfaces;
+
+namespace SignIn.Presenters
+{
+    public class ContainerPresenter : AbstractPresenterBase<AppConfig>
+    {
+        public ContainerPresenter(IContainerView view, IAppConfigModel model) : base(view, model) { }
+        protected override void DoInitView(params string[] args)
+        {
+            IContainerView thisView = (IContainerView)CurrentView;
+            // Shows the entry assembly version, for example v1.2.0.0.
+            thisView.Version = "v" + Assembly.GetEntryAssembly().GetName().Version;
+            thisView.UserName = "";
+
+            // A null filter asks the model for the first stored configuration, which may be none.
+            AppConfig firstEntity = CurrentModel.GetFirstByFilter(null);
+            thisView.CurrentEntity = firstEntity;
+        }
+
+        public void LogoutApp()
+        {
+            IContainerView thisVeiw = (IContainerView) CurrentView;
+            // Deletes the saved configuration, then the local database, so logging out leaves no
+            // stored credentials.
+            CurrentModel.Delete(thisVeiw.CurrentEntity);
+
+            MainHelper.删除本地数据库();
+        }
+        /// <summary>
+        /// 保存现在的配置。
+        /// CurrentEntity强制使用替换的形式，不更新指定的字段。
+        /// </summary>
+        public void SaveCurrrentConfig()
+        {
+            // Creates a configuration when none was loaded, so the first save after login inserts
+            // one.
+            IContainerView thisVeiw = (IContainerView)CurrentView;
+            if (thisVeiw.CurrentEntity == null)
+            {
+                thisVeiw.CurrentEntity = new AppConfig();
+            }
+            
+            thisVeiw.CurrentEntity.ActivedUserId = ApplicationFramework.CurrentUser.UserId;
+            thisVeiw.CurrentEntity.LoginId = ApplicationFramework.CurrentUser.LoginId;
+            thisVeiw.CurrentEntity.LoginPassword = ApplicationFramework.CurrentUser.LoginPassword;
+            thisVeiw.CurrentEntity.AccessToken = ApplicationFramework.CurrentUser.AccessToken;
+            thisVeiw.CurrentEntity.AccessTokenSecret = ApplicationFramework.CurrentUser.AccessTokenSecret;
+            // The active wall id is null when no wall is selected.
+            thisVeiw.CurrentEntity.ActivedWallId = ApplicationFramework.CurrentWall?._id;
+            CurrentModel.AddOrUpdate(thisVeiw.CurrentEntity);
+        }
+
+
+        public void LoadCurrentAppConfigToRuntime()
+        {
+            IAppConfigModel thisModel = (IAppConfigModel)CurrentModel;
+            if (thisModel != null)
+            {
+                AppConfig conf = ((IContainerView)CurrentView).CurrentEntity;
+                thisModel.LoadAppConfigToRuntime(conf);
+            }
+        }
+    }
+}

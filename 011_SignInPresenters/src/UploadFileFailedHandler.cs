@@ -1,0 +1,4 @@
+namespace SignIn.Presenters
+{
+    public delegate void UploadFileFailedHandler();
+}

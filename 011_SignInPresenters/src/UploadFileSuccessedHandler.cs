@@ -1,0 +1,4 @@
+namespace SignIn.Presenters
+{
+    public delegate void UploadFileSuccessedHandler(string sourcePath, string newUrl, object tag);
+}

@@ -1,0 +1,14 @@
+using System.Data.Common;
+
+using SignIn.Entity;
+using SignIn.DataAccess.Interface;
+
+namespace SignIn.DataAccess.NDatabase
+{
+  /// <summary>
+  /// Message Access Implamentation
+  /// </summary>
+  public class DeviceMessageDataAccess : AbstractNDatabaseDao<DeviceMessage>, IDeviceMessageDataAccess
+  {
+  }
+}

@@ -1,0 +1,14 @@
+using SignIn.DataAccess.Interface;
+using SignIn.DataAccess.NDataBase;
+using SignIn.Entity;
+
+namespace SignIn.DataAccess.NDatabase
+{
+    /// <summary>
+    /// Stores CLLoginLog records, and all behaviour is inherited from AbstractNDatabaseDao.
+    /// </summary>
+    public class LoginLogDataAccess : AbstractNDatabaseDao<CLLoginLog>, ILoginLogDataAccess
+    {
+        
+    }
+}

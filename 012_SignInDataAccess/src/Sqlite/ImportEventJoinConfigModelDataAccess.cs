@@ -1,0 +1,14 @@
+namespace SignIn.DataAccess.Sqlite
+{
+  using System.Data.Common;
+
+  using SignIn.DataAccess.Interface;
+  using SignIn.Entity.Import;
+
+  /// <summary>
+  /// SQLite store for import configs, using only the shared base operations.
+  /// </summary>
+  public class ImportEventJoinConfigModelDataAccess : AbstractSqliteDao<ImportConfig>, IImportEventJoinConfigModelDataAccess
+  {
+  }
+}

@@ -1,0 +1,11 @@
+namespace SignIn.Common.Enums
+{
+    public enum FilterLogicType
+    {       
+        /// <summary>
+        /// Starts at 1, so a default 0 matches no named logic type.
+        /// </summary>
+        And = 1,
+        Or = 2
+    }
+}

@@ -1,0 +1,11 @@
+namespace SignIn.Common.Enums
+{
+    public enum OrderByType
+    {
+        /// <summary>
+        /// Asc = 0 is the default of an unset field.
+        /// </summary>
+        Asc = 0,
+        Desc = 1
+    }
+}

@@ -1,0 +1,17 @@
+namespace SignIn.Common.Enums
+{
+    /// <summary>
+    /// 报表类型
+    /// </summary>
+    public enum ReportType
+    {
+        /// <summary>
+        /// Starts at 1, so a default 0 matches no report.
+        /// </summary>
+        SignInReport = 1,
+        ScanLogReport = 2,
+        PrintCardLogReport = 3,
+        SmsEmailReport = 4,
+        ImportLogReport = 5
+    }
+}

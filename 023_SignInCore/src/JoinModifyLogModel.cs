@@ -1,0 +1,86 @@
+using System.Collections.Generic;
+using SignIn.Common;
+using SignIn.Common.Enums;
+using SignIn.Common.Filters;
+using SignIn.Core.Interface;
+using SignIn.DataAccess.Interface;
+using SignIn.Entity;
+using SignIn.Entity.ExpressionInfos;
+using SignIn.Entity.ImportExport;
+using SignIn.Entity.JoinModifyLogs;
+using SignIn.Framework.ApiRestful;
+using SignIn.Framework.HYNet;
+using SignIn.Framework.ServiceVisitors;
+using SignIn.Utils.Custom;
+
+namespace SignIn.Core
+{
+    public class JoinModifyLogModel : AbstractModelBase<JoinModifyLog>, IJoinModifyLogModel
+    {
+        public JoinModifyLogModel()
+            : base(DataAccessInterfaceVisitor.Instance.GetInterface<IJoinModifyLogDataAccess>())
+        {
+        }
+
+        public void ChangeUploadStatus(long id, UploadStatus newStatus)
+        {
+            ((IJoinModifyLogDataAccess)DataAccess).ChangeUploadStatus(id, newStatus);
+        }
+
+        public IList<JoinModifyLog> GetWaitUploadLogs(long eid)
+        {
+            var filters = new List<FilterCondition>();
+            filters.Add(FilterCondition.CreateFilterCondition("EventId", eid, FilterCompareType.Equals, FilterLogicType.And));
+            FilterCondition subFilter = new FilterCondition
+            {
+                LogicType = FilterLogicType.And
+            };
+            subFilter.SubFilterConditions.AddRange(new[]
+                                                   {
+                                                       FilterCondition.CreateFilterCondition("Status",
+                                                                                             UploadStatus.WaitUpload,
+                                                                                             FilterCompareType.Equals),
+                                                       FilterCondition.CreateFilterCondition("Status",
+                                                                                             UploadStatus.
+                                                                                                 NeedReUpdaload,
+                                                                                             FilterCompareType.Equals)
+                                                   });
+            filters.Add(subFilter);
+            var result = GetAllByFilters(filters);
+            return result;
+        }
+
+        public long GetWaitUploadLogsCount(long eid)
+        {
+            var filters = new List<FilterCondition>();
+            filters.Add(FilterCondition.CreateFilterCondition("EventId", eid, FilterCompareType.Equals, FilterLogicType.And));
+            FilterCondition subFilter = new FilterCondition
+            {
+                LogicType = FilterLogicType.And
+            };
+            subFilter.SubFilterConditions.AddRange(new[]
+                                                   {
+                                                       FilterCondition.CreateFilterCondition("Status",
+                                                                                             UploadStatus.WaitUpload,
+                                                                                             FilterCompareType.Equals),
+                                                       FilterCondition.CreateFilterCondition("Status",
+                                                                                             UploadStatus.
+                                                                                                 NeedReUpdaload,
+                                                                                             FilterCompareType.Equals)
+                                                   });
+            filters.Add(subFilter);
+            var result = GetListCountByFilters(filters);
+            return result;
+        }
+
+        /// <summary>
+        /// 上传合并数据日志
+        /// </summary>
+        /// <param name="eid"></param>
+        /// <param name="logs"></param>
+        public void UploadJoinCombinedMoifyLogs(long eid, IList<JoinModifyLog> logs)
+        {
+          
+        }
+    }
+}

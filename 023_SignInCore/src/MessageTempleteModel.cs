@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using SignIn.Common.Filters;
+using SignIn.Core.Interface;
+using SignIn.DataAccess.Interface;
+using SignIn.Entity;
+using SignIn.Framework.ServiceVisitors;
+using SignIn.Utils.Custom;
+
+namespace SignIn.Core
+{
+    public  class MessageTempleteModel:AbstractModelBase<CLSMSTemplate>,IMessageTempleteModel
+    {
+        public MessageTempleteModel()
+            : base(DataAccessInterfaceVisitor.Instance.GetInterface<IMessageTempleteDataAccess>())
+        { 
+        
+        }
+
+        public IList<CLSMSTemplate> GetUserMessageTemplates(long userId)
+        {
+            FilterCondition filter = FilterCondition.CreateFilterCondition("UserId", userId, FilterCompareType.Equals);
+            return GetAllByFilter(filter);
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SignIn.Common;
+using SignIn.Common.Filters;
+using SignIn.Core.Interface;
+using SignIn.DataAccess.Interface;
+using SignIn.Framework.ServiceVisitors;
+using SignIn.Entity;
+
+namespace SignIn.Core
+{
+    public class UserModel : AbstractModelBase<CLUser>, IUserModel
+    {
+        private readonly Guid _id;
+
+        public UserModel():base(DataAccessInterfaceVisitor.Instance.GetInterface<IUserDataAccess>())
+        {
+            this._id = Guid.NewGuid();
+        }
+
+        public CLUser RefreshCurrentUser(CLUser user)
+        {
+            return null;
+        }
+
+        public CLUser GetUser(CLUser user)
+        {
+            if (user != null)
+            {
+                user = BusinessInterfaceVisitor.GetInterface<IUserModel>().RefreshCurrentUser(user);
+            }
+
+            return user;
+        }
+
+        public override void Clear()
+        {
+            this.DataAccess.Clear();
+        }
+
+        public CLUser GetUserByLoginIdAndPassword(string userName, string password)
+        {
+            IList<FilterCondition> filters = new List<FilterCondition>()
+            {
+                new FilterCondition{CompareType=Common.Enums.FilterCompareType.Equal, IsExtendField=false, KeyName="Email", Value=userName, LogicType= Common.Enums.FilterLogicType.OR},
+                new FilterCondition{CompareType=Common.Enums.FilterCompareType.Equal, IsExtendField=false, KeyName="Mobile", Value=userName, LogicType= Common.Enums.FilterLogicType.OR}
+            };
+            var res = this.GetPagerByFilters(filters, 1, 10);
+            if (res != null && res.Data != null && res.Data.Count > 0)
+            {
+                return res.Data.FirstOrDefault(t => t.Password == password);
+            }
+            return null;
+        }
+
+        public CLUser GetUserByLoginIdAndPassword(string userName, string password, out string errMessage)
+        {
+            errMessage = "";
+            IList<FilterCondition> filters = new List<FilterCondition>()
+            {
+                new FilterCondition{CompareType=Common.Enums.FilterCompareType.Equal, IsExtendField=false, KeyName="Email", Value=userName, LogicType= Common.Enums.FilterLogicType.OR},
+                new FilterCondition{CompareType=Common.Enums.FilterCompareType.Equal, IsExtendField=false, KeyName="Mobile", Value=userName, LogicType= Common.Enums.FilterLogicType.OR}
+            };
+            var res = this.GetPagerByFilters(filters, 1, 10);
+            if (res != null && res.Data != null && res.Data.Count > 0)
+            {
+                var userT = res.Data.FirstOrDefault(t => t.Password == password);
+                if (userT == null&&ApplicationFramework.IsLocalModel)
+                {
+                    errMessage = "密码错误，请检查输入的登录密码！";
+                }
+                return userT;
+            }
+            return null;
+        }
+    }
+}

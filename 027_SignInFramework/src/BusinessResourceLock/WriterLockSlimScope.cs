@@ -1,0 +1,35 @@
+using System;
+using System.Threading;
+
+namespace SignIn.Framework.BusinessResourceLock
+{
+    /// <summary>
+    /// Same pattern over ReaderWriterLockSlim: it enters the write lock when built and calls
+    /// ExitWriteLock on Dispose.
+    /// </summary>
+    public class WriterLockSlimScope : IDisposable
+    {
+        private ReaderWriterLockSlim _locker;
+
+        private WriterLockSlimScope(ReaderWriterLockSlim locker)
+        {
+            this._locker = locker;
+        }
+        public WriterLockSlimScope(ReaderWriterLockSlim locker, int millisecondsTimeout)
+            : this(locker)
+        {
+            // -1 waits without limit, and 0 makes a single attempt.
+            this._locker.TryEnterWriteLock(millisecondsTimeout);
+        }
+
+        public WriterLockSlimScope(ReaderWriterLockSlim locker, TimeSpan timeout)
+            : this(locker)
+        {
+            this._locker.TryEnterWriteLock(timeout);
+        }
+        public void Dispose()
+        {
+            this._locker.ExitWriteLock();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace SignIn.Framework.Helper
+{
+    /// <summary>
+    /// Has no members; the request helpers are in HttpHelper.
+    /// </summary>
+    public class HttpRequestHelper
+    {
+    }
+}

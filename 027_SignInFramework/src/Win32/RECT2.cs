@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SignIn.Framework.Win32
+{
+    /// <summary>
+    /// Wraps one native pointer for interop.
+    /// </summary>
+    public struct RECT2
+    {
+        [MarshalAs(UnmanagedType.LPStr)]
+        public IntPtr Data;
+    }
+}

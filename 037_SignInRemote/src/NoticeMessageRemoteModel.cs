@@ -1,0 +1,29 @@
+using Newtonsoft.Json;
+using SignIn.Entity;
+using SignIn.Framework;
+using SignIn.Framework.Helper;
+using SignIn.Framework.Model;
+using SignIn.Remote.Interface;
+using System;
+using System.Collections.Generic;
+
+namespace SignIn.Remote
+{
+    public class NoticeMessageRemoteModel : BaseRemoteModel<CLNoticeMessage>, INoticeMessageRemoteModel
+    {
+        protected override string SaveUrl
+        {
+            get { throw new System.NotSupportedException(); }
+        }
+
+        public IList<CLNoticeMessage> RefreshEventSendLogs(long eventId)
+        {
+            var paras = new KeyValuePair<string, string>[]{new KeyValuePair<string,string>("eid", eventId.ToString()),
+                new KeyValuePair<string,string>("gzip", "true"),new KeyValuePair<string, string>("type", "msglist")};
+            var response = HttpHelper.GetUrlContent(SignIn.Framework.OAuth.OAuthBase.BuildServiceCallUri(SignIn.Framework.OAuth.OAuthBase.BuildUri("/event/GetCommonDataHandler.ashx"), Common.Enums.HttpMethod.GET,
+                ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, paras));
+
+            return JsonConvert.DeserializeObject<List<CLNoticeMessage>>(response);
+        }
+    }
+}

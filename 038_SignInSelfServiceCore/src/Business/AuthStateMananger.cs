@@ -1,0 +1,96 @@
+using SignIn.Entity.SelfServiceMachine;
+using SignIn.Framework.Resource;
+using SignIn.SelfService.Core.Exceptions;
+using SignIn.SelfService.Core.Remote;
+using System;
+
+namespace SignIn.SelfService.Core.Business
+{
+    public class AuthStateMananger
+    {
+        private const string AuthStateConfigFileName = "config.xml";
+
+        private readonly AuthRemoteModel _authRemoteModel;
+
+        public SelfMachineUseAuthorizationInfo AuthorizationInfo { get; private set; }
+
+        public AuthStateMananger(string authCode = "")
+        {
+            StartupAuthCode = authCode;
+            _authRemoteModel = new AuthRemoteModel();
+        }
+
+        public AuthStateMananger(Entity.AppConfig authAppConfig)
+        {
+            AuthAppConfig = authAppConfig;
+        }
+
+        public string StartupAuthCode { get; private set; }
+
+        public void Login(string authCode, string machineCode)
+        {
+            // A second Login is refused until Clear sets AuthorizationInfo back to null; Logout
+            // alone does not reset it.
+            if (AuthorizationInfo != null)
+                throw new InvalidOperationException(SR.GetResource("请先退出，不允许重复登录！"));
+
+            if (string.IsNullOrEmpty(authCode))
+                throw new InvalidAuthCodeException(authCode, "无效的授权码！");
+
+            AuthorizationInfo = SignInServiceApiHelper.Default.DoLogin(authCode, machineCode);
+
+            // The result is stored before this check, so after an expired-code exception
+            // AuthorizationInfo stays set and NeedLogin reports false until Clear runs. A null
+            // LimitEndTime means no end time is enforced.
+            if (AuthorizationInfo.LimitEndTime != null && AuthorizationInfo.LimitEndTime < DateTime.Now)
+                throw new InvalidOperationException(SR.GetResource("授权码已过期！"));
+        }
+
+        private void CheckAuthIsInvalided()
+        {
+        }
+
+        /// <summary>
+        /// Replaces the authorization without the empty-code or expiry checks that Login applies.
+        /// </summary>
+        public void ChangeAuthorizationInfo(SelfMachineUseAuthorizationInfo authorizationInfo)
+        {
+            this.AuthorizationInfo = authorizationInfo;
+        }
+
+        /// <summary>
+        /// Reads AuthorizationInfo.Code, so this needs a prior successful Login or
+        /// ChangeAuthorizationInfo.
+        /// </summary>
+        public void Logout()
+        {
+            _authRemoteModel.Logout(AuthorizationInfo.Code);
+        }
+
+        public void Clear()
+        {
+            AuthorizationInfo = null;
+        }
+
+        /// <summary>
+        /// True only while no authorization is held.
+        /// </summary>
+        public bool NeedLogin
+        {
+            get
+            {
+                return AuthorizationInfo == null;
+            }
+        }
+
+        public bool NeedMaintainTempalte
+        {
+            get
+            {
+                return AuthorizationInfo == null;
+            }
+        }
+
+        public Entity.AppConfig AuthAppConfig { get; private set; }
+    }
+}

@@ -1,0 +1,16 @@
+using SignIn.Framework.Builtin;
+using SignIn.Framework.Builtin.PrintTicket;
+
+namespace SignIn.SelfService.Core.Business.PrintTicket
+{
+    /// <summary>
+    /// Holds no members; constructing it has no effect beyond allocation.
+    /// </summary>
+    public class PrintTicketTaskLogRecorder
+    {
+        public PrintTicketTaskLogRecorder()
+        {
+
+        }
+    }
+}

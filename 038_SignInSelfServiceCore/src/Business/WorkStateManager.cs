@@ -1,0 +1,17 @@
+using SignIn.Framework.Resource;
+using SignIn.Entity;
+using SignIn.Common.Helper;
+
+namespace SignIn.SelfService.Core.Business
+{
+    /// <summary>
+    /// Holds no members; constructing it has no effect beyond allocation.
+    /// </summary>
+    public class WorkStateManager
+    {
+        public WorkStateManager()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.ServiceModel;
+
+namespace SignIn.SelfService.LocalServices
+{
+    public class LocalWebServiceHost
+    {
+        public static readonly LocalWebServiceHost Instance = new LocalWebServiceHost();
+
+        private readonly ServiceHost _serviceHost;
+
+        private LocalWebServiceHost()
+        {
+            _serviceHost = new ServiceHost(typeof(DataServices));
+        }
+
+        public void StartLanService()
+        {
+            try
+            {
+                if (_serviceHost.State == CommunicationState.Opening ||
+                    _serviceHost.State == CommunicationState.Opened)
+                {
+                    return;
+                }
+
+                _serviceHost.Open();
+            }
+            catch (Exception ex)
+            {
+                Common.Logger.Error<LocalWebServiceHost>(ex);
+            }
+        }
+
+        public void StopLanService()
+        {
+            if (_serviceHost.State == CommunicationState.Closing ||
+                _serviceHost.State == CommunicationState.Closed)
+            {
+                return;
+            }
+            _serviceHost.Close();
+        }
+
+        public CommunicationState LanServiceState => _serviceHost.State;
+
+        public string LanServiceBaseAddress
+        {
+            get
+            {
+                if (_serviceHost.BaseAddresses.Count <= 0)
+                {
+                    return "";
+                }
+
+                var host = _serviceHost.BaseAddresses[0];
+                return $"{host.AbsoluteUri}";
+            }
+        }
+    }
+}
