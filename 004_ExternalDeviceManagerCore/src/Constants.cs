@@ -48,6 +48,20 @@ namespace ExternalDeviceManager.Core
         /// </summary>
         WingGate=8,
 
+        /// <summary>
+        /// 读卡器
+        /// </summary>
+        CardReader = 9,
+
+        // Names the readers use for the types above.
+        Rfid = RfidReader,
+        CardInfoReader = IdCardReader,
+        RfidChannelReader = RfidChannel,
+        Carpet = CarpetReader,
+        InspiryQrcodeReader = QrcodeReader,
+        NedapRenosRfidReader = CeilingRfidChannel,
+        RollerGateReader = RollerGate,
+        RollerGateTcpReader = RollerGate,
     }
 
     /// <summary>
@@ -75,6 +89,8 @@ namespace ExternalDeviceManager.Core
                     return "滚轴闸机";
                 case DeviceType.WingGate:
                     return "翼门闸机";
+                case DeviceType.CardReader:
+                    return "读卡器";
                 default:
                     // Any unlisted value gives an empty name, not an exception.
                     return "";
@@ -130,5 +146,13 @@ namespace ExternalDeviceManager.Core
         /// 已连接，但外部设备接体出现异常
         /// </summary>
         Broken = 2,
+
+        // Names the readers use for the states above.
+        None = Disconnected,
+        Stop = Disconnected,
+        Ready = Connected,
+        DriveConnectionSucceed = Connected,
+        Error = Broken,
+        DriveConnectionException = Broken,
     }
 }

@@ -24,6 +24,7 @@ namespace ExternalDeviceManager.Core
             // Subscribes to application exit so the worker is cancelled and the remaining lines
             // are written out.
             Application.ApplicationExit += Application_ApplicationExit;
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             _writer = new StreamWriter(path, true);
             _writeWorker.WorkerSupportsCancellation = true;
             _writeWorker.DoWork += _writeWorker_DoWork;

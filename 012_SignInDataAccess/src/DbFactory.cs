@@ -17,15 +17,17 @@ namespace SignIn.DataAccess
 
         /// <summary>
         /// The folder name carries the entity version with its dots removed, so a version change
-        /// points every type at a new set of files.
+        /// points every type at a new set of files (one folder, whatever the platform's separator).
         /// </summary>
-        public static readonly string DbNameFormater = "Db" + EntityObjectBase.EntityVersion.ToString().Replace(".", "") + "\\_31Qd{0}.db";
+        public static readonly string DbNameFormater = "Db" + EntityObjectBase.EntityVersion.ToString().Replace(".", "") + Path.DirectorySeparatorChar + "_31Qd{0}.db";
 
         public static string GetDbName(string typename)
         {
             // Only the last segment of the type name is used, so two types with the same short
             // name in different namespaces share one file.
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, string.Format(DbNameFormater, typename.Split('.').LastOrDefault()));
+            var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, string.Format(DbNameFormater, typename.Split('.').LastOrDefault()));
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            return path;
         }
 
         /// <summary>

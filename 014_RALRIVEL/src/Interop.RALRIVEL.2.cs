@@ -105,6 +105,16 @@ namespace RALRIVEL
         int GetConDateTimeX([In()] int CSock);
         [DispId(215)]
         int SetConDateTimeX([In()] int CSock, [In()] int Dt);
+        [DispId(-518)]
+        string Caption { get; set; }
+        [DispId(-501)]
+        uint Color { get; set; }
+        [DispId(-514)]
+        bool Enabled { get; set; }
+        [DispId(216)]
+        bool Visible { get; set; }
+        [DispId(219)]
+        int VisibleDockClientCount { get; }
         [DispId(217)]
         int GetConSoftVerX([In()] int CSock);
         [DispId(218)]

@@ -675,5 +675,29 @@ namespace RALRIVEL {
                         [System.Runtime.InteropServices.In()] byte secxh, 
                         [System.Runtime.InteropServices.In()] int WData, 
                         [System.Runtime.InteropServices.In()] byte WCou);
+
+        [System.Runtime.InteropServices.DispId(-518)]
+        public extern virtual string Caption { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId(-501)]
+        public extern virtual uint Color { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId(-514)]
+        public extern virtual bool Enabled { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId(216)]
+        public extern virtual bool Visible { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId(219)]
+        public extern virtual int VisibleDockClientCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        public extern virtual event IFSYACS32XEvents_OnClickEventHandler OnClick;
+        public extern virtual event IFSYACS32XEvents_OnSYACSConnectEventHandler OnSYACSConnect;
+        public extern virtual event IFSYACS32XEvents_OnSYACSDisConnectEventHandler OnSYACSDisConnect;
+        public extern virtual event IFSYACS32XEvents_OnSYACSUpRecordEventHandler OnSYACSUpRecord;
+        public extern virtual event IFSYACS32XEvents_OnSYACSUpComEventHandler OnSYACSUpCom;
+        public extern virtual event IFSYACS32XEvents_OnSYACSOtherCMDEventHandler OnSYACSOtherCMD;
+        public extern virtual event IFSYACS32XEvents_OnSYACSUpSignEventHandler OnSYACSUpSign;
+        public extern virtual event IFSYACS32XEvents_OnSYACSWriteSecEventHandler OnSYACSWriteSec;
     }
 }

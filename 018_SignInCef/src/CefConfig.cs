@@ -4,6 +4,8 @@ using CefSharp;
 
 namespace SignIn.Cef
 {
+    using Cef = CefSharp.Cef;
+
     /// <summary>
     ///     特定的CEF配置设置。
     /// </summary>

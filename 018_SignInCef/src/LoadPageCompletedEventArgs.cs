@@ -5,7 +5,7 @@ namespace SignIn.Cef
     /// <summary>
     /// Carries the address of a page whose load has finished.
     /// </summary>
-    public class LoadPageCompletedEventArgs : EventArgs
+    public class LoadPageCompletedEventArgs : System.EventArgs
     {
         public LoadPageCompletedEventArgs(string url)
         {

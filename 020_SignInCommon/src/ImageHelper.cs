@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -71,6 +72,71 @@ namespace SignIn.Common
             catch (Exception)
             {
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// Loads an image into memory and lets go of the file at once, so the file can be replaced or
+        /// deleted while the image is in use.
+        /// </summary>
+        public static Image LoadImageFromFileByReadOnly(string path)
+        {
+            using (var stream = new MemoryStream(File.ReadAllBytes(path)))
+            using (var image = Image.FromStream(stream))
+            {
+                return new Bitmap(image);
+            }
+        }
+
+        /// <summary>
+        /// Like LoadImageFromFileByReadOnly, but a missing or unreadable file gives false and a null
+        /// image instead of an exception.
+        /// </summary>
+        public static bool SafeLoadImage(string path, out Image image)
+        {
+            image = null;
+            try
+            {
+                if (string.IsNullOrEmpty(path) || !File.Exists(path))
+                {
+                    return false;
+                }
+                image = LoadImageFromFileByReadOnly(path);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// The part of the image inside the given rectangle, clipped to the image; null when nothing
+        /// of it lies inside.
+        /// </summary>
+        public static Image Cut(Image source, int x, int y, int width, int height)
+        {
+            var area = Rectangle.Intersect(new Rectangle(x, y, width, height), new Rectangle(0, 0, source.Width, source.Height));
+            if (area.Width <= 0 || area.Height <= 0)
+            {
+                return null;
+            }
+            var result = new Bitmap(area.Width, area.Height);
+            using (var g = Graphics.FromImage(result))
+            {
+                g.DrawImage(source, new Rectangle(0, 0, area.Width, area.Height), area, GraphicsUnit.Pixel);
+            }
+            return result;
+        }
+
+        /// <summary>The image encoded as JPEG.</summary>
+        public static byte[] BitMapToBytes(Image image)
+        {
+            using (var stream = new MemoryStream())
+            {
+                image.Save(stream, ImageFormat.Jpeg);
+                return stream.ToArray();
             }
         }
     }

@@ -68,7 +68,9 @@ namespace SignIn.Entity
             /// <summary>
             /// 离线
             /// </summary>
-            Offline=2
+            Offline=2,
+            // Names the other parts use for these values.
+            Running = Online,
         }
 
         public enum DeviceType

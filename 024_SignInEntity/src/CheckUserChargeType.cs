@@ -52,7 +52,10 @@ namespace SignIn.Entity
         /// The only non-zero code is negative: -10.
         /// </summary>
         默认 = 0,
-        畅想包数量不足 = -10
+        畅想包数量不足 = -10,
+        // Names the other parts use for these values.
+        Normal = 默认,
+        CanSignInJoinsCounterOverLimited = 畅想包数量不足,
     }
 
     /// <summary>
@@ -66,6 +69,16 @@ namespace SignIn.Entity
         None = 0x0,
         In = 0x1,
         Out = 0x2,
+        // Names the other parts use for these values.
+        Default = None,
+        NoDirection = None,
+        SignIn = None,
+        Sign = None,
+        InDirection = In,
+        OutDirection = Out,
+        Leave = Out,
+        Exit = Out,
+        OUT = Out,
     }
 
     /// <summary>
@@ -91,6 +104,13 @@ namespace SignIn.Entity
         /// renumbering.
         /// </summary>
         SelectSignIn = 5,
+        // Names the other parts use for these values.
+        Automatic = AutoSignIn,
+        Auto = AutoSignIn,
+        Card = OnLineSignIn,
+        Online = OnLineSignIn,
+        Client = OffLineSignIn,
+        Local = OffLineSignIn,
     }
 
 
@@ -125,7 +145,14 @@ namespace SignIn.Entity
         /// <summary>
         /// 打印失败
         /// </summary>
-        打印失败 = 0x20
+        打印失败 = 0x20,
+        // Names the other parts use for these values.
+        Wait = 等待打印,
+        Process = 正在打印,
+        Completed = 打印成功,
+        打印完成 = 打印成功,
+        Error = 打印失败,
+        Failure = 打印失败,
     }
 
     /// <summary>
@@ -146,6 +173,9 @@ namespace SignIn.Entity
         NotAllow = 0x3,
 
         UpperLimit = 0x4,
+        // Names the other parts use for these values.
+        SpotReachedMaxScanCount = UpperLimit,
+        PeopleReachedMaxCount = UpperLimit,
     }
 
     /// <summary>
@@ -168,6 +198,15 @@ namespace SignIn.Entity
         /// 按照自定义
         /// </summary>
         Custom = 3,
+        // Names the other parts use for these values.
+        NotInGroup = None,
+        UnCustomGroup = None,
+        SignInDate = Date,
+        DateGroup = Date,
+        AddressGroup = Address,
+        Custome = Custom,
+        General = Custom,
+        DefaultGroup = Custom,
     }
 
     /// <summary>
@@ -199,6 +238,15 @@ namespace SignIn.Entity
         /// 已取消
         /// </summary>
         Cancelled = 5,
+        // Names the other parts use for these values.
+        Handling = Running,
+        HandleSuccess = Successed,
+        Success = Successed,
+        Sucessed = Successed,
+        Completed = Successed,
+        HandleFailure = Failed,
+        Cancel = Cancelled,
+        Canceled = Cancelled,
     }
 
     /// <summary>
@@ -222,5 +270,8 @@ namespace SignIn.Entity
         /// 失败
         /// </summary>
         Fail = 30,
+        // Names the other parts use for these values.
+        Completed = Success,
+        Exception = Fail,
     }
 }

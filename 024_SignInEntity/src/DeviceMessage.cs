@@ -162,7 +162,11 @@ namespace SignIn.Entity
             /// <summary>
             /// 目标签到设备全部都查看了消息
             /// </summary>
-            AllRead = 3
+            AllRead = 3,
+            // Names the other parts use for these values.
+            AllReaded = AllRead,
+            AllUnReaded = AllNoRead,
+            PartialReaded = PartRead,
         }
     }
 }

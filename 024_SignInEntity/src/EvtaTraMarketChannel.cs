@@ -24,7 +24,9 @@ namespace SignIn.Entity
             /// <summary>
             /// 系统默认
             /// </summary>
-            Default = 10
+            Default = 10,
+            // Names the other parts use for these values.
+            DefaultChannel = Default,
         }
         /// <summary>
         /// 渠道类型

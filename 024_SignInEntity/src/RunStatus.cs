@@ -18,5 +18,8 @@ namespace SignIn.Entity
         /// 结束 12
         /// </summary>
         End=12,
+        // Names the other parts use for these values.
+        ReadyStart = UnStart,
+        Closed = End,
     }
 }

@@ -202,8 +202,14 @@ namespace SignIn.Entity
             GoOffLineSign = 6,
             ExportLogs = 7,
             OffLineSignGoIn = 8,
-            OffLineSignExit = 9
+            OffLineSignExit = 9,
 
+            // Names the other parts use for these values.
+            EnterEvent = GoInEvent,
+            EnterSpot = GoInSignSpot,
+            ExitSpot = ExitSignSpot,
+            ChangeToOnline = GoOnLineSign,
+            ChangeToOffline = GoOffLineSign,
         }
 
 

@@ -5,7 +5,6 @@ using SignIn.Common.Attributes;
 using SignIn.SQLite;
 using System;
 using System.Runtime.Serialization;
-using SignIn.Common.Helper;
 
 namespace SignIn.Entity
 {
@@ -37,7 +36,9 @@ namespace SignIn.Entity
             None = 0,
             Pc,
             Android,
-            iOS
+            iOS,
+            // Names the other parts use for these values.
+            SignInDevice = Pc,
         }
 
         /// <summary>

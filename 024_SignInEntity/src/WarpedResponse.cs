@@ -10,11 +10,11 @@ namespace SignIn.Entity
     public class WarpedResponse<T>
     {
         /// <summary>
-        /// Envelope for web API replies. Callers should check successful and code before reading
+        /// Envelope for web API replies. Callers should check success and code before reading
         /// data, which may be default on failure.
         /// </summary>
         [DataMember]
-        public bool successful { get; set; }
+        public bool success { get; set; }
 
         [DataMember]
         public long code { get; set; }

@@ -128,6 +128,11 @@ namespace SignIn.Framework
         /// </summary>
         public static readonly string[] DefaultNotCalculteModifyJoinFieldNames
             = new string[] { "__v", "LocalId", "OrderIdList" };
+
+        /// <summary>
+        /// 默认编码
+        /// </summary>
+        public static readonly Encoding DefaultEncoding = DefaultValueConstants.DefaultEncoding;
         #endregion
 
         #region Youtu人脸识别接口参数

@@ -7,7 +7,7 @@ namespace SignIn.Framework
     /// Carries the wall that became current, fixed at construction so handlers all see the same
     /// value.
     /// </summary>
-    public class CurrentWallChangedEventArgs : EventArgs
+    public class CurrentWallChangedEventArgs : System.EventArgs
     {
         public CurrentWallChangedEventArgs(CLWall currentWall)
         {
@@ -19,7 +19,7 @@ namespace SignIn.Framework
     /// <summary>
     /// Carries the new address as a string; no check is made that it is a valid URL.
     /// </summary>
-    public class UrlChangedEventArgs : EventArgs
+    public class UrlChangedEventArgs : System.EventArgs
     {
         public UrlChangedEventArgs(string url)
         {

@@ -126,11 +126,13 @@ namespace Velraren.SignIn.LocalFaceEngine
         }
 
         /// <summary>
-        /// Unlike GetPersons, this throws if the file is missing.
+        /// Null when the person's file is missing.
         /// </summary>
         public Person GetPerson(string groupId, string personId)
         {
             var fullName = GetPersonRepositoryJsonFileFullPath(groupId, personId);
+            if (!File.Exists(fullName))
+                return null;
             return GetPersonFromJsonFile(fullName);
         }
     }

@@ -54,7 +54,7 @@ namespace Velraren.SignIn.LocalFaceEngine
             // The method is GET, so the pairs only affect the content type and are never written
             // to a body.
             var returnString = GetRequest(new Uri(url.ToString()), HttpMethod.Get, pairs);
-            var result = JsonDeserialize<T>(returnString);
+            var result = DataContractDeserialize<T>(returnString);
             return result;
         }
 

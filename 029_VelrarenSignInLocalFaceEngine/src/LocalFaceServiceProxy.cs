@@ -29,7 +29,7 @@ namespace Velraren.SignIn.LocalFaceEngine
             {
                 bitmap.Save(ms, ImageFormat.Png);
                 var buffer = ms.ToArray();
-                var dataobj = new { groupId = groupId, personId = personId, name = name, personTag = personTag, imagebuffer = buffer };
+                var dataobj = new { groupId = groupId, personId = personId, name = name, personTag = personTag, imgData = buffer };
                 var result = LocalFaceServiceHttpHelper.PostRequest<WarpedResult<Person>>("/person/create", dataobj);
                 return result;
             }
@@ -75,7 +75,7 @@ namespace Velraren.SignIn.LocalFaceEngine
             {
                 bitmap.Save(ms, ImageFormat.Png);
                 var buffer = ms.ToArray();
-                var dataobj = new { imagebuffer = buffer };
+                var dataobj = new { imgData = buffer };
                 var result = LocalFaceServiceHttpHelper.PostRequest<WarpedResult<List<Face>>>("/facedetect", dataobj);
                 return result;
             }
@@ -97,7 +97,7 @@ namespace Velraren.SignIn.LocalFaceEngine
             {
                 img.Save(ms, ImageFormat.Png);
                 var buffer = ms.ToArray();
-                var dataobj = new { imagebuffer = buffer, groupId = groupId, confidenceThreshold = confidenceThreshold, MaxNumOfCandidatesReturned = maxNumOfCandidatesReturned };
+                var dataobj = new { imgData = buffer, groupId = groupId, confidenceThreshold = confidenceThreshold, maxNumOfCandidatesReturned = maxNumOfCandidatesReturned };
                 var result = LocalFaceServiceHttpHelper.PostRequest<WarpedResult<List<FaceIdentifyResult>>>("/faceidentify", dataobj);
                 return result;
             }
@@ -115,7 +115,7 @@ namespace Velraren.SignIn.LocalFaceEngine
             {
                 img.Save(ms, ImageFormat.Png);
                 var base64String = Convert.ToBase64String(ms.ToArray());
-                var dataobj = new { documentImageBase64 = base64String, groupId = groupId, confidenceThreshold = confidenceThreshold, MaxNumOfCandidatesReturned = maxNumOfCandidatesReturned };
+                var dataobj = new { base64Image = base64String, groupId = groupId, confidenceThreshold = confidenceThreshold, maxNumOfCandidatesReturned = maxNumOfCandidatesReturned };
                 var result = LocalFaceServiceHttpHelper.PostRequest<WarpedResult<List<FaceIdentifyResult>>>("/faceidentifybase64", dataobj);
                 return result;
             }

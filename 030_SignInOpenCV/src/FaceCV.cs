@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using Emgu.CV;
 using Emgu.CV.CvEnum;
-using Emgu.CV.Structure;
 
 namespace SignIn.OpenCV
 {

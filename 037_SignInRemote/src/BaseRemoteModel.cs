@@ -107,7 +107,7 @@ namespace SignIn.Remote
             {
                 // The signature is always computed for GET, whatever httpMethod is, so a non-GET
                 // call is sent with a signature built for another method.
-                var serviceUri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri(apiUrl), HttpMethod.Get, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs);
+                var serviceUri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri(apiUrl), HttpMethod.GET, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs);
                 return InnerGetEntityFromRemote<TResult>(serviceUri, httpMethod, pairs, out errMessage);
             }
             else
@@ -215,8 +215,8 @@ namespace SignIn.Remote
                 }
                 // The same pairs are used to sign the request and as its body, so both must come
                 // from this one list.
-                var jsonString = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri(SaveUrl), HttpMethod.Post,
-                     ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs.ToArray()), HttpMethod.Post, pairs.ToArray());
+                var jsonString = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri(SaveUrl), HttpMethod.POST,
+                     ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs.ToArray()), HttpMethod.POST, pairs.ToArray());
                 JObject json;
                 if (jsonString.TryParse(out json))
                 {
@@ -250,7 +250,7 @@ namespace SignIn.Remote
         /// </summary>
         public virtual IList<TEntity> SearchAuthorizedModels(string targetUrl, params  KeyValuePair<string, string>[] pairs)
         {
-            var jsonString = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri(targetUrl), HttpMethod.Get, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs), HttpMethod.Get, pairs);
+            var jsonString = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri(targetUrl), HttpMethod.GET, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs), HttpMethod.GET, pairs);
             JObject json;
             if (jsonString.TryParse(out json))
             {

@@ -39,8 +39,8 @@ namespace SignIn.Remote
             var pairs = new[]{
                     new KeyValuePair<string, string>("Card",JsonConvert.SerializeObject(entity)) ,
                 };
-            var jsonString = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV5/ChestCardDesign/SaveEventChestCardDesign.ashx"), HttpMethod.Post,
-                   ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs), HttpMethod.Post, pairs);
+            var jsonString = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV5/ChestCardDesign/SaveEventChestCardDesign.ashx"), HttpMethod.POST,
+                   ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs), HttpMethod.POST, pairs);
             JObject json;
             if (jsonString.TryParse(out json))
             {
@@ -91,11 +91,11 @@ namespace SignIn.Remote
                     + "&enc=" + Security.GetMd5((eventId + spotId) + Builtin.Application.SmsPriKey));
             }
             else
-                uri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV5/ChestCardDesign/GetEventChestCardDesign.ashx?source=" + Builtin.Application.AppKey), HttpMethod.Get, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs.ToArray());
+                uri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV5/ChestCardDesign/GetEventChestCardDesign.ashx?source=" + Builtin.Application.AppKey), HttpMethod.GET, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs.ToArray());
 
             // For the built-in user the query already sits in the URL, and the pairs are sent as
             // well.
-            var jsonString = HttpHelper.GetUrlContent(uri, HttpMethod.Get, pairs.ToArray());
+            var jsonString = HttpHelper.GetUrlContent(uri, HttpMethod.GET, pairs.ToArray());
             JObject json;
             if (jsonString.TryParse(out json) && json["success"].Value<bool>())
             {
@@ -131,8 +131,8 @@ namespace SignIn.Remote
             var pairs = new[]{
                     new KeyValuePair<string, string>("DesignId",entity.DesignId.ToString()) ,
                 };
-            var jsonString = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV5/ChestCardDesign/DeleteEventChestCardDesign.ashx"), HttpMethod.Post,
-                   ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs), HttpMethod.Post, pairs);
+            var jsonString = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV5/ChestCardDesign/DeleteEventChestCardDesign.ashx"), HttpMethod.POST,
+                   ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs), HttpMethod.POST, pairs);
             JObject json;
             if (jsonString.TryParse(out json))
             {
@@ -176,8 +176,8 @@ namespace SignIn.Remote
                 var pairs = new[]{
                     new KeyValuePair<string, string>("cardlist",JsonConvert.SerializeObject(designs)) ,
                 };
-                ResponeHelper.GetResponseData(HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV6/ChestCardDesign/BatchSaveEventChestCardDesign.ashx"), HttpMethod.Post,
-                       ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs), HttpMethod.Post, pairs));
+                ResponeHelper.GetResponseData(HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV6/ChestCardDesign/BatchSaveEventChestCardDesign.ashx"), HttpMethod.POST,
+                       ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs), HttpMethod.POST, pairs));
             }
             return RefreshByEventId(eventId);
         }

@@ -46,8 +46,8 @@ namespace SignIn.Remote
                     };
 
             var uri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV5/Message/GetPCRelationMessageBodyList.ashx"),
-                                        HttpMethod.Get, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs);
-            var jsonString = HttpHelper.GetUrlContent(uri, HttpMethod.Get, pairs);
+                                        HttpMethod.GET, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs);
+            var jsonString = HttpHelper.GetUrlContent(uri, HttpMethod.GET, pairs);
             JObject json;
             if (jsonString.TryParse(out json) && json[RemoteResultSuccessKey].Value<bool>())
             {

@@ -66,7 +66,7 @@ namespace SignIn.Remote
                 getMessagesUrl = Framework.OAuth.OAuthBase.BuildServiceCallUri(
                                         Framework.OAuth.OAuthBase.BuildUri(
                                             "/EventV5/Message/GetPCMessageDetailList.ashx"),
-                                        HttpMethod.Get,
+                                        HttpMethod.GET,
                                         ApplicationFramework.CurrentUser.AccessToken,
                                         ApplicationFramework.CurrentUser.AccessTokenSecret,
                                         request_data);
@@ -75,7 +75,7 @@ namespace SignIn.Remote
            
             var result = HttpHelper.GetUrlContent(
                             getMessagesUrl,
-                             HttpMethod.Get,
+                             HttpMethod.GET,
                             request_data
                          );
             JObject jo;
@@ -101,13 +101,13 @@ namespace SignIn.Remote
                 };
                 var requestUrl = Framework.OAuth.OAuthBase.BuildServiceCallUri(
                                Framework.OAuth.OAuthBase.BuildUri("/EventV5/Message/SetMessageBodyRead.ashx"),
-                               HttpMethod.Post,
+                               HttpMethod.POST,
                                ApplicationFramework.CurrentUser.AccessToken,
                                ApplicationFramework.CurrentUser.AccessTokenSecret,
                                request_data);
                 var result = HttpHelper.GetUrlContent(
                                  requestUrl,
-                                 HttpMethod.Post,
+                                 HttpMethod.POST,
                                 request_data
                              );
                 JObject jo;
@@ -133,14 +133,14 @@ namespace SignIn.Remote
             var getMessagesUrl = Framework.OAuth.OAuthBase.BuildServiceCallUri(
                                        Framework.OAuth.OAuthBase.BuildUri(
                                             "/EventV5/Message/GetPcMessageDetailByBodyIdHandler.ashx"),
-                                        HttpMethod.Get,
+                                        HttpMethod.GET,
                                         ApplicationFramework.CurrentUser.AccessToken,
                                         ApplicationFramework.CurrentUser.AccessTokenSecret,
                                         requestData);
 
             var result = HttpHelper.GetUrlContent(
                             getMessagesUrl,
-                             HttpMethod.Get,
+                             HttpMethod.GET,
                             requestData
                          );
             JObject jo;

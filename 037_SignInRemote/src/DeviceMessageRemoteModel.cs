@@ -47,14 +47,14 @@ namespace SignIn.Remote
                 uploadUrl = Framework.OAuth.OAuthBase.BuildServiceCallUri(
                                         Framework.OAuth.OAuthBase.BuildUri(
                                             "/EventV5/Message/SaveMessage.ashx?source=" + Builtin.Application.AppKey),
-                                        HttpMethod.Post,
+                                        HttpMethod.POST,
                                         ApplicationFramework.CurrentUser.AccessToken,
                                         ApplicationFramework.CurrentUser.AccessTokenSecret,
                                         request_data);
             }
             var result = HttpHelper.GetUrlContent(
                              uploadUrl,
-                             HttpMethod.Post,
+                             HttpMethod.POST,
                             request_data
                          );
             JObject jo;
@@ -102,13 +102,13 @@ namespace SignIn.Remote
             var uploadUrl = Framework.OAuth.OAuthBase.BuildServiceCallUri(
                                     Framework.OAuth.OAuthBase.BuildUri(
                                         "/EventV5/Message/GetPCMessageBodyList.ashx"),
-                                    HttpMethod.Get,
+                                    HttpMethod.GET,
                                     ApplicationFramework.CurrentUser.AccessToken,
                                     ApplicationFramework.CurrentUser.AccessTokenSecret,
                                     request_data);
             var result = HttpHelper.GetUrlContent(
                              uploadUrl,
-                             HttpMethod.Get,
+                             HttpMethod.GET,
                             request_data
                          );
             JObject jo;
@@ -150,14 +150,14 @@ namespace SignIn.Remote
             {
                 uploadUrl = Framework.OAuth.OAuthBase.BuildServiceCallUri(
                                         Framework.OAuth.OAuthBase.BuildUri("/EventV5/Message/SetMessageBodyRead.ashx"),
-                                        HttpMethod.Post,
+                                        HttpMethod.POST,
                                         ApplicationFramework.CurrentUser.AccessToken,
                                         ApplicationFramework.CurrentUser.AccessTokenSecret,
                                         request_data);
             }
             var result = HttpHelper.GetUrlContent(
                              uploadUrl,
-                             HttpMethod.Post,
+                             HttpMethod.POST,
                             request_data
                          );
             JObject jo;

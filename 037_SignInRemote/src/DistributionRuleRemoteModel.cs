@@ -45,7 +45,7 @@ namespace SignIn.Remote
             };
 
             string message;
-            var item = GetAuthorizedEntityFromRemote<Entity.Predistribution.DistributionRule>("/EventV5/Predistribute/GetEventPredistributeRuleHandler.ashx", HttpMethod.Get, requestData, out message);
+            var item = GetAuthorizedEntityFromRemote<Entity.Predistribution.DistributionRule>("/EventV5/Predistribute/GetEventPredistributeRuleHandler.ashx", HttpMethod.GET, requestData, out message);
 
             if (!String.IsNullOrEmpty(message))
             {

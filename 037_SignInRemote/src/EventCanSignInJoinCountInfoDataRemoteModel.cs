@@ -43,10 +43,10 @@ namespace SignIn.Remote
             }
             else
             {
-                uploadUrl = Framework.OAuth.OAuthBase.BuildServiceCallUri(Framework.OAuth.OAuthBase.BuildUri(RefreshEventCanSignInJoinCountInfoUrl), Common.Enums.HttpMethod.Get, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, requestData);
+                uploadUrl = Framework.OAuth.OAuthBase.BuildServiceCallUri(Framework.OAuth.OAuthBase.BuildUri(RefreshEventCanSignInJoinCountInfoUrl), Common.Enums.HttpMethod.GET, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, requestData);
             }
 
-            var result = HttpHelper.GetUrlContent(uploadUrl, Common.Enums.HttpMethod.Get, requestData);
+            var result = HttpHelper.GetUrlContent(uploadUrl, Common.Enums.HttpMethod.GET, requestData);
             JObject jo;
             if (result.TryParse(out jo))
             {

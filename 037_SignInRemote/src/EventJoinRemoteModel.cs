@@ -13,11 +13,9 @@ using SignIn.Framework.Helper;
 using SignIn.Framework.OAuth;
 using SignIn.Framework.Resource;
 using SignIn.Remote.Interface;
-using SignIn.Entity.Dto;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Reflection;
-using SignIn.Entity.Models;
 namespace SignIn.Remote
 {
     public class EventJoinRemoteModel : BaseRemoteModel<CLEventUserJoin>, IEventJoinRemoteModel

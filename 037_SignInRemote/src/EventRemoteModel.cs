@@ -4,7 +4,7 @@ using SignIn.Common;
 using SignIn.Common.Enums;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
@@ -216,7 +216,7 @@ namespace SignIn.Remote
         /// Throws with the server's error text when success is false. The parameters go only into
         /// the signed URI, not as a separate request payload.
         /// </summary>
-        public void AddEventNewField(long eventId, long cateId, string filedName, string displayName, HYEnum.EventCustomFieldType fieldType = HYEnum.EventCustomFieldType.text, bool isOnlyAdmin = true)
+        public void AddEventNewField(long eventId, long cateId, string filedName, string displayName, HYEnum.EventCustomFieldType fieldType = HYEnum.EventCustomFieldType.Text, bool isOnlyAdmin = true)
         {
             var parameters = new KeyValuePair<string, string>[]{
                 new KeyValuePair<string,string>("eid", eventId.ToString()),	

@@ -4,7 +4,7 @@ using SignIn.Common.Enums;
 using SignIn.Entity.Import;
 using SignIn.Entity.Sign;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Helper;
 using SignIn.Framework.OAuth;
 using SignIn.Remote.Interface;

@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Helper;
-using SignIn.Framework.Model;
 using SignIn.Remote.Interface;
 using System.Collections.Generic;
 

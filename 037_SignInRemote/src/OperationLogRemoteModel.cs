@@ -6,7 +6,6 @@ using SignIn.Framework.Helper;
 using SignIn.Entity;
 using SignIn.Remote.Interface;
 using SignIn.Common.Enums;
-using SignIn.Framework.Model;
 using static SignIn.Framework.Builtin;
 
 namespace SignIn.Remote

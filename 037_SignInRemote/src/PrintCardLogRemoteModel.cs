@@ -1,13 +1,11 @@
 using SignIn.Common;
 using SignIn.Common.Enums;
-using SignIn.Common.Helper;
 using SignIn.Entity;
 using SignIn.Framework;
 using static SignIn.Framework.Builtin;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
-using SignIn.Framework.Model;
 using SignIn.Framework.OAuth;
 using SignIn.Framework.Resource;
 using SignIn.Remote.Interface;

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SignIn.Common.Enums;
-using SignIn.Common.Helper;
 using SignIn.Entity;
 using SignIn.Framework;
 using static SignIn.Framework.Builtin;

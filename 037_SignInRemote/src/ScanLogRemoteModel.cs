@@ -5,7 +5,7 @@ using SignIn.Common.Enums;
 using SignIn.Common.Extensions;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
@@ -44,8 +44,8 @@ namespace SignIn.Remote
                 };
                 // The call is signed with the current user's access token and secret, so the args
                 // passed here must be the same ones the server checks.
-                var url = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV5/ExternalScreen/GetSiteJoinCountHandler.ashx"), HttpMethod.Get, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, args);
-                string urlContent = HttpHelper.GetUrlContent(url, HttpMethod.Get);
+                var url = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV5/ExternalScreen/GetSiteJoinCountHandler.ashx"), HttpMethod.GET, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, args);
+                string urlContent = HttpHelper.GetUrlContent(url, HttpMethod.GET);
 
                 JObject jo;
                 if (urlContent.TryParse(out jo))
@@ -77,8 +77,8 @@ namespace SignIn.Remote
                 new KeyValuePair<string, string>("spot",spotId.ToString()),
                 new KeyValuePair<string, string>("counting","0"),
             };
-            var url = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/event/signIn/GetSignInStatusHandler.ashx"), HttpMethod.Get, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, args);
-            JObject jo = JObject.Parse(HttpHelper.GetUrlContent(url, HttpMethod.Get));
+            var url = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/event/signIn/GetSignInStatusHandler.ashx"), HttpMethod.GET, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, args);
+            JObject jo = JObject.Parse(HttpHelper.GetUrlContent(url, HttpMethod.GET));
             if (jo["success"].Value<bool>())
             {
                 // "counting" is sent as "0" here, and only the spot's own count "mycount" is read
@@ -113,14 +113,14 @@ namespace SignIn.Remote
                 // unsigned POST with the same args.
                 if (ApplicationFramework.CurrentUser.UserId > 0)
                 {
-                    var url = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/event/signIn/GetSignInStatusHandler.ashx"), HttpMethod.Get, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, args);
-                    data0 = HttpHelper.GetUrlContent(url, HttpMethod.Get);
+                    var url = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/event/signIn/GetSignInStatusHandler.ashx"), HttpMethod.GET, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, args);
+                    data0 = HttpHelper.GetUrlContent(url, HttpMethod.GET);
                 }
                 else
                 {
                     //网页端用户没相应的访问签名，故用POST方式不验证签名
                     var url = OAuthBase.BuildUri("/event/signIn/GetSignInStatusHandler.ashx?source=" + Application.AppKey);
-                    data0 = HttpHelper.GetUrlContent(url, HttpMethod.Post, args);
+                    data0 = HttpHelper.GetUrlContent(url, HttpMethod.POST, args);
                 }
 
                 JObject jo = JObject.Parse(data0);
@@ -198,7 +198,7 @@ namespace SignIn.Remote
             // The parameters travel in the query string and again as args, so any change to one
             // must be made to the other.
             var url = string.Format("/event/signIn/GetScanLogListHandler.ashx?source={0}&eid={1}&gzip=true&pageIndex={2}&pageSize={3}&logid={4}", Application.AppKey, eventId, pageIndex, pageSize, lastMaxLogId);
-            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(url), HttpMethod.Get, args);
+            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(url), HttpMethod.GET, args);
             JObject jobj;
             if (data.TryParse(out jobj))
             {
@@ -233,7 +233,7 @@ namespace SignIn.Remote
         /// </summary>
         public void DeleteScanLog(CLScanLog log)
         {
-            var urlContent = HttpHelper.GetUrlContent(OAuthBase.BuildUri(string.Format("/EventV5/SignIn/DeleteSignInByLogId.ashx?source={0}&logid={1}&eid={2}", Application.AppKey, log.LogId, log.EventId)), HttpMethod.Get);
+            var urlContent = HttpHelper.GetUrlContent(OAuthBase.BuildUri(string.Format("/EventV5/SignIn/DeleteSignInByLogId.ashx?source={0}&logid={1}&eid={2}", Application.AppKey, log.LogId, log.EventId)), HttpMethod.GET);
             JObject jo2;
 
             if (urlContent.TryParse(out jo2))
@@ -293,7 +293,7 @@ namespace SignIn.Remote
             };
 
             var url = string.Format("/NewEventModel/Spot/GetNewChangeScanLog.ashx?source={0}&eid={1}&gzip=true&pageid={2}&pageSize={3}&updatetime={4}", Application.AppKey, eventId, pageIndex, pageSize, lastUpdateTime.Ticks);
-            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(url), HttpMethod.Get, args);
+            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(url), HttpMethod.GET, args);
             JObject jobj;
             if (data.TryParse(out jobj))
             {
@@ -352,7 +352,7 @@ namespace SignIn.Remote
             };
 
             var url = string.Format("/EventV5/SignMachine/GetWXScanLogByGuid.ashx?source={0}&eid={1}&sid={2}&gzip=true&Guid={3}", Application.AppKey, eid, sid, guids);
-            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(url), HttpMethod.Get, args);
+            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(url), HttpMethod.GET, args);
             JObject jobj;
             if (data.TryParse(out jobj))
             {
@@ -384,7 +384,7 @@ namespace SignIn.Remote
             };
 
             var url = string.Format("/EventV5/SignMachine/SetWXSignInRelationUsed.ashx?source={0}&eid={1}&sid={2}&gzip=true&LogId={3}", Application.AppKey, eid, sid, logIds);
-            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(url), HttpMethod.Get, args);
+            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(url), HttpMethod.GET, args);
             JObject jobj;
             if (data.TryParse(out jobj))
             {
@@ -432,7 +432,7 @@ namespace SignIn.Remote
             }
 
             //签到情况统计接口在一个请求就返回全部的数据
-            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(url), HttpMethod.Get, parames.ToArray());
+            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(url), HttpMethod.GET, parames.ToArray());
 
             JObject jo2;
             if (data.TryParse(out jo2))
@@ -496,7 +496,7 @@ namespace SignIn.Remote
                 new KeyValuePair<string, string>("gzip","true"),
             };
 
-            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(string.Format("/EventV6/ScanLog/GetPagedEventScanLogsHandler.ashx?source={0}&eid={1}&gzip=true&pageIndex={2}&pageSize={3}", Application.AppKey, eventId, pageIndex, pageSize)), HttpMethod.Get, args);
+            var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(string.Format("/EventV6/ScanLog/GetPagedEventScanLogsHandler.ashx?source={0}&eid={1}&gzip=true&pageIndex={2}&pageSize={3}", Application.AppKey, eventId, pageIndex, pageSize)), HttpMethod.GET, args);
             var logs = ResponeHelper.GetResponseData<List<CLScanLog>>(data);
             var total = ResponeHelper.GetResponseTotal(data);
             return new PagerDto<CLScanLog>(logs, pageIndex, pageSize, total);
@@ -515,7 +515,7 @@ namespace SignIn.Remote
             Uri uri;
             if (ApplicationFramework.CurrentUser.UserId > 0)
             {
-                uri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV6/ScanLog/UploadScanLogsHandler.ashx"), HttpMethod.Post, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, args);
+                uri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/EventV6/ScanLog/UploadScanLogsHandler.ashx"), HttpMethod.POST, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, args);
             }
             else
             {

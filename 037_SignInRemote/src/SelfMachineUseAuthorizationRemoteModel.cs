@@ -16,6 +16,8 @@ namespace SignIn.Remote
 {
     public class SelfMachineUseAuthorizationRemoteModel : BaseRemoteModel<SelfMachineUseAuthorizationInfo>, ISelfMachineUseAuthorizationRemoteModel
     {
+        // Nothing here saves through the base class's SaveModelToRemoteService.
+        protected override string SaveUrl { get { throw new NotSupportedException(); } }
 
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace SignIn.Remote
         public CLSignCodeMessage GetEventCodeMessage(long eventId)
         {
             string returnUrl;
-            var entity = this.GetAuthorizedEntityFromRemote<CLSignCodeMessage>("/event/msg/GetSignCodeMessageHandler.ashx", HttpMethod.Get, new[]{
+            var entity = this.GetAuthorizedEntityFromRemote<CLSignCodeMessage>("/event/msg/GetSignCodeMessageHandler.ashx", HttpMethod.GET, new[]{
                 new KeyValuePair<string, string>("eid",eventId.ToString())
             }, out returnUrl);
             // A non-empty returnUrl is treated as the error text and thrown, so the method returns

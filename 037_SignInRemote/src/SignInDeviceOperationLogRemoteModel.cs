@@ -18,6 +18,8 @@ namespace SignIn.Remote
 {
     public class SignInDeviceOperationLogRemoteModel : BaseRemoteModel<SignInDeviceOperationLog>, ISignInDeviceOperationLogRemoteModel
     {
+        // Nothing here saves through the base class's SaveModelToRemoteService.
+        protected override string SaveUrl { get { throw new NotSupportedException(); } }
         public void AddOrUpdate(SignInDeviceOperationLog entity)
         {
             var sid = entity.SpotId;

@@ -21,7 +21,11 @@ namespace SignIn.Remote
 
         public void AddOrUpdate(CLSignInDevice device)
         {
-
+            string msg;
+            if (SaveModelToRemoteService(device, out msg) == null || !string.IsNullOrEmpty(msg))
+            {
+                throw new SignInBaseException(msg, null);
+            }
         }
 
         public CLSignInDevice GetDeviceByCode(string code)

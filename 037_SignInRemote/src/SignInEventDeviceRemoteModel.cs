@@ -17,6 +17,8 @@ namespace SignIn.Remote
 {
     public class SignInEventDeviceRemoteModel : BaseRemoteModel<SignInEventDevice>, ISignInEventDeviceRemoteModel
     {
+        // Nothing here saves through the base class's SaveModelToRemoteService.
+        protected override string SaveUrl { get { throw new NotSupportedException(); } }
         public IList<SignInEventDevice> RefreshSignInEventDevices(long eid)
         {
             var result = InnerGetPagedOperationLogs(eid, 1, DefaultDownloadPageSize, "", "", "");

@@ -23,6 +23,8 @@ namespace SignIn.Remote
     /// </summary>
     public class UserRemoteModel : BaseRemoteModel<CLUser>, IUserRemoteModel
     {
+        // Nothing here saves through the base class's SaveModelToRemoteService.
+        protected override string SaveUrl { get { throw new NotSupportedException(); } }
         /// <summary>
         /// 根据登录名和密码获取用户信息
         /// </summary>

@@ -1,5 +1,4 @@
 using SignIn.Entity;
-using SignIn.Entity.Enums;
 using SignIn.Framework;
 using SignIn.Framework.OAuth;
 using SignIn.Remote.Interface;

@@ -47,7 +47,7 @@ namespace ExternalDeviceManager.Core.Com
         /// Handshake, parity and stop bits are set only when they differ from None, since
         /// SerialPort rejects StopBits.None; the other two are then left at the port defaults.
         /// </summary>
-        public ComCommunicator(string portName = "COM1",int baudRate=9600, Handshake handshake = Handshake.None, Parity parity = Parity.None, int databits = 8, StopBits stop = StopBits.Two,int receivedBytesThreshold=1)
+        public ComCommunicator(string portName = "COM1",int baudRate=9600, Handshake handshake = Handshake.None, Parity parity = Parity.None, int dataBits = 8, StopBits stop = StopBits.Two,int receivedBytesThreshold=1)
         {
             _serial = new SerialPort();
             _serial.PortName = portName;
@@ -56,14 +56,21 @@ namespace ExternalDeviceManager.Core.Com
                 _serial.Handshake = handshake;
             if (parity != Parity.None)
                 _serial.Parity = parity;
-            _serial.DataBits = databits;
+            _serial.DataBits = dataBits;
             if (stop != StopBits.None)
                 _serial.StopBits = stop;
             // Short 200 ms read and 50 ms write timeouts keep calls from blocking for long.
             _serial.ReadTimeout = 200;
             _serial.WriteTimeout = 50;
             _serial.RtsEnable = true;
-            _serial.ReceivedBytesThreshold = receivedBytesThreshold;
+            try
+            {
+                _serial.ReceivedBytesThreshold = receivedBytesThreshold;
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's SerialPort has no threshold: it raises DataReceived as bytes arrive.
+            }
         }
 
         public string PortName

@@ -69,20 +69,30 @@ public abstract class AbstractMongodbDao<T> :
                     if (attrs.Length > 0)
                     {
                         var  info =(SignIn.Common.Attributes.MongoIndexedAttribute) attrs[0];
-                        SignIn.Common.Attributes.MongoIndexedAttribute attr = new SignIn.Common.Attributes.MongoIndexedAttribute(propertyName.Key,
+                        SignIn.Common.Attributes.MongoIndexedAttribute attr = this.BuildMongoIndexedAttribute(propertyName.Key,
                                                                info.Descending,info.Unique,info.Sparse);
-
-                        // The existence check avoids recreating an index already in the database
-                        // from an earlier run.
-                        if (!this.MongoRepositoryManager.IndexExists(attr.Name))
-                        {
-                            this.MongoRepositoryManager.EnsureIndex(attr.Name, attr.Descending, attr.Unique, attr.Sparse);
-                        }
                         AbstractMongodbDao<T>.Indexs[this.CurrentEntityType].Add(attr);
                     }
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// Ensures the index one [MongoIndexed] property declares; subclasses add composite indexes.
+    /// </summary>
+    protected virtual SignIn.Common.Attributes.MongoIndexedAttribute BuildMongoIndexedAttribute(string key, bool descending, bool unique, bool sparse)
+    {
+        SignIn.Common.Attributes.MongoIndexedAttribute attr = new SignIn.Common.Attributes.MongoIndexedAttribute(key,
+                                               descending,unique,sparse);
+
+        // The existence check avoids recreating an index already in the database
+        // from an earlier run.
+        if (!this.MongoRepositoryManager.IndexExists(attr.Name))
+        {
+            this.MongoRepositoryManager.EnsureIndex(attr.Name, attr.Descending, attr.Unique, attr.Sparse);
+        }
+        return attr;
     }
 
     protected virtual SignIn.MongoDb.Repository.MongoRepository<T> MongoRepository { get; private set; }

@@ -1,4 +1,3 @@
-using SignIn.Common.Extenstions;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity.ChestCardDesign;
 

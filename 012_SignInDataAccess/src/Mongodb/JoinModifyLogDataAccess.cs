@@ -1,7 +1,6 @@
 using SignIn.DataAccess.Interface;
 using SignIn.Entity.JoinModifyLogs;
 using SignIn.Common.Attributes;
-using SignIn.Common.Extenstions;
 using SignIn.Framework;
 using System;
 using System.Collections.Generic;

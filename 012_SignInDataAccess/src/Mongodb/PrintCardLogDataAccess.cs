@@ -1,7 +1,6 @@
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
 using SignIn.Common.Attributes;
-using SignIn.Common.Extenstions;
 using SignIn.Framework;
 
 namespace SignIn.DataAccess.Mongodb

@@ -4,6 +4,7 @@ using NDatabase.Api.Query;
 using SignIn.Common;
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
+using SignIn.DataAccess.FilterParsers.NDatabase;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
 using SignIn.Framework;

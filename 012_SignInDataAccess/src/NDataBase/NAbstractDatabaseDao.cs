@@ -364,6 +364,31 @@ namespace SignIn.DataAccess.NDataBase
             NDatabaseHelper<T>.DeleteDb();
            
         }
+
+        /// <summary>
+        /// The rest of IDataAccess&lt;T&gt;: Clear drops the file as DeleteAll does; a null filter
+        /// reads everything.
+        /// </summary>
+        public virtual void Clear()
+        {
+            DeleteAll();
+        }
+        public virtual IList<T> GetAllByFilters(IList<FilterCondition> filters)
+        {
+            return NDatabaseHelper<T>.Odb.Execute(odb =>
+            {
+                var query = odb.Query<T>();
+                new FilterParser<T>().Parse(query, filters);
+                return (IList<T>)query.Execute<T>().ToList();
+            });
+        }
+        public IList<T> GetAllByFilter(FilterCondition filter)
+        {
+            var filters = new List<FilterCondition>();
+            if (filter != null)
+                filters.Add(filter);
+            return GetAllByFilters(filters);
+        }
         #endregion
         #region IDataAccess Members
 

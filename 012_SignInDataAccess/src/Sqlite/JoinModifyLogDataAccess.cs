@@ -17,7 +17,7 @@ namespace SignIn.DataAccess.Sqlite
     /// </summary>
     public void ChangeUploadStatus(long id, UploadStatus newStatus)
     {
-      using (var db = OpenDatabase(false))
+      using (var db = OpenDatabase())
       {
         db.BeginTransaction();
         try

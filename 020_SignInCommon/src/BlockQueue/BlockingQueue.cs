@@ -94,7 +94,7 @@ namespace SignIn.Common.BlockQueue
             }
             catch (Exception e)
             {
-                Common.Logger.Error(e);
+                Logger.Error(e);
                 OnFailed(task);
             }
         }
@@ -189,7 +189,7 @@ namespace SignIn.Common.BlockQueue
             }
         }
 
-        public class ProgressChangedEventArgs:EventArgs
+        public class ProgressChangedEventArgs:System.EventArgs
         {
             public ProgressChangedEventArgs(int allCount, int waittingCount)
             {

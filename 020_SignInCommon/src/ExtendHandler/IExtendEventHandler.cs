@@ -10,6 +10,6 @@ namespace SignIn.Common.ExtendHandler
         /// <summary>
         /// Receives plain EventArgs; implementers must cast to the concrete args type they expect.
         /// </summary>
-        void DoHandler(EventArgs args);
+        void DoHandler(System.EventArgs args);
     }
 }

@@ -22,5 +22,8 @@ namespace SignIn.Entity.ExternalDevice
         /// 签到信息
         /// </summary>
         SignInMessage = 0x3,
+        // Names the other parts use for these values.
+        Debug = Message,
+        Info = Message,
     }
 }

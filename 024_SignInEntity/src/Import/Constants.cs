@@ -13,6 +13,9 @@ namespace SignIn.Entity.Import
         /// 仅更新已存在的
         /// </summary>
         OnlyUpdate = 1,
+        // Names the other parts use for these values.
+        Update = OnlyUpdate,
+        UpdateJoinInfo = UpdateAndInsert,
     }
 
     /// <summary>
@@ -43,7 +46,11 @@ namespace SignIn.Entity.Import
         /// <summary>
         /// 取消
         /// </summary>
-        Cancelled = 5
+        Cancelled = 5,
+        // Names the other parts use for these values.
+        Waiting = Unstarted,
+        Executing = Running,
+        Complete = Completed,
     }
 
     /// <summary>
@@ -58,6 +65,8 @@ namespace SignIn.Entity.Import
         Insert = 0,
         Update = 0x1,
         NotImport = 0x2,
+        // Names the other parts use for these values.
+        Cancel = NotImport,
     }
 
     /// <summary>
@@ -71,5 +80,14 @@ namespace SignIn.Entity.Import
         All = 0,
         OnlyUpdate = 0x1,
         OnlyInsert = 0x2,
+        // Names the other parts use for these values.
+        None = All,
+        NoAction = All,
+        New = OnlyInsert,
+        NewOnly = OnlyInsert,
+        AllCannotImport = OnlyInsert,
+        Update = OnlyUpdate,
+        UpdateOnly = OnlyUpdate,
+        AllCanImport = OnlyUpdate,
     }
 }

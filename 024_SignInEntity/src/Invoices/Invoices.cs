@@ -12,7 +12,9 @@ namespace SignIn.Entity.Invoices
         /// Stored numbers are spaced by 10: 0 and 10.
         /// </summary>
         线上报名 = 0,
-        签到软件 = 10
+        签到软件 = 10,
+        // Names the other parts use for these values.
+        Manual = 签到软件,
     }
     /// <summary>
     /// 发票类型
@@ -24,7 +26,10 @@ namespace SignIn.Entity.Invoices
         /// </summary>
         NormalInvoice = 0,
         SpecialInvoice = 10,
-        PrintedInvoice=20
+        PrintedInvoice=20,
+        // Names the other parts use for these values.
+        Normal = NormalInvoice,
+        Special = SpecialInvoice,
     }
 
     public enum PaymentMode
@@ -36,7 +41,9 @@ namespace SignIn.Entity.Invoices
         [Description("现场领取")]
         Locale = 0,
         [Description("快递寄送")]
-        Express = 10
+        Express = 10,
+        // Names the other parts use for these values.
+        Logistics = Express,
     }
 
     

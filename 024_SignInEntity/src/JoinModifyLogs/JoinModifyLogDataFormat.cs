@@ -16,6 +16,8 @@ namespace SignIn.Entity.JoinModifyLogs
         /// <summary>
         /// 默认
         /// </summary>
-        Default = 0
+        Default = 0,
+        // Names the other parts use for these values.
+        ClrJson = Json,
     }
 }

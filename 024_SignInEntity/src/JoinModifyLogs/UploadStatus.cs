@@ -25,5 +25,11 @@ namespace SignIn.Entity.JoinModifyLogs
         /// 无需同步
         /// </summary>
         Unwanted = 4,
+        // Names the other parts use for these values.
+        Waited = WaitUpload,
+        Processing = Uploading,
+        Uploaded = UploadSuccessed,
+        Failed = UploadFailed,
+        NeedNot = Unwanted,
     }
 }

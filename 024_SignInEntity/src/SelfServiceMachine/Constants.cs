@@ -17,7 +17,15 @@ namespace SignIn.Entity.SelfServiceMachine
         [Description("会议签到")]
         EventSinIn = 2,
         [Description("欢迎屏")]
-        WelcomeScreen = 3
+        WelcomeScreen = 3,
+        // Names the other parts use for these values.
+        Idcard = EventTicket,
+        OnlyPrint = EventTicket,
+        Scan = EventSinIn,
+        KioskMode = WelcomeScreen,
+        SignInPrint = WelcomeScreen,
+        LimitedModel = 4,
+        NormalTemplateMode = 5,
     }
 
 
@@ -39,6 +47,44 @@ namespace SignIn.Entity.SelfServiceMachine
         SingInFunctionScreen = 7, //签到功能屏
         SignInSuccessScreen = 8, //签到成功屏
         RegisterScreen = 9, //现场报名屏
+        // Names the other parts use for these values.
+        WelcomeScreen = WelocomeScreen,
+        SignInFunctionScreen = SingInFunctionScreen,
+        DefaultScreenWelcome = 10,
+        DefaultScreenStandby = 11,
+        DefaultScreenRegister = 12,
+        DefaultScreenSignInMain = 13,
+        DefaultScreenSignIn = 14,
+        DefaultScreenSignInConfirm = 15,
+        DefaultScreenPrintCardConfirm = 16,
+        HomePageTemplate1 = 17,
+        StandbyTemplate1 = 18,
+        SignInEditWelcomeTemplate1 = 19,
+        PrintCardIndexTemplate1 = 20,
+        PrintCardOperatingTemplate1 = 21,
+        PrintCardConfirmTemplate1 = 22,
+        SelfSignInIndexTemplate1 = 23,
+        SelfSignInConfirmTemplate1 = 24,
+        SelfSignInResultTemplate1 = 25,
+        Welcome = 26,
+        Register = 27,
+        PrintCardIndex = 28,
+        PrintCardOperation = 29,
+        PrintCardConfirm = 30,
+        SignInIndex = 31,
+        SignInOperation = 32,
+        SignInSuccses = 33,
+        PrintCardMainScreen = 34,
+        PrintCardOperationScreen = 35,
+        PrintCardTipScreen = 36,
+        PrintCardSysToWorkScreen = 37,
+        PrintCardResultScreen = 38,
+        OperationScreen = 39,
+        PrintConfirmPage = 40,
+        SignInInfoLoadingPage = 41,
+        VoteResultInfoPage = 42,
+        SignedOutViewTemplate = 43,
+        UnSignedOutViewTemplate = 44,
     }
 
     /// <summary>

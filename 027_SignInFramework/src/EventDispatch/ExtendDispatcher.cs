@@ -1,4 +1,3 @@
-using SignIn.Common.Runtime;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -9,13 +9,13 @@ namespace SignIn.Framework.EventDispatch
     public interface IDispatcher
     {
         void RegistHandler(object key, EventHandler handler);
-        void RegistHandler<T>(object key, EventHandler<T> handler) where T : EventArgs;
+        void RegistHandler<T>(object key, EventHandler<T> handler) where T : System.EventArgs;
 
         void UnRegistHandler(object key, EventHandler handler);
-        void UnRegistHandler<T>(object key, EventHandler<T> handler) where T : EventArgs;
+        void UnRegistHandler<T>(object key, EventHandler<T> handler) where T : System.EventArgs;
 
-        void Notify<T>(object key, T args) where T : EventArgs;
-        void NotifySyn<T>(object key, T args) where T : EventArgs;
+        void Notify<T>(object key, T args) where T : System.EventArgs;
+        void NotifySyn<T>(object key, T args) where T : System.EventArgs;
 
     }
 }

@@ -1,5 +1,4 @@
 using SignIn.Common.Enums;
-using SignIn.Common.Lock;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Resource;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using SignIn.Common;
-using SignIn.Framework.Prototypes;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
@@ -61,7 +60,7 @@ namespace SignIn.Framework.ExtScreen
                 Process.Exited += Process_Exited;
             }
 
-            private void Process_Exited(object sender, EventArgs e)
+            private void Process_Exited(object sender, System.EventArgs e)
             {
                 Running = false;
                 if (ProcessExited != null)

@@ -5,7 +5,7 @@ namespace SignIn.Framework.ExtScreen
     /// <summary>
     /// 外接屏进程事件参数
     /// </summary>
-    public class ScreenProcessEventArgs : EventArgs
+    public class ScreenProcessEventArgs : System.EventArgs
     {
         /// <summary>
         /// 构造方法

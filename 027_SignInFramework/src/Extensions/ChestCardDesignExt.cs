@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using SignIn.Common;
 using SignIn.Common.Enums;
-using SignIn.Framework.Dao;
 using SignIn.Framework.Helper;
 using SignIn.Framework.Resource;
 using SignIn.Framework.Resource.EventImages;
@@ -13,13 +13,13 @@ using System.Linq;
 using SignIn.Entity.ChestCardDesign;
 using SignIn.Framework.Constants;
 using SignIn.Framework.Interface;
-using Builtin = SignIn.Resource.Builtin;
+using Builtin = SignIn.Framework.Builtin;
 
 namespace SignIn.Framework.Extensions
 {
     public static class ChestCardDesignExt
     {
-        public static string GetDesignImage(long eid, string path)
+        public static string GetDesignImage(this long eid, string path)
         {
             // Slashes at the join are trimmed and the remaining forward slashes become
             // backslashes. For example, "/bg/a.png" is placed as "bg\a.png" under the event's
@@ -30,7 +30,7 @@ namespace SignIn.Framework.Extensions
         /// <summary>
         /// 是否需要下载背景图片
         /// </summary>
-        public static bool IsNeedDownloadCoverBackgroundImage(this ChestCardDesign.ChestCardDesign design)
+        public static bool IsNeedDownloadCoverBackgroundImage(this Entity.ChestCardDesign.ChestCardDesign design)
         {
             // FrontStyle wins whenever it exists: if it is present, SideStyle is never checked,
             // even when the front has no remote background. The file probed is
@@ -52,7 +52,7 @@ namespace SignIn.Framework.Extensions
         /// <summary>
         /// 获取需要下载图片的图层
         /// </summary>
-        public static IList<ChestCardLayer> GetDesignNeedDownloadImageLayers(this ChestCardDesign.ChestCardDesign design)
+        public static IList<ChestCardLayer> GetDesignNeedDownloadImageLayers(this Entity.ChestCardDesign.ChestCardDesign design)
         {
             List<ChestCardLayer> result = new List<ChestCardLayer>();
             if (design != null)
@@ -88,7 +88,7 @@ namespace SignIn.Framework.Extensions
         /// <summary>
         /// 获取当前设计封面背景图片的磁盘绝对路径
         /// </summary>
-        public static string GetDesignCoverBackgroundImagePath(this ChestCardDesign.ChestCardDesign design)
+        public static string GetDesignCoverBackgroundImagePath(this Entity.ChestCardDesign.ChestCardDesign design)
         {
             if (design == null)
                 throw new ArgumentNullException("design");
@@ -116,7 +116,7 @@ namespace SignIn.Framework.Extensions
             return "";
         }
 
-        public static string GetDesignCoverImageFilePath(this ChestCardDesign.ChestCardDesign design)
+        public static string GetDesignCoverImageFilePath(this Entity.ChestCardDesign.ChestCardDesign design)
         {
             return Path.Combine(design.EventId.GetEventCardDesignCoverImageBaseDirectory(),
                 string.Format("{0}.jpg", design.DesignId));
@@ -127,7 +127,7 @@ namespace SignIn.Framework.Extensions
         /// is returned even if the design has changed since. With autoCreate false, a missing cover
         /// returns null.
         /// </summary>
-        public static Image GetDesignCoverImage(this ChestCardDesign.ChestCardDesign design, bool autoCreate=true )
+        public static Image GetDesignCoverImage(this Entity.ChestCardDesign.ChestCardDesign design, bool autoCreate=true )
         {
             string imagePath = GetDesignCoverImageFilePath(design);
             if (File.Exists(imagePath))
@@ -147,7 +147,7 @@ namespace SignIn.Framework.Extensions
             return null;
         }
 
-        public static Image GenerateCoverImage(this ChestCardDesign.ChestCardDesign design)
+        public static Image GenerateCoverImage(this Entity.ChestCardDesign.ChestCardDesign design)
         {
             // A missing FrontStyle is reported as a null design. Covers are only ever made from
             // the front canvas.

@@ -19,7 +19,7 @@ namespace SignIn.Framework.Extensions
         /// Builds an absolute file-server URL from a relative path. Null or empty input gives null,
         /// and a value that is already an http or https URL is returned unchanged.
         /// </summary>
-        public static string GetRemoteFromPart(string filename)
+        public static string GetRemoteFromPart(this string filename)
         {
             if (string.IsNullOrEmpty(filename))
             {
@@ -43,7 +43,7 @@ namespace SignIn.Framework.Extensions
         /// Unlike the overload above, this one adds no separator. The caller's base URI must end
         /// with a slash, because slashes are trimmed from both ends of the filename.
         /// </summary>
-        public static string GetRemoteFromPart(string filename,string imgServerBaseUri)
+        public static string GetRemoteFromPart(this string filename,string imgServerBaseUri)
         {
             if (string.IsNullOrEmpty(filename))
             {
@@ -150,7 +150,7 @@ namespace SignIn.Framework.Extensions
             return directoryPath;
         }
 
-        public static string GetEventCardDesignCoverImageBaseDirectory(long eid)
+        public static string GetEventCardDesignCoverImageBaseDirectory(this long eid)
         {
             string directoryPath = Path.Combine(GetEventCardDesignImageBaseDirectory(eid),
                                                 EventConstant.EventCardDesignCoverImagDirectoryName);

@@ -1,4 +1,5 @@
 using SignIn.Entity;
+using static SignIn.Common.Enums.HYEnum;
 using SignIn.Framework.Resource;
 using System.Collections.Generic;
 using System.IO;

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using Newtonsoft.Json;
 using SignIn.Common;
 using SignIn.Entity;
-using SignIn.Entity.Extensions;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Resource;
 

@@ -39,7 +39,7 @@ namespace SignIn.Framework.Helper
                             string str = string.Empty;
                             try
                             {
-                                str = cell.DateCellValue.ToString(Builtin.DefaultValueConstants.DefaultDateTimeStringFormater);
+                                str = cell.DateCellValue?.ToString(Builtin.DefaultValueConstants.DefaultDateTimeStringFormater);
                             }
                             catch
                             {

@@ -21,7 +21,7 @@ namespace SignIn.Framework.Helper
             quickSearchFilter.LogicType = FilterLogicType.And;
             // FullPY and SignInCode get the keyword upper-cased; the other fields get it as typed.
             quickSearchFilter.SubFilterConditions.AddRange(new FilterCondition[]{
-                        FilterCondition.CreateFilterCondition("PersonId", searchKeyword,FilterCompareType.Equals,  FilterLogicType.Or),
+                        FilterCondition.CreateFilterCondition("PersonId", searchKeyword,FilterCompareType.Equal,  FilterLogicType.Or),
                         FilterCondition.CreateFilterCondition("RealName",searchKeyword, FilterCompareType.Contains,  FilterLogicType.Or),
                         FilterCondition.CreateFilterCondition("Mobile",searchKeyword, FilterCompareType.Contains,  FilterLogicType.Or),
                         FilterCondition.CreateFilterCondition("Company", searchKeyword, FilterCompareType.Contains,  FilterLogicType.Or),

@@ -52,7 +52,7 @@ namespace SignIn.Framework.Helper
             }
             // The network call runs while the reader lock is held. A concurrent lookup of the same
             // uncached name can therefore call the service twice, and the later write wins.
-            using (new ReaderLockScope(_enterpriseLocker))
+            using (new ReaderLockScope(_enterpriseLocker, Timeout.Infinite))
             {
                 
 
@@ -68,7 +68,7 @@ namespace SignIn.Framework.Helper
                 {
                     // Upgrading to a writer lock can let another writer run first, which is why
                     // the entry is assigned by indexer instead of Add.
-                    using (new WriterLockFromReaderLockScope(_enterpriseLocker))
+                    using (new WriterLockFromReaderLockScope(_enterpriseLocker, Timeout.Infinite))
                     {
                         _cachedEnterprises[name] = response.Data;
                     }
@@ -97,7 +97,7 @@ namespace SignIn.Framework.Helper
             {
                 return null;
             }
-            using (new ReaderLockScope(_ticketLocker))
+            using (new ReaderLockScope(_ticketLocker, Timeout.Infinite))
             {
                 if (_cachedTickets.ContainsKey(id))
                 {
@@ -109,7 +109,7 @@ namespace SignIn.Framework.Helper
                 // Any non-null result is cached, with no success check.
                 if (ei != null)
                 {
-                    using (new WriterLockFromReaderLockScope(_ticketLocker))
+                    using (new WriterLockFromReaderLockScope(_ticketLocker, Timeout.Infinite))
                     {
                         _cachedTickets[id] = ei;
                     }

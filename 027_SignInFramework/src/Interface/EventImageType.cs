@@ -20,6 +20,19 @@ namespace SignIn.Framework.Interface
         /// <summary>
         /// 点位关联背景图
         /// </summary>
-        SpotImage
+        SpotImage,
+
+        // Other names callers use for the same folders
+        Attachment = JoinImage,
+        CheckInImage = JoinImage,
+        JoinEvent = JoinImage,
+        LocalImage = JoinImage,
+        Original = JoinImage,
+        Photos = JoinImage,
+        Picture = JoinImage,
+        Source = JoinImage,
+        User = JoinImage,
+        ChestCard = CardDesign,
+        HWPOOL = SpotImage
     }
 }

@@ -57,5 +57,7 @@ namespace SignIn.Framework.Network
         Warning=2,
         
         Error=3,
+
+        Failed=Error,
     }
 }

@@ -28,6 +28,14 @@ namespace SignIn.Framework.OAuth
         }
 
         /// <summary>
+        /// GET 调取URL（参数已在地址中）
+        /// </summary>
+        public static string GetUrlContent(Uri url)
+        {
+            return GetUrlContent(url, HttpMethod.GET);
+        }
+
+        /// <summary>
         /// 调取聚合URL。默认返回UTF8格式编码
         /// </summary>
         /// <param name="url">接口URL</param>

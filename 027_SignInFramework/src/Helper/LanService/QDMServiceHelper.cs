@@ -1,5 +1,6 @@
 using SignIn.Common;
 using SignIn.Common.Enums;
+using SignIn.Framework.OAuth;
 using System;
 using System.Collections.Generic;
 using System.Web;

@@ -1,0 +1,83 @@
+using System.Collections.Generic;
+using System.Linq;
+using SignIn.Common.Enums;
+using SignIn.Common.Filters;
+using SignIn.DataAccess.Interface;
+using SignIn.Entity;
+using Xunit;
+
+namespace SignIn.Tests.DataAccess
+{
+    /// <summary>
+    /// Joins kept by the DAOs the program registers for IEventJoinDataAccess. The files land in the
+    /// Db folder of the test output, cleared before and after each test.
+    /// </summary>
+    public class EventJoinDataAccessTests
+    {
+        private const long EventId = 9012;
+
+        private static List<FilterCondition> LiOfEvent()
+        {
+            return new List<FilterCondition>
+            {
+                FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal, FilterLogicType.And),
+                FilterCondition.CreateFilterCondition("RealName", "Li", FilterCompareType.Like, FilterLogicType.And),
+            };
+        }
+
+        private static void SaveJoins(IEventJoinDataAccess dao)
+        {
+            dao.Clear();
+            foreach (var j in new[] { new CLEventUserJoin { EventId = EventId, RealName = "Li Lei" }, new CLEventUserJoin { EventId = EventId, RealName = "Han Meimei" },
+                new CLEventUserJoin { EventId = EventId, RealName = "Li Ming" }, new CLEventUserJoin { EventId = EventId + 1, RealName = "Li Hua" } })
+            {
+                dao.AddOrUpdate(j);
+                Assert.True(j.LocalId > 0);
+            }
+        }
+
+        private static void AssertPagedByFilter(IEventJoinDataAccess dao)
+        {
+            var page = dao.GetPagerByFilters(LiOfEvent(), 2, 1);
+            Assert.Equal(2, page.Total);
+            Assert.Equal(new[] { "Li Ming" }, page.Data.Select(j => j.RealName).ToArray());
+        }
+
+        [Fact]
+        public void SqliteJoinIsSavedPagedUpdatedAndDeleted()
+        {
+            var dao = new SignIn.DataAccess.Sqlite.EventJoinDataAccess();
+            try
+            {
+                SaveJoins(dao);
+                AssertPagedByFilter(dao);
+
+                Assert.Equal(2, dao.UpdateByFilters(LiOfEvent(), j => j.Mobile = "13800000000"));
+                Assert.Equal(2, dao.GetListCountByFilter(FilterCondition.CreateFilterCondition("Mobile", "13800000000")));
+
+                Assert.Equal(2, dao.DeleteByFilters(LiOfEvent()));
+                Assert.Equal(0, dao.GetListCountByFilters(LiOfEvent()));
+                Assert.Equal(2, dao.GetAllByFilter(null).Count);
+            }
+            finally
+            {
+                dao.Clear();
+            }
+        }
+
+        [Fact]
+        public void NDatabaseAnswersTheSameFilter()
+        {
+            var dao = new SignIn.DataAccess.NDatabase.EventJoinDataAccess();
+            try
+            {
+                SaveJoins(dao);
+                AssertPagedByFilter(dao);
+            }
+            finally
+            {
+                dao.Clear();
+            }
+        }
+    }
+}
