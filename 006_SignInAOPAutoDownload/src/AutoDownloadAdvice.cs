@@ -12,7 +12,7 @@ using SignIn.Common.Extensions;
 using SignIn.Entity;
 using SignIn.Entity.JoinModifyLogs;
 using SignIn.Framework;
-using SignIn.Framework.ApplicationFramework;
+using static SignIn.Framework.ApplicationFramework;
 using SignIn.Framework.DataSynchronizer;
 using SignIn.Framework.DataSynchronizer.JoinMoidifiedResultCombiners;
 using SignIn.Framework.Exceptions;

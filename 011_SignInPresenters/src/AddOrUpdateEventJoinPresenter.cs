@@ -5,7 +5,7 @@ using SignIn.Core;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Constants;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Extensions;

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Helper;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.Core.Interface;

@@ -2,7 +2,7 @@ using SignIn.Common;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.ViewInterfaces;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.ViewInterfaces;
 using System;

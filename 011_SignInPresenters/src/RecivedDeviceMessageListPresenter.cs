@@ -5,7 +5,7 @@ using SignIn.Common.Filters;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Helper;
 using SignIn.Framework.Log;

@@ -3,7 +3,7 @@ using SignIn.Common.Enums;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Constants;
 using SignIn.Framework.EditValueCtrl;
 using SignIn.Framework.Exceptions;

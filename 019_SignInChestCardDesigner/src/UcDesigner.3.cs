@@ -9,7 +9,7 @@ using SignIn.Components.BaseControls;
 using SignIn.Entity.ChestCardDesign;
 using NumberTextBox = SignIn.Components.BaseControls.NumberTextBox;
 using SignIn.Framework;
-using SignIn.Framework.ChestCardCoverGenerator;
+using static SignIn.Framework.ChestCardCoverGenerator;
 using SignIn.Framework.Resource;
 
 namespace SignIn.ChestCardDesigner {

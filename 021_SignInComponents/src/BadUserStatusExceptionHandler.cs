@@ -5,7 +5,7 @@ using SignIn.Framework.Exceptions;
 using SignIn.Framework.Helper;
 using SignIn.Framework.IntegratedService.Security;
 using SignIn.Framework.Resource;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Presenters;
 
 namespace SignIn.Components {

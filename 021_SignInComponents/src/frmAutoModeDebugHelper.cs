@@ -1,6 +1,6 @@
 using SignIn.Common.Extensions;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Resource;
 using System;
 using System.ComponentModel;

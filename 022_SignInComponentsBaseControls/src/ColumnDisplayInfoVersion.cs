@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Forms;
-using SignIn.Common.Extension;
 
 namespace SignIn.Components.BaseControls
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SignIn.Common.Extension;
 
 namespace SignIn.Components.BaseControls
 {

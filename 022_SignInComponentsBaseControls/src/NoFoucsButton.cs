@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SignIn.Common.Extension;
 using SignIn.Framework;
 using SignIn.Framework.Monitors;
 using SignIn.Framework.Resource;

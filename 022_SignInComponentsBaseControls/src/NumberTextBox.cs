@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using SignIn.Common.Extension;
 using SignIn.Framework.Resource;
 
 namespace SignIn.Components.BaseControls

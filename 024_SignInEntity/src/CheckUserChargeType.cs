@@ -72,8 +72,8 @@ namespace SignIn.Entity
         // Names the other parts use for these values.
         Default = None,
         NoDirection = None,
-        SignIn = None,
-        Sign = None,
+        SignIn = In,
+        Sign = In,
         InDirection = In,
         OutDirection = Out,
         Leave = Out,

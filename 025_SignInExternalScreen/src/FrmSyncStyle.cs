@@ -1,6 +1,6 @@
 using SignIn.ExternalScreen.Classes;
 using SignIn.ExternalScreen.Services;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Helper;
 using System;
 using System.Collections.Generic;

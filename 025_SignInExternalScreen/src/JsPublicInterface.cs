@@ -5,7 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using SignIn.Entity;
 using SignIn.ExternalScreen.Classes;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Config;
 using System.Linq;
 using System.Drawing;

@@ -620,12 +620,8 @@ namespace SignIn.Framework
                         signPlatform.Kill();
                     }
                     Process p = new Process();
-                    p.StartInfo = new ProcessStartInfo
-                    {
-                        UseShellExecute = false,
-                        FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.ExtScreen.SignInPlatformName),
-                        Arguments = Process.GetCurrentProcess().Id.ToString()
-                    };
+                    p.StartInfo = SystemHelper.GetExeStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.ExtScreen.SignInPlatformName),
+                        Process.GetCurrentProcess().Id.ToString());
                     p.EnableRaisingEvents = true;
                     p.Start();
                 }
@@ -812,7 +808,7 @@ namespace SignIn.Framework
             {
                 if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.Application.UpgradeAppName)) && File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.Application.CanUpgradeAppFlagFileName)))
                 {
-                    Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.Application.UpgradeAppName), " -v " + System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString(3));
+                    Process.Start(SystemHelper.GetExeStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.Application.UpgradeAppName), " -v " + System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString(3)));
                     return true;
                 }
             }
@@ -842,7 +838,7 @@ namespace SignIn.Framework
             {
                 if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.Application.UpgradeAppNameV2)) && File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.Application.CanUpgradeAppFlagFileName)))
                 {
-                    Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.Application.UpgradeAppNameV2), " -v " + System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString(3));
+                    Process.Start(SystemHelper.GetExeStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.Application.UpgradeAppNameV2), " -v " + System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString(3)));
                     return true;
                 }
             }
@@ -850,8 +846,51 @@ namespace SignIn.Framework
         }
 
 
+        #region 大屏(墙)
+
+        public static event EventHandler<CurrentWallChangedEventArgs> CurrentWallChanged;
+
+        /// <summary>
+        /// 当前大屏(墙)
+        /// </summary>
+        public static SignIn.Entity.CLWall CurrentWall { get; set; }
+
+        /// <summary>
+        /// 当前大屏编号，没有当前大屏时为null
+        /// </summary>
+        public static string WallId
+        {
+            get { return CurrentWall == null ? null : CurrentWall._id; }
+        }
+
+        public static void ChangeCurrentWall(SignIn.Entity.CLWall wall)
+        {
+            CurrentWall = wall;
+            if (CurrentWallChanged != null)
+            {
+                CurrentWallChanged(null, new CurrentWallChangedEventArgs(wall));
+            }
+        }
+
+        /// <summary>
+        /// 大屏控制端最近发出的指令
+        /// </summary>
+        public static SignIn.Entity.CLControlItemCmd LatestCmd { get; set; }
+
+        /// <summary>
+        /// 全屏显示的大屏窗体
+        /// </summary>
+        public static Form FullScreen { get; set; }
+
+        #endregion
+
         #region 数据同步
         public static  bool IsAutoModeDiffSynchTaskPaused { get;set; }
+
+        /// <summary>
+        /// 设置：会议数据后台同步器
+        /// </summary>
+        public static IBackgroundSynchronizer BackgroundSynchronizer { get; set; }
 
         /// <summary>
         /// 数据下载成功，上锁前等待的秒数

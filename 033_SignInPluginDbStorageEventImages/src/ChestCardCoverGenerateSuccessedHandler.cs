@@ -1,6 +1,6 @@
 using SignIn.Common.Attributes;
 using SignIn.Common.ExtendHandler;
-using SignIn.Framework.ChestCardCoverGenerator;
+using static SignIn.Framework.ChestCardCoverGenerator;
 using SignIn.Framework.Extensions;
 using System;
 using System.IO;

@@ -275,7 +275,7 @@ namespace SignIn.Remote
         /// <summary>
         /// Does nothing when no progress reporter is registered.
         /// </summary>
-        protected virtual void ShowProgress(int progress, string msg = "", bool showInWaitLayer = true)
+        protected virtual void ShowProgress(int progress = 0, string msg = "", bool showInWaitLayer = true)
         {
             if (ApplicationFramework.ProgressReporter != null)
             {

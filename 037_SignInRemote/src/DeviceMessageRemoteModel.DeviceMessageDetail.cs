@@ -8,6 +8,7 @@ using SignIn.Framework;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
+using SignIn.Framework.OAuth;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,6 +8,7 @@ using SignIn.Framework;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
+using SignIn.Framework.OAuth;
 using SignIn.Remote.Interface;
 using System;
 using System.Collections.Generic;

@@ -79,7 +79,7 @@ namespace SignIn.Remote
             {
                 new KeyValuePair<string, string>("businessId", eventId.ToString()),
                 new KeyValuePair<string, string>("userId", userId.ToString()),
-                 new KeyValuePair<string, string>("SearchBusinessType", ((int)(SearchBusinessTypes.Event)).ToString()),
+                 new KeyValuePair<string, string>("SearchBusinessType", ((int)(SearchBusinessType.Join)).ToString()),
             };
 
 
@@ -97,7 +97,7 @@ namespace SignIn.Remote
                     var data = o["data"].ToString();
                     if (!string.IsNullOrEmpty(data))
                     {
-                        // Always queries the Event business type, whatever type was saved.
+                        // Always queries the event join list type, whatever type was saved.
                         return JsonConvert.DeserializeObject<EventJoinListCustomeTableColumns>(data);
                     }
                     else

@@ -396,7 +396,7 @@ namespace SignIn.Remote
             while (true)
             {
                 var pagedJoins = GetRemotePagedEventJoins(eventId, pageIndex, DefaultDownloadPageSize, joinIds);
-                int joinCount = pagedJoins != null ? pagedJoins.Count : 0;
+                int joinCount = pagedJoins != null ? pagedJoins.Data.Count : 0;
                 if (joinCount > 0)
                 {
                     joins.AddRange( pagedJoins.Data);

@@ -131,7 +131,7 @@ namespace SignIn.Remote
                 Application.AppKey, eventId, pageIndex, pageSize)), HttpMethod.GET,
                 ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, parameters);
 
-            var responseObj = ResponeHelper.GetResponseData<LibListReturn<ImportJoinLog>>(HttpHelper.GetUrlContent(uri, HttpMethod.GET, parameters));
+            var responseObj = ResponeHelper.GetResponseData<Entity.LibListReturn<ImportJoinLog>>(HttpHelper.GetUrlContent(uri, HttpMethod.GET, parameters));
             return responseObj.List;
         }
 

@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Helper;
+using SignIn.Framework.OAuth;
 using SignIn.Remote.Interface;
 using System.Collections.Generic;
 

@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
+using SignIn.Framework.OAuth;
 using SignIn.Entity;
 using SignIn.Remote.Interface;
 using SignIn.Common.Enums;

@@ -84,6 +84,24 @@ namespace SignIn.CloudStandIn
             Add("/eventv6/scanfailedlog/save.ashx", true, r => SaveEntities(r, "scanfailedlogs", "LogId", r["model"] ?? r["models"]));
             Add("/event/geteventjoincontactlisthandler.ashx", false, r => Ok(Page(Entities("joincontacts", r.Long("eid")), r.Int("pageindex", 1), r.Int("pagesize", 1000))));
             Add("/eventv5/joincontact/getchangedeventjoincontactshandler.ashx", true, r => Ok(new JObject { { "list", new JArray(Page(Changed(Entities("joincontacts", r.Long("eid")), r.Long("updateTimeTicks")), r.Int("pageindex", 1), r.Int("pagesize", 1000))) } }));
+            Add("/event/batchediteventuserjoinhandler.ashx", true, BatchEditJoins);
+            Add("/eventv5/predistribute/saveeventpredistributerulehandler.ashx", true, r => SaveEntities(r, "distributionrules", "RuleId", r["model"]));
+            Add("/eventv5/predistribute/geteventpredistributerulehandler.ashx", true, r => Ok(Entities("distributionrules", r.Long("eid")).LastOrDefault()));
+            Add("/eventv5/spot/savespotgrouplist.ashx", true, r => SaveEntities(r, "spotgroups", "GroupId", r["spotgroup"]));
+            Add("/eventv5/spot/getspotgrouplist.ashx", true, r => Ok(Entities("spotgroups", r.Long("eid")).ToList()));
+            Add("/eventv5/spot/deletespotgroupbygroupid.ashx", true, r => { var g = _s.Find("spotgroups", "GroupId", r.Long("groupid")); if (g == null) return Fail("分组不存在"); g.Remove(); _s.Save(); return Ok(true); });
+            Add("/eventv6/invoice/savejoininvoicehandler.ashx", true, r => { var d = SaveEntities(r, "invoices", "InvoiceId", r["model"]); return (bool)d["success"] ? Code(d["data"], 1) : d; });
+            Add("/eventv6/invoice/getjoininvoicehandler.ashx", true, r => { var i = Entities("invoices", r.Long("eid")).FirstOrDefault(o => (long?)o["JoinId"] == r.Long("jid")); return i == null ? new JObject { { "code", 3 }, { "message", "发票不存在" } } : Code(i, 1); });
+            Add("/eventv5/customsearchfield/savecustomsearchfield.ashx", true, SaveCustomSearch);
+            Add("/eventv5/customsearchfield/getcustomsearchfield.ashx", true, r => Ok(CustomSearch(r)));
+            Add("/event/getsmstemplatelisthandler.ashx", true, r => Ok(_s.Col("smstemplates").OfType<JObject>().Where(t => (long?)t["UserID"] == r.Long("uid")).ToList()));
+            Add("/event/savesmstemplatehandler.ashx", true, r => { var d = SaveEntities(r, "smstemplates", "SMSTemplateId", r["model"]); if ((bool)d["success"]) d["data"]["UserID"] = UserOf(r)?["UserId"]; _s.Save(); return d; });
+            Add("/event/signin/savesignindevicehandler.ashx", true, SaveDevice);
+            Add("/eventv5/operationlog/geteventdevicelist.ashx", true, r =>
+            {
+                var all = _s.Col("devices").OfType<JObject>().Where(d => (long?)d["LastOwnerEventId"] == r.Long("eid")).Select(d => { var o = (JObject)d.DeepClone(); o["EventDeviceCode"] = d["DeviceCode"]; o["LastSpotId"] = d["LastOwnerSpotId"]; return o; }).ToList();
+                return Ok(new JObject { { "List", new JArray(Page(all, r.Int("page", 1), r.Int("pagesize", 8))) }, { "Total", all.Count } });
+            });
             Add("/eventv5/externalscreen/geteventexternalscreenstyleconfigshandler.ashx", false, r => Entities("screenstyles", r.Long("eid")).ToList());
             Add("/eventv5/externalscreen/saveeventexternalscreenstyleconfighandler.ashx", false, SaveScreenStyle);
         }
@@ -450,6 +468,48 @@ namespace SignIn.CloudStandIn
             }
             _s.Save();
             return token is JArray ? Ok(saved.Count) : Ok(saved[0]);
+        }
+
+        JObject CustomSearch(Req r)
+        {
+            return _s.Col("customsearchfields").OfType<JObject>().FirstOrDefault(o => (long?)o["BusinessId"] == r.Long("businessId") && (long?)o["UserId"] == r.Long("userId") && (int?)o["SearchBusinessType"] == r.Int("SearchBusinessType", 0));
+        }
+
+        object SaveCustomSearch(Req r)
+        {
+            var o = CustomSearch(r);
+            if (o == null)
+            {
+                o = new JObject { { "CustomSearchId", _s.NextId("customsearchfields", "CustomSearchId") }, { "BusinessId", r.Long("businessId") }, { "UserId", r.Long("userId") }, { "SearchBusinessType", r.Int("SearchBusinessType", 0) } };
+                _s.Col("customsearchfields").Add(o);
+            }
+            o["TableFields"] = JToken.Parse(r["tableFields"] ?? "[]");
+            o["UpdateTime"] = Now();
+            _s.Save();
+            return Ok(o);
+        }
+
+        object BatchEditJoins(Req r)
+        {
+            var ids = (r["ids"] ?? "").Split(',');
+            if (string.IsNullOrEmpty(r["field"])) return Fail("缺少字段");
+            var joins = Joins(r.Long("eid"), false).Where(j => ids.Contains((string)j["JoinId"]) || ids.Contains((string)j["uuid"])).ToList();
+            foreach (var j in joins) { j[r["field"]] = r["value"]; j["UpdateTime"] = Now(); }
+            _s.Save();
+            return Ok(joins.Count);
+        }
+
+        /// <summary>Registers or updates a sign-in device, keyed by its device code.</summary>
+        object SaveDevice(Req r)
+        {
+            if (string.IsNullOrEmpty(r["model"])) return Fail("缺少设备数据");
+            var input = JObject.Parse(r["model"]);
+            var device = _s.Col("devices").OfType<JObject>().FirstOrDefault(d => (string)d["DeviceCode"] == (string)input["DeviceCode"]);
+            if (device == null) { device = new JObject { { "DeviceId", _s.NextId("devices", "DeviceId") } }; _s.Col("devices").Add(device); }
+            foreach (var p in input.Properties().Where(p => p.Name != "DeviceId")) device[p.Name] = p.Value;
+            device["UpdateTime"] = Now();
+            _s.Save();
+            return Ok(device);
         }
 
         object SaveScreenStyle(Req r)

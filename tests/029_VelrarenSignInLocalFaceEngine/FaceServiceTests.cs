@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using Velraren.SignIn.LocalFaceEngine;
 using Velraren.SignIn.LocalFaceEngine.Services;
 using Xunit;
@@ -25,10 +26,15 @@ namespace SignIn.Tests.LocalFaceEngine
         {
             var group = "t" + Guid.NewGuid().ToString("N");
             var groupDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FaceRepository", group);
-            FaceServiceHost.Sington.StartFaceService();
+            // Hosted as the main program's config does (webHttpBinding + WrappedJsonWebHttpBehavior) at the address
+            // the proxy calls. Not through FaceServiceHost's config: under Mono, once System.Web's HttpRuntime has
+            // started in the test domain (other tests), config sections are read from elsewhere.
+            var host = new ServiceHost(typeof(FaceService));
+            var endpoint = host.AddServiceEndpoint(typeof(IFaceService), new WebHttpBinding { MaxReceivedMessageSize = 1 << 24 }, "http://localhost:51985/faceservice/");
+            endpoint.Behaviors.Add(new WrappedJsonWebHttpBehavior());
+            host.Open();
             try
             {
-                Assert.Equal(CommunicationState.Opened, FaceServiceHost.Sington.FaceServiceState);
                 using (Bitmap alice = Picture(1), bob = Picture(2))
                 {
                     var created = LocalFaceServiceProxy.CreatePerson(group, "alice", "Alice", alice, "tag-a");
@@ -51,7 +57,7 @@ namespace SignIn.Tests.LocalFaceEngine
             }
             finally
             {
-                FaceServiceHost.Sington.StopFaceService();
+                host.Close();
                 if (Directory.Exists(groupDir)) Directory.Delete(groupDir, true);
             }
         }

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace SignIn.Controls.BaseControls
+namespace SignIn.Components.BaseControls
 {
     /// <summary>
     ///     DataGridView 的横滚动条

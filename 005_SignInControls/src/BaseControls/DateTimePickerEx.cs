@@ -2,17 +2,17 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace SignIn.Controls.BaseControls
+namespace SignIn.Components.BaseControls
 {
     /// <summary>
     /// Windows窗体带边框的时间选择控件
     /// </summary>
-    public class DateTimePickerEx : DateTimePicker
+    public class NoBorderDateTimePicker : DateTimePicker
     {
         /// <summary>
         /// Defaults: a 2-pixel border in ControlDark.
         /// </summary>
-        public DateTimePickerEx()
+        public NoBorderDateTimePicker()
         {
             this.BorderSize = 2;
             this.BorderColor = SystemColors.ControlDark;
@@ -73,6 +73,13 @@ namespace SignIn.Controls.BaseControls
         /// <param name="m">Windows发送的消息。控件的拥有者不应当直接使用该参数。</param>
         protected override void WndProc(ref Message m)
         {
+            // The border is drawn through user32 window DCs, which only Windows has; elsewhere the
+            // picker paints as a plain DateTimePicker.
+            if (!SignIn.Framework.Win32.Win32Methods.IsWindows)
+            {
+                base.WndProc(ref m);
+                return;
+            }
             System.IntPtr hDC = System.IntPtr.Zero; //设备上下文句柄
             Graphics g = null;
             switch (m.Msg)

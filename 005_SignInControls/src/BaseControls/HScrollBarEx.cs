@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace SignIn.Controls.BaseControls
+namespace SignIn.Components.BaseControls
 {
     public class HScrollBarEx : ScrollBarEx
     {

@@ -2,12 +2,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace SignIn.Controls.BaseControls
+namespace SignIn.Components.BaseControls
 {
     /// <summary>
     /// Same hover swap as MouseEnterStyleExButton (image, font, text color), applied to a Label.
     /// </summary>
-    public class MouseEnterStyleExLabel : Label
+    public class MouseEnterStyleExLabel : UserActionLabel
     {
         #region BackgroundImage属性
 
@@ -107,10 +107,97 @@ namespace SignIn.Controls.BaseControls
 
         #endregion
 
+        #region BackColor属性
+
+        private Color _defaultBackColor;
+
+        public Color MouseEnterBackColor { get; set; }
+
+        public override Color BackColor
+        {
+            get { return base.BackColor; }
+            set
+            {
+                base.BackColor = value;
+                _defaultBackColor = value;
+            }
+        }
+
+        #endregion
+
+        #region 不支持的运行模式
+
+        public bool NotSupportLanClientModel { get; set; }
+
+        public bool NotSupportOfflineModel { get; set; }
+
+        public bool NotSupportPartialClientModel { get; set; }
+
+        public Image NotSupportBackgroundImage { get; set; }
+
+        public Font NotSupportFont { get; set; }
+
+        [DefaultValue(typeof(Color), "Transparent")]
+        public Color NotSupportForeColor { get; set; }
+
+        /// <summary>
+        /// 读取或设置工具提示文本。
+        /// </summary>
+        public string ToolTipText { get; set; }
+
+        /// <summary>
+        /// 判断当前运行模式不支持此标签的操作
+        /// </summary>
+        public bool IsNotSupport()
+        {
+            return NotSupportModel.IsNotSupport(NotSupportLanClientModel, NotSupportOfflineModel, NotSupportPartialClientModel);
+        }
+
+        /// <summary>
+        /// 显示不支持状态
+        /// </summary>
+        public void ShowOffline()
+        {
+            if (NotSupportBackgroundImage != null) base.BackgroundImage = NotSupportBackgroundImage;
+            if (NotSupportFont != null) base.Font = NotSupportFont;
+            if (NotSupportForeColor != Color.Empty) base.ForeColor = NotSupportForeColor;
+            base.Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// 恢复默认显示状态
+        /// </summary>
+        public void ShowOnline()
+        {
+            base.BackgroundImage = this._defaultBackgroundImage;
+            base.Font = this._defaultFont;
+            base.ForeColor = this._defaultColor;
+            base.BackColor = this._defaultBackColor;
+        }
+
+        /// <summary>
+        /// 当前运行模式不支持时不触发 Click
+        /// </summary>
+        protected override void OnClick(System.EventArgs e)
+        {
+            if (IsNotSupport())
+            {
+                return;
+            }
+            base.OnClick(e);
+        }
+
+        #endregion
+
         #region 事件
         protected override void OnMouseEnter(System.EventArgs e)
         {
             base.OnMouseEnter(e);
+            if (IsNotSupport())
+            {
+                return;
+            }
+            if (this.MouseEnterBackColor != Color.Empty) base.BackColor = this.MouseEnterBackColor;
 
             // Writes go through base so the recorded defaults are not replaced by the hover
             // values.
@@ -123,6 +210,11 @@ namespace SignIn.Controls.BaseControls
         protected override void OnMouseLeave(System.EventArgs e)
         {
             base.OnMouseLeave(e);
+            if (IsNotSupport())
+            {
+                return;
+            }
+            base.BackColor = this._defaultBackColor;
 
             // Restored unconditionally, even when the matching hover value was never set.
             base.BackgroundImage = this._defaultBackgroundImage;

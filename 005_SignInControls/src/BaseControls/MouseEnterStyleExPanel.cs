@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace SignIn.Controls.BaseControls
+namespace SignIn.Components.BaseControls
 {
     /// <summary>
     /// 鼠标悬浮样式画板
@@ -114,9 +114,43 @@ namespace SignIn.Controls.BaseControls
         /// TitlePanel also forwards the title label's enter and leave events here, so hovering the
         /// title counts as hovering the panel.
         /// </summary>
+        #region 不支持的运行模式
+
+        public bool NotSupportLanClientModel { get; set; }
+
+        public bool NotSupportOfflineModel { get; set; }
+
+        public bool NotSupportPartialClientModel { get; set; }
+
+        /// <summary>
+        /// 判断当前运行模式不支持此面板的操作
+        /// </summary>
+        public bool IsNotSupport()
+        {
+            return NotSupportModel.IsNotSupport(NotSupportLanClientModel, NotSupportOfflineModel, NotSupportPartialClientModel);
+        }
+
+        /// <summary>
+        /// 当前运行模式不支持时不触发 Click，也不显示光标经过的样式
+        /// </summary>
+        protected override void OnClick(System.EventArgs e)
+        {
+            if (IsNotSupport())
+            {
+                return;
+            }
+            base.OnClick(e);
+        }
+
+        #endregion
+
         protected override void OnMouseEnter(System.EventArgs e)
         {
             base.OnMouseEnter(e);
+            if (IsNotSupport())
+            {
+                return;
+            }
 
             // Goes through a virtual method so subclasses such as CanSelectedPanel can suppress
             // the hover look.

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-namespace SignIn.Controls.BaseControls
+namespace SignIn.Components.BaseControls
 {
     /// <summary>
     /// Owner-drawn scroll bar. Orientation is fixed at construction. Thumb position and Value are

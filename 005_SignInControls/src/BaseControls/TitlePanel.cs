@@ -3,12 +3,12 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace SignIn.Controls.BaseControls
+namespace SignIn.Components.BaseControls
 {
     /// <summary>
     /// 带标题的面板
     /// </summary>
-    public class TitlePanel : Panel
+    public class TitlePanel : AutoDrawBorderPanel
     {
         /// <summary>
         /// The title is an internal Label child. The Title* properties pass straight through to it.

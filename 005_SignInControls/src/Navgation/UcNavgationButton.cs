@@ -1,9 +1,9 @@
 using System.Windows.Forms;
 using SignIn.Common;
 using SignIn.Entity;
-using SignIn.Controls.BaseControls;
+using SignIn.Components.BaseControls;
 
-namespace SignIn.Controls.Navgation
+namespace SignIn.Components.Navgation
 {
     public class UcNavgationButton : NoFoucsButton
     {

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 
-namespace SignIn.Controls.UserRegion
+namespace SignIn.Components.BaseControls
 {
     /// <summary>
     /// 未控制复杂窗体由不需要等待而出现闪的情况。

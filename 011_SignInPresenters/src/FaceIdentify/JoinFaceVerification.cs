@@ -6,7 +6,7 @@ using SignIn.Entity;
 using SignIn.Common;
 using SignIn.Common.Enums;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Interface;
 using SignIn.Framework.Resource.EventImages;

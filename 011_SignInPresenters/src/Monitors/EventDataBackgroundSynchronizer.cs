@@ -12,7 +12,7 @@ using SignIn.Core.Interface;
 using SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 
 namespace SignIn.Presenters.Monitors
 {

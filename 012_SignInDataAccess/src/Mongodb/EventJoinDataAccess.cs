@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using MongoDB.Bson;
 using MongoDB.Driver;
-using MongoDB.Driver.Builders;
 using SignIn.Entity;
 
 namespace SignIn.DataAccess.Mongodb
@@ -49,10 +48,10 @@ public class EventJoinDataAccess : AbstractMongodbDao<SignIn.Entity.CLEventUserJ
 
     public SignIn.Entity.CLEventUserJoin GetLastUpdateEventJoin(long eventId)
     {
-        IMongoQuery q = new QueryBuilder<SignIn.Entity.CLEventUserJoin>().EQ(t => t.EventId, eventId);
+        var q = Builders<SignIn.Entity.CLEventUserJoin>.Filter.Eq(t => t.EventId, eventId);
         // Sorts by UpdateTime descending and takes one document, giving the newest join for the
         // event or null.
-        var data = this.MongoRepository.Collection.FindAs<SignIn.Entity.CLEventUserJoin>(q).SetSortOrder(SortBy.Descending("UpdateTime")).SetLimit(1).ToList();
+        var data = this.MongoRepository.Collection.Find(q).Sort(Builders<SignIn.Entity.CLEventUserJoin>.Sort.Descending("UpdateTime")).Limit(1).ToList();
         if (data.Any())
         {
             return data[0];
@@ -71,13 +70,13 @@ public class EventJoinDataAccess : AbstractMongodbDao<SignIn.Entity.CLEventUserJ
 
         var doc = new BsonDocument(new Dictionary<string, object> { { "IsSignIn",true},{"SignInTime",join.SignInTime}});
 
-        var update = new UpdateDocument
+        var update = new BsonDocument
                        {
                            { "$set",doc}
                        };
         // Matches _id against LocalId, so the stored document id must equal LocalId.
-        IMongoQuery selectQuery= MongoDB.Driver.Builders.Query.EQ("_id", BsonValue.Create(join.LocalId));
-        this.MongoRepository.Collection.Update(selectQuery, update);
+        var selectQuery= Builders<SignIn.Entity.CLEventUserJoin>.Filter.Eq("_id", BsonValue.Create(join.LocalId));
+        this.MongoRepository.Collection.UpdateOne(selectQuery, update);
     }
 }
 }

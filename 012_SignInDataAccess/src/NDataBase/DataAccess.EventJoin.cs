@@ -50,7 +50,7 @@ namespace SignIn.DataAccess.NDatabase
             {
                 return 0;
             }
-            return NDatabaseHelper.Odb.Execute(odb =>
+            return NDatabaseHelper.Odb.Execute<int, CLEventUserJoin>(odb =>
             {
                 int count = 0;
                 // The count includes every record tried, so the returned number can exceed the
@@ -195,7 +195,7 @@ namespace SignIn.DataAccess.NDatabase
                 for (int i = 0; i < pageCount; i++)
                 {
                     List<CLEventUserJoin> pager = entities.Skip(i*100).Take(100).ToList();
-                    int actualCount = NDatabaseHelper.Odb.Execute(odb =>
+                    int actualCount = NDatabaseHelper.Odb.Execute<int, CLEventUserJoin>(odb =>
                     {
                         int pagerCount = 0;
                         foreach (CLEventUserJoin entity in pager)
@@ -284,7 +284,7 @@ namespace SignIn.DataAccess.NDatabase
 
         public override int DeleteByFilters(IList<FilterCondition> filters)
         {
-            int result = NDatabaseHelper.Odb.Execute(odb =>
+            int result = NDatabaseHelper.Odb.Execute<int, CLEventUserJoin>(odb =>
             {
                 try
                 {
@@ -338,7 +338,7 @@ namespace SignIn.DataAccess.NDatabase
             {
                 throw new ArgumentNullException("update");
             }
-            int result = NDatabaseHelper.Odb.Execute(delegate(IOdb odb)
+            int result = NDatabaseHelper.Odb.Execute<int, CLEventUserJoin>(delegate(IOdb odb)
             {
                 try
                 {

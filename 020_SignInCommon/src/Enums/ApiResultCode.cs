@@ -14,6 +14,9 @@ namespace SignIn.Common.Enums
         对象不存在 = 3,
         对象创建失败 = 5,
         对象已存在 = 7,
-        客户端版本过低 = 601
+        客户端版本过低 = 601,
+
+        // Names other parts use for the values above.
+        Success = 成功,
     }
 }

@@ -19,6 +19,10 @@ namespace SignIn.Common.Enums
         [Description("有右边框")]
         Right = 0x04,
         [Description("有下边框")]
-        Bottom = 0x08
+        Bottom = 0x08,
+
+        // Names other parts use for the values above.
+        TopBottom = Top | Bottom,
+        All = Left | Top | Right | Bottom,
     }
 }

@@ -9,5 +9,12 @@ namespace SignIn.Common.Enums
         Sqlite = 1,
         NDatabase = 2,
         Mongodb = 3,
+
+        // Names other parts use for the values above.
+        SqLite = Sqlite,
+        Ndatabase = NDatabase,
+        MongodbBase = Mongodb,
+        TXT = 4,
+        SQLServer = 5,
     }
 }

@@ -8,6 +8,9 @@ namespace SignIn.Common.Enums
     public enum ErrLevel
     {
         Exception = 0x00,
-        WlanException = 0x08
+        WlanException = 0x08,
+
+        // Names other parts use for the values above.
+        Warning = WlanException,
     }
 }

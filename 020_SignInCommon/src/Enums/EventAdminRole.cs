@@ -99,7 +99,24 @@ namespace SignIn.Common.Enums
         /// 打印
         /// </summary>
         [Description("打印")]
-        Print = 79
+        Print = 79,
         #endregion
+
+        // Names other parts use for the values above.
+        CanViewEventList = EventList,
+        CanAddEvent = EventAdd,
+        CanEditEvent = EventEdit,
+        CanDeleteEvent = EventDelete,
+        CanManageJoiner = JoinList,
+        CanViewJoinerList = JoinCanList,
+        CanAddJoiner = JoinAdd,
+        CanEditJoiner = JoinEdit,
+        CanDeleteJoiner = JoinDelete,
+        CanExportJoiner = JoinExport,
+        CanEditSignStatus = JoinSetSign,
+        CanEditPaymentStatus = JoinSetPay,
+        CanSendMsgEmail = SendMsg,
+        CanPrintJoinerBadge = Print,
+        胸卡管理 = Print,
     }
 }

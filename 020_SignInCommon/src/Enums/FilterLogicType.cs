@@ -6,6 +6,11 @@ namespace SignIn.Common.Enums
         /// Starts at 1, so a default 0 matches no named logic type.
         /// </summary>
         And = 1,
-        Or = 2
+        Or = 2,
+
+        // Names other parts use for the values above.
+        AND = And,
+        AndAlso = And,
+        OR = Or,
     }
 }

@@ -13,6 +13,10 @@ namespace SignIn.Common.Enums
         ErrorDataHandleView = 2,
         RepeatDataHandleView = 3,
         PreImportReviewView = 4,
-        DoImportView = 5
+        DoImportView = 5,
+
+        // Names other parts use for the values above.
+        Welcome = SelectFileView,
+        SelectFile = SelectFileView,
     }
 }

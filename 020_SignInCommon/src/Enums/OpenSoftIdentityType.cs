@@ -11,5 +11,10 @@ namespace SignIn.Common.Enums
         None = -1,
         SignIn31 = 0x00,
         SignInMachine = 0x01,
+
+        // Names other parts use for the values above.
+        PC = SignIn31,
+        SelfServiceMachine = SignInMachine,
+        Host = SignInMachine,
     }
 }

@@ -34,6 +34,19 @@ namespace SignIn.Common.Enums
         IsSignIn = 0x07,
 
         [Description("分配房间")]
-        RoomAssignments=8
+        RoomAssignments=8,
+
+        // Names other parts use for the values above.
+        CanViewCheckRecords = SignInLog,
+        CanExprotCheckRecords = SignInLogExport,
+        CanSetSignDevice = SetSignInPoint,
+        SetSpot = SetSignInPoint,
+        Default = SetSignInPoint,
+        CanSetBadgePrintStyle = SetChestCardStyle,
+        CanSetPublicScreen = SetExtendTheScreen,
+        CanViewCheckCenter = SignInControl,
+        CanSignIn = IsSignIn,
+        ExecSignIn = IsSignIn,
+        CanSetRoomAssigned = RoomAssignments,
     }
 }

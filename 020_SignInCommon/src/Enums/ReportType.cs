@@ -12,6 +12,13 @@ namespace SignIn.Common.Enums
         ScanLogReport = 2,
         PrintCardLogReport = 3,
         SmsEmailReport = 4,
-        ImportLogReport = 5
+        ImportLogReport = 5,
+
+        // Names other parts use for the values above.
+        XReport = SignInReport,
+        ScanLog = ScanLogReport,
+        PrintCardLog = PrintCardLogReport,
+        SmsEmailLog = SmsEmailReport,
+        ImportLog = ImportLogReport,
     }
 }

@@ -33,6 +33,12 @@ namespace SignIn.Common.Enums
         /// <summary>
         /// 元素右侧，通过Y轴
         /// </summary>
-        RightCenter = 6
+        RightCenter = 6,
+
+        // Names other parts use for the values above.
+        Middle = Center,
+        LayerCenter = Center,
+        TopLeft = LeftTop,
+        TopRight = RightTop,
     }
 }

@@ -30,5 +30,10 @@ namespace SignIn.Common.Enums
         /// 单机模式下的局域网服务器端客户端
         /// </summary>
         LocalModeClientLanServer = 0x05,
+
+        // Names other parts use for the values above.
+        客户端 = Client,
+        SubClient = PartialClient,
+        HostAndLocal = LocalModeClientLanServer,
     }
 }

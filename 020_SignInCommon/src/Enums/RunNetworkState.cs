@@ -20,6 +20,12 @@ namespace SignIn.Common.Enums
         /// <summary>
         /// 根据互联网状态自动更改，在线就是在线，离线时切进来是离线，在线时切进来或者打开主界面则为在线
         /// </summary>
-        Auto =0x3
+        Auto =0x3,
+
+        // Names other parts use for the values above.
+        OffLine = Offline,
+        离线 = Offline,
+        AutoSynZeroSetting = Auto,
+        LanClient = 0x4,
     }
 }

@@ -13,6 +13,11 @@ namespace SignIn.Common.Enums
         /// <summary>
         /// 对话框
         /// </summary>
-        Dialog = 0x02//对话框
+        Dialog = 0x02,//对话框
+
+        // Names other parts use for the values above.
+        Common = 0x03,
+        SelectSignInSpot = 0x04,
+        LeftTop = SelectSignInSpot,
     }
 }

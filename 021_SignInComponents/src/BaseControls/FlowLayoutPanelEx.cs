@@ -1,5 +1,5 @@
 using SignIn.Components.Properties;
-using SignIn.Framework.ApplicationFramework;
+using static SignIn.Framework.ApplicationFramework;
 using System.Windows.Forms;
 using System.Drawing;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SignIn.Framework.ApplicationFramework;
+using static SignIn.Framework.ApplicationFramework;
 
 namespace SignIn.Components.UserRegion
 {

@@ -162,16 +162,19 @@ namespace SignIn.Entity.Import
         /// <summary>
         /// 导入数据源
         /// </summary>
+        [IgnoreAttribute]
         public DataTable SourceData { get; set; }
 
         /// <summary>
         /// 可入库执行的报名数据
         /// </summary>
+        [IgnoreAttribute]
         public Dictionary<DataRow, CLEventUserJoin> CanImportDataRows { get; set; }
 
         /// <summary>
         /// 失败的报名数据
         /// </summary>
+        [IgnoreAttribute]
         public List<DataRow> FailedDataRows { get; set; }
 
         /// <summary>

@@ -47,12 +47,7 @@ namespace SignIn.Framework.ExtScreen
                 Process =
                     new Process
                         {
-                            StartInfo =
-                                {
-                                    UseShellExecute = false,
-                                    FileName = screen.ScreenAppFullPath,
-                                    Arguments = screen.StartArguments
-                                },
+                            StartInfo = Helper.SystemHelper.GetExeStartInfo(screen.ScreenAppFullPath, screen.StartArguments),
                             EnableRaisingEvents = true,
                         };
                 // Exited is raised on a thread-pool thread, so handlers and the notifications they
@@ -367,6 +362,9 @@ namespace SignIn.Framework.ExtScreen
             {
                 // The WMI query finds direct children; the recursion kills grandchildren before
                 // their parents, so no child outlives its parent unseen.
+                // WMI exists on Windows only; elsewhere the process alone is killed.
+                if (Win32.Win32Methods.IsWindows)
+                {
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(
                     "Select * From Win32_Process Where ParentProcessID=" + pid);
                 var moc = searcher.Get();
@@ -374,6 +372,7 @@ namespace SignIn.Framework.ExtScreen
                 foreach (ManagementObject mo in moc)
                 {
                     KillProcessAndChildren(Convert.ToInt32(mo["ProcessID"]));
+                }
                 }
                 // GetProcessById throws if the pid is already gone; the catch below only logs it,
                 // so the method never throws.

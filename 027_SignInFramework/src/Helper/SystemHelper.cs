@@ -27,6 +27,19 @@ namespace SignIn.Framework.Helper
             }
         }
 
+        /// <summary>
+        /// Start information for one of the product's .exe programs: run directly on Windows,
+        /// through mono elsewhere.
+        /// </summary>
+        public static ProcessStartInfo GetExeStartInfo(string exePath, string arguments)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                return new ProcessStartInfo(exePath, arguments ?? "") { UseShellExecute = false };
+            }
+            return new ProcessStartInfo("mono", "\"" + exePath + "\" " + (arguments ?? "")) { UseShellExecute = false };
+        }
+
         [DllImport("kernel32.dll")]
         private static extern bool SetProcessWorkingSetSize(IntPtr process, int minSize, int maxSize);
     }

@@ -221,12 +221,49 @@ namespace SignIn.Framework.OAuth
         }
 
 
+        /// <summary>
+        /// 登录用户的网站登录凭据（用于打开网站页面时免登录）
+        /// </summary>
+        public static string GetUserCookies(long userId)
+        {
+            var user = ApplicationFramework.CurrentUser;
+            if (user == null || user.UserId != userId) return "";
+            return HttpUtility.UrlEncode(string.Format("{0}_{1}", userId, user.AccessToken));
+        }
+
+        /// <summary>
+        /// 经网站登录跳转后打开的页面地址（DefaultConstant.ApiServerGotoUrlFormater，SSO站点）
+        /// </summary>
+        public static string Get31ValidPath(long userId, long eventId, string path)
+        {
+            return string.Format(Constants.DefaultConstant.ApiServerGotoUrlFormater, eventId, GetUserCookies(userId),
+                HttpUtility.UrlEncode(path), (Builtin.Application.SsoUri ?? "").TrimEnd('/'));
+        }
+
+        /// <summary>
+        /// 对象的公共属性作为提交参数（null 值不提交）
+        /// </summary>
+        public static KeyValuePair<string, string>[] GetKeyValuePair(object obj)
+        {
+            if (obj == null) return new KeyValuePair<string, string>[0];
+            return obj.GetType().GetProperties()
+                .Where(p => p.CanRead && p.GetIndexParameters().Length == 0)
+                .Select(p => new { p.Name, Value = p.GetValue(obj, null) })
+                .Where(p => p.Value != null)
+                .Select(p => new KeyValuePair<string, string>(p.Name, p.Value is DateTime
+                    ? ((DateTime)p.Value).ToString(Builtin.DefaultValueConstants.DefaultDateTimeStringFormater)
+                    : Convert.ToString(p.Value, System.Globalization.CultureInfo.InvariantCulture)))
+                .ToArray();
+        }
+
         public static bool OpenUrl(string url)
         {
             try
             {
                 // The registered browser command for http is read, and its executable is taken as
                 // the text between the first pair of quotes.
+                // Without the Windows registry the shell opens the address (xdg-open under Mono).
+                if (!Win32.Win32Methods.IsWindows) { Process.Start(url); return true; }
                 RegistryKey rk = Registry.ClassesRoot.OpenSubKey("http\\shell\\open\\command", false);
                 if (rk != null)
                 {

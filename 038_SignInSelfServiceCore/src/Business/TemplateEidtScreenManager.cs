@@ -1,6 +1,6 @@
 using SignIn.Entity;
 using SignIn.Entity.SelfServiceMachine;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
 using SignIn.Framework.Resource;

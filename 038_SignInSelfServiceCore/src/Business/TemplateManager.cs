@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text;
 using SignIn.Entity;
 using SignIn.Entity.SelfServiceMachine;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Helper;
 using SignIn.Framework.Resource;
 using SignIn.SelfService.Core.Constants;

@@ -6,7 +6,7 @@ using System.Linq;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.ApplicationFramework;
+using static SignIn.Framework.ApplicationFramework;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Resource;
 using SignIn.Framework.ServiceVisitors;

@@ -1,5 +1,5 @@
 using System;
-using SignIn.Framework.ApplicationFramework;
+using static SignIn.Framework.ApplicationFramework;
 using SignIn.Framework.Exceptions;
 
 namespace SignIn.Presenters.DataSynchronizer.Scopes

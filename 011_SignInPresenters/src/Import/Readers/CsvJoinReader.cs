@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using SignIn.Entity;
 using SignIn.Entity.Import;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Constants;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;

@@ -6,7 +6,7 @@ using System.Linq;
 using NPOI.SS.UserModel;
 using SignIn.Entity;
 using SignIn.Entity.Import;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
 using SignIn.Framework.Constants;

@@ -1,5 +1,5 @@
 using SignIn.Entity.Import;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Constants;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Helper;

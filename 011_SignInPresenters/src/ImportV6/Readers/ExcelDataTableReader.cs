@@ -1,7 +1,7 @@
 using NPOI.SS.UserModel;
 using SignIn.Entity;
 using SignIn.Entity.Import;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Constants;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Helper;

@@ -12,7 +12,7 @@ using SignIn.Common.Enums;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
 using SignIn.Common.Extensions;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 
 namespace SignIn.Components.UserRegion.DeviceCenter
 {

@@ -8,7 +8,7 @@ using SignIn.Common.Filters;
 using SignIn.Components.BaseControls;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;

@@ -3,7 +3,7 @@ using SignIn.Cef.EventArgs;
 using SignIn.Common.Extensions;
 using SignIn.Components.BaseControls;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Resource;
 using SignIn.Presenters;
 using System;

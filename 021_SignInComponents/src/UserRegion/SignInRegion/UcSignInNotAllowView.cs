@@ -15,7 +15,7 @@ using SignIn.Components.LogRegion;
 using SignIn.Components.Properties;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Common;
 using SignIn.Framework.Constants;
 using SignIn.Framework.Extensions;

@@ -9,7 +9,7 @@ using SignIn.Components.BaseControls;
 using SignIn.Components.ChestCardDesigner;
 using SignIn.Entity.ChestCardDesign;
 using SignIn.Framework;
-using SignIn.Framework.ChestCardCoverGenerator;
+using static SignIn.Framework.ChestCardCoverGenerator;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Resource;
 using SignIn.Presenters;

@@ -9,7 +9,7 @@ using SignIn.Common;
 using SignIn.Common.Extensions;
 using SignIn.Components.UserRegion;
 using SignIn.Framework;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Resource;
 using Application = SignIn.Framework.Builtin.Application;
 

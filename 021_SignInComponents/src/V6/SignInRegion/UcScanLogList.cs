@@ -18,7 +18,7 @@ using SignIn.Common.Enums;
 using System.Collections.Generic;
 using SignIn.Common;
 using SignIn.Common.Enums.HYEnum;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Resource;
 using SignIn.Framework.Extensions;

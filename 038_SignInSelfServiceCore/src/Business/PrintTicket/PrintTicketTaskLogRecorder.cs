@@ -1,4 +1,4 @@
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Builtin.PrintTicket;
 
 namespace SignIn.SelfService.Core.Business.PrintTicket

@@ -14,7 +14,7 @@ using System.IO;
 using System.Linq;
 using SignIn.Components.Properties;
 using SignIn.Components.UserRegion.SpotManage;
-using SignIn.Framework.Builtin;
+using static SignIn.Framework.Builtin;
 using SignIn.Framework.Resource;
 
 namespace SignIn.Components.UserRegion.JoinListRegion.ExportOrPrintQrCode
