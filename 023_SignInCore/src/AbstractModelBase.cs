@@ -264,6 +264,14 @@ namespace SignIn.Core
         {
             return this.DataAccess.GetLastUpdateEntity(eventId);
         }
+
+        /// <summary>
+        /// 清空本地存储的全部数据（签到墙模型）
+        /// </summary>
+        public virtual void DeleteAll()
+        {
+            this.DataAccess.Clear();
+        }
     }
 
     /// <summary>

@@ -6,7 +6,6 @@ using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Common;
 using SignIn.DataAccess.Interface;
-using SignIn.Common.NetFramework.Reflection;
 using SignIn.Entity.JoinListView;
 using SignIn.Framework.ServiceVisitors;
 

@@ -1,4 +1,3 @@
-using SignIn.Common.Interfaces;
 using SignIn.DataAccess.Abstraction;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;

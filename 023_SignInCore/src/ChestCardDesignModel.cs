@@ -1,4 +1,3 @@
-using SignIn.Common.Interfaces;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Abstraction;
 using SignIn.DataAccess.Interface;

@@ -1,6 +1,5 @@
 using SignIn.Core.Interface;
 using SignIn.Entity;
-using SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.DataAccess.Interface;
 using SignIn.Common.Filters;
 
@@ -9,7 +8,7 @@ namespace SignIn.Core
     public class ControlItemCmdModel : AbstractModelBase<CLControlItemCmd>, IControlItemCmdModel
     {
         public ControlItemCmdModel()
-            : base(DataAccessInterfaceVisitor.GetInterface<IControlItemCmdDataAccess>())
+            : base(DataAccessInterfaceVisitor.Instance.GetInterface<IControlItemCmdDataAccess>())
         {
         }
 

@@ -207,6 +207,18 @@ namespace SignIn.Core
                 RegisterType<IImportJoinLogDataAccess, Sqlite.ImportJoinLogDataAccess>(LifetimeManagerType.Transient);
                 RegisterType<IOperationLogDataAccess, Sqlite.OperationLogDataAccess>(LifetimeManagerType.Transient);
             }
+
+            // The wall product's stores exist in one form only, whatever the database type.
+            RegisterType<IControlItemCmdDataAccess, NDatabase.ControlItemCmdDataAccess>(LifetimeManagerType.Transient);
+            RegisterType<IGuessUserDataAccess, NDatabase.GuessUserDataAccess>(LifetimeManagerType.Transient);
+            RegisterType<ILuckyItemDataAccess, NDatabase.LuckyItemDataAccess>(LifetimeManagerType.Transient);
+            RegisterType<ILuckyModelDataAccess, NDatabase.LuckyModelDataAccess>(LifetimeManagerType.Transient);
+            RegisterType<ILuckyWinnerDataAccess, NDatabase.LuckyWinnerDataAccess>(LifetimeManagerType.Transient);
+            RegisterType<IPersonDataAccess, NDatabase.PersonDataAccess>(LifetimeManagerType.Transient);
+            RegisterType<IShakeUserDataAccess, NDatabase.ShakeUserDataAccess>(LifetimeManagerType.Transient);
+            RegisterType<ISynLogAccess, NDatabase.SynLogAccess>(LifetimeManagerType.Transient);
+            RegisterType<IWallDataAccess, NDatabase.WallDataAccess>(LifetimeManagerType.Transient);
+            RegisterType<IWallSkinDataAccess, NDatabase.WallSkinDataAccess>(LifetimeManagerType.Transient);
         }
 
         /// <summary>

@@ -1,11 +1,8 @@
 using SignIn.Common;
-using SignIn.Common.Interfaces;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Abstraction;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
-using SignIn.Entity.DTO.Parameters;
-using SignIn.Entity.ServerApi;
 using System;
 using System.Collections.Generic;
 

@@ -3,8 +3,6 @@ using SignIn.Core.Interface;
 using SignIn.DataAccess.Abstraction;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
-using SignIn.Entity.DTO.Parameters;
-using SignIn.Entity.ServerApi;
 using System;
 
 namespace SignIn.Core

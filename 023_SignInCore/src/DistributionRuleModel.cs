@@ -1,5 +1,4 @@
 using SignIn.Common.Filters;
-using SignIn.Common.Interfaces;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Abstraction;
 using SignIn.DataAccess.Interface;

@@ -1,9 +1,7 @@
-using SignIn.Common.Interfaces;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Abstraction;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
-using SignIn.Entity.ServerApi;
 
 namespace SignIn.Core
 {

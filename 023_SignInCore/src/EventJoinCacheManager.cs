@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using SignIn.Entity.Configuration;
 using System.ComponentModel;
 
 namespace SignIn.Core

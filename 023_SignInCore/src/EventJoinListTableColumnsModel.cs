@@ -1,6 +1,5 @@
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
-using SignIn.Common.Interfaces;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Abstraction;
 using SignIn.DataAccess.Interface;

@@ -3,7 +3,6 @@ using SignIn.Common;
 using SignIn.Common.Enums;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
-using SignIn.Entity.ExpressionInfos;
 using SignIn.Entity.JoinListView;
 using SignIn.Framework;
 

@@ -2,25 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using SignIn.Common;
-using SignIn.Common.Communicator;
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
-using SignIn.Common.Http;
-using SignIn.Context;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
-using SignIn.Entity.ExpressionInfos;
-using SignIn.Entity.Group;
-using SignIn.Entity.ImportExport;
 using SignIn.Entity.JoinListView;
 using SignIn.Framework;
-using SignIn.Framework.ApiEntity;
-using SignIn.Framework.ApiRestful;
-using SignIn.Framework.EventGroup;
-using SignIn.Framework.Properties;
 using SignIn.Framework.ServiceVisitors;
-using SignIn.Utils.Custom;
 
 namespace SignIn.Core
 {
@@ -65,7 +54,7 @@ namespace SignIn.Core
                 IsExtendField = false,
                 Value = -1
             };
-            var pager = GetPagerByFilter(filter, currentPage: 1, pageSize: Builtin.DefaultMaxPageSize);
+            var pager = GetPagerByFilter(filter, pageIndex: 1, pageSize: Builtin.DefaultMaxPageSize);
             if (pager != null && pager.Data != null && pager.Data.Count > 0)
             {
                 return pager.Data;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SignIn.Core.Interface;
 using SignIn.Entity;
-using SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.DataAccess.Interface;
 using SignIn.Common.Filters;
 
@@ -13,7 +12,7 @@ namespace SignIn.Core
     {
 
         public GuessUserModel()
-            : base(DataAccessInterfaceVisitor.GetInterface<IGuessUserDataAccess>())
+            : base(DataAccessInterfaceVisitor.Instance.GetInterface<IGuessUserDataAccess>())
         {
         }
 

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using SignIn.Common;
 using SignIn.Common.Filters;
-using SignIn.Core.Importing;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
-using SignIn.Entity.CheckValidator;
 using SignIn.Entity.Import;
 using SignIn.Framework.ServiceVisitors;
-using SignIn.Utils.Custom;
 
 namespace SignIn.Core
 {

@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using SignIn.Common;
 using SignIn.Common.Filters;
 using SignIn.Entity;
-using SignIn.Entity.CheckValidator;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
-using SignIn.Entity.ExpressionInfos;
 using SignIn.Entity.Import;
 using SignIn.Framework.ServiceVisitors;
 

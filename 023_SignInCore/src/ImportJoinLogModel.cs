@@ -3,20 +3,12 @@ using System.Collections.Generic;
 using SignIn.Common;
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
-using SignIn.Core.Importing;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
-using SignIn.Entity.CheckValidator;
-using SignIn.Entity.ExpressionInfos;
 using SignIn.Entity.Import;
 using SignIn.Entity.Invoices;
 using SignIn.Framework;
-using SignIn.Framework.Billing;
-using SignIn.Framework.HYNet;
-using SignIn.Framework.Invoices;
-using SignIn.Framework.Properties;
-using SignIn.Utils.Custom;
 
 namespace SignIn.Core
 {

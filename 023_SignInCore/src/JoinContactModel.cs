@@ -5,7 +5,6 @@ using SignIn.Common.Filters;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
-using SignIn.Entity.ExpressionInfos;
 using SignIn.Framework.ServiceVisitors;
 
 namespace SignIn.Core

@@ -5,13 +5,8 @@ using SignIn.Common.Filters;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
-using SignIn.Entity.ExpressionInfos;
-using SignIn.Entity.ImportExport;
 using SignIn.Entity.JoinModifyLogs;
-using SignIn.Framework.ApiRestful;
-using SignIn.Framework.HYNet;
 using SignIn.Framework.ServiceVisitors;
-using SignIn.Utils.Custom;
 
 namespace SignIn.Core
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using SignIn.Core.Interface;
 using SignIn.Entity;
-using SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.DataAccess.Interface;
 
 namespace SignIn.Core
@@ -10,7 +9,7 @@ namespace SignIn.Core
     public class LuckyModel : AbstractModelBase<CLLuckyModel>, ILuckyModel
     {
         public LuckyModel()
-            : base(DataAccessInterfaceVisitor.GetInterface<ILuckyModelDataAccess>())
+            : base(DataAccessInterfaceVisitor.Instance.GetInterface<ILuckyModelDataAccess>())
         {
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SignIn.Core.Interface;
 using SignIn.Entity;
-using SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.DataAccess.Interface;
 using SignIn.Common;
 using SignIn.Common.Filters;
@@ -14,7 +13,7 @@ namespace SignIn.Core
     public class LuckyWinnerModel : AbstractModelBase<CLLuckyWinner>, ILuckyWinnerModel
     {
         public LuckyWinnerModel()
-            : base(DataAccessInterfaceVisitor.GetInterface<ILuckyWinnerDataAccess>())
+            : base(DataAccessInterfaceVisitor.Instance.GetInterface<ILuckyWinnerDataAccess>())
         {
         }
 

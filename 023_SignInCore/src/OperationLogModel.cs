@@ -5,8 +5,6 @@ using SignIn.Common;
 using SignIn.Common.Filters;
 using SignIn.Framework;
 using SignIn.Framework.ServiceVisitors;
-using SignIn.Framework.ApiRestful;
-using SignIn.Framework.HYNet;
 using SignIn.Core.Interface;
 
 namespace SignIn.Core

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SignIn.Core.Interface;
 using SignIn.Entity;
-using SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.DataAccess.Interface;
 using SignIn.Common.Filters;
 using SignIn.Common;
@@ -13,7 +12,7 @@ namespace SignIn.Core
     public class PersonModel : AbstractModelBase<CLPerson>, IPersonModel
     {
         public PersonModel()
-            : base(DataAccessInterfaceVisitor.GetInterface<IPersonDataAccess>())
+            : base(DataAccessInterfaceVisitor.Instance.GetInterface<IPersonDataAccess>())
         {
         }
 

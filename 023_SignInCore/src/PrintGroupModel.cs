@@ -4,7 +4,6 @@ using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
 using SignIn.Framework.ServiceVisitors;
-using SignIn.Utils.Custom;
 
 namespace SignIn.Core
 {

@@ -1,6 +1,5 @@
 using SignIn.Core.Interface;
 using SignIn.Entity;
-using SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.DataAccess.Interface;
 using SignIn.Common.Filters;
 using SignIn.Common;
@@ -11,7 +10,7 @@ namespace SignIn.Core
     public class ShakeUserModel : AbstractModelBase<ShakeUser>, IShakeUserModel
     {
         public ShakeUserModel()
-            : base(DataAccessInterfaceVisitor.GetInterface<IShakeUserDataAccess>())
+            : base(DataAccessInterfaceVisitor.Instance.GetInterface<IShakeUserDataAccess>())
         {
         }
 

@@ -12,7 +12,7 @@ using SignIn.DataAccess.Interface;
 using SignIn.Framework.FilterParsers.Linq;
 using SignIn.Framework.ServiceVisitors;
 using System.Linq.Expressions;
-using SignIn.Common.Regexs;
+using static SignIn.Common.Regexs;
 using SignIn.Framework.Monitors;
 using SignIn.Framework.Resource;
 using SignIn.Framework.Extensions;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SignIn.Core.Interface;
 using SignIn.Entity;
-using SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.DataAccess.Interface;
 using SignIn.Common.Filters;
 
@@ -16,7 +15,7 @@ namespace SignIn.Core
         private readonly Guid _id;
 
         public SynLogModel()
-            : base(DataAccessInterfaceVisitor.GetInterface<ISynLogAccess>())
+            : base(DataAccessInterfaceVisitor.Instance.GetInterface<ISynLogAccess>())
         {
             this._id = Guid.NewGuid();
         }

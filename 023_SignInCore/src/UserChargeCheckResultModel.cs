@@ -6,7 +6,6 @@ using SignIn.DataAccess;
 using SignIn.DataAccess.Interface;
 using SignIn.DataAccess.NDatabase;
 using SignIn.Framework;
-using SignIn.Framework.Caching;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.Entity;
 

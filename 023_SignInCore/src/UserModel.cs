@@ -39,6 +39,21 @@ namespace SignIn.Core
             this.DataAccess.Clear();
         }
 
+        /// <summary>
+        /// 登录：本地没有时经 AOP 从云端验证，成功后成为当前在线用户
+        /// </summary>
+        public bool Login(string loginId, string password, out string errMessage)
+        {
+            var user = BusinessInterfaceVisitor.GetInterface<IUserModel>().GetUserByLoginIdAndPassword(loginId, password, out errMessage);
+            if (user == null)
+            {
+                if (string.IsNullOrEmpty(errMessage)) errMessage = SR.GetResource("用户名或密码错误！");
+                return false;
+            }
+            ApplicationFramework.CurrentUser = new OnlineUserInfo(user, loginId, password);
+            return true;
+        }
+
         public CLUser GetUserByLoginIdAndPassword(string userName, string password)
         {
             IList<FilterCondition> filters = new List<FilterCondition>()

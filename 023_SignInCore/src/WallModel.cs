@@ -2,7 +2,6 @@ using SignIn.Common;
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.Core.Interface;
-using SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
@@ -20,7 +19,7 @@ namespace SignIn.Core
         /// The wall data-access interface comes from the visitor once, at construction.
         /// </summary>
         public WallModel()
-            : base(DataAccessInterfaceVisitor.GetInterface<IWallDataAccess>())
+            : base(DataAccessInterfaceVisitor.Instance.GetInterface<IWallDataAccess>())
         {
 
         }

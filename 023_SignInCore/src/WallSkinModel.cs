@@ -1,6 +1,5 @@
 using SignIn.Core.Interface;
 using SignIn.Entity;
-using SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.DataAccess.Interface;
 
 namespace SignIn.Core
@@ -9,7 +8,7 @@ namespace SignIn.Core
     {
 
         public WallSkinModel()
-            : base(DataAccessInterfaceVisitor.GetInterface<IWallSkinDataAccess>())
+            : base(DataAccessInterfaceVisitor.Instance.GetInterface<IWallSkinDataAccess>())
         {
         }
 

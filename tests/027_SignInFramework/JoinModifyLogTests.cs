@@ -12,7 +12,7 @@ namespace SignIn.Tests.Framework
     {
         private static CLEventUserJoin Join(string name, int printCount, DateTime? lastAward, bool opened, string scale)
         {
-            var join = new CLEventUserJoin { EventId = 1, uuid = "u1", RealName = name, PrintCount = printCount, LastAwardTime = lastAward, IsEmailOpened = opened };
+            var join = new CLEventUserJoin { EventId = 1, uuid = "u1", AddTime = new DateTime(2024, 1, 1), CreateTime = new DateTime(2024, 1, 1), UpdateTime = new DateTime(2024, 1, 1), RealName = name, PrintCount = printCount, LastAwardTime = lastAward, IsEmailOpened = opened };
             join.ExtraFields["公司规模"] = scale;
             return join;
         }

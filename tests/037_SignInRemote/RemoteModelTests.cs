@@ -4,6 +4,8 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -19,12 +21,18 @@ using Xunit;
 namespace SignIn.Tests.Remote
 {
     /// <summary>
-    /// Cloud clients of 037 against a local listener at the ApiServerBaseUri of tests/App.config.
+    /// Cloud clients of 037 against a local listener. The API base is set on URLHelper, where
+    /// OAuthBase.BuildUri reads it first: the test AppDomain's appSettings are unreliable under Mono.
     /// </summary>
     public class RemoteModelTests : IDisposable
     {
         private const string UserJson = "{\"success\":true,\"data\":{\"nickname\":\"Nick\",\"realname\":\"Real\",\"userid\":\"42\",\"IsVIP\":\"False\",\"charge\":1.5,\"CompanyCharge\":0,\"RechargeUrl\":\"\",\"CreditLimit\":0,\"CostCreditLimit\":0,\"email\":\"a@b.c\",\"mobile\":\"13800000000\",\"SMSCount\":3,\"EDMCount\":0,\"LogoUrl\":\"\",\"CompanyId\":0,\"UserTimeOut\":\"1.5\"}}";
-        private readonly FakeApi _api = new FakeApi("http://127.0.0.1:18931/");
+        private readonly FakeApi _api = new FakeApi();
+
+        public RemoteModelTests()
+        {
+            typeof(URLHelper).GetField("_ApiServerBaseUri", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(URLHelper.instance, _api.BaseUri);
+        }
 
         public void Dispose()
         {
@@ -83,7 +91,7 @@ namespace SignIn.Tests.Remote
         public void SpotList_IsReadSignedAndSpotsWithoutTimeoutGetTheDefault()
         {
             SignInAs("at", "ats");
-            _api.Handler = r => "{\"success\":true,\"data\":[{\"SpotId\":1,\"EventId\":7,\"SpotUserLoginTimeoutHours\":0},{\"SpotId\":2,\"EventId\":7,\"SpotUserLoginTimeoutHours\":5}]}";
+            _api.Handler = r => "{\"success\":true,\"data\":[{\"SpotId\":1,\"EventId\":7,\"UserTimeOut\":0},{\"SpotId\":2,\"EventId\":7,\"UserTimeOut\":5}]}";
 
             var spots = new SpotRemoteModel().RefreshEventSpots(7);
 
@@ -133,9 +141,15 @@ namespace SignIn.Tests.Remote
             public readonly List<Request> Requests = new List<Request>();
             public Func<Request, string> Handler = r => "";
 
-            public FakeApi(string prefix)
+            public readonly string BaseUri;
+
+            public FakeApi()
             {
-                _listener.Prefixes.Add(prefix);
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                BaseUri = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+                probe.Stop();
+                _listener.Prefixes.Add(BaseUri);
                 _listener.Start();
                 new Thread(Serve) { IsBackground = true }.Start();
             }

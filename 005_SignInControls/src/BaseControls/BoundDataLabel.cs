@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using SignIn.Components.BaseControls;
 
 namespace SignIn.Controls.BaseControls
 {

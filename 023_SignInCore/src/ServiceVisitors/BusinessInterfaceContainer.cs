@@ -1,5 +1,4 @@
-using SignIn.Common.Logger;
-using SignIn.Common.Utils;
+using static SignIn.Common.Logger;
 using SignIn.Common.ServiceContainer;
 using SignIn.DataAccess.Interface;
 using SignIn.Core.Interface;

@@ -1,0 +1,11 @@
+using SignIn.Common;
+using System.Collections.Generic;
+using System;
+using SignIn.Entity;
+
+namespace SignIn.Core.Interface
+{
+    public interface IDataSyncInfoModel : IModelBase<DataSyncInfo>
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using SignIn.Entity;
+using SignIn.Common;
+using System.Collections.Generic;
+using System;
+using SignIn.Common.Filters;
+using SignIn.Entity.Predistribution;
+using SignIn.AOP.AutoDownload;
+using SignIn.AOP.AutoUpload;
+using SignIn.Remote.Interface;
+
+namespace SignIn.Core.Interface
+{
+    public interface IDistributionRuleModel : IModelBase<DistributionRule>
+    {
+        [AutoDownload(typeof(IDistributionRuleRemoteModel))]
+        DistributionRule GetEventCurrentRule(long eventId);
+        [AutoDownload(typeof(IDistributionRuleRemoteModel), true)]
+        DistributionRule RefreshEventCurrentRule(long eventId);
+    }
+}

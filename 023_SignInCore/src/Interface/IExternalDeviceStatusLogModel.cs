@@ -1,0 +1,12 @@
+using SignIn.Common;
+using System.Collections.Generic;
+using System;
+using SignIn.Entity;
+using SignIn.Entity.ExternalDevice;
+
+namespace SignIn.Core.Interface
+{
+    public interface IExternalDeviceStatusLogModel : IModelBase<ExternalDeviceStatusLog>
+    {
+    }
+}

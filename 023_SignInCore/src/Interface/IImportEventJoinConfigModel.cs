@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using SignIn.Common;
+using SignIn.Common.Filters;
+using SignIn.Entity;
+using SignIn.Entity.Import;
+
+namespace SignIn.Core.Interface
+{
+    public interface IImportEventJoinConfigModel : IModelBase<ImportConfig>
+    {
+        void ImportEventJoins(IList<CLEventUserJoin> joins);
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using SignIn.Common;
+using SignIn.Common.Filters;
+using SignIn.Entity;
+using SignIn.Entity.Import;
+
+namespace SignIn.Core.Interface
+{
+    public interface IImportEventJoinMatchLogModel : IModelBase<ImportEventJoinMatchLog>
+    {
+        CLEvent AddEventNewField(long eventId, long cateId, string filedName, string displayName);
+        void ImportEventJoins(IList<CLEventUserJoin> joins);
+    }
+}

@@ -1,0 +1,19 @@
+using SignIn.Common;
+using System.Collections.Generic;
+using System;
+using System.Linq;
+using SignIn.Entity;
+using SignIn.AOP.AutoDownload;
+using SignIn.AOP.AutoUpload;
+using SignIn.Remote.Interface;
+
+namespace SignIn.Core.Interface
+{
+    public interface ILuckyModel : IModelBase<CLLuckyModel>
+    {
+        [AutoDownload(typeof(IWallRemote))]
+        CLLuckyModel GetRemoteLuckyModel(string id);
+        CLLuckyModel GetLuckyModel(string id);
+        LuckyItem GetLuckyItem(string id,long itemId);
+    }
+}

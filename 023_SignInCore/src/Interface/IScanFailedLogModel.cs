@@ -1,0 +1,17 @@
+using SignIn.Common;
+using System;
+using SignIn.Entity;
+using System.Collections.Generic;
+using System.Linq;
+using SignIn.AOP.AutoDownload;
+using SignIn.AOP.AutoUpload;
+using SignIn.Remote.Interface;
+
+namespace SignIn.Core.Interface
+{
+    public interface IScanFailedLogModel : ISupportLocalEditModelBase<ScanFailedLog>
+    {
+        [AutoUpload(typeof(IScanFailedLogRemoteModel))]
+        void UploadFailedLogs(IList<ScanFailedLog> logs);
+    }
+}

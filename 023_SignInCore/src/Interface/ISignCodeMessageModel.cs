@@ -1,0 +1,17 @@
+using SignIn.Common;
+using System.Collections.Generic;
+using System;
+using SignIn.Common.Filters;
+using SignIn.Entity;
+using SignIn.AOP.AutoDownload;
+using SignIn.AOP.AutoUpload;
+using SignIn.Remote.Interface;
+
+namespace SignIn.Core.Interface
+{
+    public interface ISignCodeMessageModel : IModelBase<CLSignCodeMessage>
+    {
+        [AutoDownload(typeof(ISendCodeMessageRemoteModel))]
+        CLSignCodeMessage GetEventCodeMessage(long eventId);
+    }
+}

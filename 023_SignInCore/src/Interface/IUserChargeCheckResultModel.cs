@@ -1,0 +1,23 @@
+using SignIn.Common;
+using System;
+using System.Collections.Generic;
+using SignIn.Common.Enums;
+using SignIn.Common.Filters;
+using SignIn.Framework;
+using SignIn.Entity;
+using SignIn.AOP.AutoDownload;
+using SignIn.AOP.AutoUpload;
+using SignIn.Remote.Interface;
+
+namespace SignIn.Core.Interface
+{
+    public interface IUserChargeCheckResultModel : IModelBase<UserChargeCheckResult>
+    {
+        [AutoDownload(typeof(IUserChargeCheckResultRemoteModel))]
+        UserChargeCheckResult GetChargeCheckResult(long eventId, CheckUserChargeType type);
+        [AutoDownload(typeof(IUserChargeCheckResultRemoteModel))]
+        Dictionary<string, string> GetChargeCheckResult(long eventid);
+        [AutoDownload(typeof(IUserChargeCheckResultRemoteModel))]
+        Dictionary<string, string> GetUserStatus(long userId);
+    }
+}
