@@ -1,6 +1,6 @@
 using System;
 using SignIn.Core.Interface;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using SignIn.Entity;
 using SignIn.Common.EventArgs;
 using SignIn.Common;
@@ -14,6 +14,34 @@ namespace SignIn.Presenters
         protected AbstractAddOrUpdatePresenter(IAddOrUpdateView<T> addView, IModelBase<T> addModel)
             : base(addView, addModel)
         {
+        }
+
+        public new IAddOrUpdateView<T> CurrentView
+        {
+            get { return (IAddOrUpdateView<T>)base.CurrentView; }
+        }
+
+        /// <summary>
+        /// 保存前、保存后执行的处理（在保存的后台线程中运行）
+        /// </summary>
+        protected Action PreHandler { get; set; }
+
+        protected Action PostHandler { get; set; }
+
+        protected void PreProcess()
+        {
+            if (PreHandler != null)
+            {
+                PreHandler();
+            }
+        }
+
+        protected void PostProcess()
+        {
+            if (PostHandler != null)
+            {
+                PostHandler();
+            }
         }
 
         /// <summary>
@@ -44,14 +72,7 @@ namespace SignIn.Presenters
                 string msg;
                 if (IsVaild(out msg))
                 {
-                    T entity = ((IAddOrUpdateView<T>)CurrentView).CurrentEntity;
-                    CurrentModel.AddOrUpdate(entity);
-
-                    // The success event fires only after AddOrUpdate returns without throwing.
-                    if (OnAddOrUpdateSuccessed != null)
-                    {
-                        OnAddOrUpdateSuccessed(this, new AddOrUpdateSuccessedEventArgs(entity));
-                    }
+                    InnerSave();
                 }
                 else
                 {
@@ -63,6 +84,29 @@ namespace SignIn.Presenters
                 Logger.Error<T>(e);
                 CurrentView.ShowWarning(e.Message, "警告");
             }
+        }
+
+        /// <summary>
+        /// Saves in the background: PreHandler, AddOrUpdate, PostHandler; the view hears of success
+        /// on the UI thread, and not at all when one of them throws.
+        /// </summary>
+        protected virtual void InnerSave()
+        {
+            T entity = CurrentView.CurrentEntity;
+            WorkExecuter.Process(() =>
+            {
+                PreProcess();
+                CurrentModel.AddOrUpdate(entity);
+                PostProcess();
+            }).Completed(() =>
+            {
+                // The success event fires only after AddOrUpdate returns without throwing.
+                if (OnAddOrUpdateSuccessed != null)
+                {
+                    OnAddOrUpdateSuccessed(this, new AddOrUpdateSuccessedEventArgs(entity));
+                }
+                CurrentView.SaveSuccessed();
+            }, true).Run();
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 using SignIn.Core.Interface;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using SignIn.Entity;
 
 namespace SignIn.Presenters

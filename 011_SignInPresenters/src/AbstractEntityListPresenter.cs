@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.ClientLog;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Resource;
 using SignIn.ViewInterfaces;

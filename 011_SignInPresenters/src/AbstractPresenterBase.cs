@@ -2,7 +2,7 @@ using System;
 using SignIn.Core;
 using SignIn.Core.Interface;
 using SignIn.Entity;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 
 namespace SignIn.Presenters
 {
@@ -38,10 +38,20 @@ namespace SignIn.Presenters
             this._modelBase = modelBase;
             // The executer shares this view, so its waiting indicator and exception handling go
             // through the same screen.
-            ThreadedExecuter = new BackWorkExecuter(viewBase);
+            WorkExecuter = new BackWorkExecuter(viewBase);
         }
 
-        public BackWorkExecuter ThreadedExecuter { get; private set; }
+        public BackWorkExecuter WorkExecuter { get; private set; }
+
+        public BackWorkExecuter ThreadedExecuter { get { return WorkExecuter; } }
+
+        /// <summary>
+        /// 显示进度（在视图的等待图层中）
+        /// </summary>
+        protected void ShowProgress(int progress, string useState = "", bool showInWaitingLayer = true)
+        {
+            CurrentView.ShowProgress(progress, useState, showInWaitingLayer);
+        }
 
         /// <summary>
         /// A null action is ignored; otherwise the view decides how the action is marshalled onto
@@ -67,7 +77,7 @@ namespace SignIn.Presenters
         /// Order matters: PreInitView runs first so subclasses can prepare state that DoInitView
         /// depends on.
         /// </summary>
-        public void InitView(params string[] args)
+        public virtual void InitView(params string[] args)
         {
             PreInitView(args);
             DoInitView(args);

@@ -1,6 +1,7 @@
+using System;
 using SignIn.Core.Interface;
 using SignIn.Entity;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using SignIn.Common.EventArgs;
 using SignIn.Common;
 
@@ -25,9 +26,14 @@ namespace SignIn.Presenters
                 // records 9 to 12.
                 currentView.PageSize = 4;
                 currentView.CurrentPageIndex = 1;
-                currentView.OnPageMoving += CurrentView_OnPageMoving;
-                currentView.OnSearchConditionChanged += CurrentView_OnSearchConditionChanged;
+                currentView.PageMoving += CurrentView_OnPageMoving;
+                currentView.SearchConditionChanged += CurrentView_OnSearchConditionChanged;
             }
+        }
+
+        public new IPagedListOperationView<T> CurrentView
+        {
+            get { return (IPagedListOperationView<T>)base.CurrentView; }
         }
 
         protected virtual void CurrentView_OnSearchConditionChanged(object sender, SearchConditionChangedEventArgs e)
@@ -47,16 +53,14 @@ namespace SignIn.Presenters
             PageMoveTo(e.MoveToPageIndex);
         }
 
-        protected void PageMoveTo(int pageIndex)
+        protected virtual void PageMoveTo(int pageIndex)
         {
             var currentView = (CurrentView as IPagedListOperationView<T>);
             if (currentView != null)
             {
                 // The query runs on the calling thread; only the assignment to the view goes
                 // through UiInvoke, so this can be called from background work.
-                PagerDto<T> pager = CurrentModel.GetPagerByFilter(currentView.CurrentCondition,
-                        pageIndex,
-                        currentView.PageSize);
+                PagerDto<T> pager = GetPagerDto(pageIndex);
 
                 UiInvoke(() =>
                 {
@@ -68,6 +72,22 @@ namespace SignIn.Presenters
                         : pager.Data;
                 });
             }
+        }
+
+        /// <summary>
+        /// 按视图的当前查询条件与分页大小取一页数据
+        /// </summary>
+        protected virtual PagerDto<T> GetPagerDto(int pageIndex)
+        {
+            return CurrentModel.GetPagerByFilter(CurrentView.CurrentCondition, pageIndex, CurrentView.PageSize);
+        }
+
+        /// <summary>
+        /// 导出到 Excel 文件；支持导出的列表重写此方法
+        /// </summary>
+        public virtual void ExportToExcelFile(string path)
+        {
+            throw new NotSupportedException();
         }
 
         protected override void DoInitView(params string[] args)

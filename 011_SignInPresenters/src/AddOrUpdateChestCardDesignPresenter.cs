@@ -5,7 +5,6 @@ using System.IO;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.ClientLog;
 using SignIn.Framework.Resource.EventImages;
 using SignIn.ViewInterfaces;
 using SignIn.Entity.ChestCardDesign;

@@ -9,7 +9,6 @@ using static SignIn.Framework.Builtin;
 using SignIn.Framework.Constants;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Extensions;
-using SignIn.Framework.Facades.Joins;
 using SignIn.Framework.Interface;
 using SignIn.Framework.Monitors;
 using SignIn.Framework.Resource;
@@ -24,7 +23,6 @@ using System.IO;
 using System.Linq;
 using SignIn.Presenters.DataSynchronizer.Scopes;
 using SignIn.Presenters.FaceIdentify;
-using SignIn.Framework.Input;
 
 namespace SignIn.Presenters
 {

@@ -1,6 +1,6 @@
 using SignIn.Common;
 using SignIn.Common.Enums;
-using SignIn.Common.Enums.HYEnum;
+using static SignIn.Common.Enums.HYEnum;
 using SignIn.Common.Extensions;
 using SignIn.Common.Filters;
 using SignIn.Core;

@@ -1,6 +1,6 @@
 using SignIn.Core.Interface;
 using SignIn.Entity;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 
 namespace SignIn.Presenters
 {

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 
 namespace SignIn.Presenters
 {
@@ -38,7 +38,7 @@ namespace SignIn.Presenters
         {
             if (_hostView != null)
             {
-                _hostView.ShowWaiting("正在载入...");
+                _hostView.ShowWaiting();
             }
         }
 

@@ -3,7 +3,7 @@ using SignIn.Common;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 
 namespace SignIn.Presenters
 {

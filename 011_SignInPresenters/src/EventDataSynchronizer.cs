@@ -8,8 +8,7 @@ using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
 using SignIn.Presenters;
-using SignIn.Presenters.Network;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 
 namespace SignIn.Presenters
 {

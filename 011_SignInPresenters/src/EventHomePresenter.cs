@@ -16,7 +16,6 @@ using SignIn.Presenters.Monitors;
 using SignIn.Presenters.LanServices;
 using SignIn.Presenters.EventImageUploaders;
 using SignIn.Presenters.FaceIdentify;
-using SignIn.Framework.Notify;
 using SignIn.Common.BlockQueue;
 using System.Threading;
 using SignIn.Common;

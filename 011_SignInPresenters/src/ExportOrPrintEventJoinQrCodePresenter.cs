@@ -12,7 +12,6 @@ using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Common;
 using SignIn.Common.Filters;
-using SignIn.Common.DataDescript;
 using SignIn.Framework.Resource;
 using SignIn.ViewInterfaces;
 using SignIn.Framework.ServiceVisitors;

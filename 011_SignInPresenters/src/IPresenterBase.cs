@@ -1,4 +1,4 @@
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using SignIn.Core.Interface;
 using SignIn.Common.EventArgs;
 using SignIn.Common;

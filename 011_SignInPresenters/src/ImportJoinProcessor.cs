@@ -1,6 +1,6 @@
 using SignIn.Common;
 using SignIn.Common.Enums;
-using SignIn.Common.Regexs;
+using static SignIn.Common.Regexs;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;

@@ -1,10 +1,8 @@
 using SignIn.Core.Interface;
-using SignIn.Core.Model;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Resource;
 using SignIn.Framework.ServiceVisitors;
-using SignIn.Framework.Utility;
 using SignIn.ViewInterfaces;
 
 namespace SignIn.Presenters

@@ -8,7 +8,6 @@ using SignIn.Framework;
 using static SignIn.Framework.Builtin;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Helper;
-using SignIn.Framework.Log;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.ViewInterfaces;
 using System.Windows.Forms;

@@ -10,7 +10,7 @@ using System.IO;
 using SignIn.Common;
 using SignIn.Common.Filters;
 using SignIn.Common.Enums;
-using SignIn.Common.Enums.QuabeLix;
+using static SignIn.Common.Enums.HYEnum;
 using System.ComponentModel;
 using SignIn.Framework.DataSynchronizer;
 using SignIn.Framework.EventArgs;

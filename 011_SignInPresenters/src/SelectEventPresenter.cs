@@ -4,7 +4,6 @@ using SignIn.Common.Enums;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.EditValueCtrl;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Helper;
 using SignIn.Framework.Resource;

@@ -1,7 +1,7 @@
 using System;
 using SignIn.Entity;
 using SignIn.Core.Interface;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using SignIn.Common;
 using SignIn.Common.EventArgs;
 using SignIn.Framework;

@@ -1,7 +1,6 @@
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.EditValueCtrl;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.ViewInterfaces;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
 using static SignIn.Framework.Builtin;
-using SignIn.Framework.EditValueCtrl;
 using SignIn.Framework.Helper;
 using SignIn.Framework.Resource;
 using SignIn.Framework.ServiceVisitors;

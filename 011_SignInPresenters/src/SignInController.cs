@@ -1,5 +1,4 @@
 using SignIn.Framework;
-using SignIn.Framework.Enums;
 using SignIn.ViewInterfaces;
 
 namespace SignIn.Presenters

@@ -11,7 +11,6 @@ using SignIn.Framework;
 using System.Windows.Forms;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Resource;
-using SignIn.ViewInterfaces.FaceIdentify;
 using SignIn.Presenters.DataSynchronizer;
 
 namespace SignIn.Presenters

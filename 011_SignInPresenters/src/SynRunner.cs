@@ -25,14 +25,6 @@ namespace SignIn.Presenters
         public string UserHash { get; set; }
     }
 
-    public class CacheShakeList
-    {
-        public List<ShakeUser> Data { get; set; }
-        public DateTime LastUpdateTime { get; set; }
-
-        public DateTime StopTime { get; set; }
-    }
-
     /// <summary>
     /// Background sync singleton. Its three timers start as soon as GetSynRunner is first touched,
     /// and they keep running for the life of the process.

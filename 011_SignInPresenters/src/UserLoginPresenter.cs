@@ -1,6 +1,6 @@
 using System;
 using SignIn.Common.EventArgs;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Common;

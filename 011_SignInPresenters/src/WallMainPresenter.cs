@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using SignIn.Entity;
 using SignIn.Core;
 using SignIn.Core.Interface;

@@ -40,7 +40,7 @@ namespace SignIn.Core
             var dataBaseType = ApplicationFramework.CurrentParameter.SystemSetting.DataBaseType;
             // The database type is read once here; an unknown value matches no branch and leaves
             // only the base registrations in place.
-            if (dataBaseType == Common.Enums.DataBaseType.Mongodb)
+            if (dataBaseType == SignIn.Common.Enums.DataBaseType.Mongodb)
             {
                 RegisterType<IAppConfigDataAccess, Mongodb.AppConfigDataAccess>(LifetimeManagerType.Transient);
                 RegisterType<IEventDataAccess, Mongodb.EventDataAccess>(LifetimeManagerType.Transient);
@@ -95,7 +95,7 @@ namespace SignIn.Core
                     RegisterType<IDbFileRepository, Mongodb.MongodbFileDataAccess>(LifetimeManagerType.Transient);
                 }
             }
-            else if (dataBaseType == Common.Enums.DataBaseType.NDatabase)
+            else if (dataBaseType == SignIn.Common.Enums.DataBaseType.NDatabase)
             {
                 // Under NDatabase every interface, including event join and scan log, is
                 // registered as transient, unlike the Mongodb and SQLite branches.
@@ -152,7 +152,7 @@ namespace SignIn.Core
                 RegisterType<IImportJoinLogDataAccess, NDatabase.ImportJoinLogDataAccess>(LifetimeManagerType.Transient);
                 RegisterType<IOperationLogDataAccess, NDatabase.OperationLogDataAccess>(LifetimeManagerType.Transient);
             }
-            else if (dataBaseType == Common.Enums.DataBaseType.SqLite)
+            else if (dataBaseType == SignIn.Common.Enums.DataBaseType.SqLite)
             {
                 // As with Mongodb, event join and scan log access are singletons under SQLite, so
                 // state held by these instances is shared across all callers.

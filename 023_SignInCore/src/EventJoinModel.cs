@@ -13,7 +13,8 @@ using SignIn.Framework;
 using SignIn.Framework.DataSynchronizer;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Extensions;
-using SignIn.Framework.FilterParsers.Linq;
+using SignIn.DataAccess.FilterParsers.Linq;
+using Constants = SignIn.Framework.Constants;
 using SignIn.Framework.Resource;
 using SignIn.Framework.ServiceVisitors;
 
@@ -382,7 +383,7 @@ namespace SignIn.Core
             }
             catch (Exception e)
             {
-                Logger.Error(new SignInBaseException(SR.GetResource("批量删除参会者之后，删除对应的签到记录错误"), e));
+                Logger.Error(new Framework.Exceptions.SignInBaseException(SR.GetResource("批量删除参会者之后，删除对应的签到记录错误"), e));
             }
 
             // Returns the number of joins passed in, not the number actually removed.

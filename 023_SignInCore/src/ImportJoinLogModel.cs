@@ -54,7 +54,7 @@ namespace SignIn.Core
         public IList<ImportJoinLog> GetEventImportLogs(long eventId)
         {
             FilterCondition filter = FilterCondition.CreateFilterCondition("EventId", eventId,
-                FilterCompareType.Equals);
+                FilterCompareType.Equal);
             return GetAllByFilter(filter);
         }
 

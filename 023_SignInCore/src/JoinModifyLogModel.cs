@@ -25,7 +25,7 @@ namespace SignIn.Core
         public IList<JoinModifyLog> GetWaitUploadLogs(long eid)
         {
             var filters = new List<FilterCondition>();
-            filters.Add(FilterCondition.CreateFilterCondition("EventId", eid, FilterCompareType.Equals, FilterLogicType.And));
+            filters.Add(FilterCondition.CreateFilterCondition("EventId", eid, FilterCompareType.Equal, FilterLogicType.And));
             FilterCondition subFilter = new FilterCondition
             {
                 LogicType = FilterLogicType.And
@@ -34,11 +34,11 @@ namespace SignIn.Core
                                                    {
                                                        FilterCondition.CreateFilterCondition("Status",
                                                                                              UploadStatus.WaitUpload,
-                                                                                             FilterCompareType.Equals),
+                                                                                             FilterCompareType.Equal),
                                                        FilterCondition.CreateFilterCondition("Status",
                                                                                              UploadStatus.
                                                                                                  NeedReUpdaload,
-                                                                                             FilterCompareType.Equals)
+                                                                                             FilterCompareType.Equal)
                                                    });
             filters.Add(subFilter);
             var result = GetAllByFilters(filters);
@@ -48,7 +48,7 @@ namespace SignIn.Core
         public long GetWaitUploadLogsCount(long eid)
         {
             var filters = new List<FilterCondition>();
-            filters.Add(FilterCondition.CreateFilterCondition("EventId", eid, FilterCompareType.Equals, FilterLogicType.And));
+            filters.Add(FilterCondition.CreateFilterCondition("EventId", eid, FilterCompareType.Equal, FilterLogicType.And));
             FilterCondition subFilter = new FilterCondition
             {
                 LogicType = FilterLogicType.And
@@ -57,11 +57,11 @@ namespace SignIn.Core
                                                    {
                                                        FilterCondition.CreateFilterCondition("Status",
                                                                                              UploadStatus.WaitUpload,
-                                                                                             FilterCompareType.Equals),
+                                                                                             FilterCompareType.Equal),
                                                        FilterCondition.CreateFilterCondition("Status",
                                                                                              UploadStatus.
                                                                                                  NeedReUpdaload,
-                                                                                             FilterCompareType.Equals)
+                                                                                             FilterCompareType.Equal)
                                                    });
             filters.Add(subFilter);
             var result = GetListCountByFilters(filters);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
@@ -18,7 +19,7 @@ namespace SignIn.Core
         public void SaveLoginLog(string loginId, string password, bool loginSuccessed, string loginResultMessage = "")
         {
             var loginLog = GetFirstByFilter(
-                FilterCondition.CreateFilterCondition("UserName", loginId, FilterCompareType.Equals));
+                FilterCondition.CreateFilterCondition("UserName", loginId, FilterCompareType.Equal));
             if (loginLog == null)
             {
                 loginLog = new CLLoginLog {UserName = loginId};

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
@@ -17,7 +18,7 @@ namespace SignIn.Core
 
         public IList<CLSMSTemplate> GetUserMessageTemplates(long userId)
         {
-            FilterCondition filter = FilterCondition.CreateFilterCondition("UserId", userId, FilterCompareType.Equals);
+            FilterCondition filter = FilterCondition.CreateFilterCondition("UserId", userId, FilterCompareType.Equal);
             return GetAllByFilter(filter);
         }
     }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using SignIn.Entity;
 using SignIn.DataAccess.Interface;
 using SignIn.Common;
+using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.Framework;
 using SignIn.Framework.ServiceVisitors;
@@ -32,7 +33,7 @@ namespace SignIn.Core
 
         public IList<OperationLog> GetAllNeedUploadLogs()
         {
-            FilterCondition filter = FilterCondition.CreateFilterCondition("NeedUpload", true, FilterCompareType.Equals);
+            FilterCondition filter = FilterCondition.CreateFilterCondition("NeedUpload", true, FilterCompareType.Equal);
             return GetAllByFilter(filter);
         }
     }

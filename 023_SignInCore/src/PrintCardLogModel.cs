@@ -26,7 +26,7 @@ namespace SignIn.Core
         /// <returns></returns>
         public IList<PrintCardLog> GetEventAllPrintCardLogs(long eventId)
         {
-            var filter = FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equals);
+            var filter = FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal);
             return GetAllByFilter(filter);
         }
 
@@ -39,14 +39,14 @@ namespace SignIn.Core
         public IList<PrintCardLog> GetEventJoinAllPrintCardLogs(long eventId, string uuid, long spotId = 0)
         {
             var filters = new List<FilterCondition>();
-            filters.Add(FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equals,
+            filters.Add(FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal,
                                                               FilterLogicType.And));
             filters.Add(FilterCondition.CreateFilterCondition("JoinUid", uuid,
-                                                              FilterCompareType.Equals, FilterLogicType.And));
+                                                              FilterCompareType.Equal, FilterLogicType.And));
             if (spotId > 0)
             {
                 filters.Add(FilterCondition.CreateFilterCondition("SpotId", spotId,
-                                                                  FilterCompareType.Equals, FilterLogicType.And));
+                                                                  FilterCompareType.Equal, FilterLogicType.And));
             }
             return GetAllByFilters(filters);
         }

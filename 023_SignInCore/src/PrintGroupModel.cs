@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
@@ -23,7 +24,7 @@ namespace SignIn.Core
 
         public CLPrintGroup GetModelByUuid(string uuid)
         {
-            var filter = FilterCondition.CreateFilterCondition("UUId", uuid, FilterCompareType.Equals);
+            var filter = FilterCondition.CreateFilterCondition("UUId", uuid, FilterCompareType.Equal);
             return GetFirstByFilter(filter);
         }
 
@@ -51,7 +52,7 @@ namespace SignIn.Core
         /// <returns></returns>
         public IList<CLPrintGroup> GetEventAllPrintGroups(long eventId)
         {
-            var filter = FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equals);
+            var filter = FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal);
             return GetAllByFilter(filter);
         }
 

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using SignIn.Common.Filters;
 using SignIn.Common.Enums;
+using static SignIn.Common.Enums.HYEnum;
 using SignIn.Common;
 using System.Linq;
 using SignIn.Framework.ServiceVisitors;

@@ -9,7 +9,7 @@ using SignIn.Core.Interface;
 using SignIn.Common;
 using SignIn.Common.Extensions;
 using SignIn.DataAccess.Interface;
-using SignIn.Framework.FilterParsers.Linq;
+using SignIn.DataAccess.FilterParsers.Linq;
 using SignIn.Framework.ServiceVisitors;
 using System.Linq.Expressions;
 using static SignIn.Common.Regexs;

@@ -5,6 +5,7 @@ using SignIn.Common;
 using SignIn.Common.Filters;
 using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
+using SignIn.Framework;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.Entity;
 
@@ -47,7 +48,7 @@ namespace SignIn.Core
             var user = BusinessInterfaceVisitor.GetInterface<IUserModel>().GetUserByLoginIdAndPassword(loginId, password, out errMessage);
             if (user == null)
             {
-                if (string.IsNullOrEmpty(errMessage)) errMessage = SR.GetResource("用户名或密码错误！");
+                if (string.IsNullOrEmpty(errMessage)) errMessage = "用户名或密码错误！";
                 return false;
             }
             ApplicationFramework.CurrentUser = new OnlineUserInfo(user, loginId, password);

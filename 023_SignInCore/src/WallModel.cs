@@ -5,6 +5,7 @@ using SignIn.Core.Interface;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.ServiceVisitors;
 using System;
 using System.Collections.Generic;
 

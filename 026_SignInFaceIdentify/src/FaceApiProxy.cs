@@ -3,7 +3,6 @@ using SignIn.FaceIdentify.Model;
 using SignIn.FaceIdentify.Model.Results;
 using SignIn.FaceIdentify.Apis;
 using System.Drawing;
-using Velraren.SignIn.Framework;
 using Velraren.SignIn.LocalFaceEngine;
 
 namespace SignIn.FaceIdentify

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using SignIn.Common.Enums;
-using SignIn.Common.Exceptions;
+using SignIn.Framework.Exceptions;
 using SignIn.Components.BaseControls;
 using SignIn.Entity;
 using SignIn.Framework;

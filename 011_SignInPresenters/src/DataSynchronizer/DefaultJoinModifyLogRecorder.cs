@@ -12,7 +12,6 @@ using System.Xml.XPath;
 using System.Collections.Generic;
 using SignIn.Common;
 using SignIn.Common.Filters;
-using SignIn.Common.Utilities;
 using SignIn.Core;
 using SignIn.Core.Interface;
 using SignIn.Entity;

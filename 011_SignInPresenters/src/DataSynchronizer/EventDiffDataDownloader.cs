@@ -14,7 +14,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SignIn.Common;
-using SignIn.Common.Utilities;
 using SignIn.Core;
 using SignIn.Core.Interface;
 using SignIn.Entity;

@@ -5,7 +5,6 @@ using SignIn.Framework;
 using static SignIn.Framework.Builtin;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Extensions;
-using SignIn.Framework.Factories;
 using SignIn.Framework.Resource;
 using SignIn.FaceIdentify;
 using SignIn.FaceIdentify.Model;

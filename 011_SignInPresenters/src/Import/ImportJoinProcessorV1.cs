@@ -12,7 +12,6 @@ using SignIn.Entity.Import;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.ServiceVisitors;
-using SignIn.Framework.Synchronization;
 using SignIn.Presenters.Import.Readers;
 using SignIn.Presenters.Import.Validators;
 using SignIn.Framework.Resource;

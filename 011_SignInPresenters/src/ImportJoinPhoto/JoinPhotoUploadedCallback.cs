@@ -13,13 +13,11 @@ using SignIn.Framework.Exceptions;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.Core.Interface;
 using SignIn.Presenters.DataSynchronizer.Scopes;
-using SignIn.Framework.Helper.LanService.Response;
 using SignIn.Framework.Interface;
 using SignIn.Framework.Resource;
 using SignIn.Framework.Resource.EventImages;
 using System.IO;
 using SignIn.Framework.EventArgs;
-using SignIn.Framework.Factories;
 using System.Threading;
 
 namespace SignIn.Presenters.ImportJoinPhoto

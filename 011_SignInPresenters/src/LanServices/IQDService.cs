@@ -14,8 +14,6 @@ using System.ServiceModel.Description;
 using System.ServiceModel.Activation;
 using SignIn.Entity.ChestCardDesign;
 using SignIn.Entity.Sign;
-using SignIn.Entity.WebServices;
-using SignIn.Entity.Wxfl;
 using SignIn.Entity.SelfServiceMachine;
 
 namespace SignIn.Presenters.LanServices

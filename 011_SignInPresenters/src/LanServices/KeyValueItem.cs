@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using SignIn.Core.DataImporter;
 
 namespace SignIn.Presenters.LanServices
 {

@@ -553,7 +553,7 @@ namespace SignIn.Presenters.Monitors
         {
             // Pick-up counts are read only when the snapshotted spot is a pick-up spot; otherwise
             // 0.
-            if (LastEventId > 0 && _lastActiveSpot != null && _lastActiveSpot.SpotType == QuabeLix.ScanSpotType.PickUp)
+            if (LastEventId > 0 && _lastActiveSpot != null && _lastActiveSpot.SpotType == HYEnum.ScanSpotType.PickUp)
             {
                 var filters = new[]
                 {

@@ -8,7 +8,7 @@ using SignIn.Framework;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Resource;
 using SignIn.ViewInterfaces;
-using EventCustomFieldType = SignIn.Common.Enums.QuabeLix.EventCustomFieldType;
+using EventCustomFieldType = SignIn.Common.Enums.HYEnum.EventCustomFieldType;
 
 namespace SignIn.Presenters.Predistribution
 {

@@ -1,7 +1,5 @@
-using SignIn.Core.Interface.SignMachine;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.EventArgs.SignSignMachine;
 using SignIn.Framework.Helper.LanService;
 using SignIn.Framework.ServiceVisitors;
 using System;

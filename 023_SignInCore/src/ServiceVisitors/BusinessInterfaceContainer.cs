@@ -49,6 +49,36 @@ namespace SignIn.Core.ServiceVisitors
             RegisterType<IBatchMatchJoinPhotoLogModel, BatchMatchJoinPhotoLogModel>();
             RegisterType<IUserChargeCheckResultModel, UserChargeCheckResultModel>();
             RegisterType<IDistributionRuleModel, DistributionRuleModel>();
+            RegisterType<IChestCardDesignModel, ChestCardDesignModel>();
+            RegisterType<IControlItemCmdModel, ControlItemCmdModel>();
+            RegisterType<IDataSyncInfoModel, DataSyncInfoModel>();
+            RegisterType<IDeviceMessageModel, DeviceMessageModel>();
+            RegisterType<IDeviceMessageRelationModel, DeviceMessageRelationModel>();
+            RegisterType<IEventCanSignInJoinCountInfoDataModel, EventCanSignInJoinCountInfoDataModel>();
+            RegisterType<IEventDiffDataUploadLogModel, EventDiffDataUploadLogModel>();
+            RegisterType<IEventJoinListTableColumnsModel, EventJoinListTableColumnsModel>();
+            RegisterType<IExternalDeviceStatusLogModel, ExternalDeviceStatusLogModel>();
+            RegisterType<IGuessUserModel, GuessUserModel>();
+            RegisterType<IImportEventJoinConfigModel, ImportEventJoinConfigModel>();
+            RegisterType<IImportJoinLogModel, ImportJoinLogModel>();
+            RegisterType<IJoinInvoiceModel, JoinInvoiceModel>();
+            RegisterType<IJoinModifyLogModel, JoinModifyLogModel>();
+            RegisterType<IJoinOfflinePayLogModel, JoinOfflinePayLogModel>();
+            RegisterType<ILuckyItemModel, LuckyItemModel>();
+            RegisterType<ILuckyModel, LuckyModel>();
+            RegisterType<ILuckyWinnerModel, LuckyWinnerModel>();
+            RegisterType<IOperationLogModel, OperationLogModel>();
+            RegisterType<IPersonModel, PersonModel>();
+            RegisterType<IPrintCardLogModel, PrintCardLogModel>();
+            RegisterType<IScanFailedLogModel, ScanFailedLogModel>();
+            RegisterType<ISelfMachineUseAuthorizationModel, SelfMachineUseAuthorizationModel>();
+            RegisterType<IShakeUserModel, ShakeUserModel>();
+            RegisterType<ISignInDeviceOperationLogModel, SignInDeviceOperationLogModel>();
+            RegisterType<ISignInEventDeviceModel, SignInEventDeviceModel>();
+            RegisterType<ISpotGroupModel, SpotGroupModel>();
+            RegisterType<ISynLogModel, SynLogModel>();
+            RegisterType<IWallModel, WallModel>();
+            RegisterType<IWallSkinModel, WallSkinModel>();
         }
     }
 }

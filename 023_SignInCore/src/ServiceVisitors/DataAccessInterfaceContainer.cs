@@ -6,11 +6,12 @@ using SignIn.DataAccess.Interface;
 using SignIn.Entity;
 using DbFactory = SignIn.DataAccess.DbFactory;
 using Mongodb = SignIn.DataAccess.Mongodb;
-using NDatabase = SignIn.DataAccess.NDatabase;
 using Sqlite = SignIn.DataAccess.Sqlite;
 
 namespace SignIn.Core.ServiceVisitors
 {
+    using NDatabase = SignIn.DataAccess.NDatabase;
+
     /// <summary>
     /// Picks the storage class for each data access interface from the configured database type.
     /// </summary>

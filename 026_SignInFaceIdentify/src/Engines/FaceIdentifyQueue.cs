@@ -3,8 +3,8 @@ using System;
 namespace SignIn.FaceIdentify.Engines
 {
     /// <summary>
-    /// Outcome of one queued identification, reported through FaceIdentityCompleted. Member names
-    /// are used exactly as spelled, because renaming one would break callers that reference it.
+    /// Outcome of one queued identification, reported through FaceIdentityCompleted. Callers use the
+    /// names Success/OK, Failed and NoFace for Susscess, FaceIdentifyFail and FaceIsNot.
     /// </summary>
     public enum FaceIdentifyResultType
     {
@@ -13,7 +13,13 @@ namespace SignIn.FaceIdentify.Engines
         FaceIdentifyFail,
         FaceException,
         Timeout,
-        SignInFailed
+        SignInFailed,
+        TooManyFaces,
+        // names the engines and the external screen use for the members above
+        Success = Susscess,
+        OK = Susscess,
+        Failed = FaceIdentifyFail,
+        NoFace = FaceIsNot
     }
 
 

@@ -1,7 +1,4 @@
-using SignIn.Common.Helpers;
-using SignIn.Common.Utility;
 using SignIn.FaceIdentify.Model.Results;
-using SignIn.FaceIdentify.Processors;
 using SignIn.Framework.Constants;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -25,8 +25,11 @@ namespace NDatabase
         {
             lock (LiteOdb.Lock(fileName))
             {
-                File.Delete(fileName);
-                File.Delete(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(fileName)), Path.GetFileNameWithoutExtension(fileName) + "-log" + Path.GetExtension(fileName)));
+                var log = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(fileName)), Path.GetFileNameWithoutExtension(fileName) + "-log" + Path.GetExtension(fileName));
+                foreach (var file in new[] { fileName, log })
+                {
+                    if (File.Exists(file)) File.Delete(file);
+                }
             }
         }
     }

@@ -14,4 +14,11 @@ namespace SignIn.Presenters.DataSynchronizer.DataDownloaders
 
         IList Download();
     }
+
+    /// <summary>
+    /// Downloader of one entity type; Download returns items of T.
+    /// </summary>
+    public interface IDataDownloader<T> : IDataDownloader
+    {
+    }
 }

@@ -1,5 +1,5 @@
 using SignIn.Common;
-using SignIn.Common.Regexs;
+using static SignIn.Common.Regexs;
 
 namespace SignIn.Presenters.Import.Validators
 {

@@ -1,4 +1,4 @@
-using SignIn.Common.Regexs;
+using static SignIn.Common.Regexs;
 using SignIn.Entity;
 
 namespace SignIn.Presenters.Import.Validators

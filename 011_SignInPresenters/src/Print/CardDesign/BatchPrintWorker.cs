@@ -1,5 +1,4 @@
 using SignIn.Entity;
-using SignIn.ViewInterfaces.Print;
 using System.Drawing.Printing;
 
 namespace SignIn.Presenters.Print.CardDesign

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using SignIn.Core.Framework;
-using SignIn.Core.Framework.Interface;
 using SignIn.Entity;
 using SignIn.Entity.ChestCardDesign;
 using SignIn.Framework;

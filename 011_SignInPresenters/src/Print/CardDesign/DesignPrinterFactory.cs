@@ -1,6 +1,5 @@
 using System;
 using System.Drawing.Printing;
-using SignIn.Core.Framework;
 using SignIn.Entity.ChestCardDesign;
 using SignIn.Printer;
 

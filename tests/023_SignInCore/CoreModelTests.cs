@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using SignIn.Common.Enums;
+using SignIn.Common.Filters;
+using SignIn.Core;
+using SignIn.Core.Interface;
+using SignIn.Entity;
+using SignIn.Framework;
+using SignIn.Framework.OAuth;
+using SignIn.Framework.ServiceVisitors;
+using Xunit;
+
+namespace SignIn.Tests.Core
+{
+    /// <summary>
+    /// Business models as the program reaches them: through the Core container, whose interception runs the
+    /// [AutoDownload] of the interface method against the cloud client (037) on a local listener, and the local
+    /// check-in rule engine.
+    /// </summary>
+    public class CoreModelTests : IDisposable
+    {
+        private const long EventId = 9023;
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly List<string> _paths = new List<string>();
+
+        public CoreModelTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var baseUri = "http://127.0.0.1:" + port + "/";
+            _listener.Prefixes.Add(baseUri);
+            _listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+            typeof(URLHelper).GetField("_ApiServerBaseUri", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(URLHelper.instance, baseUri);
+            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
+            ApplicationFramework.CurrentUser = new OnlineUserInfo(new CLUser { UserId = 42, AccessToken = "t", AccessTokenSecret = "s" }, "u", "p");
+            ApplicationFramework.ChangeCurrentEvent(new CLEvent { EventId = EventId });
+        }
+
+        public void Dispose()
+        {
+            _listener.Close();
+            new EventJoinModel().DeleteByFilter(OfEvent());
+            ApplicationFramework.CurrentUser = null;
+            ApplicationFramework.ChangeCurrentEvent(null);
+        }
+
+        private static FilterCondition OfEvent()
+        {
+            return FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal);
+        }
+
+        private void Serve()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext ctx;
+                try { ctx = _listener.GetContext(); } catch { return; }
+                lock (_paths) _paths.Add(ctx.Request.Url.AbsolutePath);
+                var body = ctx.Request.Url.AbsolutePath == "/EventV6/EventJoin/GetPagedEventAllJoinsHandler.ashx"
+                    ? "{\"code\":0,\"message\":\"\",\"total\":2,\"data\":[" +
+                      "{\"JoinId\":501,\"EventId\":" + EventId + ",\"uuid\":\"u-501\",\"RealName\":\"Li Lei\",\"SignInCode\":\"1000501\"}," +
+                      "{\"JoinId\":502,\"EventId\":" + EventId + ",\"uuid\":\"u-502\",\"RealName\":\"Han Meimei\",\"SignInCode\":\"1000502\"}]}"
+                    : "{\"code\":1,\"message\":\"unexpected\"}";
+                var bytes = Encoding.UTF8.GetBytes(body);
+                ctx.Response.ContentType = "application/json";
+                ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                ctx.Response.Close();
+            }
+        }
+
+        [Fact]
+        public void RefreshingAnEventsJoinsDownloadsThemFromTheCloudAndStoresThemLocally()
+        {
+            new EventJoinModel().DeleteByFilter(OfEvent());
+
+            var joins = BusinessInterfaceVisitor.GetInterface<IEventJoinModel>().RefreshEventJoins(EventId);
+
+            Assert.Equal(new[] { "u-501", "u-502" }, joins.Select(j => j.uuid).OrderBy(u => u).ToArray());
+            Assert.Contains("/EventV6/EventJoin/GetPagedEventAllJoinsHandler.ashx", _paths);
+            var stored = new EventJoinModel().GetAllByFilter(OfEvent());
+            Assert.Equal(new[] { "Han Meimei", "Li Lei" }, stored.Select(j => j.RealName).OrderBy(n => n).ToArray());
+        }
+
+        [Fact]
+        public void SpotConditionLetsAMatchingJoinScanAndRefusesAnother()
+        {
+            var spot = new CLSpot { Condition = FilterCondition.CreateFilterCondition("Company", "ACME", FilterCompareType.Equal) };
+
+            Assert.True(SpotModel.CheckCanScanBySpotConditionInMemory(spot, new CLEventUserJoin { RealName = "Li Lei", Company = "ACME" }));
+            Assert.False(SpotModel.CheckCanScanBySpotConditionInMemory(spot, new CLEventUserJoin { RealName = "Han Meimei", Company = "Other" }));
+            Assert.True(SpotModel.CheckCanScanBySpotConditionInMemory(new CLSpot(), new CLEventUserJoin { Company = "Other" }));
+        }
+    }
+}
