@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using ExternalDeviceManager.Configs;
 using ExternalDeviceManager.Core;
 using ExternalDeviceManager.Core.Com;
 using ExternalDeviceManager.Log;
@@ -24,6 +23,7 @@ using ExternalDeviceManager.Readers.WingGate.LL268;
 using ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers;
 using ExternalDeviceManager.Services;
 using Newtonsoft.Json;
+using JSONHelper = SignIn.Common.JSONHelper;
 using SignIn.Entity;
 using SignIn.Entity.ExternalDevice;
 using SignIn.Framework.Helper;
@@ -2003,7 +2003,10 @@ namespace ExternalDeviceManager
             this.axVELMEVAN32X.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axVELMEVAN32X.OcxState")));
             this.axVELMEVAN32X.Size = new System.Drawing.Size(139, 23);
             this.axVELMEVAN32X.TabIndex = 3;
-            this.axVELMEVAN32X.Visible = false;
+            // The turnstile ActiveX control needs COM, which only Windows has (Mono's AxHost throws on
+            // Visible and on handle creation): elsewhere it is created but not shown.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                this.axVELMEVAN32X.Visible = false;
             this.axVELMEVAN32X.OnSYACSConnect += new AxRALRIVEL.IFSYACS32XEvents_OnSYACSConnectEventHandler(this.axVELMEVAN32X_OnSYACSConnect);
             this.axVELMEVAN32X.OnSYACSDisConnect += new AxRALRIVEL.IFSYACS32XEvents_OnSYACSDisConnectEventHandler(this.axVELMEVAN32X_OnSYACSDisConnect);
             this.axVELMEVAN32X.OnSYACSUpRecord += new AxRALRIVEL.IFSYACS32XEvents_OnSYACSUpRecordEventHandler(this.axVELMEVAN32X_OnSYACSUpRecord);
@@ -2257,7 +2260,8 @@ namespace ExternalDeviceManager
             this.Controls.Add(this.btnOpenOut);
             this.Controls.Add(this.btnOpenIn);
             this.Controls.Add(this.menuStripConfiguration);
-            this.Controls.Add(this.axVELMEVAN32X);
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                this.Controls.Add(this.axVELMEVAN32X);
             this.Controls.Add(this.tbLog);
             this.MainMenuStrip = this.menuStripConfiguration;
             this.MaximizeBox = false;

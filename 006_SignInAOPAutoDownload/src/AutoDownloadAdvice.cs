@@ -540,7 +540,7 @@ namespace SignIn.AOP.AutoDownload
             var locked = false;
             var i = 0;
             var uidsPlain = "";
-            if (true /*TMP issue8*/)
+            if (Logger.TrackingOn)
             {
                 // The uid list is joined only when tracking is on, to avoid building a large
                 // string for nothing.

@@ -2,6 +2,7 @@ using System;
 using SignIn.Core;
 using SignIn.Core.Interface;
 using SignIn.Entity;
+using SignIn.Framework.ServiceVisitors;
 using SignIn.ViewInterfaces;
 
 namespace SignIn.Presenters
@@ -20,15 +21,12 @@ namespace SignIn.Presenters
         private readonly IModelBase<TEntity> _modelBase;
 
         /// <summary>
-        /// Both arguments are required; passing null for either throws before any field or the
-        /// executer is set.
+        /// The model is required; passing null for it throws before any field or the executer is
+        /// set. The view may be null for a presenter used without a screen (e.g. a login run for
+        /// the kiosk), whose executer then shows nothing.
         /// </summary>
         protected AbstractPresenterBase(IViewBase viewBase, IModelBase<TEntity> modelBase)
         {
-            if (viewBase == null)
-            {
-                throw new ArgumentNullException("viewBase");
-            }
             if (modelBase == null)
             {
                 throw new ArgumentNullException("modelBase");
@@ -44,6 +42,14 @@ namespace SignIn.Presenters
         public BackWorkExecuter WorkExecuter { get; private set; }
 
         public BackWorkExecuter ThreadedExecuter { get { return WorkExecuter; } }
+
+        /// <summary>
+        /// 会议业务接口
+        /// </summary>
+        protected IEventModel EventInterface
+        {
+            get { return BusinessInterfaceVisitor.GetInterface<IEventModel>(); }
+        }
 
         /// <summary>
         /// 显示进度（在视图的等待图层中）

@@ -2,7 +2,7 @@ using System;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.ViewInterfaces;
-using SignIn.Common.EventArgs;
+using SignIn.Framework.EventArgs;
 using SignIn.Common;
 
 namespace SignIn.Presenters
@@ -88,6 +88,19 @@ namespace SignIn.Presenters
         public virtual void ExportToExcelFile(string path)
         {
             throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// 导出成功（由导出完成时引发）
+        /// </summary>
+        public event EventHandler<ExportDataToFileSuccessedEventArgs> ExportSuccessed;
+
+        protected virtual void OnExportSuccessed(ExportDataToFileSuccessedEventArgs args)
+        {
+            if (ExportSuccessed != null)
+            {
+                ExportSuccessed(this, args);
+            }
         }
 
         protected override void DoInitView(params string[] args)

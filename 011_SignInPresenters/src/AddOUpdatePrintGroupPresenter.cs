@@ -186,11 +186,11 @@ namespace SignIn.Presenters
                 var toAddExpressQueue = group.UserList.Where(t => t.PrintCount <= 0).ToList();
                 if (toAddExpressQueue.Any())
                 {
-                    group.PrintStatu = (int) PrintGroupStatus.Printing;
+                    group.PrintStatu = (int) PrintCardStatus.等待打印;
                     foreach (var entity in toAddExpressQueue)
                     {
                         if (entity.PrintCount <= 0)
-                            entity.PrintStatus = (int) PrintUserStatus.WaitPrinting;
+                            entity.PrintStatus = (int) PrintCardStatus.等待打印;
                     }
                     // The job is saved with its new statuses before the print manager is started,
                     // so the stored state matches the queue.
@@ -199,7 +199,7 @@ namespace SignIn.Presenters
                 }
                 else
                 {
-                    group.PrintStatu = (int)PrintGroupStatus.PrintFinished;
+                    group.PrintStatu = (int)PrintCardStatus.打印完成;
                     modelService.AddOrUpdate(group);
                 }
             }

@@ -15,7 +15,6 @@ using SignIn.Framework.Resource;
 using SignIn.Framework.Resource.EventImages;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.Skin;
-using SignIn.Resource;
 using SignIn.ViewInterfaces;
 using System;
 using System.Collections.Generic;
@@ -265,6 +264,22 @@ namespace SignIn.Presenters
             UploadJoinImages(new[] { join });
             var arg = new AddOrUpdateSuccessedEventArgs(join);
             ApplicationFramework.Notify("EventJoinImageChanged", arg);
+        }
+
+        /// <summary>
+        /// 头像上传成功回调（保存新路径）
+        /// </summary>
+        public void UpdateJoinImagePath(string sourcePath, string imgUrl, object tag)
+        {
+            UploadJoinPhotoSuccessedSaveNewPath(sourcePath, imgUrl, tag);
+        }
+
+        /// <summary>
+        /// 证件照上传成功回调（保存新路径）
+        /// </summary>
+        public void UpdateCardImagePath(string sourcePath, string imgUrl, object tag)
+        {
+            UploadJoinCardSuccessedSaveNewPath(sourcePath, imgUrl, tag);
         }
 
         protected void UploadJoinPhotoSuccessedSaveNewPath(string sourcePath, string imgUrl, object tag)

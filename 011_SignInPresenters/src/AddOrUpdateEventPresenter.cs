@@ -3,6 +3,7 @@ using SignIn.Entity;
 using SignIn.Framework;
 using static SignIn.Framework.Builtin;
 using SignIn.Framework.Helper;
+using SignIn.Framework.OAuth;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.Core.Interface;
 using SignIn.Framework.Resource;

@@ -251,7 +251,7 @@ namespace SignIn.Presenters
                 CurrentModel.Clear();
 
                 CurrentView.ShowProgress(95, SR.GetResource("正在刷新签到点数据..."));
-                CurrentModel.GetEventSpots(ApplicationFramework.CurrentEvent.EventId);
+                ((ISpotModel)CurrentModel).GetEventSpots(ApplicationFramework.CurrentEvent.EventId);
             }
 
             if (_oldBackgrounds != null && _oldBackgrounds.Any())
@@ -305,7 +305,7 @@ namespace SignIn.Presenters
                 string fullpath = GetFullPath(cardStyleBgFile);
                 if (File.Exists(fullpath))
                 {
-                    EventUploadImageManager.Instance.AddNewUploadTask(fullpath, OnUploadSpotCardStyleBackgroundSuccessed, uploadImageTag: entity);
+                    EventUploadImageManager.Instance.AddNewUploadTask(fullpath, OnUploadSpotCardStyleBackgroundSuccessed, tag: entity);
                 }
             }
 
@@ -315,7 +315,7 @@ namespace SignIn.Presenters
                 string fullpath = GetFullPath(cardStyleSideBgFile);
                 if (File.Exists(fullpath))
                 {
-                    EventUploadImageManager.Instance.AddNewUploadTask(fullpath, OnUploadSpotCardStyleBackgroundSuccessed, uploadImageTag: entity);
+                    EventUploadImageManager.Instance.AddNewUploadTask(fullpath, OnUploadSpotCardStyleBackgroundSuccessed, tag: entity);
                 }
             }
         }
@@ -391,7 +391,7 @@ namespace SignIn.Presenters
 
         private string GetFullPath(string path)
         {
-            return EventImages.EventImageVisitorFactory.GetEventImageVisitor(ApplicationFramework.CurrentEvent.EventId).GetFullPath(EventImageType.HWPOOL, path);
+            return Framework.Resource.EventImages.EventImageVisitorFactory.GetEventImageVisitor(ApplicationFramework.CurrentEvent.EventId).GetFullPath(EventImageType.HWPOOL, path);
         }
 
         /// <summary>
@@ -551,7 +551,7 @@ namespace SignIn.Presenters
             {
                 // At least one spot that is not recycled must remain besides the one being
                 // recycled, otherwise the request is refused with an error.
-                if (CurrentModel.GetEventSpots(ApplicationFramework.CurrentEvent.EventId).Count(t => !t.IsRecycled && t.SpotId != spotId) == 0)
+                if (((ISpotModel)CurrentModel).GetEventSpots(ApplicationFramework.CurrentEvent.EventId).Count(t => !t.IsRecycled && t.SpotId != spotId) == 0)
                 {
                     throw new Framework.Exceptions.SignInBaseException("必须保留一个签到点是正常的，如果您确定要回收此签到点，请先建立另外一个签到点再进行回收操作！");
                 }
@@ -574,7 +574,7 @@ namespace SignIn.Presenters
         /// <returns></returns>
         public IList<CLSpot> GetAllRegisteSpots()
         {
-            return CurrentModel.GetEventSpots(ApplicationFramework.CurrentEvent.EventId).Where(t => !t.IsRecycled && t.SpotType == ScanSpotType.Registe).ToList();
+            return ((ISpotModel)CurrentModel).GetEventSpots(ApplicationFramework.CurrentEvent.EventId).Where(t => !t.IsRecycled && t.SpotType == ScanSpotType.Registe).ToList();
         }
 
         public CLSpot GetSpotById(long spotId)

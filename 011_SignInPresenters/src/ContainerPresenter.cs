@@ -4,12 +4,42 @@ using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.ViewInterfaces;
+using SignIn.Framework.Resource;
+using SignIn.Framework.ServiceVisitors;
+using SignIn.Presenters.DataSynchronizer;
 
 namespace SignIn.Presenters
 {
     public class ContainerPresenter : AbstractPresenterBase<AppConfig>
     {
         public ContainerPresenter(IContainerView view, IAppConfigModel model) : base(view, model) { }
+
+        public ContainerPresenter(IContainerView view)
+            : this(view, BusinessInterfaceVisitor.GetInterface<IAppConfigModel>()) { }
+
+        /// <summary>
+        /// 签到机授权码退出登录：授权码须是当前登录所用的授权码
+        /// </summary>
+        public void SignMachineLogout(string authAccessCode, out string msg)
+        {
+            msg = "";
+            var user = ApplicationFramework.CurrentUser;
+            if (user == null || user.AuthAccessCode != authAccessCode)
+            {
+                msg = SR.GetResource("授权码错误！");
+                return;
+            }
+            var view = (IContainerView)CurrentView;
+            view.UiInvoke(view.LogoutSuccessed);
+        }
+
+        /// <summary>
+        /// 上传当前会议离线期间的数据；showProgress 时在主界面显示进度
+        /// </summary>
+        public void DoUploadData(bool showProgress)
+        {
+            new EventDataUploader(ApplicationFramework.CurrentEvent.EventId).Upload(showProgress ? (IViewBase)CurrentView : null);
+        }
         protected override void DoInitView(params string[] args)
         {
             IContainerView thisView = (IContainerView)CurrentView;

@@ -2,6 +2,7 @@ using SignIn.Common;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.Resource;
 using static SignIn.Framework.Builtin;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.ViewInterfaces;
@@ -35,7 +36,7 @@ namespace SignIn.Presenters
         {
             WorkExecuter.Process(() =>
             {
-                ShowProgress(0, SR["正在初始化查询数据..."]);
+                ShowProgress(0, SR.GetResource("正在初始化查询数据..."));
                 InitData();
                 // Runs after InitData inside the same background work, so it always pages over the
                 // freshly loaded scan list.
@@ -51,7 +52,7 @@ namespace SignIn.Presenters
         PagerDto<CLEventUserJoin> _srcJoins;
         private void InitData()
         {
-            ShowProgress(0, SR["正在初始化查询数据..."]);
+            ShowProgress(0, SR.GetResource("正在初始化查询数据..."));
 
             IDeviceScanJoinListView ucView = CurrentView as IDeviceScanJoinListView;
             // Loads at most DefaultMaxPageSize joins from the first page, and later paging works
@@ -62,7 +63,7 @@ namespace SignIn.Presenters
 
         protected override void PageMoveTo(int pageIndex)
         {
-            ShowProgress(0, SR["正在分页数据..."]);
+            ShowProgress(0, SR.GetResource("正在分页数据..."));
 
             IPagedListOperationView<CLEventUserJoin> ucView = CurrentView as IPagedListOperationView<CLEventUserJoin>;
 
@@ -74,7 +75,7 @@ namespace SignIn.Presenters
                 dto = joinModel.GetPagedJoins(_srcJoins.Data, ucView.CurrentCondition, pageIndex, ucView.PageSize);
             }
 
-            ShowProgress(0, SR["正在显示数据..."]);
+            ShowProgress(0, SR.GetResource("正在显示数据..."));
 
             // Called from a worker thread, so view properties must be set through UiInvoke.
             UiInvoke(() =>

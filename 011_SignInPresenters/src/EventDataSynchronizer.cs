@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SignIn.Core;
 using SignIn.Core.Interface;
-using SignIn.Core.ServiceVisitors.Visitors;
+using static SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
@@ -48,11 +48,11 @@ namespace SignIn.Presenters
                 CurrentView.ShowProgress(10, "正在查询需要上传的参会者数据...", true);
                 // Joins, scan logs and contacts are each queried on their own, so the server is
                 // called if any one of the three lists has records.
-                var needUploadJoins = joinInterface.GetNeedUploadJoins(ApplicationFramework.CurrentEvent.EventId);
+                var needUploadJoins = joinInterface.GetNeedUploadData(ApplicationFramework.CurrentEvent.EventId);
                 CurrentView.ShowProgress(20, "正在查询需要上传的签到记录数据...", true);
-                var needUploadLogs = logInterface.GetNeedUploadLogs(ApplicationFramework.CurrentEvent.EventId);
+                var needUploadLogs = logInterface.GetNeedUploadData(ApplicationFramework.CurrentEvent.EventId);
                 CurrentView.ShowProgress(50, "正在查询需要上传的联系人数据...", true);
-                var needUploadContacts = contactInterface.GetNeedUploadContacts(ApplicationFramework.CurrentEvent.EventId);
+                var needUploadContacts = contactInterface.GetNeedUploadData(ApplicationFramework.CurrentEvent.EventId);
                 //判断是否需要同步数据
                 if (needUploadJoins.Any() || needUploadLogs.Any() || needUploadContacts.Any())
                 {

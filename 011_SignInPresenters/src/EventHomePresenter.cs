@@ -1,5 +1,6 @@
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.Resource;
 using static SignIn.Framework.Builtin;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.ViewInterfaces;
@@ -45,12 +46,12 @@ namespace SignIn.Presenters
             // otherwise only the base load runs.
             if (args != null && args.Length > 0 && !String.IsNullOrEmpty(args[0]) && long.TryParse(args[0], out eid) && eid > 0)
             {
-                CurrentView.ShowProgress(80, SR["正在刷新会议最后访问时间..."]);
+                CurrentView.ShowProgress(80, SR.GetResource("正在刷新会议最后访问时间..."));
 
                 IEventModel eventInterface = CurrentModel as IEventModel;
                 eventInterface.RefreshEventLastActiveTime(eid, DateTime.Now);
 
-                CurrentView.ShowProgress(90, SR["正在启动缓存控制..."]);
+                CurrentView.ShowProgress(90, SR.GetResource("正在启动缓存控制..."));
 
                 //系统完全加载3秒后加载缓存数据
                 Timer t = new Timer();
@@ -111,7 +112,7 @@ namespace SignIn.Presenters
 
                 if (ApplicationFramework.CurrentUser != null && ApplicationFramework.CurrentUser.UserId > 0)
                 {
-                    ShowProgress(10, SR["正在下载自定义表格信息..."]);
+                    ShowProgress(10, SR.GetResource("正在下载自定义表格信息..."));
                     IEventJoinListTableColumnsModel viewConfigInterface = BusinessInterfaceVisitor.GetInterface<IEventJoinListTableColumnsModel>();
                     updatedEvent.ViewConfig = viewConfigInterface.RefreshUserEventConfigInfo(updatedEvent.EventId, ApplicationFramework.CurrentUser.UserId);
                     ShowProgress(100);
@@ -142,7 +143,7 @@ namespace SignIn.Presenters
                 OnlineDeviceStatusMonitor.Instance.EnsureClientsIsOffline();
 
                 //同步本地数据至云端
-                ShowProgress(10, SR["正在上传数据..."]);
+                ShowProgress(10, SR.GetResource("正在上传数据..."));
                 // The id is captured before the current event is set to null further down.
                 long eid = ApplicationFramework.CurrentEvent.EventId;
                 // Local data is uploaded before the database is wiped, and if the upload throws
@@ -153,7 +154,7 @@ namespace SignIn.Presenters
                 EventDiffDataSynchronizer.Default.Clear();
 
                 //清除数据库会议相关全部数据
-                ShowProgress(50, SR["正在清除会议数据..."]);
+                ShowProgress(50, SR.GetResource("正在清除会议数据..."));
                 EventDataCleaner cleaner = new EventDataCleaner();
                 cleaner.ClearEventData(eid);
 
@@ -217,7 +218,7 @@ namespace SignIn.Presenters
             IEventHomeView ucView = CurrentView as IEventHomeView;
             WorkExecuter.Process(() =>
             {
-                ShowProgress(0, SR["正在查询需要审核的来宾信息..."]);
+                ShowProgress(0, SR.GetResource("正在查询需要审核的来宾信息..."));
                 long eid = ApplicationFramework.CurrentEvent.EventId;
 
                 //查找需要上传头像库但是还未上传的来宾信息
@@ -232,7 +233,7 @@ namespace SignIn.Presenters
                     JoinFaceVerification.Default.VerifyJoinsFace(needUploadJoins.ToList(), backgroundTaskAttchBarId);
                 }
 
-                ShowProgress(0, SR["正在检测无头像来宾信息..."]);
+                ShowProgress(0, SR.GetResource("正在检测无头像来宾信息..."));
                 count = GetNotHavePhotoJoinsCount();
                 ShowProgress(100);
             }).Completed(() =>

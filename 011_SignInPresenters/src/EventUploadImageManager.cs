@@ -2,6 +2,7 @@ using SignIn.Common;
 using SignIn.Common.BlockQueue;
 using SignIn.Common.Enums;
 using SignIn.Framework;
+using SignIn.Framework.Resource;
 using SignIn.Presenters.EventImageUploaders;
 using System;
 using System.Collections.Generic;
@@ -308,7 +309,7 @@ namespace SignIn.Presenters
             {
                 int completedCount = e.AllCount - e.WaittingCount;
                 // Example: 10 in all with 4 waiting gives 6 done and 60%.
-                ShowProgress((int)((double)completedCount / e.AllCount * 100), string.Format(SR["更新头像链接完成[{0}]剩余[{1}]..."], completedCount, e.WaittingCount));
+                ShowProgress((int)((double)completedCount / e.AllCount * 100), string.Format(SR.GetResource("更新头像链接完成[{0}]剩余[{1}]..."), completedCount, e.WaittingCount));
             }
         }
 
@@ -329,14 +330,14 @@ namespace SignIn.Presenters
             {
                 // Example: 20 tasks with 5 waiting gives 15 done and 75%.
                 int completedCount = _allTasksCount - waitCount;
-                ShowProgress((int)((double)completedCount / _allTasksCount * 100), string.Format(SR["头像上传完成[{0}]剩余[{1}]{2}..."], completedCount, waitCount, _failedCount > 0 ? ("失败" + _failedCount) : ""));
+                ShowProgress((int)((double)completedCount / _allTasksCount * 100), string.Format(SR.GetResource("头像上传完成[{0}]剩余[{1}]{2}..."), completedCount, waitCount, _failedCount > 0 ? ("失败" + _failedCount) : ""));
             }
 
         }
 
         private void ShowProgress(int progress, string useStatus = "正在上传...")
         {
-            useStatus = SR[useStatus];
+            useStatus = SR.GetResource(useStatus);
             // No progress reporter means progress is silently dropped.
             if (ApplicationFramework.ProgressReporter != null)
             {

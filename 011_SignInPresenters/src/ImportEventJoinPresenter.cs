@@ -49,6 +49,16 @@ namespace SignIn.Presenters
 
         protected IEventJoinModel EventJoinInterface { get; private set; }
 
+        protected new IImportEventJoinView CurrentView
+        {
+            get { return (IImportEventJoinView)base.CurrentView; }
+        }
+
+        protected new IImportEventJoinMatchLogModel CurrentModel
+        {
+            get { return (IImportEventJoinMatchLogModel)base.CurrentModel; }
+        }
+
         protected override void DoInitView(params string[] args)
         {
             var entity = this.CurrentModel.Create();
@@ -271,7 +281,7 @@ namespace SignIn.Presenters
                ).Completed(
                () =>
                {
-                   ApplicationFramework.Notify(NotifyTypes.EventFieldChanged, EventArgs.Empty);
+                   ApplicationFramework.Notify(DispatcherKeys.EventFieldChanged, EventArgs.Empty);
                }).Run();
         }
 
@@ -319,7 +329,7 @@ namespace SignIn.Presenters
                ).Completed(
                () =>
                {
-                   ApplicationFramework.Notify(NotifyTypes.EventFieldChanged, EventArgs.Empty);
+                   ApplicationFramework.Notify(DispatcherKeys.EventFieldChanged, EventArgs.Empty);
                }).Run();
         }
 
@@ -449,7 +459,7 @@ namespace SignIn.Presenters
                         // The notification carries both the imported count and the attendees
                         // returned by the refresh; a null refresh result is sent as an empty list
                         // rather than null.
-                        ApplicationFramework.Notify(NotifyTypes.ImportJoinCompleted, new SignIn.Framework.EventArgs.ImportJoinCompletedEventArgs(impcount, droplist));
+                        ApplicationFramework.Notify(DispatcherKeys.ImportJoinCompleted, new SignIn.Framework.EventArgs.ImportJoinCompletedEventArgs(impcount, droplist));
                         Monitors.EventJoinCountMonitor.DefaultMonitor.Refresh();
                     }
                     catch (Exception ex)

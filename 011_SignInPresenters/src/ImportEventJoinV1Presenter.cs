@@ -3,6 +3,7 @@ using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Entity.Import;
 using SignIn.Framework;
+using Constants = SignIn.Framework.Constants;
 using SignIn.Framework.DataSynchronizer;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;

@@ -1,4 +1,5 @@
 using SignIn.Common;
+using static SignIn.Common.Enums.HYEnum;
 using SignIn.Common.Enums;
 using static SignIn.Common.Regexs;
 using SignIn.Core.Interface;

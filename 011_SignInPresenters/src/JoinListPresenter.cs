@@ -10,6 +10,7 @@ using SignIn.Entity.ChestCardDesign;
 using SignIn.Entity.JoinListView;
 using SignIn.Entity.Predistribution;
 using SignIn.Framework;
+using Constants = SignIn.Framework.Constants;
 using SignIn.Framework.DataSynchronizer;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Extensions;
@@ -937,7 +938,7 @@ namespace SignIn.Presenters
                 Name = SR.GetResource("快捷打印_") + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
                 EventId = design.EventId,
                 AutoSignInChecked = false,
-                PrintStatu = (int)PrintTaskGroupStatus.Completed,
+                PrintStatu = (int)PrintCardStatus.Completed,
                 SearchCondition = null,
                 UserList = new List<CLPrintUser>(),
                 AllCount = joins.Count,
@@ -950,7 +951,7 @@ namespace SignIn.Presenters
                 // Each print user is linked to the group through the group's UUId, so the group
                 // must be created first.
                 var user = CLPrintUser.CreateNewFromEventJoin(join, group.UUId);
-                user.PrintStatus = (int)PrintTaskUserStatus.Locked;
+                user.PrintStatus = (int)PrintCardStatus.正在打印;
                 group.UserList.Add(user);
             }
             return group;

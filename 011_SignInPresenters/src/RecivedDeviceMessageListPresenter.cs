@@ -5,6 +5,7 @@ using SignIn.Common.Filters;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.Resource;
 using static SignIn.Framework.Builtin;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Helper;
@@ -41,7 +42,7 @@ namespace SignIn.Presenters
             // written in the Completed callback.
             WorkExecuter.Process(() =>
             {
-                ucView.ShowProgress(50, SR["正在执行查询操作..."]);
+                ucView.ShowProgress(50, SR.GetResource("正在执行查询操作..."));
                 dto = GetPagerDto(pageIndex);
                 ucView.ShowProgress(100);
 
@@ -86,7 +87,7 @@ namespace SignIn.Presenters
 
             WorkExecuter.Process(() =>
             {
-                ShowProgress(0, SR["正在设置消息读取状态..."]);
+                ShowProgress(0, SR.GetResource("正在设置消息读取状态..."));
                 // Read state is recorded against the current device, so the same message can stay
                 // unread on another desk.
                 model.BatchSetRead(ApplicationFramework.CurrentDevice.DeviceCode, messages);
@@ -116,7 +117,7 @@ namespace SignIn.Presenters
                 // short.
                 int offset = 1;
 
-                ShowProgress(0, SR["正在查询数据..."]);
+                ShowProgress(0, SR.GetResource("正在查询数据..."));
                 PagerDto<DeviceMessage> pagerDto = null;
                 do
                 {
@@ -130,17 +131,17 @@ namespace SignIn.Presenters
                 }
                 while (pagerDto != null && (pagerDto.Data != null && pagerDto.Data.Count >= 500));
 
-                ShowProgress(0, SR["正在导出数据..."]);
+                ShowProgress(0, SR.GetResource("正在导出数据..."));
 
                 // Column order must match the order of the values in each row array below.
-                DataTable dataTable = new DataTable(SR["接收消息列表"]);
-                dataTable.Columns.Add(SR["发送时间"]);
-                dataTable.Columns.Add(SR["发送设备"]);
-                dataTable.Columns.Add(SR["消息内容"]);
-                dataTable.Columns.Add(SR["消息状态"]);
-                dataTable.Columns.Add(SR["读取时间"]);
-                dataTable.Columns.Add(SR["发送设备登录账号"]);
-                dataTable.Columns.Add(SR["发送设备登录账号姓名"]);
+                DataTable dataTable = new DataTable(SR.GetResource("接收消息列表"));
+                dataTable.Columns.Add(SR.GetResource("发送时间"));
+                dataTable.Columns.Add(SR.GetResource("发送设备"));
+                dataTable.Columns.Add(SR.GetResource("消息内容"));
+                dataTable.Columns.Add(SR.GetResource("消息状态"));
+                dataTable.Columns.Add(SR.GetResource("读取时间"));
+                dataTable.Columns.Add(SR.GetResource("发送设备登录账号"));
+                dataTable.Columns.Add(SR.GetResource("发送设备登录账号姓名"));
 
                 foreach (DeviceMessage dm in allAccounts)
                 {
@@ -148,7 +149,7 @@ namespace SignIn.Presenters
                         dm.SendTime.ToString(DefaultValueConstants.DefaultDateTimeStringFormater),
                        dm.SendEventDeviceName,
                         dm.MessageContent,
-                        dm.IsRead ?SR["已读"]:SR["未读"],
+                        dm.IsRead ?SR.GetResource("已读"):SR.GetResource("未读"),
                         dm.ReadTime.HasValue? dm.ReadTime.Value.ToString(DefaultValueConstants.DefaultDateTimeStringFormater):"",
 
                          dm.AccountName,

@@ -5,6 +5,7 @@ using SignIn.Common.Filters;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.Resource;
 using static SignIn.Framework.Builtin;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Helper;
@@ -36,7 +37,7 @@ namespace SignIn.Presenters
             // complete.
             WorkExecuter.Process(() =>
             {
-                ucView.ShowProgress(50, SR["正在执行查询操作..."]);
+                ucView.ShowProgress(50, SR.GetResource("正在执行查询操作..."));
                 dto = GetPagerDto(pageIndex);
                 ucView.ShowProgress(100);
 

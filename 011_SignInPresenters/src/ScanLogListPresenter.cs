@@ -556,7 +556,7 @@ namespace SignIn.Presenters
         {
             var retVal = new List<CLSpotGroup>();
             var spotTypes = GetAllSpotTypes();
-            var allSpotGroups = this.SpotGroupInterface.GetSpotGroupList(ApplicationFramework.CurrentEvent.EventId);
+            var allSpotGroups = this.SpotGroupInterface.GetSpotGroupList(ApplicationFramework.CurrentEvent.EventId, null);
             foreach (var spotType in spotTypes)
             {
                 var groupSpotIdList = new List<long>();

@@ -76,7 +76,7 @@ namespace SignIn.Presenters
             {//完成了新数据的加载
                 if (OnLoadCompleted != null)
                 {
-                    OnLoadCompleted(this, new DataLoadCompleteEventArg());
+                    OnLoadCompleted(this, new DataLoadCompleteEventArg(null));
                 }
             }).Run();
         }

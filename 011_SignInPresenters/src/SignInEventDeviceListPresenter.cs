@@ -178,7 +178,7 @@ namespace SignIn.Presenters
                         File.Delete(path);
                     }
 
-                    Helper.ExportHelper.ExportDataTableToExcel(table, path);
+                    Framework.Helper.ExportHelper.ExportDataTableToExcel(table, path);
                     this.ShowProgress(100, "", true);
                 }
             }).Completed(() => { OnExportSignInDeviceSuccessed(new ExportDataToFileSuccessedEventArgs("SignInDevice", path, rowCount)); }, true).Run();
@@ -275,7 +275,7 @@ namespace SignIn.Presenters
                     {
                         File.Delete(path);
                     }
-                    Helper.ExportHelper.ExportDataTableToExcel(table, path);
+                    Framework.Helper.ExportHelper.ExportDataTableToExcel(table, path);
                     this.ShowProgress(100, "", true);
                 }
             }).Completed(() => { OnExportDeviceOperationLogSuccessed(new ExportDataToFileSuccessedEventArgs("OperationLog", path, rowCount)); }, true).Run();
@@ -433,7 +433,7 @@ namespace SignIn.Presenters
                 }
                 // Unlike the other exports, the file is written even when no rows were found, and
                 // no success event is raised.
-                Helper.ExportHelper.ExportDataTableToExcel(table, path);
+                Framework.Helper.ExportHelper.ExportDataTableToExcel(table, path);
                 this.ShowProgress(100, "", true);
             }).Completed(() => { }, true).Run();
         }

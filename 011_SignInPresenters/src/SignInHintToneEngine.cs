@@ -1,7 +1,7 @@
 using SignIn.Framework;
 using SignIn.Framework.Constants;
 using SignIn.Framework.Resource;
-using SignIn.Resource;
+using ResourceManager = SignIn.Resource.ResourceManager;
 using System;
 using System.ComponentModel;
 using System.IO;

@@ -712,7 +712,7 @@ namespace SignIn.Presenters
                                               // Message code -10 gets its own display command,
                                               // which is sent before the checks on multiple
                                               // matches.
-                                              if (result.MessageCode == -10)
+                                              if ((int)result.MessageCode == -10)
                                               {
                                                   SendCmdToExtScreen(ExtScreenCmds.SignInCountIsEmpty);
                                                   return;

@@ -87,7 +87,7 @@ namespace SignIn.Presenters
             // Custom groups are cleared before reloading so repeated calls do not accumulate
             // duplicates.
             _customeGroups.Clear();
-            var customGroups = ((ISpotGroupModel)CurrentModel).GetSpotGroupList(eventId);
+            var customGroups = ((ISpotGroupModel)CurrentModel).GetSpotGroupList(eventId, null);
             _customeGroups.AddRange(customGroups);
         }
 

@@ -109,7 +109,7 @@ namespace SignIn.Presenters
                 // The group cache is cleared and then reloaded so the refreshed groups replace
                 // stale ones.
                 spotGroupModel.Clear();
-                spotGroupModel.GetSpotGroupList(eventId);
+                spotGroupModel.GetSpotGroupList(eventId, null);
 
                 ShowProgress(50, SR.GetResource("正在刷新会议数据..."));
                 if (ApplicationFramework.EventDataSynchronizer != null)

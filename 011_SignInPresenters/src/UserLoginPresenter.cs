@@ -4,6 +4,8 @@ using SignIn.ViewInterfaces;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Common;
+using SignIn.Entity.SelfServiceMachine;
+using SignIn.Framework.ServiceVisitors;
 
 namespace SignIn.Presenters
 {
@@ -18,6 +20,27 @@ namespace SignIn.Presenters
             : base(loginView, model)
         {
 
+        }
+
+        public UserLoginPresenter(IUserLoginView loginView)
+            : this(loginView, BusinessInterfaceVisitor.GetInterface<IUserModel>())
+        {
+        }
+
+        /// <summary>
+        /// 账号登录，成功后成为当前在线用户
+        /// </summary>
+        public bool Login(string loginId, string password, out string errorMessage)
+        {
+            return LoginModel.Login(loginId, password, out errorMessage);
+        }
+
+        /// <summary>
+        /// 签到机授权码登录
+        /// </summary>
+        public SelfMachineUseAuthorizationInfo LoginByAuthCode(string authCode, string machineCode, out string errMessage)
+        {
+            return new AuthCodeLoginPresenter(CurrentView).LoginByAuthCode(authCode, machineCode, out errMessage);
         }
 
         private IUserLoginView LoginView
@@ -51,7 +74,7 @@ namespace SignIn.Presenters
             string errorMessage;
             // The model reports failures through errorMessage instead of throwing, and that
             // message is passed on to the event unchanged.
-            bool success = LoginModel.Login(LoginView.LoginId, LoginView.Password, out errorMessage);
+            bool success = Login(LoginView.LoginId, LoginView.Password, out errorMessage);
             if (OnLoginCompleted != null)
             {
                 OnLoginCompleted(this, new LoginCompletedEventArgs(success, errorMessage));

@@ -9,6 +9,7 @@ using System.Net;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using SignIn.AppUpgrader.Properties;
+using SignIn.Common.Enums;
 using System.Text.RegularExpressions;
 
 namespace SignIn.AppUpgrader

@@ -20,7 +20,7 @@ namespace SignIn.ChestCardDesigner
          this.InitializeComponent();
       }
 
-      private void btnApplyToSpots_Click(object sender, EventArgs e)
+      private void btnApplyToSpots_Click(object sender, System.EventArgs e)
       {
          this.Dispose();
 
@@ -30,7 +30,7 @@ namespace SignIn.ChestCardDesigner
          }
       }
 
-      private void btnApplyToJoins_Click(object sender, EventArgs e)
+      private void btnApplyToJoins_Click(object sender, System.EventArgs e)
       {
          this.Dispose();
 

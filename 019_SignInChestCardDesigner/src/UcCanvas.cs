@@ -240,7 +240,7 @@ namespace SignIn.ChestCardDesigner
                 LayerBase selectLayer = null;
                 // Layers are painted in list order, so walking them in reverse tests the topmost
                 // item first. That way a press on overlapping items grabs the one the user sees.
-                foreach (var layer in _canvas.Layers.Reverse())
+                foreach (var layer in Enumerable.Reverse(_canvas.Layers))
                 {
                     _hitTestResult = layer.HitTest(point);
                     if (_hitTestResult > -1)
@@ -642,7 +642,7 @@ namespace SignIn.ChestCardDesigner
             }
         }
 
-        private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
+        private void deleteToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             if (_positionLayer != null)
             {
@@ -658,7 +658,7 @@ namespace SignIn.ChestCardDesigner
         /// </summary>
         public QrCodeExtendUrlProcesser ExtendUrlProcesser { get; set; }
 
-        private void toolStripMenuItemQrcodeExtend_Click(object sender, EventArgs e)
+        private void toolStripMenuItemQrcodeExtend_Click(object sender, System.EventArgs e)
         {
             // Nothing happens unless an ExtendUrlProcesser has been assigned.
             if (_positionLayer != null && _positionLayer is QrCodeLayer && ExtendUrlProcesser != null)

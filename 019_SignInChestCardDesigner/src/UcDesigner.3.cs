@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SignIn.ChestCardDesigner.EventArgs;
 using SignIn.ChestCardDesigner.Layers;
-using SignIn.Common.Extensions.CLRExtension;
+using static SignIn.Common.Extensions.CLRExtension;
 using SignIn.Components.BaseControls;
 using SignIn.Entity.ChestCardDesign;
 using NumberTextBox = SignIn.Components.BaseControls.NumberTextBox;
@@ -627,13 +627,6 @@ namespace SignIn.ChestCardDesigner {
         /// </summary>
         private void ntbCorrectPrintOffsetX_TextChanged(object sender, System.EventArgs e) {
             _cardDesign.CorrectPrintOffsetX = ntbCorrectPrintOffsetX.Value != null ? ntbCorrectPrintOffsetX.Value.Value : 0;
-        }
-
-        protected override void Dispose(bool disposing) {
-            if (disposing && components != null) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
     }
 }

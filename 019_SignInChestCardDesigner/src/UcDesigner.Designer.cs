@@ -48,7 +48,7 @@ namespace SignIn.ChestCardDesigner
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.panelMain = new System.Windows.Forms.Panel();
             this.tableLayoutPanelMain = new System.Windows.Forms.TableLayoutPanel();
-            this.panelContainer = new AutoDrawShadowPanelEx();
+            this.panelContainer = new SignIn.Components.BaseControls.AutoDrawShadowPanelEx();
             this.tableLayoutPanelSize = new System.Windows.Forms.TableLayoutPanel();
             this.panelSize = new System.Windows.Forms.Panel();
             this.label17 = new System.Windows.Forms.Label();

@@ -47,7 +47,6 @@ namespace SignIn.ChestCardDesigner
 
         #region Controls
 
-        private IContainer components;
         private Panel panelTop;
         private Panel panelLeft;
         private Label lblGoback;

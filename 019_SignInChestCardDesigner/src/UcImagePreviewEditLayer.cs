@@ -79,7 +79,7 @@ namespace SignIn.ChestCardDesigner
 				{
 					_hideImage = value;
 					Invalidate();
-					OnViewImageStateChanged(new EventArgs());
+					OnViewImageStateChanged(new System.EventArgs());
 				}
 			}
 		}
@@ -99,7 +99,7 @@ namespace SignIn.ChestCardDesigner
 			_deleteButtonRectangle = new Rectangle(width * 2 + 21, height, 14, 16);
 		}
 
-		protected override void OnSizeChanged(EventArgs e)
+		protected override void OnSizeChanged(System.EventArgs e)
 		{
 			base.OnSizeChanged(e);
 			InitRectangleSize();
@@ -163,7 +163,7 @@ namespace SignIn.ChestCardDesigner
 			Application.RemoveMessageFilter(this);
 		}
 
-		protected virtual void OnViewImageStateChanged(EventArgs e)
+		protected virtual void OnViewImageStateChanged(System.EventArgs e)
 		{
 			if (ViewImageStateChanged != null)
 			{
@@ -171,7 +171,7 @@ namespace SignIn.ChestCardDesigner
 			}
 		}
 
-		protected virtual void OnDeleting(EventArgs e)
+		protected virtual void OnDeleting(System.EventArgs e)
 		{
 			if (Deleting != null)
 			{
@@ -189,7 +189,7 @@ namespace SignIn.ChestCardDesigner
 			}
 			if (_deleteButtonRectangle.Contains(e.Location))
 			{
-				OnDeleting(new EventArgs());
+				OnDeleting(new System.EventArgs());
 			}
 			base.OnMouseClick(e);
 		}

@@ -88,7 +88,7 @@ namespace SignIn.ChestCardDesigner
 			return (float)UIHelper.MillimetersToPixel(mm);
 		}
 
-		protected override void OnResize(EventArgs e)
+		protected override void OnResize(System.EventArgs e)
 		{
 			base.OnResize(e);
 			Initialize();
@@ -528,13 +528,4 @@ namespace SignIn.ChestCardDesigner
 		#endregion
 	}
 
-	/// <summary>
-	/// Where a centimetre label sits relative to its tick; Center is the default.
-	/// </summary>
-	public enum ScaleTextAlignment
-	{
-		Left,
-		Center,
-		Right
-	}
 }

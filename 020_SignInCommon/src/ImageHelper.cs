@@ -131,6 +131,14 @@ namespace SignIn.Common
         }
 
         /// <summary>The image encoded as JPEG.</summary>
+        /// <summary>
+        /// The image held in a base64 string (no data: prefix).
+        /// </summary>
+        public static Image Base64StringToImage(this string base64)
+        {
+            return Image.FromStream(new System.IO.MemoryStream(Convert.FromBase64String(base64)));
+        }
+
         public static byte[] BitMapToBytes(Image image)
         {
             using (var stream = new MemoryStream())

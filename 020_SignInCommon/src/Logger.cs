@@ -42,5 +42,13 @@ namespace SignIn.Common
         {
             LogManager.GetLogger("Track").Info(message);
         }
+
+        /// <summary>
+        /// Whether the "Track" logger writes, so callers can skip building track messages.
+        /// </summary>
+        public static bool TrackingOn
+        {
+            get { return LogManager.GetLogger("Track").IsInfoEnabled; }
+        }
     }
 }

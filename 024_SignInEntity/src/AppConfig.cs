@@ -65,6 +65,10 @@ namespace SignIn.Entity
         {
             get; set;
         }
+        public string ActivedWallId
+        {
+            get; set;
+        }
         public string AuthAccessCode
         {
             get; set;

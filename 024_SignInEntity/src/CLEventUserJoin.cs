@@ -29,6 +29,14 @@ namespace SignIn.Entity
     public class CLEventUserJoin : SupportLocalEditObjectBase
     {
         /// <summary>
+        /// Property names for filter conditions.
+        /// </summary>
+        public static class PropertyName
+        {
+            public const string EventId = "EventId";
+        }
+
+        /// <summary>
         /// A new attendee defaults to paid, assigned, confirmed, cash payment and mobile pad
         /// origin, with an undefined order pay type. A new uuid is created here, and cloning or
         /// RestoreUneditableProperties can overwrite it later.

@@ -16,6 +16,22 @@ namespace SignIn.Entity
     [JsonObject(MemberSerialization.OptOut), DataContract]
     public class CLScanLog : SupportLocalEditObjectBase
     {
+        /// <summary>
+        /// Property names for filter conditions.
+        /// </summary>
+        public static class PropertyName
+        {
+            public const string AddTime = "AddTime";
+            public const string DeviceCode = "DeviceCode";
+            public const string Direction = "Direction";
+            public const string EventId = "EventId";
+            public const string JoinId = "JoinId";
+            public const string LogGUID = "LogGUID";
+            public const string ShouldScan = "ShouldScan";
+            public const string SpotId = "SpotId";
+            public const string UUId = "UUId";
+        }
+
         public CLScanLog()
         {
             // A fresh GUID is assigned on construction so every scan gets a distinct dedup key

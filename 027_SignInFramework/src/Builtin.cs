@@ -439,6 +439,11 @@ namespace SignIn.Framework
             public static readonly string MeijiaUri = ConfigurationManager.AppSettings["MeijiaUri"];
 
             /// <summary>
+            /// H5活动页站点的URI
+            /// </summary>
+            public static readonly string PelsatoUri = ConfigurationManager.AppSettings["PelsatoUri"];
+
+            /// <summary>
             /// 支付站的URI
             /// </summary>
             public static readonly string PayUri = ConfigurationManager.AppSettings["PayUri"];

@@ -44,7 +44,7 @@ namespace SignIn.Framework
             };
         }
 
-        public CLUser LoginUser { get; private set; }
+        public CLUser LoginUser { get; set; }
 
         public long UserId { get; private set; }
 

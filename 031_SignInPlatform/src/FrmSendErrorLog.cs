@@ -5,28 +5,18 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using SignIn.Common;
-using SignIn.Common.Config;
 using SignIn.Common.Extensions;
 using SignIn.Components.BaseControls;
-using SignIn.Components.Common;
-using SignIn.Entity.SignIn;
-using SignIn.Entity.SignIn.Enums;
-using SignIn.Framework.Corelib.Extensions;
-using SignIn.Framework.Corelib.Security.Extensions;
-using SignIn.Framework.Corelib.Security.Implement;
-using SignIn.Framework.Enums;
-using SignIn.Framework.Implement;
-using SignIn.Platform.Core;
-using SignIn.Platform.Core.Utilities;
-using SignIn.Platform.Core.ViewInterfaces;
 using SignIn.Platform.Properties;
+using SignIn.Presenters;
+using SignIn.ViewInterfaces;
 
 namespace SignIn.Platform
 {
     /// <summary>
     /// 发送错误日志
     /// </summary>
-    public class FrmSendErrorLog : RoundForm, ISendErrorLogView
+    public partial class FrmSendErrorLog : RoundForm, ISendSignInErrorLogView
     {
         #region 相关变量
 

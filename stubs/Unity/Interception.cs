@@ -1,9 +1,12 @@
-// Stand-in for Microsoft.Practices.Unity.InterceptionExtension (Unity's interception): interface interception over
-// System.Runtime.Remoting.Proxies.RealProxy, interception behaviors and the attribute-driven call-handler pipeline.
+// Stand-in for Microsoft.Practices.Unity.InterceptionExtension (Unity's interception): interface interception by
+// proxies emitted with Reflection.Emit (System.Runtime.Remoting.Proxies.RealProxy where an interface can't be emitted),
+// interception behaviors and the attribute-driven call-handler pipeline.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
+using System.Runtime.ExceptionServices;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 
@@ -161,18 +164,21 @@ namespace Microsoft.Practices.Unity.InterceptionExtension
     {
         internal object CreateProxy(Type interfaceType, object target, IList<IInterceptionBehavior> behaviors)
         {
-            return new InterceptingRealProxy(interfaceType, target, behaviors).GetTransparentProxy();
+            var pipeline = new InterceptingRealProxy(interfaceType, target, behaviors);
+            return ProxyEmitter.Create(interfaceType, pipeline) ?? pipeline.GetTransparentProxy();
         }
     }
 
     internal class InterceptingRealProxy : RealProxy
     {
+        private readonly Type _interfaceType;
         private readonly object _target;
         private readonly IList<IInterceptionBehavior> _behaviors;
 
         public InterceptingRealProxy(Type interfaceType, object target, IList<IInterceptionBehavior> behaviors)
             : base(interfaceType)
         {
+            _interfaceType = interfaceType;
             _target = target;
             _behaviors = behaviors;
         }
@@ -180,10 +186,24 @@ namespace Microsoft.Practices.Unity.InterceptionExtension
         public override IMessage Invoke(IMessage msg)
         {
             var call = (IMethodCallMessage)msg;
-            var input = new MethodInvocation(_target, call.MethodBase, call.Args);
+            var result = Run(call.MethodBase, call.Args);
+            if (result == null)
+                return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
+            if (result.Exception != null)
+                return new ReturnMessage(result.Exception, call);
+            var outputs = ((MethodReturn)result).Outputs;
+            return new ReturnMessage(result.ReturnValue, outputs, outputs?.Length ?? 0, call.LogicalCallContext, call);
+        }
+
+        internal object Target => _target;
+
+        /// <summary>Runs the behaviors and then the target for one call; args receives the out values.</summary>
+        internal IMethodReturn Run(MethodBase method, object[] args)
+        {
+            var input = new MethodInvocation(_target, Redeclared(method), args);
 
             IMethodReturn result;
-            if (call.MethodBase.DeclaringType == typeof(object))
+            if (method.DeclaringType == typeof(object))
             {
                 result = InvokeTarget(input);
             }
@@ -198,13 +218,25 @@ namespace Microsoft.Practices.Unity.InterceptionExtension
                 };
                 result = next()(input, next);
             }
+            return result;
+        }
 
-            if (result == null)
-                return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
-            if (result.Exception != null)
-                return new ReturnMessage(result.Exception, call);
-            var outputs = ((MethodReturn)result).Outputs;
-            return new ReturnMessage(result.ReturnValue, outputs, outputs?.Length ?? 0, call.LogicalCallContext, call);
+        /// <summary>
+        /// A call made through a base interface runs as the proxied interface's re-declaration ("new") of the
+        /// same method, where that interface puts its handler attributes; otherwise the called method itself.
+        /// </summary>
+        private MethodBase Redeclared(MethodBase method)
+        {
+            var declaring = method.DeclaringType;
+            if (declaring == _interfaceType || !declaring.IsInterface) return method;
+            var types = method.GetParameters().Select(p => p.ParameterType).ToArray();
+            foreach (var type in new[] { _interfaceType }.Concat(_interfaceType.GetInterfaces()))
+            {
+                if (type == declaring || !declaring.IsAssignableFrom(type)) continue;
+                var redeclared = type.GetMethod(method.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, types, null);
+                if (redeclared != null && redeclared.ReturnType == ((MethodInfo)method).ReturnType) return redeclared;
+            }
+            return method;
         }
 
         private static IMethodReturn InvokeTarget(IMethodInvocation input)
@@ -220,6 +252,116 @@ namespace Microsoft.Practices.Unity.InterceptionExtension
             {
                 return input.CreateExceptionMethodReturn(ex.InnerException);
             }
+        }
+    }
+
+    /// <summary>
+    /// Base of the interface proxies that InterfaceInterceptor emits (a transparent proxy would hand the caller a
+    /// serialized copy of every exception under Mono): each interface method packs its arguments and calls Invoke.
+    /// </summary>
+    public abstract class InterfaceProxyBase
+    {
+        private InterceptingRealProxy _pipeline;
+        private MethodInfo[] _methods;
+
+        internal void Init(InterceptingRealProxy pipeline, MethodInfo[] methods)
+        {
+            _pipeline = pipeline;
+            _methods = methods;
+        }
+
+        protected object Invoke(int index, object[] args)
+        {
+            var method = _methods[index];
+            var result = _pipeline.Run(method, args);
+            if (result != null && result.Exception != null) ExceptionDispatchInfo.Capture(result.Exception).Throw();
+            var outputs = (result as MethodReturn)?.Outputs;
+            if (outputs != null && outputs != args) Array.Copy(outputs, args, Math.Min(outputs.Length, args.Length));
+            var value = result?.ReturnValue;
+            return value == null && method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : value;
+        }
+
+        public override string ToString() => _pipeline.Target?.ToString();
+
+        public override bool Equals(object obj) => ReferenceEquals(this, obj) || Equals(_pipeline.Target, obj);
+
+        public override int GetHashCode() => _pipeline.Target?.GetHashCode() ?? 0;
+    }
+
+    /// <summary>Emits, once per interface, a public type implementing it (and its bases) over InterfaceProxyBase.</summary>
+    internal static class ProxyEmitter
+    {
+        private static readonly ModuleBuilder Module = AppDomain.CurrentDomain
+            .DefineDynamicAssembly(new AssemblyName("Microsoft.Practices.Unity.Proxies"), AssemblyBuilderAccess.Run)
+            .DefineDynamicModule("Proxies");
+        private static readonly Dictionary<Type, Tuple<Type, MethodInfo[]>> Types = new Dictionary<Type, Tuple<Type, MethodInfo[]>>();
+
+        /// <summary>Null when the interface can't be emitted (not public, or with generic methods).</summary>
+        internal static object Create(Type interfaceType, InterceptingRealProxy pipeline)
+        {
+            Tuple<Type, MethodInfo[]> type;
+            lock (Types)
+            {
+                if (!Types.TryGetValue(interfaceType, out type)) Types[interfaceType] = type = Emit(interfaceType);
+            }
+            if (type == null) return null;
+            var proxy = (InterfaceProxyBase)Activator.CreateInstance(type.Item1);
+            proxy.Init(pipeline, type.Item2);
+            return proxy;
+        }
+
+        private static Tuple<Type, MethodInfo[]> Emit(Type interfaceType)
+        {
+            var interfaces = new[] { interfaceType }.Concat(interfaceType.GetInterfaces()).ToArray();
+            var methods = interfaces.SelectMany(i => i.GetMethods()).ToArray();
+            if (interfaces.Any(i => !i.IsVisible) || methods.Any(m => m.IsGenericMethodDefinition)) return null;
+
+            var builder = Module.DefineType("Proxy" + Types.Count + "." + interfaceType.Name, TypeAttributes.Public | TypeAttributes.Sealed, typeof(InterfaceProxyBase), interfaces);
+            var invoke = typeof(InterfaceProxyBase).GetMethod("Invoke", BindingFlags.NonPublic | BindingFlags.Instance);
+            for (var index = 0; index < methods.Length; index++)
+            {
+                var method = methods[index];
+                var parameters = method.GetParameters();
+                var types = parameters.Select(p => p.ParameterType).ToArray();
+                var body = builder.DefineMethod(method.DeclaringType.FullName + "." + method.Name,
+                    MethodAttributes.Private | MethodAttributes.Virtual | MethodAttributes.Final | MethodAttributes.HideBySig | MethodAttributes.NewSlot,
+                    method.ReturnType, types);
+                var il = body.GetILGenerator();
+                var args = il.DeclareLocal(typeof(object[]));
+                il.Emit(OpCodes.Ldc_I4, types.Length);
+                il.Emit(OpCodes.Newarr, typeof(object));
+                il.Emit(OpCodes.Stloc, args);
+                for (var i = 0; i < types.Length; i++)
+                {
+                    var element = types[i].IsByRef ? types[i].GetElementType() : types[i];
+                    il.Emit(OpCodes.Ldloc, args);
+                    il.Emit(OpCodes.Ldc_I4, i);
+                    il.Emit(OpCodes.Ldarg, i + 1);
+                    if (types[i].IsByRef) il.Emit(OpCodes.Ldobj, element);
+                    if (element.IsValueType) il.Emit(OpCodes.Box, element);
+                    il.Emit(OpCodes.Stelem_Ref);
+                }
+                il.Emit(OpCodes.Ldarg_0);
+                il.Emit(OpCodes.Ldc_I4, index);
+                il.Emit(OpCodes.Ldloc, args);
+                il.Emit(OpCodes.Call, invoke);
+                for (var i = 0; i < types.Length; i++)
+                {
+                    if (!types[i].IsByRef) continue;
+                    var element = types[i].GetElementType();
+                    il.Emit(OpCodes.Ldarg, i + 1);
+                    il.Emit(OpCodes.Ldloc, args);
+                    il.Emit(OpCodes.Ldc_I4, i);
+                    il.Emit(OpCodes.Ldelem_Ref);
+                    il.Emit(OpCodes.Unbox_Any, element);
+                    il.Emit(OpCodes.Stobj, element);
+                }
+                if (method.ReturnType == typeof(void)) il.Emit(OpCodes.Pop);
+                else il.Emit(OpCodes.Unbox_Any, method.ReturnType);
+                il.Emit(OpCodes.Ret);
+                builder.DefineMethodOverride(body, method);
+            }
+            return Tuple.Create(builder.CreateType(), methods);
         }
     }
 

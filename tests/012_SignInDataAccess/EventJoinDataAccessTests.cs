@@ -4,6 +4,7 @@ using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
+using SignIn.Entity.JoinModifyLogs;
 using Xunit;
 
 namespace SignIn.Tests.DataAccess
@@ -66,17 +67,61 @@ namespace SignIn.Tests.DataAccess
         }
 
         [Fact]
+        public void SqliteBatchSaveAddsNewJoinsAndReplacesSavedOnes()
+        {
+            var dao = new SignIn.DataAccess.Sqlite.EventJoinDataAccess();
+            try
+            {
+                dao.Clear();
+                var joins = new List<CLEventUserJoin> { new CLEventUserJoin { EventId = EventId, RealName = "A" }, new CLEventUserJoin { EventId = EventId, RealName = "B" } };
+                Assert.Equal(2, dao.AddOrUpdateBatch(joins));
+                var saved = dao.GetAllByFilter(FilterCondition.CreateFilterCondition("EventId", EventId));
+                Assert.Equal(new[] { "A", "B" }, saved.Select(j => j.RealName).ToArray());
+
+                saved[0].RealName = "A2";
+                dao.AddOrUpdateBatch(new List<CLEventUserJoin> { saved[0] });
+                Assert.Equal(new[] { "A2", "B" }, dao.GetAllByFilter(null).Select(j => j.RealName).ToArray());
+            }
+            finally
+            {
+                dao.Clear();
+            }
+        }
+
+        [Fact]
+        public void SqliteModifyLogUploadStatusChanges()
+        {
+            var dao = new SignIn.DataAccess.Sqlite.JoinModifyLogDataAccess();
+            try
+            {
+                var log = new JoinModifyLog();
+                dao.AddOrUpdate(log);
+                dao.ChangeUploadStatus(log.LocalId, UploadStatus.UploadSuccessed);
+                Assert.Equal(UploadStatus.UploadSuccessed, dao.GetModelById(log.LocalId).Status);
+            }
+            finally
+            {
+                dao.Clear();
+            }
+        }
+
+        [Fact]
         public void NDatabaseAnswersTheSameFilter()
         {
+            // Both back ends name their files alike: the events file (read on each join save) is
+            // dropped before and after, so no SQLite file is met and none is left in LiteDB's format.
+            var events = new SignIn.DataAccess.NDatabase.EventDataAccess();
             var dao = new SignIn.DataAccess.NDatabase.EventJoinDataAccess();
             try
             {
+                events.Clear();
                 SaveJoins(dao);
                 AssertPagedByFilter(dao);
             }
             finally
             {
                 dao.Clear();
+                events.Clear();
             }
         }
     }

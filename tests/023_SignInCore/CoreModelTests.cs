@@ -65,7 +65,12 @@ namespace SignIn.Tests.Core
                 HttpListenerContext ctx;
                 try { ctx = _listener.GetContext(); } catch { return; }
                 lock (_paths) _paths.Add(ctx.Request.Url.AbsolutePath);
-                var body = ctx.Request.Url.AbsolutePath == "/EventV6/EventJoin/GetPagedEventAllJoinsHandler.ashx"
+                var path = ctx.Request.Url.AbsolutePath;
+                var body = path == OAuthBase.RequestTokenPath ? "oauth_token=rt&oauth_token_secret=rts"
+                    : path == "/oauth/authorizeNew.aspx" ? "{\"code\":0,\"data\":\"v1\"}"
+                    : path == OAuthBase.AccessTokenPath ? "oauth_token=at&oauth_token_secret=ats"
+                    : path == "/user/RefreshUserInfoHandler.ashx" ? "{\"success\":true,\"data\":{\"nickname\":\"Nick\",\"realname\":\"Real\",\"userid\":\"42\",\"IsVIP\":\"False\",\"charge\":1.5,\"CompanyCharge\":0,\"RechargeUrl\":\"\",\"CreditLimit\":0,\"CostCreditLimit\":0,\"email\":\"a@b.c\",\"mobile\":\"13800000000\",\"SMSCount\":3,\"EDMCount\":0,\"LogoUrl\":\"\",\"CompanyId\":0}}"
+                    : path == "/EventV6/EventJoin/GetPagedEventAllJoinsHandler.ashx"
                     ? "{\"code\":0,\"message\":\"\",\"total\":2,\"data\":[" +
                       "{\"JoinId\":501,\"EventId\":" + EventId + ",\"uuid\":\"u-501\",\"RealName\":\"Li Lei\",\"SignInCode\":\"1000501\"}," +
                       "{\"JoinId\":502,\"EventId\":" + EventId + ",\"uuid\":\"u-502\",\"RealName\":\"Han Meimei\",\"SignInCode\":\"1000502\"}]}"
@@ -88,6 +93,31 @@ namespace SignIn.Tests.Core
             Assert.Contains("/EventV6/EventJoin/GetPagedEventAllJoinsHandler.ashx", _paths);
             var stored = new EventJoinModel().GetAllByFilter(OfEvent());
             Assert.Equal(new[] { "Han Meimei", "Li Lei" }, stored.Select(j => j.RealName).OrderBy(n => n).ToArray());
+        }
+
+        [Fact]
+        public void LoginChecksTheAccountInTheCloudAndMakesItTheCurrentUser()
+        {
+            new UserModel().Clear();
+            ApplicationFramework.CurrentUser = null;
+            string message;
+
+            Assert.True(BusinessInterfaceVisitor.GetInterface<IUserModel>().Login("a@b.c", "secret", out message));
+
+            Assert.Equal(42, ApplicationFramework.CurrentUser.LoginUser.UserId);
+            Assert.Equal("at", ApplicationFramework.CurrentUser.LoginUser.AccessToken);
+            Assert.Contains("/oauth/authorizeNew.aspx", _paths);
+        }
+
+        [Fact]
+        public void PagedRefreshThroughTheDownloadersBaseInterfaceAlsoReachesTheCloud()
+        {
+            ISupportRefreshByPageModelBase<CLEventUserJoin> model = BusinessInterfaceVisitor.GetInterface<IEventJoinModel>();
+
+            var page = model.RefreshByPage(EventId, 1, 50);
+
+            Assert.Equal(2, page.Total);
+            Assert.Equal(2, page.Data.Count);
         }
 
         [Fact]

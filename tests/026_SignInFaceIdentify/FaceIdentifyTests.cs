@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -15,13 +14,32 @@ using Xunit;
 namespace SignIn.Tests.FaceIdentify
 {
     /// <summary>
-    /// Runs in an AppDomain of its own whose config sets UsedFaceApiType (Builtin reads it once per domain):
-    /// registers two joins' faces the way the program does, then lets the external screen's identify engine look
-    /// at frames of one of them and of a stranger.
+    /// Builtin reads UsedFaceApiType once per AppDomain, so the local engine's client runs in a domain of its own whose
+    /// config sets it. (The identify engine's worker never ends; with workers in two domains Mono may hang at exit, so
+    /// the engine runs in the test's own domain only.)
     /// </summary>
-    public class FaceEngineRunner : MarshalByRefObject
+    public class LocalFaceApiRunner : MarshalByRefObject
     {
-        private static Bitmap Picture(int seed)
+        /// <summary>Registers two joins through the configured IFaceApi, identifies one, then a stranger: registered id, success + error, best match, stranger's best match.</summary>
+        public string[] RegisterAndIdentify(long eventId)
+        {
+            var group = eventId.ToString();
+            using (Bitmap alice = FaceIdentifyTests.Picture(1), bob = FaceIdentifyTests.Picture(2), stranger = FaceIdentifyTests.Picture(3))
+            {
+                var api = FaceApiFactory.GetFaceApi();
+                var created = api.CreatePerson(group, "Alice", alice, FaceApiProxy.GetPersonId(eventId, "A001"));
+                api.CreatePerson(group, "Bob", bob, FaceApiProxy.GetPersonId(eventId, "B002"));
+                var known = FaceApiProxy.FaceIdentify(group, alice, 0.2f, 5);
+                var unknown = FaceApiProxy.FaceIdentify(group, stranger, 0.2f, 5);
+                return new[] { created.Data?.PersonId ?? created.ErrorMessage, known.IsSuccessed + " " + known.ErrorMessage,
+                    known.Data?.GetBestMatchIdentifyResult(0.8f)?.Candidates[0].PersonId, unknown.Data?.GetBestMatchIdentifyResult(0.8f)?.Candidates[0].PersonId ?? "none" };
+            }
+        }
+    }
+
+    public class FaceIdentifyTests
+    {
+        internal static Bitmap Picture(int seed)
         {
             var rnd = new Random(seed);
             var bmp = new Bitmap(48, 48);
@@ -31,127 +49,87 @@ namespace SignIn.Tests.FaceIdentify
             return bmp;
         }
 
-        private static byte[] Png(Bitmap bmp)
-        {
-            using (var ms = new MemoryStream()) { bmp.Save(ms, ImageFormat.Png); return ms.ToArray(); }
-        }
-
-        private static FaceIdentifyResult Identify(IFaceIdentifyEngine engine, byte[] frame)
+        private static FaceIdentifyResult Identify(IFaceIdentifyEngine engine, Bitmap frame)
         {
             FaceIdentifyResult result = null;
+            using (var ms = new MemoryStream())
             using (var done = new ManualResetEventSlim())
             {
+                frame.Save(ms, ImageFormat.Png);
                 EventHandler<FaceIdentifyCompletedEventArgs> handler = (s, e) => { result = e.IdentifyResult; done.Set(); };
                 engine.FaceIdentityCompleted += handler;
-                engine.AddNew("data:image/png;base64," + Convert.ToBase64String(frame));
+                engine.AddNew("data:image/png;base64," + Convert.ToBase64String(ms.ToArray()));
                 done.Wait(20000);
                 engine.FaceIdentityCompleted -= handler;
             }
             return result;
         }
 
-        /// <summary>Returns: registered person id, then result type and best candidate for the join's frame, then the result type for a stranger's.</summary>
-        public string[] RegisterAndIdentify(long eventId, string workDir, bool registerByUrl)
+        [Fact]
+        public void DefaultCloudEngineIdentifiesARegisteredJoinBySignInCode()
         {
+            // no UsedFaceApiType in this domain: the default engine, Tencent IAI (through its stand-in)
+            Assert.True(string.IsNullOrEmpty(SignIn.Framework.Builtin.UsedFaceApiType));
+            var eventId = new Random().Next(100000, 999999);
             var group = eventId.ToString();
-            string registered;
-            using (Bitmap alice = Picture(1), bob = Picture(2))
-            {
-                if (registerByUrl)
-                {
-                    // as 011 registers a join's photo: by its url (the cloud fetches it)
-                    var alicePath = Path.Combine(workDir, "alice.png");
-                    var bobPath = Path.Combine(workDir, "bob.png");
-                    alice.Save(alicePath, ImageFormat.Png);
-                    bob.Save(bobPath, ImageFormat.Png);
-                    var created = FaceApiProxy.CreatePerson(group, "Alice", new Uri(alicePath).AbsoluteUri, FaceApiProxy.GetPersonId(eventId, "A001"));
-                    if (!created.IsSuccessed) return new[] { "create failed: " + created.ErrorMessage };
-                    registered = created.Data.PersonId;
-                    FaceApiProxy.CreatePerson(group, "Bob", new Uri(bobPath).AbsoluteUri, FaceApiProxy.GetPersonId(eventId, "B002"));
-                }
-                else
-                {
-                    var api = FaceApiFactory.GetFaceApi();
-                    var created = api.CreatePerson(group, "Alice", alice, FaceApiProxy.GetPersonId(eventId, "A001"));
-                    if (!created.IsSuccessed) return new[] { "create failed: " + created.ErrorMessage };
-                    registered = created.Data.PersonId;
-                    api.CreatePerson(group, "Bob", bob, FaceApiProxy.GetPersonId(eventId, "B002"));
-                }
-                var engine = new DefaultPersonFaceIdentifyEngine(group, 0.8f);
-                try
-                {
-                    var known = Identify(engine, Png(alice));
-                    using (var stranger = Picture(3))
-                    {
-                        var unknown = Identify(engine, Png(stranger));
-                        var best = known?.Results?.GetBestMatchIdentifyResult(0.8f);
-                        return new[] { registered, known?.ResultType.ToString() + " " + known?.ErrorMsg, best?.Candidates[0].PersonId, unknown?.ResultType.ToString() };
-                    }
-                }
-                finally
-                {
-                    engine.Stop();
-                }
-            }
-        }
-    }
-
-    public class FaceIdentifyTests
-    {
-        private static string[] RunIn(string usedFaceApiType, long eventId, bool registerByUrl)
-        {
             var dir = Path.Combine(Path.GetTempPath(), "face" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            var config = Path.Combine(dir, "test.config");
-            File.WriteAllText(config, "<?xml version=\"1.0\"?><configuration><appSettings><add key=\"UsedFaceApiType\" value=\"" + usedFaceApiType + "\" /></appSettings></configuration>");
-            var domain = AppDomain.CreateDomain("face-" + usedFaceApiType, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            var engine = new DefaultPersonFaceIdentifyEngine(group, 0.8f);
             try
             {
-                var runner = (FaceEngineRunner)domain.CreateInstanceAndUnwrap(typeof(FaceEngineRunner).Assembly.FullName, typeof(FaceEngineRunner).FullName);
-                return runner.RegisterAndIdentify(eventId, dir, registerByUrl);
+                using (Bitmap alice = Picture(1), bob = Picture(2), stranger = Picture(3))
+                {
+                    // as 011 registers a join's photo: by its url, which the cloud fetches (the group is made on the way)
+                    alice.Save(Path.Combine(dir, "alice.png"), ImageFormat.Png);
+                    bob.Save(Path.Combine(dir, "bob.png"), ImageFormat.Png);
+                    var created = FaceApiProxy.CreatePerson(group, "Alice", new Uri(Path.Combine(dir, "alice.png")).AbsoluteUri, FaceApiProxy.GetPersonId(eventId, "A001"));
+                    Assert.True(created.IsSuccessed, created.ErrorMessage);
+                    Assert.True(FaceApiProxy.CreatePerson(group, "Bob", new Uri(Path.Combine(dir, "bob.png")).AbsoluteUri, FaceApiProxy.GetPersonId(eventId, "B002")).IsSuccessed);
+
+                    // as the external screen identifies camera frames
+                    var known = Identify(engine, alice);
+                    Assert.True(known.ResultType == FaceIdentifyResultType.OK, known.ResultType + " " + known.ErrorMsg);
+                    Assert.Equal("A001", known.Results.GetBestMatchIdentifyResult(0.8f).Candidates[0].PersonId);
+                    Assert.Equal(FaceIdentifyResultType.Failed, Identify(engine, stranger).ResultType);
+                }
             }
             finally
             {
+                engine.Stop();
                 Directory.Delete(dir, true);
-                var store = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FaceCloud");
-                if (Directory.Exists(store)) Directory.Delete(store, true);
+                Directory.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FaceCloud"), true);
             }
-        }
-
-        [Theory]
-        [InlineData("")]            // the default: Tencent IAI
-        [InlineData("Microsoft")]
-        public void CloudEngineChosenBySettingIdentifiesARegisteredJoin(string usedFaceApiType)
-        {
-            var eventId = new Random().Next(100000, 999999);
-            var r = RunIn(usedFaceApiType, eventId, true);
-            Assert.True(r.Length == 4, r[0]);
-            Assert.StartsWith("Success", r[1]);
-            // Tencent's candidates come back as the sign-in code, Microsoft's as the person id it made at registration
-            Assert.Equal(usedFaceApiType == "" ? "A001" : r[0], r[2]);
-            Assert.Equal(FaceIdentifyResultType.Failed.ToString(), r[3]);
         }
 
         [Fact]
         public void LocalEngineClientIdentifiesThroughTheLocalFaceService()
         {
             var eventId = new Random().Next(100000, 999999);
+            var dir = Path.Combine(Path.GetTempPath(), "face" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var config = Path.Combine(dir, "test.config");
+            File.WriteAllText(config, "<?xml version=\"1.0\"?><configuration><appSettings><add key=\"UsedFaceApiType\" value=\"ARCSOFT\" /></appSettings></configuration>");
+            // the local face service as the main program hosts it (see 029's test)
             var host = new ServiceHost(typeof(FaceService));
             var endpoint = host.AddServiceEndpoint(typeof(IFaceService), new WebHttpBinding { MaxReceivedMessageSize = 1 << 24 }, "http://localhost:51985/faceservice/");
             endpoint.Behaviors.Add(new WrappedJsonWebHttpBehavior());
             host.Open();
+            AppDomain domain = null;
             try
             {
-                var r = RunIn("ARCSOFT", eventId, false);
-                Assert.True(r.Length == 4, r[0]);
+                domain = AppDomain.CreateDomain("face-arcsoft", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+                var runner = (LocalFaceApiRunner)domain.CreateInstanceAndUnwrap(typeof(LocalFaceApiRunner).Assembly.FullName, typeof(LocalFaceApiRunner).FullName);
+                var r = runner.RegisterAndIdentify(eventId);
                 Assert.Equal(eventId + "_A001", r[0]);
-                Assert.StartsWith("Success", r[1]);
+                Assert.Equal("True ", r[1]);
                 Assert.Equal(r[0], r[2]);
-                Assert.Equal(FaceIdentifyResultType.Failed.ToString(), r[3]);
+                Assert.Equal("none", r[3]);
             }
             finally
             {
+                if (domain != null) AppDomain.Unload(domain);
                 host.Close();
+                Directory.Delete(dir, true);
                 var groupDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FaceRepository", eventId.ToString());
                 if (Directory.Exists(groupDir)) Directory.Delete(groupDir, true);
             }

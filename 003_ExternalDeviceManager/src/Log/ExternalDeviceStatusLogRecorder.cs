@@ -211,7 +211,7 @@ namespace ExternalDeviceManager.Log
                 ComputerIpAdress = string.Join(";", WorkStationInfo.CurrentStationInfo.IpAddress.ToArray<String>()),
                 ComputerMacAdress = WorkStationInfo.CurrentStationInfo.MacAddress,
                 ComputerName = WorkStationInfo.CurrentStationInfo.ComputerName,
-                ComputerOsVersion = WorkStationInfo.CurrentStationInfo.OsVersion.VersionString,
+                ComputerOsVersion = WorkStationInfo.CurrentStationInfo.OsVersion.ToString(),
                 Message = message,
                 ErrorMessage = string.Empty + ex,
                 RecordDateTime = DateTime.Now,

@@ -47,7 +47,7 @@ namespace ExternalDeviceManager.Core.Com
         /// Handshake, parity and stop bits are set only when they differ from None, since
         /// SerialPort rejects StopBits.None; the other two are then left at the port defaults.
         /// </summary>
-        public ComCommunicator(string portName = "COM1",int baudRate=9600, Handshake handshake = Handshake.None, Parity parity = Parity.None, int dataBits = 8, StopBits stop = StopBits.Two,int receivedBytesThreshold=1)
+        public ComCommunicator(string portName = "COM1",int baudRate=9600, Handshake handshake = Handshake.None, Parity parity = Parity.None, int dataBits = 8, StopBits stopBits = StopBits.Two,int receivedBytesThreshold=1, int writeTimeOut = 50)
         {
             _serial = new SerialPort();
             _serial.PortName = portName;
@@ -57,11 +57,11 @@ namespace ExternalDeviceManager.Core.Com
             if (parity != Parity.None)
                 _serial.Parity = parity;
             _serial.DataBits = dataBits;
-            if (stop != StopBits.None)
-                _serial.StopBits = stop;
-            // Short 200 ms read and 50 ms write timeouts keep calls from blocking for long.
+            if (stopBits != StopBits.None)
+                _serial.StopBits = stopBits;
+            // A short 200 ms read timeout and the write timeout (50 ms by default) keep calls from blocking for long.
             _serial.ReadTimeout = 200;
-            _serial.WriteTimeout = 50;
+            _serial.WriteTimeout = writeTimeOut;
             _serial.RtsEnable = true;
             try
             {

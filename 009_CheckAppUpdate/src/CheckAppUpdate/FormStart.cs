@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -8,7 +9,6 @@ using System.Net;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
-using SignIn.AppUpgrader;
 using SignIn.Common.Enums;
 using SignIn.Framework.OAuth;
 
@@ -52,7 +52,7 @@ namespace CheckAppUpdate
             InitializeComponent();
             FormStart.UpdateEntry BtnUpdate = new FormStart.UpdateEntry
             {
-                BatUpdateUrl = "http://files.example/Uploads/Files/2018/09/19/6367297372863020776322.zip"
+                BatUpdateUrl = ConfigurationManager.AppSettings["BatUpdateUrl"] ?? "http://files.example/Uploads/Files/2018/09/19/6367297372863020776322.zip"
             };
             DownLoadFile(BtnUpdate);
         }

@@ -1,4 +1,5 @@
 using SignIn.Common;
+using static SignIn.Common.Enums.HYEnum;
 using SignIn.Common.Enums;
 using SignIn.Core.Interface;
 using SignIn.Entity;

@@ -1,5 +1,6 @@
 using SignIn.Common;
 using SignIn.Common.Enums;
+using static SignIn.Common.Enums.HYEnum;
 using SignIn.Entity;
 using SignIn.Framework;
 using static SignIn.Framework.Builtin;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SignIn.Entity;
 using SignIn.Common;
+using static SignIn.Common.Enums.HYEnum;
 using SignIn.Common.Enums;
 using SignIn.Framework;
 using static SignIn.Framework.Builtin;

@@ -4,6 +4,7 @@ using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Entity.Import;
 using SignIn.Framework;
+using Constants = SignIn.Framework.Constants;
 using SignIn.Framework.DataSynchronizer;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Helper;
@@ -295,7 +296,7 @@ namespace SignIn.Presenters.ImportV6
                     // Titles are trimmed and line breaks become spaces. A title typed over two
                     // lines in a cell therefore matches a one-line title, and duplicates are found
                     // after this normalisation.
-                    string title = pair.Value.ToString().Trim().Replace(Constants.KeyChars.EnterNewLine, " ").Replace(Constants.KeyChars.Enter, ' ').Replace(Constants.KeyChars.NewLine, ' ');
+                    string title = pair.Value.ToString().Trim().Replace(Constants.KeyChars.EnterNewLine, " ").Replace(Constants.KeyChars.Enter, ' ').Replace(Constants.KeyChars.NewLine, " ");
                     if (relations.Any(t => t.ColTitle == title))
                     {
                         errors.Add(string.Format(SR.GetResource("第{0}列标题与第{1}列标题重复，重复名称[{2}]！"),

@@ -9,7 +9,7 @@ using SignIn.Common;
 using SignIn.Common.Extensions;
 using SignIn.Core;
 using SignIn.Core.Interface;
-using SignIn.Core.ServiceVisitors.Visitors;
+using static SignIn.Core.ServiceVisitors.Visitors;
 using SignIn.Entity;
 using SignIn.Framework;
 using static SignIn.Framework.Builtin;

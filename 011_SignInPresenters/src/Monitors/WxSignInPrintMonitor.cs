@@ -194,13 +194,13 @@ namespace SignIn.Presenters.Monitors
                         SpotName = CurrentSpot.Title,
                         EventId = CurrentSpot.EventId,
                         PrintSetting = CurrentSpot.PrintSetting,
-                        PrintStatu = (int)PrintGroupStatus.Printing,
+                        PrintStatu = (int)PrintCardStatus.等待打印,
                         ChestCardDesign = chestCardDesign
                     };
                     // Each group holds exactly one person, so every badge is a separate print
                     // task.
                     group.UserList = new List<CLPrintUser> { CLPrintUser.CreateNewFromEventJoin(join, group.UUId) };
-                    group.UserList[0].PrintStatus = (int)PrintGroupStatus.Printing;
+                    group.UserList[0].PrintStatus = (int)PrintCardStatus.等待打印;
                     _printGroupModel.AddOrUpdate(group);
                     printGroups.Add(group);
                     PrintTaskManager.Instance.StartPrintNewTaskGroup(group, ApplicationFramework.CurrentUser.UserName, PrintTypes.SignInPrint, PrintTypeRemarks.WxSignInPrint);

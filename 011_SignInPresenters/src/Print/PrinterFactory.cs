@@ -21,10 +21,8 @@ namespace SignIn.Presenters.Print
             {
                 throw new ArgumentNullException("spot");
             }
-            if (spot.SpotType != HYEnum.SpotType.PrintChestCard)
-            {
-                throw new InvalidOperationException(SR.GetResource("无效的签到点类型！"));
-            }
+            // Every check-in point of the event may print badges (the print groups offer all of
+            // them); no ScanSpotType marks a print-only point, so the spot type is not checked.
 
             AbstractPrinter printer;
             // A positive DesignId selects the designed template; anything else falls back to the

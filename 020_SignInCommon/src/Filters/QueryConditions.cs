@@ -90,6 +90,14 @@ namespace SignIn.Common.Filters
         }
 
         /// <summary>
+        /// An equality condition joined to its neighbours by the given logic.
+        /// </summary>
+        public static FilterCondition CreateFilterCondition(string keyName, object value, FilterLogicType logicType)
+        {
+            return CreateFilterCondition(keyName, value, FilterCompareType.Equal, logicType);
+        }
+
+        /// <summary>
         /// Filter条件
         /// </summary>
         /// <param name="keyName">键名</param>

@@ -11,5 +11,7 @@ namespace SignIn.Common.ServiceContainer
         PerResolve = 3,
         PerThread = 4,
         ExternallyControlled = 5,
+        // Name other parts use for the value above.
+        Singleton = ContainerControlled,
     }
 }

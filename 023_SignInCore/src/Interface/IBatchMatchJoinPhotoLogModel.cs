@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using SignIn.Entity;
-using SignIn.Common;
 
 namespace SignIn.Core.Interface
 {

@@ -1,13 +1,7 @@
 using System;
-using SignIn.Entity;
 using SignIn.Entity.ChestCardDesign;
-using SignIn.Framework;
 using System.Collections.Generic;
-using SignIn.Common.Filters;
-using SignIn.Common;
-using SignIn.Common.Enums;
 using SignIn.AOP.AutoDownload;
-using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;
 
 namespace SignIn.Core.Interface

@@ -1,4 +1,3 @@
-using SignIn.Common;
 using System.Collections.Generic;
 using System;
 using SignIn.Entity;

@@ -3,7 +3,6 @@ using SignIn.Common;
 using SignIn.Entity;
 using System;
 using SignIn.AOP.AutoDownload;
-using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;
 
 namespace SignIn.Core.Interface

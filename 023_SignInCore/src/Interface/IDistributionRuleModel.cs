@@ -1,11 +1,7 @@
-using SignIn.Entity;
-using SignIn.Common;
 using System.Collections.Generic;
 using System;
-using SignIn.Common.Filters;
 using SignIn.Entity.Predistribution;
 using SignIn.AOP.AutoDownload;
-using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;
 
 namespace SignIn.Core.Interface

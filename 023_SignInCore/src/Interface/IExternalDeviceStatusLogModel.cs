@@ -1,7 +1,5 @@
-using SignIn.Common;
 using System.Collections.Generic;
 using System;
-using SignIn.Entity;
 using SignIn.Entity.ExternalDevice;
 
 namespace SignIn.Core.Interface

@@ -1,7 +1,6 @@
 using SignIn.Common;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using SignIn.Entity;
 using SignIn.Common.Filters;
 

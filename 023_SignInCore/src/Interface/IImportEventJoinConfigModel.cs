@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SignIn.Common;
-using SignIn.Common.Filters;
 using SignIn.Entity;
 using SignIn.Entity.Import;
 

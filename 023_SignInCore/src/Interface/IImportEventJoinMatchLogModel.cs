@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SignIn.Common;
-using SignIn.Common.Filters;
 using SignIn.Entity;
-using SignIn.Entity.Import;
 
 namespace SignIn.Core.Interface
 {

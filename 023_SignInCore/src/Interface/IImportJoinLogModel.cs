@@ -1,14 +1,7 @@
 using System;
 using System.Collections.Generic;
-using SignIn.Common;
-using SignIn.Common.Enums;
-using SignIn.Common.Filters;
-using SignIn.Entity;
 using SignIn.Entity.Import;
-using SignIn.Entity.Invoices;
-using SignIn.Framework;
 using SignIn.AOP.AutoDownload;
-using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;
 
 namespace SignIn.Core.Interface

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SignIn.Common;
-using SignIn.Common.Enums;
-using SignIn.Common.Filters;
-using SignIn.Entity;
 using SignIn.Entity.JoinModifyLogs;
-using SignIn.AOP.AutoDownload;
 using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;
 

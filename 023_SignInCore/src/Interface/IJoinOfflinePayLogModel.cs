@@ -1,7 +1,5 @@
-using SignIn.Common;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using SignIn.Entity;
 using SignIn.AOP.AutoDownload;
 using SignIn.AOP.AutoUpload;

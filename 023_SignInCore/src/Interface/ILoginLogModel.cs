@@ -1,7 +1,5 @@
-using SignIn.Common;
 using System;
 using System.Collections.Generic;
-using SignIn.Common.Filters;
 using SignIn.Entity;
 
 namespace SignIn.Core.Interface

@@ -1,9 +1,7 @@
-using SignIn.Common;
 using System.Collections.Generic;
 using System;
 using SignIn.Entity;
 using SignIn.AOP.AutoDownload;
-using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;
 
 namespace SignIn.Core.Interface

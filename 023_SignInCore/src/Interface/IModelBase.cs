@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SignIn.Common;
 using SignIn.Common.Filters;
 using SignIn.Entity;
+using SignIn.Remote.Interface;
 
 namespace SignIn.Core.Interface
 {

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SignIn.Entity;
-using SignIn.Common;
-using SignIn.Common.Filters;
-using SignIn.Framework;
-using SignIn.AOP.AutoDownload;
 using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;
 

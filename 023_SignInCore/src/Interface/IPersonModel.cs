@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using SignIn.Entity;
 using SignIn.Common.Filters;
 using SignIn.Common;
 using SignIn.AOP.AutoDownload;
-using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;
 
 namespace SignIn.Core.Interface

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using SignIn.Common;
-using SignIn.Common.Enums;
-using SignIn.Common.Filters;
 using SignIn.Entity;
-using SignIn.Framework;
 using SignIn.AOP.AutoDownload;
 using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;

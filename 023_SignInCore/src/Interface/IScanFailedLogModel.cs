@@ -1,9 +1,6 @@
-using SignIn.Common;
 using System;
 using SignIn.Entity;
 using System.Collections.Generic;
-using System.Linq;
-using SignIn.AOP.AutoDownload;
 using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;
 

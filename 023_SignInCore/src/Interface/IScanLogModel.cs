@@ -1,12 +1,7 @@
-using SignIn.Framework;
 using SignIn.Entity;
 using System;
 using System.Collections.Generic;
-using SignIn.Common.Filters;
-using SignIn.Common.Enums;
 using SignIn.Common;
-using System.Linq;
-using SignIn.Common.Extensions;
 using SignIn.AOP.AutoDownload;
 using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;

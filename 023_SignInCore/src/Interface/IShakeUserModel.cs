@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using System;
 using SignIn.Entity;
-using SignIn.Common.Filters;
-using SignIn.Common;
 using SignIn.AOP.AutoDownload;
-using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;
 
 namespace SignIn.Core.Interface

@@ -1,7 +1,5 @@
-using SignIn.Common;
 using System.Collections.Generic;
 using System;
-using SignIn.Common.Filters;
 using SignIn.Entity;
 using SignIn.AOP.AutoDownload;
 using SignIn.AOP.AutoUpload;

@@ -1,17 +1,7 @@
 using System.Collections.Generic;
 using System;
-using System.Linq;
-using SignIn.Common.Filters;
-using SignIn.Common.Enums;
 using SignIn.Entity;
-using SignIn.Framework;
 using SignIn.Common;
-using SignIn.Common.Extensions;
-using SignIn.Framework.FilterParsers.Linq;
-using SignIn.Framework.Monitors;
-using SignIn.Framework.Resource;
-using SignIn.Framework.Extensions;
-using static SignIn.Common.Enums.HYEnum;
 using SignIn.AOP.AutoDownload;
 using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;

@@ -1,8 +1,6 @@
-using SignIn.Common;
 using System;
 using System.Collections.Generic;
 using SignIn.Entity;
-using SignIn.Common.Filters;
 
 namespace SignIn.Core.Interface
 {

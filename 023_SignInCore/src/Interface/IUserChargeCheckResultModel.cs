@@ -1,12 +1,7 @@
-using SignIn.Common;
 using System;
 using System.Collections.Generic;
-using SignIn.Common.Enums;
-using SignIn.Common.Filters;
-using SignIn.Framework;
 using SignIn.Entity;
 using SignIn.AOP.AutoDownload;
-using SignIn.AOP.AutoUpload;
 using SignIn.Remote.Interface;
 
 namespace SignIn.Core.Interface

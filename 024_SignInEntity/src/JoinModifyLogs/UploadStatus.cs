@@ -31,5 +31,6 @@ namespace SignIn.Entity.JoinModifyLogs
         Uploaded = UploadSuccessed,
         Failed = UploadFailed,
         NeedNot = Unwanted,
+        NeedReUpdaload = UploadFailed,
     }
 }

@@ -9,6 +9,14 @@ namespace SignIn.Entity.SelfServiceMachine
     public class SelfMachineUseAuthorizationInfo : EntityObjectBase
     {
         /// <summary>
+        /// Property names for filter conditions.
+        /// </summary>
+        public static class PropertyName
+        {
+            public const string Code = "Code";
+        }
+
+        /// <summary>
         /// 自助终端授权码Id
         /// </summary>
         [BussinessPrimaryKeyProperty]

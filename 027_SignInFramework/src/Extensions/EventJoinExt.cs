@@ -424,7 +424,7 @@ namespace SignIn.Framework.Extensions
                                      field.FieldType == EventCustomFieldType.Date);
         }
 
-        public static string GetFormatedDateTimeExtraFieldValue(DateTime dt, CLEventUserJoinField field)
+        public static string GetFormatedDateTimeExtraFieldValue(this DateTime dt, CLEventUserJoinField field)
         {
             if (field.FieldType == EventCustomFieldType.Date)
                 return dt.ToString(Builtin.DefaultValueConstants.DefaultDateStringFormater);
@@ -726,7 +726,7 @@ namespace SignIn.Framework.Extensions
         /// </summary>
         /// <param name="path">参会用户上传的照片路径</param>
         /// <returns></returns>
-        public static string GetPhotoRealPath(string path)
+        public static string GetPhotoRealPath(this string path)
         {
             // A web URL maps to a local cache file name. The name is the MD5 of the URL plus its
             // extension, so the same URL always hits the same file.
@@ -790,7 +790,7 @@ namespace SignIn.Framework.Extensions
             return IsSystemField(field.FieldName);
         }
 
-        public static bool IsExtraField(string fieldName)
+        public static bool IsExtraField(this string fieldName)
         {
             if (string.IsNullOrEmpty(fieldName))
                 throw new ArgumentNullException(@"fieldName");
@@ -847,7 +847,7 @@ namespace SignIn.Framework.Extensions
         /// </summary>
         /// <param name="fieldName"></param>
         /// <returns></returns>
-        public static PropertyInfo GetCanSearchPropertyInfo(string fieldName)
+        public static PropertyInfo GetCanSearchPropertyInfo(this string fieldName)
         {
             // ExtraFields is a real property but is excluded from searchable fields.
             if (fieldName == @"ExtraFields")

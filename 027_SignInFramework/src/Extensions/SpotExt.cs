@@ -503,12 +503,12 @@ namespace SignIn.Framework.Extensions
                 .Append(strIfPhotograph).Append(strSpotId).Append(strJoinId).ToString();
         }
 
-        public static string GetSendToExtScreenCmdDetailsV2(SignInWithCodeResult result)
+        public static string GetSendToExtScreenCmdDetailsV2(this SignInWithCodeResult result)
         {
             return JSONHelper.Serialize(result);
         }
 
-        public static object GetSignInDisplayRealValue(CLEventUserJoin join, CLEventUserJoinField field)
+        public static object GetSignInDisplayRealValue(this CLEventUserJoin join, CLEventUserJoinField field)
         {
             return join.FormatOutputJoinValue(field.FieldName);
         }
@@ -778,7 +778,7 @@ namespace SignIn.Framework.Extensions
         /// <param name="spots"></param>
         /// <param name="spotType"></param>
         /// <returns></returns>
-        public static List<CLSpotGroup> BuildSpotDateGroups(List<CLSpot> spots, ScanSpotType? spotType = null)
+        public static List<CLSpotGroup> BuildSpotDateGroups(this List<CLSpot> spots, ScanSpotType? spotType = null)
         {
             if (spots == null)
             {
@@ -872,7 +872,7 @@ namespace SignIn.Framework.Extensions
         /// <param name="spotType"></param>
         /// <param name="showEmptyAddressGroup"></param>
         /// <returns></returns>
-        public static List<CLSpotGroup> BuildSpotAddressGroups(List<CLSpot> spots, ScanSpotType? spotType = null, bool showEmptyAddressGroup = true)
+        public static List<CLSpotGroup> BuildSpotAddressGroups(this List<CLSpot> spots, ScanSpotType? spotType = null, bool showEmptyAddressGroup = true)
         {
             if (spots == null)
             {

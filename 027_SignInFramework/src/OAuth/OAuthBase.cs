@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using System.Web;
 using SignIn.Common.Enums;
 using SignIn.Framework.Constants;
 
@@ -76,10 +75,14 @@ namespace SignIn.Framework.OAuth
         {
             if (uri == null) throw new ArgumentNullException("uri");
             var parameters = new List<KeyValuePair<string, string>>();
-            var query = HttpUtility.ParseQueryString(uri.Query);
-            foreach (string name in query.AllKeys.Where(k => k != null))
+            // Parsed here rather than by HttpUtility.ParseQueryString, which starts System.Web's
+            // runtime (under Mono that can hide the appSettings of a hosted domain).
+            foreach (var part in uri.Query.TrimStart('?').Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
             {
-                foreach (var value in query.GetValues(name)) parameters.Add(new KeyValuePair<string, string>(name, value));
+                var index = part.IndexOf('=');
+                parameters.Add(new KeyValuePair<string, string>(
+                    Uri.UnescapeDataString((index < 0 ? part : part.Substring(0, index)).Replace('+', ' ')),
+                    index < 0 ? "" : Uri.UnescapeDataString(part.Substring(index + 1).Replace('+', ' '))));
             }
             var requestParameters = (pairs ?? Enumerable.Empty<KeyValuePair<string, string>>())
                 .Where(p => !string.IsNullOrEmpty(p.Key) && p.Key != "requestjson").ToList();
@@ -146,7 +149,7 @@ namespace SignIn.Framework.OAuth
             {
                 var index = part.IndexOf('=');
                 var key = index < 0 ? part : part.Substring(0, index);
-                dict[HttpUtility.UrlDecode(key)] = index < 0 ? "" : HttpUtility.UrlDecode(part.Substring(index + 1));
+                dict[Uri.UnescapeDataString(key.Replace('+', ' '))] = index < 0 ? "" : Uri.UnescapeDataString(part.Substring(index + 1).Replace('+', ' '));
             }
             return dict;
         }

@@ -567,7 +567,7 @@ namespace ExternalDeviceManager.Readers.AeRfidChannel
         {
             // Without a configured name, falls back to the device type plus the IP in network mode
             // or a fixed label in serial mode.
-            get { return string.IsNullOrEmpty(_deviceName) ? Constants.DeviceType.RfidChannelReader + (IsNetCommunication ? IpAdresss : SR.GetResource("_广州安的电子Gxxx系列")) : _deviceName; }
+            get { return string.IsNullOrEmpty(_deviceName) ? SignIn.Framework.Constants.DeviceType.RfidChannelReader + (IsNetCommunication ? IpAdresss : SR.GetResource("_广州安的电子Gxxx系列")) : _deviceName; }
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Net.Sockets;
+using ExternalDeviceManager.Core;
 
 namespace ExternalDeviceManager.Readers.RollerGate
 {

@@ -143,8 +143,23 @@ namespace SignIn.AppUpgrader
 
         public static string GetUrlContent(Uri url, HttpMethod method, params KeyValuePair<string, string>[] pairs)
         {
-            return "";
-
+            // GET sends the pairs in the query, POST as a form body; the reply is read as UTF-8 text.
+            string data = string.Join("&", Array.ConvertAll(pairs, p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value ?? "")));
+            if (method == HttpMethod.GET && data != "")
+                url = new Uri(url.AbsoluteUri + (url.Query == "" ? "?" : "&") + data);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.Method = method == HttpMethod.POST ? "POST" : "GET";
+            FrmDoUpgrade.ProcessVersionHeader(request);
+            if (method == HttpMethod.POST)
+            {
+                byte[] body = System.Text.Encoding.UTF8.GetBytes(data);
+                request.ContentType = "application/x-www-form-urlencoded";
+                using (Stream stream = request.GetRequestStream())
+                    stream.Write(body, 0, body.Length);
+            }
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8))
+                return reader.ReadToEnd();
         }
         public static string CombineUrl(string start, string end)
         {

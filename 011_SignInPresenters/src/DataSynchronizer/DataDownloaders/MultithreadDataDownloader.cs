@@ -73,6 +73,29 @@ namespace SignIn.Presenters.DataSynchronizer.DataDownloaders
 
         protected AddOrUpdateBatchMethod AddOrUpdateBatch { get; private set; }
 
+        /// <summary>
+        /// Downloads the event's data of type T page by page on MaxDownloadDataThreadCount worker
+        /// threads; the pages are saved one at a time through a SqliteMulitithreadDataSaver, since
+        /// Sqlite does not take concurrent writes.
+        /// </summary>
+        public MultithreadDataDownloader(long eid, ISupportRefreshByPageModelBase<T> refreshDataModel, string dataTypeDescription)
+        {
+            if (refreshDataModel == null)
+            {
+                throw new ArgumentNullException("refreshDataModel");
+            }
+            EventId = eid;
+            RefreshDataModel = refreshDataModel;
+            DataTypeDescription = dataTypeDescription;
+            _downloadPagers = new Dictionary<int, DownloadTask<T>>();
+            _downloadThreads = new Thread[Math.Max(1, ApplicationFramework.CurrentParameter.SystemSetting.MaxDownloadDataThreadCount)];
+            _dispatchThread = new System.Timers.Timer(100);
+            _dispatchThread.Elapsed += _dispatchThread_Elapsed;
+            var saver = new SqliteMulitithreadDataSaver<T>(refreshDataModel);
+            SaveAll = saver.SaveAll;
+            AddOrUpdateBatch = saver.AddOrUpdateBatch;
+        }
+
 
         /// <summary>
         /// Blocks the caller, polling every 100 ms, until the dispatch timer sets _isCompleted.
@@ -337,7 +360,7 @@ namespace SignIn.Presenters.DataSynchronizer.DataDownloaders
 
             public int DataCount
             {
-                get { return Pager == null ? 0 : Pager.Count; }
+                get { return Pager == null || Pager.Data == null ? 0 : Pager.Data.Count; }
             }
         }
     }

@@ -99,7 +99,7 @@ namespace SignIn.Presenters.DataSynchronizer.DataUploaders
             {
                 // forceNotAutoCommit is passed so the scope does not commit on its own; whatever
                 // the scope does on dispose happens after RecordError when the call fails.
-                using (var scope = new UploadDataLogScope<CLJoinContact>(EventId, joinContactList, forceNotAutoCommit: true))
+                using (var scope = new UploadDataLogScope<CLJoinContact>(EventId, joinContactList, defaultStateIsSuccess: true))
                 {
                     try
                     {

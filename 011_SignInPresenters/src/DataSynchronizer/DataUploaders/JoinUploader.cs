@@ -93,7 +93,7 @@ namespace SignIn.Presenters.DataSynchronizer.DataUploaders
             // With nothing pending, no scope is opened and the returned list is empty.
             if (joinList.Any())
             {
-                using (var scope = new UploadDataLogScope<CLEventUserJoin>(EventId, joinList, forceNotAutoCommit: true))
+                using (var scope = new UploadDataLogScope<CLEventUserJoin>(EventId, joinList, defaultStateIsSuccess: true))
                 {
                     try
                     {

@@ -102,7 +102,7 @@ namespace SignIn.Presenters.DataSynchronizer.DataUploaders
             var logList = GetNeedUploadPrintCardLogs();
             if (logList.Any())
             {
-                using (var scope = new UploadDataLogScope<PrintCardLog>(EventId, logList, forceNotAutoCommit: true))
+                using (var scope = new UploadDataLogScope<PrintCardLog>(EventId, logList, defaultStateIsSuccess: true))
                 {
                     try
                     {

@@ -109,7 +109,7 @@ namespace SignIn.Presenters.DataSynchronizer.DataUploaders
             var logList = GetNeedUploadScanLogs();
             if (logList.Any())
             {
-                using (var scope = new UploadDataLogScope<CLScanLog>(EventId, logList, forceNotAutoCommit: true))
+                using (var scope = new UploadDataLogScope<CLScanLog>(EventId, logList, defaultStateIsSuccess: true))
                 {
                     try
                     {

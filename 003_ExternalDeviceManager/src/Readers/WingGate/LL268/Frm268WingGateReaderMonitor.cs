@@ -1,4 +1,5 @@
 using ExternalDeviceManager.Core;
+using Message = System.Windows.Forms.Message;
 using ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers;
 using ExternalDeviceManager.Readers.WingGate.LL268.EventArgs;
 using System;

@@ -14,7 +14,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268
 			result = null;
 			// Peek keeps draining queued events while it returns 0. Events whose flag has no
 			// parser are skipped, and the method returns on the first event that has a parser.
-			while (ReaderInterface.Peek(m.WParam, (System.IntPtr)0, ref flag, ref mjr, ref mnr, ref ret) == 0)
+			while (ReaderInterface.Peek(m.WParam, 0, ref flag, ref mjr, ref mnr, ref ret) == 0)
 			{				
 				AbstractCmdExecuteResultParser parser = CmdExecuteResultParserFactory.GetCmdExecuteResultParser(flag);
 				if (parser != null)

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using ExternalDeviceManager.Core;
+using Message = System.Windows.Forms.Message;
 using Newtonsoft.Json;
 
 namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Push

@@ -1,6 +1,7 @@
 using System.Text;
 using System.Windows.Forms;
 using ExternalDeviceManager.Core;
+using Message = System.Windows.Forms.Message;
 using SignIn.Framework.Resource;
 
 namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Query

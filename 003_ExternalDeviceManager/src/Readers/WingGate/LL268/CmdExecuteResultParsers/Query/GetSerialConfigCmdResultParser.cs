@@ -1,6 +1,7 @@
 using System.Text;
 using System.Windows.Forms;
 using ExternalDeviceManager.Core;
+using Message = System.Windows.Forms.Message;
 
 namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Query
 {
