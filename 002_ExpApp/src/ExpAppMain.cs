@@ -191,7 +191,7 @@ namespace ExpApp
             get
             {
                 //如果系统检测自身是TabletPC环境则失败检测配置文件
-                var isTouch = System.Windows.SystemParameters.IsTabletPC;
+                var isTouch = Classes.RunningParameter.IsTabletPC;
                 if (!isTouch)
                 {
                     isTouch = ConfigurationManager.AppSettings["IsTouch"] != null && ConfigurationManager.AppSettings["IsTouch"].Equals("1");

@@ -83,7 +83,7 @@ namespace ExpApp
         /// Every saved object is "&lt;fileName&gt;.bin" in the program folder. For example, "Main"
         /// maps to StartupPath\Main.bin.
         /// </summary>
-        private static readonly string serializePath = Application.StartupPath + "\\{0}.bin"; 
+        private static readonly string serializePath = System.IO.Path.Combine(Application.StartupPath, "{0}.bin"); 
 
         /// <summary>
         /// 将对象保存到文件中

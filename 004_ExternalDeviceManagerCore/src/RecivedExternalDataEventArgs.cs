@@ -46,6 +46,9 @@ namespace ExternalDeviceManager.Core
                 if (data.Length > 0)
                     return data[0];
             }
+            else if (RecivedData is RecordData)
+                // A record (e.g. a DirectionRecordData of a channel reader) reads as its card id.
+                return ((RecordData)RecivedData).RecordId;
             else
                 return RecivedData.ToString();
             return "";

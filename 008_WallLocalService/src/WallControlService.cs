@@ -40,7 +40,7 @@ namespace Wall.LocalService
         /// <returns></returns>
         public WarpedResponse<ControlHomeEntry> GetHomeEntry()
         {
-            var response = new WarpedResponse<ControlHomeEntry>() { successful = false };
+            var response = new WarpedResponse<ControlHomeEntry>() { success = false };
             if (ApplicationFramework.CurrentWall == null)
             {
                 response.msg = "未找到当前活动";
@@ -57,7 +57,7 @@ namespace Wall.LocalService
             hEntry.InteractiveUrl = string.Format("{0}?id={1}&bar=1&_fromappdata={2}", URLHelper.instance.RemoteWallBaseUrl, hEntry.WallId, hEntry.FromData);
             hEntry.Menus = ctrlFunMenus;
 
-            response.successful = true;
+            response.success = true;
             response.data = hEntry;
             return response;
         }
@@ -69,7 +69,7 @@ namespace Wall.LocalService
         /// <returns></returns>
         public WarpedResponse<List<ControlItem>> GetWallControlItems(string moduleName)
         {
-            var response = new WarpedResponse<List<ControlItem>>() { successful = false };
+            var response = new WarpedResponse<List<ControlItem>>() { success = false };
             if (string.IsNullOrWhiteSpace(moduleName))
             {
                 response.msg = "moduleName不能为空";
@@ -78,7 +78,7 @@ namespace Wall.LocalService
             if (noItemsModuleNames.Contains(moduleName))
             {
                 response.data = new List<ControlItem>();
-                response.successful = true;
+                response.success = true;
                 response.code = 1;
                 return response;
             }
@@ -99,7 +99,7 @@ namespace Wall.LocalService
                 });
             }
 
-            response.successful = true;
+            response.success = true;
             response.data = items;
             return response;
         }
@@ -112,7 +112,7 @@ namespace Wall.LocalService
         /// <returns></returns>
         public WarpedResponse<ControlItem> GetWallControlItem(string moduleName, string id)
         {
-            var response = new WarpedResponse<ControlItem>() { successful = false };
+            var response = new WarpedResponse<ControlItem>() { success = false };
 
             if (string.IsNullOrWhiteSpace(moduleName))
             {
@@ -139,7 +139,7 @@ namespace Wall.LocalService
             {
                 RollingInitRunStatus(wallId, item);
             }
-            response.successful = true;
+            response.success = true;
             response.data = item;
             return response;
         }
@@ -170,7 +170,7 @@ namespace Wall.LocalService
         {
             var persistCmds = new int[] { 4, 8, 12, 15, 16, 18 };
 
-            var response = new WarpedResponse<CLControlItemCmd>() { successful = false };
+            var response = new WarpedResponse<CLControlItemCmd>() { success = false };
             var lastCmd = new CLControlItemCmd
             {
                 PKId = Guid.NewGuid().ToString(),
@@ -192,7 +192,7 @@ namespace Wall.LocalService
 
             ApplicationFramework.LatestCmd = lastCmd;
 
-            response.successful = true;
+            response.success = true;
             response.data = lastCmd;
             return response;
         }
@@ -206,7 +206,7 @@ namespace Wall.LocalService
         {
             var response = new WarpedResponse<CLControlItemCmd>()
             {
-                successful = true,
+                success = true,
                 data = ApplicationFramework.LatestCmd
             };
             return response;
@@ -223,7 +223,7 @@ namespace Wall.LocalService
 
             var response = new WarpedResponse<CLControlItemCmd>()
             {
-                successful = true,
+                success = true,
                 data = latestCmd
             };
             return response;
@@ -245,7 +245,7 @@ namespace Wall.LocalService
                 image.Dispose();
                 imgBase64 = Convert.ToBase64String(ms.GetBuffer());
             }
-            var response = new WarpedResponse<string> { data = imgBase64, successful = true };
+            var response = new WarpedResponse<string> { data = imgBase64, success = true };
             return response;
         }
 
@@ -263,7 +263,7 @@ namespace Wall.LocalService
             }
             var response = new WarpedResponse<bool>
             {
-                successful = true,
+                success = true,
                 data = isOpened
             };
             return response;

@@ -18,18 +18,21 @@ namespace SignIn.Presenters
             : this(view, BusinessInterfaceVisitor.GetInterface<IAppConfigModel>()) { }
 
         /// <summary>
-        /// 签到机授权码退出登录：授权码须是当前登录所用的授权码
+        /// 签到机授权码退出登录：授权码须是当前登录（或保存的配置）所用的授权码
         /// </summary>
         public void SignMachineLogout(string authAccessCode, out string msg)
         {
             msg = "";
+            var view = (IContainerView)CurrentView;
             var user = ApplicationFramework.CurrentUser;
-            if (user == null || user.AuthAccessCode != authAccessCode)
+            var currentCode = user != null && !string.IsNullOrEmpty(user.AuthAccessCode)
+                ? user.AuthAccessCode
+                : (view.CurrentEntity != null ? view.CurrentEntity.AuthAccessCode : null);
+            if (string.IsNullOrEmpty(currentCode) || currentCode != authAccessCode)
             {
                 msg = SR.GetResource("授权码错误！");
                 return;
             }
-            var view = (IContainerView)CurrentView;
             view.UiInvoke(view.LogoutSuccessed);
         }
 

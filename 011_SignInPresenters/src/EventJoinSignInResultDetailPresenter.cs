@@ -119,6 +119,16 @@ namespace SignIn.Presenters
 
         #endregion
 
+        /// <summary>
+        /// 本签到点为该注册人打印胸卡的次数（本地打印记录数）
+        /// </summary>
+        public long GetSpotJoinPrintCount(long spotId, string uuid)
+        {
+            var logs = BusinessInterfaceVisitor.GetInterface<IPrintCardLogModel>()
+                .GetEventJoinAllPrintCardLogs(ApplicationFramework.CurrentEvent.EventId, uuid, spotId);
+            return logs == null ? 0 : logs.Count;
+        }
+
         #region 取下一地点的名称列表
 
         public IList<CLSpot> GetNextSpots(long spotId)

@@ -55,6 +55,14 @@ namespace SignIn.Presenters
 
         protected IEventJoinModel EventJoinInterface { get; private set; }
 
+        /// <summary>
+        /// 获取会议（联系人列表显示会议信息）
+        /// </summary>
+        public CLEvent GetEvent(long eventId)
+        {
+            return BusinessInterfaceVisitor.GetInterface<IEventModel>().GetModelByBusinessId(eventId);
+        }
+
         public long GetEventJoinCountByContactId(long eventId, long contactId)
         {
             return EventJoinInterface.GetEventJoinCountByContactId(eventId, contactId);

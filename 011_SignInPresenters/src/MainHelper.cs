@@ -39,6 +39,7 @@ namespace SignIn.Presenters
 
         public static IShakeUserModel IShakeUserModel = BusinessInterfaceVisitor.GetInterface<IShakeUserModel>();
         public static IGuessUserModel IGuessUserModel = BusinessInterfaceVisitor.GetInterface<IGuessUserModel>();
+        public static IControlItemCmdModel IControlItemCmdModel = BusinessInterfaceVisitor.GetInterface<IControlItemCmdModel>();
         #endregion
 
         #region New File

@@ -101,6 +101,14 @@ namespace SignIn.Presenters
         {
             return this.SpotInterface.GetEventSpots(eventId) ?? new List<CLSpot>();
         }
+
+        /// <summary>
+        /// 获取会议（签到记录界面显示会议标题）
+        /// </summary>
+        public CLEvent GetEvent(long eventId)
+        {
+            return this.EventInterface.GetModelByBusinessId(eventId);
+        }
         #endregion
 
         #region 导出扫码记录

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using SignIn.Common.Extensions;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Helper;
-using SignIn.Framework.IntegratedService.Security;
+using SignIn.Framework.OAuth;
 using SignIn.Framework.Resource;
 using static SignIn.Framework.Builtin;
 using SignIn.Presenters;
@@ -53,11 +53,11 @@ namespace SignIn.Components {
                         // These fixed pages are used only when no http or https callback link was
                         // opened.
                         if (e.ErrorCode == ((int) WebsiteErrorCode.ECUserScrmFlagIsNotPermilt).ToString()) {
-                            HttpHelper.OpenUrl(string.Format("{0}/download", Application.WwwUri));
+                            HttpHelper.OpenUrl(string.Format("{0}/download", Framework.Builtin.Application.WwwUri));
                         } else if (e.ErrorCode == ((int) WebsiteErrorCode.ECUserCompanyFlagCompanyScrmFlagIsNotPermit).ToString()) {
-                            HttpHelper.OpenUrl(string.Format("{0}/my/upgradetoscrm", Application.UserUri));
+                            HttpHelper.OpenUrl(string.Format("{0}/my/upgradetoscrm", Framework.Builtin.Application.UserUri));
                         } else if (e.ErrorCode == ((int) WebsiteErrorCode.ECPasswordIsNotComplex).ToString()) {
-                            HttpHelper.OpenUrl(string.Format("{0}/ForgotPassword", Application.SsoUri));
+                            HttpHelper.OpenUrl(string.Format("{0}/ForgotPassword", Framework.Builtin.Application.SsoUri));
                         }
                     }
                 });

@@ -18,21 +18,6 @@ namespace SignIn.Components
         #region 属性
 
 
-        /// <summary>
-        /// 网络信息
-        /// </summary>
-        private Entity.Response.AppClientInfoResponse AppClientInfoResponse { get; set; }
-
-
-        private void LeftNavigateMenu(MenuType type)
-        {
-        }
-
-
-
-        private void SwitchPage(ContainerBase ucController)
-        {
-        }
 
 
         #endregion
@@ -47,8 +32,6 @@ namespace SignIn.Components
         #region 视图接口
 
 
-        public State ViewState { get; set; }
-
         public System.Collections.Generic.List<Entity.AppConfig> SelectedEntities
         {
             get
@@ -62,49 +45,26 @@ namespace SignIn.Components
         {
             get
             {
-                // This reads and writes the same NetworkAppConfig that LoadDataFromEntity sets.
-                return NetworkAppConfig;
+                // This reads and writes the same CurrentEntity that LoadDataFromEntity sets.
+                return CurrentEntity;
             }
             set
             {
-                NetworkAppConfig = value;
+                CurrentEntity = value;
             }
         }
-
-        public event OnActionStartHandler OnActionStart;
-
-        public event OnActionCompletedHandler OnActionCompleted;
 
         public void DeleteSelectedEntities()
         {
 
         }
 
-        public void DataReload(Entity.Base.RequestBase request)
-        {
-            // The request is ignored; reloading just runs one network-check tick at once.
-            timerChangeNetwork_Tick(timerChangeNetwork, new EventArgs());
-        }
-
-        /// <summary>
-        /// 添加操作按扭
-        /// </summary>
-        /// <param name="buttons"></param>
-        /// <param name="autoSort"></param>
-        public void AddButtons(System.Collections.Generic.List<Framework.BaseControls.CustomButton> buttons, bool autoSort)
-        {
-
-        }
-
-        public void Search(Entity.Request.QueryRequest request)
-        {
-        }
 
 
 
         public void LoadDataFromEntity(Entity.AppConfig entity)
         {
-            NetworkAppConfig = entity;
+            CurrentEntity = entity;
         }
 
         #endregion
@@ -116,30 +76,14 @@ namespace SignIn.Components
         /// </summary>
         public void ShowBoxesPage()
         {
-            WelcomePagePresenter.StartSign();
+            StartSignIn();
         }
 
         private void btnPerson_Click(object sender, EventArgs e)
         {
-            new FrmPersonConfig().ShowDialog();
+            ShowUserMenu((Control)sender);
         }
 
-
-        /// <summary>
-        /// 当签到窗口已经加载完成
-        /// </summary>
-        public void OnShown2AndLoadCompleted()
-        {
-            //创建序列化、异步方式兼听数据
-
-            EventAggregatorProxy.Current.AddObserver("SigninForm_Shown2", (sender, args) =>
-            {
-                // The observer only logs sender and args as JSON and returns a completed task.
-                System.Console.WriteLine(JsonConvert.SerializeObject(sender));
-                System.Console.WriteLine(JsonConvert.SerializeObject(args));
-                return Task.FromResult(1);
-            });
-        }
 
         private void lblChangeNetworkStatus_Click(object sender, EventArgs e)
         {
@@ -153,31 +97,10 @@ namespace SignIn.Components
 
         private void btnChangeSkin_Click(object sender, EventArgs e)
         {
-            new UcSkinConfig().ShowInForm();
         }
 
         private void btnMin_Click(object sender, EventArgs e)
         {
-            if (CommonSetting.QrIsShow)
-            {
-                // While the QR view is shown, minimising is ignored for 5 seconds after the last
-                // check-in time. Nothing is logged and nothing else happens in that case.
-                var defferent= DateTime.Now.Subtract(CommonSetting.SinginTime);
-                if (defferent.TotalSeconds<5)
-                {
-                    return;
-                }
-                // The page is generated and the QR request stopped before the window is minimised.
-                // This runs only when the QR view is showing.
-                GeneratePage();
-
-                FrmLanUp.StopReqQr();
-
-            }
-            // This log line is written only when the minimise really happens.
-            LogCommon.FileHandler.OpLog(string.Format("[{0}]开始最小化", "FrmMain"));
-
-
                 this.WindowState = FormWindowState.Minimized;
 
         }
@@ -195,45 +118,7 @@ namespace SignIn.Components
 
         private void btnDeviceMessage_Click(object sender, EventArgs e)
         {
-            //获取设备消息
-            var response = ((Framework.BasePresenters.BaseWelComePresenter)WelcomePagePresenter).GetDeviceMessage(new Entity.Request.RequestBase());
-
-            // The hint is appended after a new line to both messages, so each gains one extra line
-            // every time the button is clicked.
-            response.ConfigurationMessage = string.Format("{0}{1}{2}", response.ConfigurationMessage, Environment.NewLine, "查看详情请下载手机版，扫描二维码即可");
-
-            response.TroubleshootingMessage = string.Format("{0}{1}{2}", response.TroubleshootingMessage, Environment.NewLine, "查看详情请下载手机版，扫描二维码即可");
-
-            response.ClientIP = GlobalViewConfigInfo.LocalIpAddress;
-
-            FrmConfigMessage frmConfigMessage = new FrmConfigMessage(response);
-            // When IsEven is set, the dialog is placed at a fixed offset of 265, 200 from this
-            // window instead of its default start position.
-            if (this.IsEven)
-            {
-                frmConfigMessage.StartPosition = FormStartPosition.Manual;
-                frmConfigMessage.Location = new Point(this.Location.X + 265, this.Location.Y + 200);
-            }
-
-            // The mask covers this window while the modal dialog is open. It is removed after
-            // ShowDialog returns, whatever the result.
-            this.AddMask();
-            // Only OK pushes the meeting, sign link and identify settings to the other computers.
-            // The success text says they take effect after re-entering the sign-in page.
-            if (frmConfigMessage.ShowDialog() == DialogResult.OK)
-            {
-                ((Framework.BasePresenters.BaseWelComePresenter)WelcomePagePresenter).SnapMeetingSettingToOtherComputer();
-                ((Framework.BasePresenters.BaseWelComePresenter)WelcomePagePresenter).SnapSignLinkLanToOtherComputer();
-                ((Framework.BasePresenters.BaseWelComePresenter)WelcomePagePresenter).SnapIdentifyConfigToOtherComputer();
-
-                ShowSuccess("已推送成功,需重新进入签到页面生效");
-            }
-
-            frmConfigMessage.TopMost = true;
-            this.BringToFront();
-
-
-            this.RemoveMask();
+            ShowDeviceMessagesListView(null);
         }
 
         #endregion
@@ -279,7 +164,6 @@ namespace SignIn.Components
             // This runs once, 3000 ms after the timer is enabled, and then disables itself so the
             // panel stays hidden until the next upload.
             panelProgress.Visible = false;
-            LogCommon.FileHandler.OpLog("[FrmMain]隐藏");
             timerHideProgress.Enabled = false;
         }
 
@@ -288,26 +172,8 @@ namespace SignIn.Components
 
 
 
-        /// <summary>
-        /// 执行循环登录
-        /// </summary>
-        public void PerformLogin()
-        {
-            ((Framework.BasePresenters.BasePresenter)this.WelcomePagePresenter).AppCallLogin();
-        }
-
         public void GeneratePage()
         {
-        }
-        /// <summary>
-        /// 生成二维码当前数据
-        /// </summary>
-        public void UploadQrData()
-        {
-            // Site HTML is uploaded before update HTML, both through the UcWelcomePage instance.
-            IWelcomePageView wellComPresenter = UcWelcomePage.GetInstance();
-            wellComPresenter.UploadProcessSiteHtml();
-            wellComPresenter.UploadProcessUpdateHtml();
         }
 
         #region 窗体设计器生成的代码

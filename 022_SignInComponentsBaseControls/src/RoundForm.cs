@@ -24,6 +24,22 @@ namespace SignIn.Components.BaseControls
         {
         }
 
+        /// <summary>
+        /// 显示提示（子窗体共用）
+        /// </summary>
+        public void ShowMessage(string message, string title = "提示")
+        {
+            MessageBox.Show(this, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// 显示错误（子窗体共用）
+        /// </summary>
+        public void ShowError(string error, string title = "错误")
+        {
+            MessageBox.Show(this, error, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);

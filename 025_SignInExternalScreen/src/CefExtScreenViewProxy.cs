@@ -38,7 +38,7 @@ using SignIn.Framework.Helper;
 using SignIn.Framework.Helper.LanService;
 using SignIn.Framework.Interface;
 using SignIn.Framework.Monitors;
-using SignIn.Framework.Player;
+using SignIn.Presenters;
 using SignIn.Framework.Resource;
 using SignIn.Framework.Resource.EventImages;
 using SignIn.OpenCV;

@@ -2,6 +2,7 @@ using CefSharp;
 using Communication;
 using Newtonsoft.Json;
 using SignIn.Cef;
+using SignIn.Common;
 using SignIn.Entity;
 using SignIn.ExternalScreen.Classes;
 using SignIn.ExternalScreen.Constants;

@@ -29,69 +29,12 @@ namespace SignIn.ExternalScreen
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             try
             {
-                // 解析入参
-                int index = -1;
-                int type = -1;
-                string cmd = string.Empty;
-                int imgType = 0;
-                bool openGate = false;
-                if (args != null && args.Any())
-                {
-                    string screenIndex = args[0];
-                    // Empty segments are dropped, so a blank field shifts every later value one
-                    // position left.
-                    string[] inParam = screenIndex.Split(new char[] { KeyChars.MultiselectSplitChar }, StringSplitOptions.RemoveEmptyEntries);
-                    if (inParam.Length >= 1)
-                    {
-                        int tempIndex = 0;
-                        // A missing, negative or non-numeric index leaves -1, which picks the last
-                        // screen below.
-                        if (int.TryParse(inParam[0], out tempIndex) && tempIndex > -1)
-                        {
-                            index = tempIndex;
-                        }
-                        int tempType = 0;
-                        if (inParam.Length > 1 && int.TryParse(inParam[1], out tempType) && tempType > -1)
-                        {
-                            type = tempType;
-                        }                        
-                        if (inParam.Length > 2)
-                        {
-                            // The third field holds the start command and, after SplitChar, the
-                            // image type; a non-numeric image type parses to 0.
-                            var exParam = inParam[2].Split(KeyChars.SplitChar);
-                            if (exParam.Length > 0)
-                            {
-                                cmd = exParam[0];
-                            }
-                            if (exParam.Length > 1)
-                            {
-                                int.TryParse(exParam[1], out imgType);
-                            }
-                        }
-                        if (inParam.Length > 3)
-                        {
-                            // A non-boolean value parses to false; the gate flag is only assigned
-                            // when a fourth field exists.
-                            bool.TryParse(inParam[3], out openGate);
-                            ApplicationFramework.IsSignInSuccessOpenWingGate = openGate;
-                        }
-
-                        if (inParam.Length > 4)
-                        {                            
-                            ApplicationFramework.DefaultWingGateIpAddress = inParam[4];
-                        }
-
-                    }
-                }
-                Configs.UsedSignInResultScreenType = type;
-                // Defaults to the last screen, e.g. two monitors give index 1.
-                Configs.DisplayScreenIndex = index < 0 ? Screen.AllScreens.Length - 1 : index;
-                Configs.BeginExtScreenCmd = cmd;
-                Configs.CustomScreenType = imgType;
+                ParseArgs(args);
                 // Set before any form opens so service calls from the forms use the configured
                 // address.
                 QDServiceHelper.SetServiceBaseUrl(Configs.ServiceAddress);
+                // The system settings (network check, hint tones) are read from here, as in the main program.
+                ApplicationFramework.CurrentParameter = new RunningParameter();
 
                 bool isContinue = true;
                 if (Configs.IsUseMultipleSignInResult)
@@ -111,6 +54,73 @@ namespace SignIn.ExternalScreen
                 MessageBox.Show(ex.Message);
             }
 
+        }
+
+        /// <summary>
+        /// 解析入参 "index|screenType|cmd[,imgType]|openGate|gateIp" into Configs and ApplicationFramework.
+        /// </summary>
+        internal static void ParseArgs(string[] args)
+        {
+            // 解析入参
+            int index = -1;
+            int type = -1;
+            string cmd = string.Empty;
+            int imgType = 0;
+            bool openGate = false;
+            if (args != null && args.Any())
+            {
+                string screenIndex = args[0];
+                // Empty segments are dropped, so a blank field shifts every later value one
+                // position left.
+                string[] inParam = screenIndex.Split(new char[] { KeyChars.MultiselectSplitChar }, StringSplitOptions.RemoveEmptyEntries);
+                if (inParam.Length >= 1)
+                {
+                    int tempIndex = 0;
+                    // A missing, negative or non-numeric index leaves -1, which picks the last
+                    // screen below.
+                    if (int.TryParse(inParam[0], out tempIndex) && tempIndex > -1)
+                    {
+                        index = tempIndex;
+                    }
+                    int tempType = 0;
+                    if (inParam.Length > 1 && int.TryParse(inParam[1], out tempType) && tempType > -1)
+                    {
+                        type = tempType;
+                    }                        
+                    if (inParam.Length > 2)
+                    {
+                        // The third field holds the start command and, after SplitChar, the
+                        // image type; a non-numeric image type parses to 0.
+                        var exParam = inParam[2].Split(KeyChars.SplitChar);
+                        if (exParam.Length > 0)
+                        {
+                            cmd = exParam[0];
+                        }
+                        if (exParam.Length > 1)
+                        {
+                            int.TryParse(exParam[1], out imgType);
+                        }
+                    }
+                    if (inParam.Length > 3)
+                    {
+                        // A non-boolean value parses to false; the gate flag is only assigned
+                        // when a fourth field exists.
+                        bool.TryParse(inParam[3], out openGate);
+                        ApplicationFramework.IsSignInSuccessOpenWingGate = openGate;
+                    }
+
+                    if (inParam.Length > 4)
+                    {                            
+                        ApplicationFramework.DefaultWingGateIpAddress = inParam[4];
+                    }
+
+                }
+            }
+            Configs.UsedSignInResultScreenType = type;
+            // Defaults to the last screen, e.g. two monitors give index 1.
+            Configs.DisplayScreenIndex = index < 0 ? Screen.AllScreens.Length - 1 : index;
+            Configs.BeginExtScreenCmd = cmd;
+            Configs.CustomScreenType = imgType;
         }
 
         private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)

@@ -671,7 +671,7 @@ namespace SignIn.Framework
                     // Process.ProcessName has no ".exe" extension, so the extension is stripped
                     // from the configured file name, and both sides are lowercased so the match
                     // ignores case.
-                    if (task.ProcessName.ToLower() == Path.GetFileNameWithoutExtension(Builtin.ExtScreen.CardExtScreenProgramName).ToLower())
+                    if (Helper.SystemHelper.IsProcessOf(task, Builtin.ExtScreen.CardExtScreenProgramName))
                     {
                         // The returned Process belongs to the caller. The other processes read by
                         // this loop are left for the runtime to release.
@@ -706,7 +706,7 @@ namespace SignIn.Framework
                 {
                     // The name is compared without extension and without case, e.g. "ExpApp.exe"
                     // matches a process named "expapp".
-                    if (task.ProcessName.ToLower() == Path.GetFileNameWithoutExtension(Builtin.ExtScreen.ManagerProgramName).ToLower())
+                    if (Helper.SystemHelper.IsProcessOf(task, Builtin.ExtScreen.ManagerProgramName))
                     {
                         return task;
                     }
@@ -727,7 +727,7 @@ namespace SignIn.Framework
                 {
                     // Only SignIn.ExternalScreen matches here. The V1 name ExpApp is not accepted
                     // as a fallback.
-                    if (task.ProcessName.ToLower() == Path.GetFileNameWithoutExtension(Builtin.ExtScreen.ManagerV2ProgramName).ToLower())
+                    if (Helper.SystemHelper.IsProcessOf(task, Builtin.ExtScreen.ManagerV2ProgramName))
                     {
                         return task;
                     }
@@ -749,7 +749,7 @@ namespace SignIn.Framework
                     // SignInSelfServiceName is a const, so assemblies that use it hold a copy of
                     // the value made at build time. The name compared here comes from this
                     // assembly.
-                    if (task.ProcessName.ToLower() == Path.GetFileNameWithoutExtension(Builtin.ExtScreen.SignInSelfServiceName).ToLower())
+                    if (Helper.SystemHelper.IsProcessOf(task, Builtin.ExtScreen.SignInSelfServiceName))
                     {
                         return task;
                     }
@@ -768,7 +768,7 @@ namespace SignIn.Framework
                 {
                     // The comparison is the same one the other lookups use: file name without
                     // extension, lowercased on both sides.
-                    if (task.ProcessName.ToLower() == Path.GetFileNameWithoutExtension(Builtin.ExtScreen.SignInPlatformName).ToLower())
+                    if (Helper.SystemHelper.IsProcessOf(task, Builtin.ExtScreen.SignInPlatformName))
                     {
                         return task;
                     }

@@ -18,7 +18,9 @@ namespace SignIn.Platform
             {
                 try
                 {
-                    Process.GetProcessById(ownerId).WaitForExit();
+                    // Under Mono WaitForExit returns at once for a process that is not our child: poll HasExited.
+                    var owner = Process.GetProcessById(ownerId);
+                    while (!owner.HasExited) System.Threading.Thread.Sleep(1000);
                 }
                 catch (ArgumentException)
                 {

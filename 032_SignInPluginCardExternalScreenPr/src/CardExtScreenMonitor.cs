@@ -125,8 +125,8 @@ namespace SignIn.Plugin.CardExternalScreenProxy
                         var data = new
                         {
                             spot = spot,
-                            Count = GetSpotSignInJoinCount(spot),
-                            JoinCount = GetSiteJoinCount(spot)
+                            spotSignInCount = GetSpotSignInJoinCount(spot),
+                            siteJoinCount = GetSiteJoinCount(spot)
                         };
 
                         var successed = SignIn.Framework.Helper.LanService.RESTClient.PostRequest<OperationResult>(CardScreenServiceUri + "changespot", data, true).Successed;
@@ -157,7 +157,7 @@ namespace SignIn.Plugin.CardExternalScreenProxy
             IScanLogModel interface2 = BusinessInterfaceVisitor.GetInterface<IScanLogModel>();
             try
             {
-                dictionary = interface2.GetSpotStatus(ApplicationFramework.CurrentEvent.EventId, 0L, spot.SpotId, string.Empty);
+                dictionary = interface2.GetSpotStatus(ApplicationFramework.CurrentEvent.EventId, 0, spot.SpotId, string.Empty);
                 // For sign-in spots the reported count is taken from the "signIn" entry rather
                 // than "mycount".
                 if (((dictionary != null) && (spot.SpotType == ScanSpotType.SignIn)) && (dictionary.ContainsKey("mycount") && dictionary.ContainsKey("signIn")))
@@ -206,12 +206,18 @@ namespace SignIn.Plugin.CardExternalScreenProxy
         }
         internal bool IsCardScreenWorking()
         {
-            // Treated as working when any process with the configured program's name exists.
-            return Process.GetProcessesByName(Path.GetFileNameWithoutExtension(SignIn.Framework.Builtin.ExtScreen.ManagerV2ProgramName)).Length > 0;
+            // Treated as working when any process runs the configured program (under mono: by its command line).
+            return Process.GetProcesses().Any(p => SignIn.Framework.Helper.SystemHelper.IsProcessOf(p, SignIn.Framework.Builtin.ExtScreen.ManagerV2ProgramName));
         }
 
         private void DoSendToCardScreen(SignInWithCodeResult result)
         {
+            // The card screen shows the guest of a check-in (025 ICardScreenServices.ShowSignInResult).
+            var sent = SignIn.Framework.Helper.LanService.RESTClient.PostRequest<OperationResult>(CardScreenServiceUri + "showresult", result, true);
+            if (sent != null && !sent.Successed)
+            {
+                Logger.Error<CardExtScreenMonitor>(sent.Message);
+            }
         }
 
         internal void SendToCardScreen(SignInWithCodeResult result)

@@ -112,6 +112,7 @@ namespace SignIn.SelfService.Core
             }
 
             OwnerProcessStatusMonitor = new ProcessStatusMonitor(startArgs.OwnerProcessId);
+            OwnerProcessStatusMonitor.OwnerProcessExited += OwnerProcess_Exited;
             // OwnerProcess reads through the monitor, so a null here means the monitor could not
             // bind to that process id.
             if (OwnerProcess == null)

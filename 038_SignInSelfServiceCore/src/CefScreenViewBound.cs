@@ -1801,7 +1801,7 @@ namespace SignIn.SelfService.Core
         #endregion
 
         #region 网络链接相关接口
-        private void DefaultMonitor_NetworkStateChanged(object sender, Framework.EventArgs.NetworkStateChangedEventArgs e)
+        private void DefaultMonitor_NetworkStateChanged(object sender, SignIn.Framework.EventArgs.NetworkStateChangedEventArgs e)
         {
             // The page re-reads the state through GetNetworkIsConnected, which reports extranet
             // reachability.

@@ -4,9 +4,8 @@ using System.ServiceModel.Activation;
 using System.Net;
 using System.Text;
 using System.IO;
-using SignIn.SelfService.Core.Framework.EventArgs;
-using SignIn.Framework.Helper.LanService;
 using SignIn.SelfService.Core.EventArgs;
+using SignIn.Framework.Helper.LanService;
 using SignIn.Framework;
 using SignIn.SelfService.Core.LocalResouceVisitors;
 using System.ServiceModel.Web;
@@ -40,6 +39,9 @@ namespace SignIn.SelfService.LocalServices
         private Stream GetWebStream(string content)
         {
             var res = WebOperationContext.Current.OutgoingResponse;
+            // Mono's UriTemplate hands the wildcard on with the literal segment before it ("www/htmls/...").
+            if (content != null && content.StartsWith("www/", StringComparison.OrdinalIgnoreCase) && Type.GetType("Mono.Runtime") != null)
+                content = content.Substring(4);
             var file = string.IsNullOrEmpty(content) ? "index.html" : content;
             var baseDirectory = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory);
             if (!baseDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))

@@ -41,6 +41,22 @@ namespace Communication
         }
 
         /// <summary>
+        /// Publishes the object now (the main program at start-up), so that screens started before the first
+        /// command can subscribe. Failures are logged, as in SendMsg.
+        /// </summary>
+        public static void Start()
+        {
+            try
+            {
+                var server = Server;
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+        }
+
+        /// <summary>
         /// Sends a command to the external screens. Failures (no channel, port taken) are logged, never thrown:
         /// the check-in goes on without a screen.
         /// </summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace ExpApp.Classes
@@ -13,15 +14,29 @@ namespace ExpApp.Classes
         public IList<string> EventFields { get; set; }
         public string ConfigPath { get; set; }
         /// <summary>
-        /// Read from WPF system parameters on every access. It cannot be set.
+        /// Read from the system on every access. It cannot be set.
         /// </summary>
         public bool IsTouch
         {
             get
             {
-                return System.Windows.SystemParameters.IsTabletPC;
+                return IsTabletPC;
             }
         }
+
+        /// <summary>
+        /// What WPF's SystemParameters.IsTabletPC reads (GetSystemMetrics(SM_TABLETPC)); false off Windows.
+        /// </summary>
+        public static bool IsTabletPC
+        {
+            get
+            {
+                return Environment.OSVersion.Platform == PlatformID.Win32NT && GetSystemMetrics(86) != 0;
+            }
+        }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern int GetSystemMetrics(int index);
         public bool IsEditState { get; set; }
         public string ActivedSpotId { get; set; }
         public StyleManager StyleManager { get; set; }

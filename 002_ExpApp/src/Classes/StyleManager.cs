@@ -59,7 +59,7 @@ namespace ExpApp.Classes
         public StyleManager(string eid)
         {
             _eventId = eid;
-            _configPath = string.Format(@"expConf\{0}", eid);
+            _configPath = Path.Combine("expConf", eid);
             EnsureConfigExists();
         }
 
@@ -75,7 +75,7 @@ namespace ExpApp.Classes
             string bgColorArgbStr = IniHelper.IniReadValueDefault(section, ConfigKeyNames.BgColorKey, _configPath);
             int height = UcScreenStyleEditor.SafeGetInt(IniHelper.IniReadValueDefault(section, ConfigKeyNames.HeightKey, _configPath));
             int width = UcScreenStyleEditor.SafeGetInt(IniHelper.IniReadValueDefault(section, ConfigKeyNames.WidthKey, _configPath));
-            List<GeBase> items = SerializeHelper.DesrializeFromFile<List<GeBase>>(_configPath + @"\" + section);
+            List<GeBase> items = SerializeHelper.DesrializeFromFile<List<GeBase>>(Path.Combine(_configPath, section));
             if (ifEmptyLoadDefault)
             {
                 if (items == null || items.Count <= 0)
@@ -515,7 +515,7 @@ namespace ExpApp.Classes
             IniHelper.IniWriteValueDefault(section, ConfigKeyNames.BgImageKey, style.BackgroundImageName ?? "", _configPath);
             IniHelper.IniWriteValueDefault(section, ConfigKeyNames.HeightKey, style.Heigth + "", _configPath);
             IniHelper.IniWriteValueDefault(section, ConfigKeyNames.WidthKey, style.Width + "", _configPath);
-            SerializeHelper.SerializeToFile(style.StyleItems, _configPath + @"\" + section);
+            SerializeHelper.SerializeToFile(style.StyleItems, Path.Combine(_configPath, section));
 
             SaveStyleToHtlm(section, style);
         }

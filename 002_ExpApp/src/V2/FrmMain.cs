@@ -5,10 +5,8 @@ using ExpApp.V2.Views;
 using SignIn.Common;
 using SignIn.Common.Enums;
 using SignIn.Common.Extensions;
-using SignIn.Common.FileProcess;
 using SignIn.Framework.Helper;
 using SignIn.Framework.Helper.LanService;
-using SignIn.Framework.Helper.LanService.Entities;
 using SignIn.Framework.OAuth;
 using System;
 using System.Collections;
@@ -119,7 +117,7 @@ namespace ExpApp.V2
                     // "Name^^Company^" yields two fields.
                     CurrentParameter.EventFields = arr[0].Split(new char[] { '^' }, StringSplitOptions.RemoveEmptyEntries);
                     CurrentParameter.StyleManager = new StyleManager(CurrentParameter.EventId);
-                    CurrentParameter.ConfigPath = "expConf\\" + CurrentParameter.EventId;
+                    CurrentParameter.ConfigPath = System.IO.Path.Combine("expConf", CurrentParameter.EventId);
                 }
             }
 
@@ -211,11 +209,15 @@ namespace ExpApp.V2
         {
             var found = false;
             var processes = Process.GetProcesses();
-            foreach (var p in from t in processes orderby t.ProcessName.ToLower() select t)
+            foreach (var p in processes)
             {
-                if (p.ProcessName.ToLower() == OwnerProcessName)
+                // A process that ends meanwhile has no name any more (InvalidOperationException): it is not the owner.
+                try
                 {
-                    found = true;
+                    found = SignIn.Framework.Helper.SystemHelper.IsProcessOf(p, OwnerProcessName + ".exe");
+                }
+                catch (InvalidOperationException)
+                {
                 }
 
                 if (found)
@@ -345,7 +347,8 @@ namespace ExpApp.V2
         private void ParseCmd(string cmd)
         {
             ShowCmd(cmd);
-            if (cmd.Equals("startUse", StringComparison.OrdinalIgnoreCase))
+            // The main program sends "startUse:<spot title>" (SignInPresenter.SendCmdToExtScreen).
+            if (cmd.StartsWith("startUse", StringComparison.OrdinalIgnoreCase))
             {
                 this.SafeRunMethod(() =>
                 {

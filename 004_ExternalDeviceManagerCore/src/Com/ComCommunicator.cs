@@ -16,6 +16,9 @@ namespace ExternalDeviceManager.Core.Com
 
         private bool _disposed;
 
+        // Kept here too: Mono's SerialPort neither stores nor returns the threshold.
+        private readonly int _receivedBytesThreshold;
+
         
         public static ComCommunicator CreateNew(ComSetting setting)
         {
@@ -39,7 +42,7 @@ namespace ExternalDeviceManager.Core.Com
                 Parity = Parity,
                 DataBits = DataBits,
                 StopBits = StopBits,
-                ReceivedBytesThreshold = _serial.ReceivedBytesThreshold
+                ReceivedBytesThreshold = _receivedBytesThreshold
             };
         }
 
@@ -63,6 +66,7 @@ namespace ExternalDeviceManager.Core.Com
             _serial.ReadTimeout = 200;
             _serial.WriteTimeout = writeTimeOut;
             _serial.RtsEnable = true;
+            _receivedBytesThreshold = receivedBytesThreshold;
             try
             {
                 _serial.ReceivedBytesThreshold = receivedBytesThreshold;

@@ -1,6 +1,6 @@
 using SignIn.Common.Enums;
 using SignIn.Framework;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using SignIn.Skin;
 using System;
 using System.ComponentModel;
@@ -8,7 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-namespace SignIn.Controls.UserRegion
+namespace SignIn.Components.UserRegion
 {
     /// <summary>
     /// 用户区的用户控件的基类
@@ -36,6 +36,15 @@ namespace SignIn.Controls.UserRegion
         public virtual UserControlType ControlType
         {
             get { return UserControlType.Common; }
+        }
+
+        /// <summary>
+        /// The name the sign-in screens override (UcSelectSignInSpot); it reports ControlType unless overridden.
+        /// </summary>
+        [Browsable(false)]
+        public virtual UserControlType UserControlType
+        {
+            get { return ControlType; }
         }
 
         /// <summary>
@@ -127,9 +136,10 @@ namespace SignIn.Controls.UserRegion
         /// <param name="question">提示内容</param>
         /// <param name="title">提示标题</param>
         /// <returns>用户选择的结果</returns>
-        public DialogResult ShowQuestion(string question, string title = "提示")
+        public DialogResult ShowQuestion(string question, string title = "提示",
+            MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1)
         {
-            return OwnerContainer.ShowQuestion(question, title);
+            return OwnerContainer.ShowQuestion(question, title, defaultButton);
         }
 
         /// <summary>
@@ -154,11 +164,37 @@ namespace SignIn.Controls.UserRegion
         /// 显示等待进度条
         /// </summary>
         /// <param name="waitingMessage">等待进度的提示</param>
-        public void ShowWaiting(string waitingMessage = "正在载入...")
+        public void ShowWaiting()
         {
             // The waiting indicator is shown and hidden by the host; pair each call with
             // HideWaiting.
-            OwnerContainer.ShowWaiting(waitingMessage);
+            OwnerContainer.ShowWaiting();
+        }
+
+        public bool HasWaitLayer()
+        {
+            return OwnerContainer.HasWaitLayer();
+        }
+
+        public void ShowProgress(int progress, string useState = "", bool showInWaitingLayer = true)
+        {
+            OwnerContainer.ShowProgress(progress, useState, showInWaitingLayer);
+        }
+
+        public void HideProgress()
+        {
+            OwnerContainer.HideProgress();
+        }
+
+        private ToolTip _defaultToolTip;
+
+        /// <summary>
+        /// 默认的 ToolTip 控件（首次使用时创建）
+        /// </summary>
+        [Browsable(false)]
+        public ToolTip DefaultToolTip
+        {
+            get { return _defaultToolTip ?? (_defaultToolTip = new ToolTip()); }
         }
 
         /// <summary>

@@ -11,8 +11,8 @@ namespace SignIn.Common.Enums
         public enum JoinStatus
         {
             Normal = 0, Confirm = Normal, Accepted = Normal, Allow = Normal, Enable = Normal, Available = Normal,
-            Joined = Normal, Success = Normal,
-            Wait = 1, 审核 = Wait,
+            Joined = Normal, Success = Normal, 审核 = Normal,
+            Wait = 1,
             Refuse = 2,
             Cancel = 3,
             Delete = 4,

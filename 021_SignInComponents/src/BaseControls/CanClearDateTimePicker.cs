@@ -24,7 +24,7 @@ namespace SignIn.Components.BaseControls
                 AutoSize = false,
                 Size = new Size(14, 14),
                 Cursor = Cursors.Hand,
-                Image = Properties.Resources.icon_close_gray_14x14,
+                Image = Components.Properties.Resources.icon_close_gray_14x14,
                 Margin = new Padding(0),
                 Visible = false,
                 Anchor =AnchorStyles.Right|AnchorStyles.Top

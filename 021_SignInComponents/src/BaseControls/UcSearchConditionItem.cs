@@ -17,6 +17,7 @@ using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
 using SignIn.Framework.Resource;
 using HYEnum = SignIn.Common.Enums.HYEnum;
+using FilterCompareTypeEx = SignIn.Framework.Constants.FilterCompareTypeEx;
 
 namespace SignIn.Components.BaseControls
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
-using SignIn.Common.Helper;
 
 using SignIn.Entity;
 using SignIn.Framework;
@@ -349,14 +348,14 @@ namespace SignIn.Components.SubUserRegion
         {
             // Every result is rooted at Status == Allow, and each selection is added below it as a
             // sub-condition.
-            var filter = FilterCondition.CreateFilterCondition("Status", HYEnum.JoinStatus.Allow.ToString(), FilterCompareType.Equals, FilterLogicType.And);
+            var filter = FilterCondition.CreateFilterCondition("Status", HYEnum.JoinStatus.Allow.ToString(), FilterCompareType.Equal, FilterLogicType.And);
             if (!rbSignInAll.Checked)
             {
-                filter.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("IsSignIn", rbSignInYes.Checked, FilterCompareType.Equals, FilterLogicType.AndAlso));
+                filter.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("IsSignIn", rbSignInYes.Checked, FilterCompareType.Equal, FilterLogicType.AndAlso));
             }
             if (!rbPayAll.Checked)
             {
-                filter.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("IsPaid", rbPayYes.Checked, FilterCompareType.Equals, FilterLogicType.AndAlso));
+                filter.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("IsPaid", rbPayYes.Checked, FilterCompareType.Equal, FilterLogicType.AndAlso));
             }
             if (!rbSignInTimeAll.Checked)
             {

@@ -8,7 +8,6 @@ namespace SignIn.Components.UserRegion
     using SignIn.Common.Enums;
     using SignIn.Common.Filters;
     using SignIn.Entity;
-    using SignIn.Framework.Base.Controls;
     using SignIn.Framework.Constants;
     using SignIn.Framework.Resource;
     using SignIn.Presenters;
@@ -37,6 +36,7 @@ namespace SignIn.Components.UserRegion
             InitializeComponent();
             _presenter = new SelectEventPresenter(this);
             _presenter.EventRefreshCompleted += _presenter_OnEventRefreshCompleted;
+            _presenter.EventSelected += (s, e) => OwnerContainer.Show(new EventHome.UcEventHome(e.SelectedEventId));
         }
 
         private void UcSelectEvent_Load(object sender, EventArgs e)
@@ -230,7 +230,7 @@ namespace SignIn.Components.UserRegion
             {
                 KeyName = "UserId",
                 Value = -1,
-                CompareType = FilterCompareType.Equal,
+                CompareType = FilterCompareType.NotEquals,
                 OrderBy = new OrderByCondition
                 {
                     OrderBy = OrderByType.Desc,

@@ -11,6 +11,7 @@ namespace SignIn.Entity.JoinModifyLogs
     /// <summary>
     /// 对参会人修改的日志记录
     /// </summary>
+    [Table("JoinModifiedLog")]
     public class JoinModifyLog : EntityObjectBase
     {
         public JoinModifyLog()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SignIn.Entity;
-using SignIn.ExternalScreen.Extensions;
 using SignIn.ExternalScreen.Services;
 using SignIn.Framework;
 using SignIn.Framework.Constants;

@@ -749,7 +749,7 @@ namespace SignIn.Framework.Extensions
             return EventImageVisitorFactory.GetEventImageVisitor(join.EventId).GetFullPath(EventImageType.JoinImage, join.CardImagePath);
         }
 
-        internal static string GetPhotoBaseCatalog(this CLEventUserJoin join)
+        public static string GetPhotoBaseCatalog(this CLEventUserJoin join)
         {
             // When the attendee has no valid EventId, the current event is used instead. That
             // event must then be set.

@@ -37,13 +37,13 @@ namespace SignIn.SelfService.Core.Business
             if (string.IsNullOrEmpty(authCode))
                 throw new InvalidAuthCodeException(authCode, "无效的授权码！");
 
-            AuthorizationInfo = SignInServiceApiHelper.Default.DoLogin(authCode, machineCode);
+            var authorizationInfo = SignInServiceApiHelper.Default.DoLogin(authCode, machineCode);
 
-            // The result is stored before this check, so after an expired-code exception
-            // AuthorizationInfo stays set and NeedLogin reports false until Clear runs. A null
-            // LimitEndTime means no end time is enforced.
-            if (AuthorizationInfo.LimitEndTime != null && AuthorizationInfo.LimitEndTime < DateTime.Now)
+            // An expired code is refused before it is stored, so the kiosk stays logged out (NeedLogin).
+            // A null LimitEndTime means no end time is enforced.
+            if (authorizationInfo.LimitEndTime != null && authorizationInfo.LimitEndTime < DateTime.Now)
                 throw new InvalidOperationException(SR.GetResource("授权码已过期！"));
+            AuthorizationInfo = authorizationInfo;
         }
 
         private void CheckAuthIsInvalided()

@@ -34,7 +34,7 @@ namespace SignIn.SelfService.Core.Business
             _monitorOwnerProcessTimer.Tick += monitorOwnerProcessTimer_Tick;
             _monitorOwnerProcessTimer.Interval = 1000;
             _startCommunicationWorker = new BackgroundWorker();
-            _startCommunicationWorker.DoWork += StartIpcClient;
+            _startCommunicationWorker.DoWork += StartClient;
         }
 
         public void Start()
@@ -62,7 +62,7 @@ namespace SignIn.SelfService.Core.Business
 
         private const int DefaultChannelPort = 3101;
         private const string ArgSplitPortChar = "|";
-        private int _channelPort;
+        private int _channelPort = DefaultChannelPort;
 
         public static string OwnerProcessName
         {
@@ -80,7 +80,7 @@ namespace SignIn.SelfService.Core.Business
             }
         }
 
-        private void monitorOwnerProcessTimer_Tick(object sender, EventArgs e)
+        private void monitorOwnerProcessTimer_Tick(object sender, System.EventArgs e)
         {
             var find = false;
             foreach (var p in Process.GetProcesses().OrderBy(t => t.ProcessName.ToLower()))
@@ -96,7 +96,7 @@ namespace SignIn.SelfService.Core.Business
             }
             if (!find && OwnerProcessExited != null)
             {
-                OwnerProcessExited(this, new EventArgs());
+                OwnerProcessExited(this, new System.EventArgs());
             }
         }
 

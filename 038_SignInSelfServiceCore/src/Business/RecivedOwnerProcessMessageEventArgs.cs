@@ -5,7 +5,7 @@ namespace SignIn.SelfService.Core.Business
     /// <summary>
     /// Event data holding only the text received from the owner process.
     /// </summary>
-    public class RecivedOwnerProcessMessageEventArgs : EventArgs
+    public class RecivedOwnerProcessMessageEventArgs : System.EventArgs
     {
         public RecivedOwnerProcessMessageEventArgs(string msg)
         {

@@ -14,6 +14,7 @@ using System.Linq;
 using System.IO;
 using SignIn.Framework;
 using SignIn.SelfService.Core.Templates.DefaultTemplates;
+using Parts = SignIn.SelfService.Core.Templates.DefaultTemplates.Parts;
 using System.Web;
 
 namespace SignIn.SelfService.Core.Business {
@@ -94,7 +95,7 @@ namespace SignIn.SelfService.Core.Business {
         
         private IList<FieldElementItem> GetPrintConfirmFields() {
             var result = new List<FieldElementItem>();
-            var fields = _currentEvent.GetCurrentFields(includeCloumn:true).Select(
+            var fields = _currentEvent.GetCurrentFields(showCateFields: true).Select(
                f =>
                {
                    return new FieldElementItem()
@@ -111,7 +112,7 @@ namespace SignIn.SelfService.Core.Business {
         }
 
         private IList<FieldElementItem> GetSignInSuccessFields() {
-            var fields = _currentEvent.GetCurrentFields(includeCloumn:true).Select(
+            var fields = _currentEvent.GetCurrentFields(showCateFields: true).Select(
                f =>
                {
                    return new FieldElementItem()

@@ -26,7 +26,7 @@ namespace SignIn.SelfService.Core.Business
         /// </summary>
         static TemplateFilePathManager()
         {
-            LocalSystemTemplateBasePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "htmls\\html\\template");
+            LocalSystemTemplateBasePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "htmls", "html", "template");
             LocalSystemTemplatePartPath = Path.Combine(LocalSystemTemplateBasePath, "part");
             LocalAvatarBasePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "avatar");
             RuntimeTemplateBasePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SssConfigs");
@@ -293,7 +293,7 @@ namespace SignIn.SelfService.Core.Business
         /// </summary>
         private static string GetFullUrl(string relativeUrl)
         {
-            var current = relativeUrl.Replace("/www/", "").Replace("/", "\\");
+            var current = relativeUrl.Replace("/www/", "").Replace('/', Path.DirectorySeparatorChar);
 
             return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, current);
         }

@@ -14,6 +14,7 @@ using SignIn.SelfService.Core.Templates;
 using SignIn.SelfService.Core.Templates.DefaultTemplates;
 using SignIn.SelfService.Core.Templates.DefaultTemplates.Parts;
 using SignIn.SelfService.Core.Templates.HtmlElements;
+using SignIn.Framework.OAuth;
 
 namespace SignIn.SelfService.Core.Business
 {
@@ -157,13 +158,13 @@ namespace SignIn.SelfService.Core.Business
 
             var basePath = _filePathManager.GetRuntimeTemplateDirPath();
             TemplateLocalFilesHelper.ReleaseTemplateFiles(templateInfo, basePath, isEdit);
-            OnTemplateChanged(new EventArgs());
+            OnTemplateChanged(new System.EventArgs());
         }
 
 
         public event EventHandler TemplateChanged;
 
-        protected virtual void OnTemplateChanged(EventArgs args)
+        protected virtual void OnTemplateChanged(System.EventArgs args)
         {
             if (TemplateChanged != null)
             {

@@ -1,6 +1,5 @@
 using SignIn.Framework.Resource;
 using SignIn.Entity;
-using SignIn.Common.Helper;
 
 namespace SignIn.SelfService.Core.Business
 {

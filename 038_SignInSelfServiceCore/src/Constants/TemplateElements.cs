@@ -18,6 +18,13 @@ namespace SignIn.SelfService.Core.Constants
         public const string ScreenView = "ScreenView";
 
         /// <summary>
+        /// HTML标签名（HtmlGeneratorFactory 的键）
+        /// </summary>
+        public const string TagTemplate = "template";
+        public const string TagImg = "img";
+        public const string TagContentInfo = "contentinfo";
+
+        /// <summary>
         /// 图片
         /// </summary>
         public const string PartImage = "GadgetImage";

@@ -1,6 +1,6 @@
 using SignIn.Common.Extensions;
 using SignIn.Framework;
-using SignIn.SelfService.Core.Framework.EventArgs;
+using SignIn.SelfService.Core.EventArgs;
 using SignIn.SelfService.Core.ViewInterfaces;
 using System;
 

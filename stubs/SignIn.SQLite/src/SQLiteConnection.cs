@@ -51,8 +51,12 @@ namespace SignIn.SQLite
 
         public new int Insert(object obj, string extra)
         {
-            // sqlite-net only recognises "OR REPLACE" without surrounding blanks.
-            var count = base.Insert(obj, (extra ?? "").Trim());
+            // sqlite-net only recognises "OR REPLACE" without surrounding blanks. It then writes the
+            // auto-increment key too: a new row (key 0) is inserted plainly, to get an id of its own.
+            extra = (extra ?? "").Trim();
+            var pk = obj == null ? null : GetMapping(obj.GetType()).PK;
+            if (pk != null && pk.IsAutoInc && Convert.ToInt64(pk.GetValue(obj)) <= 0) extra = "";
+            var count = base.Insert(obj, extra);
             WriteExtraFields(obj);
             return count;
         }

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ExpApp.Classes;
-using ExpApp.Classes.Rollcall1;
-using ExpApp.Components;
 using ExpApp.Properties;
 using SignIn.Components.BaseControls;
 

@@ -448,7 +448,7 @@ namespace ExpApp.V2.Editors
                     //检查是否有全路径
                     if (!File.Exists(imagePath))
                     {
-                        imagePath = AppDomain.CurrentDomain.BaseDirectory + "\\" + this.StyleManager.ConfigPath + "\\" + imagePath;
+                        imagePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, this.StyleManager.ConfigPath, imagePath);
                     }
                     if (File.Exists(imagePath))
                     {
@@ -771,17 +771,17 @@ namespace ExpApp.V2.Editors
             if (odlg.ShowDialog() == DialogResult.OK)
             {
                 var fileName = Guid.NewGuid() + ".jpg";
-                var styleFolderPath = System.Windows.Forms.Application.StartupPath + "\\" + this.StyleManager.ConfigPath;
+                var styleFolderPath = Path.Combine(System.Windows.Forms.Application.StartupPath, this.StyleManager.ConfigPath);
                // A file from outside the program folder is copied into the config folder under a
                // new GUID name, overwriting any file already there. A file inside the config
                // folder is referenced by its relative name. Only the first selected file is used.
                if (!odlg.FileName.StartsWith(System.Windows.Forms.Application.StartupPath))//将用户选择的图片拷贝到配置文件夹下
                 {
-                    System.IO.File.Copy(odlg.FileName, styleFolderPath + "\\" + fileName, true);
+                    System.IO.File.Copy(odlg.FileName, Path.Combine(styleFolderPath, fileName), true);
                 }
                 else//用户选择配置文件夹内图片，获取文件名即可
                 {
-                    fileName = odlg.FileName.Replace(styleFolderPath + "\\", "");
+                    fileName = odlg.FileName.Replace(styleFolderPath + Path.DirectorySeparatorChar, "");
                 }
 
                 Image bgImage;

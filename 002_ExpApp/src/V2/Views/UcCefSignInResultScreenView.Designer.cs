@@ -6,8 +6,7 @@ using ExpApp.GraphElement;
 using SignIn.Cef;
 using SignIn.Common.Extensions;
 using SignIn.Framework;
-using SignIn.Framework.Helper.IniHelper;
-using IniHelper = ExpApp.V2.Editors.IniHelper;
+using IniHelper = ExpApp.IniHelper;
 
 
 namespace ExpApp.V2.Views {

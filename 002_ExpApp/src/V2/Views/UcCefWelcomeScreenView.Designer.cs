@@ -5,8 +5,7 @@ using ExpApp.Classes;
 using ExpApp.GraphElement;
 using SignIn.Cef;
 using SignIn.Framework;
-using SignIn.Framework.Helper.IniHelper;
-using IniHelper = ExpApp.V2.Editors.IniHelper;
+using IniHelper = ExpApp.IniHelper;
 
 namespace ExpApp.V2.Views {
     public class UcCefWelcomeScreenView : UcWinWelcomeScreenView {

@@ -1,11 +1,8 @@
 using System.ComponentModel;
 using System.Media;
 using System.Windows.Forms;
-using ExpApp.Views;
-using SignIn.Framework.DataUtil;
 using SignIn.Framework.Helper;
 using SignIn.Framework.Helper.LanService;
-using SignIn.Framework.Views;
 using Timer = System.Windows.Forms.Timer;
 
 namespace ExpApp.V2.Views

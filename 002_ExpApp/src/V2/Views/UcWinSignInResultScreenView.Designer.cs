@@ -7,9 +7,8 @@ using ExpApp.GraphElement;
 using ExpApp.V2.Editors;
 using SignIn.Common.Extensions;
 using SignIn.Framework;
-using SignIn.Framework.Helper.IniHelper;
 using SignIn.Framework.Helper.LanService;
-using IniHelper = ExpApp.V2.Editors.IniHelper;
+using IniHelper = ExpApp.IniHelper;
 
 namespace ExpApp.V2.Views {
     public class UcWinSignInResultScreenView : UcWinScreenView {

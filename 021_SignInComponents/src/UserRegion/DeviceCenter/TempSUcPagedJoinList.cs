@@ -4,10 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using SignIn.Components.BaseControls;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using SignIn.Common.Filters;
 using SignIn.Entity;
-using SignIn.Presenters.Constants;
 using SignIn.Common.Enums;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
@@ -156,6 +155,16 @@ namespace SignIn.Components.UserRegion.DeviceCenter
         }
 
         public virtual void ShowIdCardNoErrorJoins(IList<CLEventUserJoin> errJoins)
+        {
+
+        }
+
+        public virtual void ShowVerifyFaceResult(List<FaceUploadTask> tasks)
+        {
+
+        }
+
+        public virtual void StartMatchJoinsCard(IList<CLEventUserJoin> joins)
         {
 
         }

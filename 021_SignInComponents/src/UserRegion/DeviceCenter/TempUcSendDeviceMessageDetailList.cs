@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SignIn.Framework.Logger;
-using SignIn.Presenters.DeviceCenter;
 using SignIn.ViewInterfaces;
-using SignIn.Components.BaseControls.Forms.Common;
-using SignIn.Components.UserRegion.Common;
 using SignIn.FaceIdentify;
 using SignIn.Framework.Exceptions;
-using SignIn.Framework.WinControls;
 using SignIn.Common;
 using SignIn.Components.BaseControls;
 using SignIn.Entity;
 using System.ServiceModel;
-using SignIn.Communication.WcfProxy;
 
 namespace SignIn.Components.UserRegion.DeviceCenter
 {

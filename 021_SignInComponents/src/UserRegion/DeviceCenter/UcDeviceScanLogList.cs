@@ -12,6 +12,7 @@ using static SignIn.Framework.Builtin;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
+using SignIn.Framework.OAuth;
 using SignIn.Framework.Resource;
 using SignIn.Presenters;
 using System.ComponentModel;
@@ -20,6 +21,7 @@ using SignIn.Common;
 using SignIn.Framework.Constants;
 using SignIn.Components.Properties;
 using SignIn.ViewInterfaces;
+using SignIn.Components.V6.SignInRegion;
 
 namespace SignIn.Components.UserRegion.DeviceCenter
 {

@@ -9,7 +9,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion
         {
             InitializeComponent();
         }
-        public BaseControls.UcBase OwnerUserControl { get; set; }
+        public UcBase OwnerUserControl { get; set; }
 
         private void btnAddJoin_Click(object sender, EventArgs e)
         {
@@ -21,7 +21,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion
 
         private void btnBatchAdd_Click(object sender, EventArgs e)
         {
-            V6.Import.UcEventJoinImporter ucModel = new V6.Import.UcEventJoinImporter();
+            ImportJoinRegion.v1.UcEventJoinImporter ucModel = new ImportJoinRegion.v1.UcEventJoinImporter();
             // Passed on unchanged; stays null unless the caller set OwnerUserControl.
             ucModel.FromControl = OwnerUserControl;
             OwnerContainer.Show(ucModel);

@@ -1,4 +1,5 @@
 using SignIn.Common;
+using SignIn.Components.BaseControls;
 using SignIn.Entity;
 using SignIn.Framework.Helper;
 using SignIn.Framework.Resource;

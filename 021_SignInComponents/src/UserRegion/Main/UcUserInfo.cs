@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using SignIn.Framework;
 using SignIn.Framework.Resource;
+using SignIn.Components.BaseControls;
 
 namespace SignIn.Components.UserRegion.Main
 {

@@ -8,9 +8,11 @@ using SignIn.Entity;
 using SignIn.Common.Filters;
 using SignIn.Framework;
 using SignIn.Components.BaseControls;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using SignIn.Common;
 using SignIn.Framework.Helper;
+using SignIn.Framework.OAuth;
+using SignIn.Components.V6.SignInRegion;
 namespace SignIn.Components.UserRegion.SignInRegion
 {
 	public class UcScanLogList : TempUcScanLogList
@@ -115,7 +117,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             // when the cache completes.
             BuildSearchRegion();//数据加载完成后创建搜索区域
             //加载当前的会议的参会者信息，签到点能知道是在哪个签到点进行签到
-            _presenter.DoCacheAllJoins();//缓存参会者信息
+            _presenter.DoCacheAllJoins(_eventSpots);//缓存参会者信息
         }
 
         /// <summary>

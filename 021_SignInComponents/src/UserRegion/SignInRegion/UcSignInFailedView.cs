@@ -6,7 +6,7 @@ using SignIn.Components.BaseControls;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using System.Drawing.Printing;
 using Communication;
 using SignIn.Common.Enums;

@@ -1,6 +1,7 @@
 using SignIn.Common.Enums;
 using SignIn.Common.Extensions;
 using SignIn.Components.BaseControls;
+using SignIn.Common;
 using SignIn.Components.Properties;
 using SignIn.Entity;
 using SignIn.Framework;
@@ -8,9 +9,9 @@ using SignIn.Framework.Constants;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
-using SignIn.Framework.Language;
 using SignIn.Presenters;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
+using SignIn.Components.V6.SignInRegion;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -395,7 +396,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             ApplicationFramework.RegisteHandler(this,
                 "CancelEventJoinSignInStatus",
                 OnCancelSignInSuccessed);
-            _presenter.CancelSignIn(_signInResult.EventId, _signInResult.SpotId, _join.JoinId);
+            _presenter.CancelSignIn();
         }
 
         private void OnCancelSignInSuccessed(object sender, EventArgs e)
@@ -483,7 +484,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
                 File.Copy(selectFile, Path.Combine(copyDirectory, fileName), true);
                 //显示
                 this.CurrentEntity.EventUserJoinImage = fileName;
-                this.CurrentEntity.NeedUpLoad = true;
+                this.CurrentEntity.NeedUpload = true;
                 DisplayPhoto(Image.FromFile(Path.Combine(copyDirectory, fileName)));
                 _presenter.Save();
             }
@@ -524,7 +525,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             }
             // The code is trimmed and uppercased, e.g. " ab12 " becomes "AB12".
             this.CurrentEntity.TrackingCode = tbInput.Text.Trim().ToUpper();
-            this.CurrentEntity.NeedUpLoad = true;
+            this.CurrentEntity.NeedUpload = true;
             _presenter.Save();
         }
         #endregion
@@ -554,7 +555,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
                 //获取输入控件里面的值并赋值
                 join.SetEventJoinFieldValue(edit.Value, edit.Key.GetValue());
             }
-            join.NeedUpLoad = true;
+            join.NeedUpload = true;
             _presenter.Save();
         }
     }

@@ -1,4 +1,7 @@
 using System;
+using SignIn.Common;
+using SignIn.Components.BaseControls;
+using SignIn.Components.V6.SignInRegion;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -6,7 +9,6 @@ using System.Linq;
 using System.Windows.Forms;
 using SignIn.Common.Enums;
 using SignIn.Common.Extensions;
-using SignIn.Components.DataRegion.QueryRegion;
 using SignIn.Framework;
 using SignIn.Framework.Constants;
 using SignIn.Framework.EventArgs;
@@ -367,7 +369,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             // The success handler is registered before the cancel request is sent, so it is
             // already in place when CancelEventJoinSignInStatus is raised.
             ApplicationFramework.RegisteHandler(this, "CancelEventJoinSignInStatus", this.OnCancelSignInSuccessed);
-            _presenter.CancelSignIn(this._signInResult.EventId, this._signInResult.SpotId, this._join.JoinId);
+            _presenter.CancelSignIn();
         }
 
         private void OnCancelSignInSuccessed(object sender, EventArgs e)
@@ -439,7 +441,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
                 var saveFileName = System.Guid.NewGuid().ToString("N").ToUpper() + System.IO.Path.GetExtension(fileName);
                 System.IO.File.Copy(fileName, System.IO.Path.Combine(path, saveFileName), true);
                 this.CurrentEntity.EventUserJoinImage = saveFileName;
-                this.CurrentEntity.NeedUpLoad = true;
+                this.CurrentEntity.NeedUpload = true;
                 this.DisplayPhoto(Image.FromFile(System.IO.Path.Combine(path, saveFileName)));
                 _presenter.Save();
             }
@@ -471,7 +473,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             // Blank or whitespace-only input is rejected above. The stored code is trimmed and
             // uppercased, so " ab12 " becomes "AB12".
             this.CurrentEntity.TrackingCode = this.tbInput.Text.Trim().ToUpper();
-            this.CurrentEntity.NeedUpLoad = true;
+            this.CurrentEntity.NeedUpload = true;
             _presenter.Save();
         }
 
@@ -493,7 +495,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             {
                 entity.SetEventJoinFieldValue(kv.Value, kv.Key.GetValue());
             }
-            entity.NeedUpLoad = true;
+            entity.NeedUpload = true;
             _presenter.Save();
         }
     }

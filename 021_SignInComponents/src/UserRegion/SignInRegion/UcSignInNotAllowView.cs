@@ -11,17 +11,13 @@ using Communication;
 using SignIn.Common;
 using SignIn.Common.Enums;
 using SignIn.Components.BaseControls;
-using SignIn.Components.LogRegion;
 using SignIn.Components.Properties;
 using SignIn.Entity;
 using SignIn.Framework;
 using static SignIn.Framework.Builtin;
-using SignIn.Framework.Common;
 using SignIn.Framework.Constants;
 using SignIn.Framework.Extensions;
-using SignIn.Framework.Hardware;
 using SignIn.Framework.Resource;
-using SignIn.Framework.ViewMessage;
 using SignIn.Presenters;
 using SignIn.ViewInterfaces;
 

@@ -1,4 +1,6 @@
 using System;
+using SignIn.Common;
+using SignIn.Components.BaseControls;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -8,21 +10,19 @@ using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.EventArgs;
 using SignIn.Presenters;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 using System.Drawing;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Constants;
 using System.IO;
 using Communication;
-using Communication.Constants;
 using SignIn.Components.Predistribution;
 using Newtonsoft.Json;
 using SignIn.Common.Enums;
 using SignIn.Common.Extensions;
 using SignIn.Framework.Helper;
+using SignIn.Components.V6.SignInRegion;
 using System.Drawing.Printing;
-using SignIn.Framework.Database;
-using SignIn.Framework.Helper.LocalPrinter;
 
 namespace SignIn.Components.UserRegion.SignInRegion
 {
@@ -616,7 +616,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
                     tbInput.Text = cardInfo.Code;
                     if (_signInView.CurrentSpot.SignInSuccessedNeedDisplayPhoto() && picPhoto.Visible && picPhoto.BackgroundImage == null)
                     {
-                        this._lastIdCardPhoto = EventExt.LoadImageFromFileByReadOnly(_lastIdCardInfo.LocalPic);
+                        this._lastIdCardPhoto = ImageHelper.LoadImageFromFileByReadOnly(_lastIdCardInfo.LocalPic);
                         DisplayPhoto(this._lastIdCardPhoto);
                     }
                 }
@@ -630,7 +630,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             if (this.ShowQuestion("确定要取消此参会者的签到状态吗？", "提示") == DialogResult.Yes)
             {
                 ApplicationFramework.RegisteHandler(this, "CancelEventJoinSignInStatus", new EventHandler(OnCancelSignInSuccessed));
-                ((AddOrUpdateEventJoinPresenter)this._presenter).CancelSignIn(this._result.EventId, this._result.SpotId, this.CurrentEntity.JoinId);
+                this._presenter.CancelSignIn();
             }
         }
         /// <summary>
@@ -760,8 +760,8 @@ namespace SignIn.Components.UserRegion.SignInRegion
                 var saveFileName = Guid.NewGuid().ToString("N").ToUpper() + Path.GetExtension(source);
                 File.Copy(source, Path.Combine(baseDir, saveFileName), true);
                 this.CurrentEntity.EventUserJoinImage = saveFileName;
-                this.CurrentEntity.NeedUpLoad = true;
-                var currentPhoto = EventExt.LoadImageFromFileByReadOnly(Path.Combine(baseDir, saveFileName));
+                this.CurrentEntity.NeedUpload = true;
+                var currentPhoto = ImageHelper.LoadImageFromFileByReadOnly(Path.Combine(baseDir, saveFileName));
                 DisplayPhoto(currentPhoto);
                 this._presenter.Save();
             }
@@ -847,7 +847,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             var entity = CurrentEntity;
             // The count goes up once per job, not per page, and the record is marked for upload.
             entity.PrintCount += 1;
-            entity.NeedUpLoad = true;
+            entity.NeedUpload = true;
             _presenter.Save();
         }
 
@@ -1011,7 +1011,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             }
             // The tracking code is always stored trimmed and upper-cased.
             CurrentEntity.TrackingCode = tbInput.Text.Trim().ToUpper();
-            this.CurrentEntity.NeedUpLoad = true;
+            this.CurrentEntity.NeedUpload = true;
             if (_signInView.CurrentSpot.SignInSuccessedNeedDisplayPhoto() && _lastIdCardInfo != null && this._lastIdCardPhoto != null)
             {
                 string baseDir = this.CurrentEntity.GetPhotoBaseCatalog();
@@ -1058,7 +1058,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             {
                 user.SetEventJoinFieldValue(item.Value, item.Key.GetValue());
             }
-            user.NeedUpLoad = true;
+            user.NeedUpload = true;
             this._presenter.Save();
         }
 
@@ -1069,7 +1069,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
         {
             if (picPhoto.BackgroundImage != null)
             {
-                var view = new FrmViewBigPhoto(picPhoto.BackgroundImage);
+                var view = new FrmViewImage(picPhoto.BackgroundImage);
                 FrmProgress.ShowAnyForm(this.ParentForm, view, DialogResult.None);
             }
         }

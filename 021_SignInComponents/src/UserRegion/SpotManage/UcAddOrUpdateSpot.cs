@@ -10,7 +10,7 @@ using SignIn.Framework;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
 using SignIn.Presenters;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 
 namespace SignIn.Components.UserRegion.SpotManage
 {

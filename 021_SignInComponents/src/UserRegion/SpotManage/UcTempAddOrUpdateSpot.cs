@@ -3,7 +3,7 @@ using SignIn.Components.BaseControls;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
-using SignIn.Presenters.ViewInterfaces;
+using SignIn.ViewInterfaces;
 
 
 namespace SignIn.Components.UserRegion.SpotManage {

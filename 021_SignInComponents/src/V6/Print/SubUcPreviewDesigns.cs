@@ -7,7 +7,6 @@ using SignIn.Common.Filters;
 using SignIn.Components.ChestCardDesigner;
 using SignIn.Entity.ChestCardDesign;
 using SignIn.Framework;
-using SignIn.Framework.Adapter;
 using SignIn.Framework.EventArgs;
 using SignIn.Framework.Resource;
 using SignIn.Presenters;

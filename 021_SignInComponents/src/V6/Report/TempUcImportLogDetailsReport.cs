@@ -1,7 +1,6 @@
 using SignIn.Entity;
 using SignIn.Entity.Import;
 using SignIn.Presenters;
-using SignIn.Presenters.Report;
 using SignIn.ViewInterfaces;
 using System.Windows.Forms;
 

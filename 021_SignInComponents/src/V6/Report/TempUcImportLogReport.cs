@@ -5,7 +5,6 @@ using SignIn.Entity.Import;
 using SignIn.Presenters;
 using SignIn.Skin;
 using SignIn.ViewInterfaces;
-using SignIn.ViewInterfaces.Arguments;
 
 namespace SignIn.Components.V6.Report
 {

@@ -11,6 +11,7 @@ using SignIn.Components.UserRegion;
 using SignIn.Framework;
 using static SignIn.Framework.Builtin;
 using SignIn.Framework.Helper;
+using SignIn.Framework.OAuth;
 using SignIn.Framework.Resource;
 using Application = SignIn.Framework.Builtin.Application;
 

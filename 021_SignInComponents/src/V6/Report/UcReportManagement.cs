@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using SignIn.Components.UserRegion;
-using SignIn.Components.EntityControl;
 using SignIn.Common.Enums;
 using SignIn.Framework;
 using Lang = SignIn.Framework.Resource.SR;

@@ -1,5 +1,5 @@
 using SignIn.Common.Enums;
-using SignIn.Common.Enums.HYEnum;
+using static SignIn.Common.Enums.HYEnum;
 using SignIn.Common.Extensions;
 using SignIn.Common.Filters;
 using SignIn.Components.BaseControls;
@@ -7,7 +7,6 @@ using SignIn.Components.UserRegion;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Presenters;
-using SignIn.Presenters.JoinFieldFormat;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -19,6 +18,7 @@ using SignIn.Framework.Constants;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
+using SignIn.Framework.OAuth;
 using SignIn.Framework.Resource;
 
 namespace SignIn.Components.V6.Report

@@ -5,10 +5,7 @@ using SignIn.Framework.Resource;
 using SignIn.Common;
 using SignIn.Common.Enums;
 using SignIn.Components.BaseControls;
-using SignIn.Components.Common;
-using SignIn.Components.Utils;
 using SignIn.Components.UserRegion.SignInRegion;
-using SignIn.Presenters.UserRegion.SignInRegion;
 
 namespace SignIn.Components.V6.SignInRegion
 {

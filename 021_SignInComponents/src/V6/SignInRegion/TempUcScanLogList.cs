@@ -2,12 +2,10 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SignIn.Entity;
 using SignIn.Framework.Helper;
-using SignIn.Framework.Interface.DataTransfer.Request;
 using SignIn.ViewInterfaces;
 using SignIn.Presenters;
 
 using SignIn.Components;
-using SignIn.Common.Helpers;
 using SignIn.Components.BaseControls;
 using System.ComponentModel;
 

@@ -8,7 +8,6 @@ using SignIn.Components.Properties;
 using SignIn.Components.UserRegion;
 using SignIn.Components.UserRegion.SignInRegion;
 using SignIn.Components.UserRegion.SpotGroup;
-using SignIn.Components.V6.BaseControls;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Presenters;
@@ -17,7 +16,7 @@ using SignIn.Common.Filters;
 using SignIn.Common.Enums;
 using System.Collections.Generic;
 using SignIn.Common;
-using SignIn.Common.Enums.HYEnum;
+using static SignIn.Common.Enums.HYEnum;
 using static SignIn.Framework.Builtin;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.Resource;
@@ -26,7 +25,7 @@ using SignIn.Framework.EventArgs;
 using System.Linq;
 using SignIn.Framework.Constants;
 using SignIn.Framework.Helper;
-using SignIn.Framework.Views;
+using SignIn.Framework.OAuth;
 
 namespace SignIn.Components.V6.SignInRegion
 {

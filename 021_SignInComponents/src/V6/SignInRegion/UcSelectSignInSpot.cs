@@ -4,11 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Components.Resources;
 using SignIn.Framework.Resource;
 using SignIn.Common;
 using SignIn.Common.Enums;
-using SignIn.Components.Common;
 using SignIn.Components.BaseControls;
 using SignIn.Components.UserRegion;
 

@@ -1,9 +1,7 @@
 using SignIn.Common.Enums;
-using SignIn.Common.Helper;
 using SignIn.Components.UserRegion;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.Enums;
 using SignIn.Framework.Extensions;
 using SignIn.Presenters;
 using SignIn.ViewInterfaces;

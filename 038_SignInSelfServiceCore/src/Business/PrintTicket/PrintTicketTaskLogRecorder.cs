@@ -1,5 +1,4 @@
 using static SignIn.Framework.Builtin;
-using SignIn.Framework.Builtin.PrintTicket;
 
 namespace SignIn.SelfService.Core.Business.PrintTicket
 {

@@ -6,9 +6,7 @@ using SignIn.SelfService.Core.Templates.DefaultTemplates.Parts;
 using SignIn.Common;
 using SignIn.Entity.SelfServiceMachine;
 using SignIn.Framework.Exceptions;
-using SignIn.Framework.DataResolvers;
 using SignIn.Framework.Resource;
-using SignIn.Framework.Attributes;
 
 namespace SignIn.SelfService.Core.Templates.DefaultTemplates
 {

@@ -45,18 +45,18 @@ namespace SignIn.SelfService.Core.Templates.HtmlElements
                                 {
                                     return new CustomeFieldElement(part);
                                 }
-                            case HtmlElementTypes.GadgetImage:
+                            case HtmlElementTypes.PartImage:
                                 {
                                     return new ImageElement(part);
                                 }
-                            case HtmlElementTypes.GadgetDivImage:
+                            case HtmlElementTypes.PartDivImage:
                                 {
                                     return new DivImageElement(part);
                                 }
                             // Both modal types share one element class; each is rendered through
                             // its own template file.
                             case HtmlElementTypes.ModalPrintConfirm:
-                            case HtmlElementTypes.ModalSignInSuccess:
+                            case HtmlElementTypes.ModalSignInScucess:
                                 {
                                     return new ContentInfoElement(part);
                                 }
@@ -201,7 +201,7 @@ namespace SignIn.SelfService.Core.Templates.HtmlElements
         {
             // Only image-type parts are accepted; the factory guarantees this, but direct
             // construction with another type throws.
-            if (item.ItemType != SignIn.SelfService.Core.Constants.HtmlElementTypes.GadgetImage)
+            if (item.ItemType != SignIn.SelfService.Core.Constants.HtmlElementTypes.PartImage)
             {
                 throw new InvalidOperationException(string.Format(SR.GetResource("不支持生成[{0}]类型的元素！"), item.ItemType));
             }

@@ -9,7 +9,6 @@ using SignIn.Entity.Import;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper;
 using SignIn.Framework.Resource;
-using SignIn.Presenters.EventRegion;
 
 namespace SignIn.Components.UserRegion.ImportJoinRegion.v1
 {

@@ -3,7 +3,6 @@ using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Resource;
-using SignIn.Presenters.WarpService;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

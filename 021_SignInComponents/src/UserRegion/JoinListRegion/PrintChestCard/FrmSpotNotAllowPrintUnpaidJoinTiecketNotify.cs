@@ -1,6 +1,5 @@
 using SignIn.Components.BaseControls;
 using SignIn.Framework.Resource;
-using SignIn.Framework.View;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

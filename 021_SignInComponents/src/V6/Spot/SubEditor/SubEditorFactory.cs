@@ -58,19 +58,19 @@ namespace SignIn.Components.V6.Spot.SubEditor
         /// Every array starts with BaseInfo, Display and SearchFields; each call returns a new
         /// array, so callers may change it freely.
         /// </summary>
-        public static SpotSubEditorType[] GetSpotNeedSubEditorTypes(Common.Enums.QuabeLix.ScanSpotType spotType)
+        public static SpotSubEditorType[] GetSpotNeedSubEditorTypes(Common.Enums.HYEnum.ScanSpotType spotType)
         {
             switch (spotType)
             {
-                case Common.Enums.QuabeLix.ScanSpotType.SignIn:// 签到
+                case Common.Enums.HYEnum.ScanSpotType.SignIn:// 签到
                     // Only check-in points get the Action and Tips panels.
                     return new SpotSubEditorType[] { SpotSubEditorType.BaseInfo, SpotSubEditorType.Display, SpotSubEditorType.Action, SpotSubEditorType.SearchFields, SpotSubEditorType.SpotJoins, SpotSubEditorType.Tips };
-                case Common.Enums.QuabeLix.ScanSpotType.Answer:// 答题
+                case Common.Enums.HYEnum.ScanSpotType.Answer:// 答题
                 // Quiz and voting points share one set: joined points, but no actions or tips.
-                case Common.Enums.QuabeLix.ScanSpotType.Vote://投票
+                case Common.Enums.HYEnum.ScanSpotType.Vote://投票
                     return new SpotSubEditorType[] { SpotSubEditorType.BaseInfo, SpotSubEditorType.Display, SpotSubEditorType.SearchFields, SpotSubEditorType.SpotJoins };
                 // Linked registration points get RelationRegSpot instead of joined points.
-                case Common.Enums.QuabeLix.ScanSpotType.ExternalRegSign:// 关联报名
+                case Common.Enums.HYEnum.ScanSpotType.ExternalRegSign:// 关联报名
                     return new SpotSubEditorType[] { SpotSubEditorType.BaseInfo, SpotSubEditorType.Display, SpotSubEditorType.SearchFields, SpotSubEditorType.RelationRegSpot };
                 // Any other type, including values added to the enum later, gets only the three
                 // common panels.

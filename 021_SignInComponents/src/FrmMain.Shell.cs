@@ -1,0 +1,577 @@
+using SignIn.Common.Enums;
+using SignIn.Core.Interface;
+using SignIn.Framework.ServiceVisitors;
+using SignIn.Components.BaseControls;
+using SignIn.Entity;
+using SignIn.Framework;
+using SignIn.Framework.EventArgs;
+using SignIn.Framework.Exceptions;
+using SignIn.Framework.Network;
+using SignIn.Framework.OAuth;
+using SignIn.Framework.Resource;
+using SignIn.Presenters;
+using SignIn.Presenters.Monitors;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace SignIn.Components
+{
+    /// <summary>
+    /// 主界面外壳：在 panelContainer 中承载各界面，切换网络模式，显示当前用户与状态栏
+    /// </summary>
+    public sealed partial class FrmMain
+    {
+        /// <summary>
+        /// 当前的主界面（载入后）
+        /// </summary>
+        public static FrmMain Instance { get; private set; }
+
+        private ContainerPresenter _presenter;
+        private UserBadStatusMonitor _userBadStatusMonitor;
+        private Point? _dragStart;
+
+        #region IContainerView / ISingleEntityOperationView
+
+        public AppConfig CurrentEntity { get; set; }
+
+        [Obsolete("界面已停用")]
+        public string Version { get; set; }
+
+        public string UserName
+        {
+            get { return lblUserName.Text; }
+            set { lblUserName.Text = value; }
+        }
+
+        /// <summary>
+        /// 在主区域显示一个界面（同类界面已显示时先移除旧的）
+        /// </summary>
+        public void Show(UserControl uc)
+        {
+            if (uc == null) return;
+            if (InvokeRequired)
+            {
+                Invoke(new Action(() => Show(uc)));
+                return;
+            }
+            panelContainer.SuspendLayout();
+            foreach (var old in panelContainer.Controls.OfType<UserControl>().Where(c => c != uc).ToList())
+            {
+                panelContainer.Controls.Remove(old);
+                old.Dispose();
+            }
+            uc.Dock = DockStyle.Fill;
+            if (!panelContainer.Controls.Contains(uc)) panelContainer.Controls.Add(uc);
+            uc.BringToFront();
+            panelContainer.ResumeLayout();
+        }
+
+        public int Count { get { return panelContainer.Controls.Count; } }
+
+        public void Remove(UserControl uc)
+        {
+            panelContainer.Controls.Remove(uc);
+        }
+
+        public void Clear()
+        {
+            panelContainer.Controls.Clear();
+        }
+
+        public void RefreshTerms()
+        {
+            StartSignIn();
+        }
+
+        public void SaveAppConfig()
+        {
+            if (ApplicationFramework.CurrentUser != null) _presenter?.SaveCurrrentConfig();
+        }
+
+        /// <summary>
+        /// 开始现场签到（当前会议的签到界面）
+        /// </summary>
+        public void StartSignIn()
+        {
+            if (ApplicationFramework.CurrentEvent == null)
+            {
+                ShowWarning(SR.GetResource("请先选择会议！"));
+                return;
+            }
+            var spot = ApplicationFramework.ActivedSpot;
+            if (spot == null || spot.EventId != ApplicationFramework.CurrentEvent.EventId)
+            {
+                var spots = (BusinessInterfaceVisitor.GetInterface<ISpotModel>().GetEventSpots(ApplicationFramework.CurrentEvent.EventId) ?? new List<CLSpot>())
+                    .Where(t => !t.IsRecycled).ToList();
+                if (spots.Count == 0)
+                {
+                    ShowWarning(SR.GetResource("当前会议没有签到点！"));
+                    return;
+                }
+                Show(new V6.SignInRegion.UcSelectSignInSpot(spots, spot));
+                return;
+            }
+            Show(new UserRegion.SignInRegion.UcSignIn());
+        }
+
+        public bool IsActivedControl(UserControl userControl)
+        {
+            return userControl != null && panelContainer.Controls.Contains(userControl);
+        }
+
+        public bool RfidReaderConnected { get; private set; }
+
+        public bool IdCardReaderConnected { get; private set; }
+
+        public void CheckCanChangeNetworkState(UserControl control)
+        {
+            lblChangeNetworkStatus.Enabled = !ApplicationFramework.HasWorkingBackgroundWorker();
+        }
+
+        public void ShowNetworkDiagnosticReport(NetworkDiagnosticReport report)
+        {
+            if (report == null || report.LocalConnectionReport == null) return;
+            var item = report.LocalConnectionReport;
+            var msg = SR.GetResource("本地网络：") + (item.Result == DiagnosticResult.Ok ? SR.GetResource("正常") : SR.GetResource("异常"))
+                + (string.IsNullOrEmpty(item.DiagnosticMessage) ? "" : Environment.NewLine + item.DiagnosticMessage);
+            ShowMessage(msg, SR.GetResource("网络检测"));
+        }
+
+        public void ShowCustomeIcon(string path = "")
+        {
+            try
+            {
+                picLogo.Image = string.IsNullOrEmpty(path) || !System.IO.File.Exists(path) ? Properties.Resources.logo : Image.FromFile(path);
+            }
+            catch (Exception ex)
+            {
+                Common.Logger.Error(ex);
+            }
+        }
+
+        public void StartWxSignInPrintManange()
+        {
+        }
+
+        public void ShowUserBadStatusException(BadUserStatusException ex)
+        {
+            BadUserStatusExceptionHandler.Handle(this, ex, _presenter);
+        }
+
+        /// <summary>
+        /// 设备消息（未读）：在状态栏显示数量，点击消息按钮时打开
+        /// </summary>
+        public void ShowDeviceMessagesListView(List<SignInEventDevice> devices, bool? isRead = null)
+        {
+            // The device message list is shown here once the device centre is in the build (issue 14).
+        }
+
+        public void RefreshControlCenter()
+        {
+        }
+
+        public void RefreshCurrentDevice()
+        {
+        }
+
+        public event EventHandler<RunNetworkChangeOutOnlineStateEventArgs> NetworkChangeOutOnlineState;
+
+        public event EventHandler<RunNetworkChangeOutOfflineStateEventArgs> NetworkChangeOutOfflineState;
+
+        public event EventHandler<RunNetworkChangeOutAutoStateEventArgs> NetworkChangeOutAutoState;
+
+        public void LogoutSuccessed()
+        {
+            _userBadStatusMonitor?.Stop();
+            DialogResult = DialogResult.Retry;
+            Close();
+        }
+
+        public void SynchEventData()
+        {
+            if (ApplicationFramework.CurrentEvent != null) _presenter?.DoUploadData(true);
+        }
+
+        public void SynchEventJoins()
+        {
+            SynchEventData();
+        }
+
+        public void ShowCanSignInCountInsufficient(long notSignInCount, long canSignInCount)
+        {
+            ShowWarning(string.Format(SR.GetResource("可签到人数不足：未签到{0}人，剩余可签到{1}人。"), notSignInCount, canSignInCount));
+        }
+
+        public void ShowCanSignInCountIsEmpty()
+        {
+            if (FrmProgress.ShowAnyForm(this, new FrmCanSignInCountIsEmpty(), DialogResult.None) == DialogResult.OK)
+            {
+                BuyCanSignInJoinCount();
+            }
+        }
+
+        public void BuyCanSignInJoinCount()
+        {
+            if (ApplicationFramework.CurrentEvent != null && ApplicationFramework.CurrentUser != null)
+            {
+                HttpHelper.OpenUrl(HttpHelper.Get31ValidPath(ApplicationFramework.CurrentUser.UserId, ApplicationFramework.CurrentEvent.EventId, "{1}/{0}/manage/signinStatistics"));
+            }
+        }
+
+        public void NavgateReport(ReportType reportType, bool refresh = false)
+        {
+        }
+
+        public void AttachImportPhotoTask(BackgroundRunUploadTask log)
+        {
+            timerHideProgress.Enabled = false;
+            panelProgress.Visible = true;
+            tableLayoutPanelProgress.Visible = true;
+        }
+
+        #endregion
+
+        #region IViewBase
+
+        public void ShowMessage(string message, string title = "提示")
+        {
+            MessageBox.Show(this, message, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        public void ShowWarning(string warning, string title = "警告")
+        {
+            MessageBox.Show(this, warning, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public void ShowError(string error, string title = "错误")
+        {
+            MessageBox.Show(this, error, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public DialogResult ShowQuestion(string question, string title = "提示", MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1)
+        {
+            return MessageBox.Show(this, question, SR.GetResource(title), MessageBoxButtons.YesNo, MessageBoxIcon.Question, defaultButton);
+        }
+
+        public void HandleException(Exception ex)
+        {
+            ExceptionHandler.HandleException(this, ex);
+        }
+
+        /// <summary>
+        /// 等待层：状态栏的载入提示
+        /// </summary>
+        public void ShowWaiting()
+        {
+            timerHideProgress.Enabled = false;
+            lblUserStatus.Text = SR.GetResource("正在载入...");
+            panelProgress.Visible = true;
+            tableLayoutPanelProgress.Visible = true;
+        }
+
+        public bool HasWaitLayer()
+        {
+            return panelProgress.Visible && tableLayoutPanelProgress.Visible;
+        }
+
+        public void ShowProgress(int progress, string useState = "", bool showInWaitingLayer = true)
+        {
+            if (!HasWaitLayer()) ShowWaiting();
+            lblUserStatus.Text = string.Format("{0} {1}%", useState, progress).Trim();
+        }
+
+        public void HideProgress()
+        {
+            timerHideProgress.Enabled = true;
+        }
+
+        public void HideWaiting()
+        {
+            tableLayoutPanelProgress.Visible = false;
+            panelProgress.Visible = false;
+        }
+
+        public Action<Action> UiInvoke
+        {
+            get { return action => { if (InvokeRequired) Invoke(action); else action(); }; }
+        }
+
+        public ToolTip DefaultToolTip { get { return toolTip; } }
+
+        #endregion
+
+        #region IMessageFilter
+
+        private const int WM_KEYDOWN = 0x0100, WM_LBUTTONDOWN = 0x0201;
+
+        /// <summary>
+        /// 记录用户最后操作时间（登录超时由 UserBadStatusMonitor 检查）
+        /// </summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg == WM_KEYDOWN || m.Msg == WM_LBUTTONDOWN)
+            {
+                if (CurrentEntity != null) CurrentEntity.LastOperationTime = DateTime.Now;
+                if (ApplicationFramework.CurrentUser != null) ApplicationFramework.CurrentUser.LastOperationTime = DateTime.Now;
+            }
+            return false;
+        }
+
+        #endregion
+
+        #region 窗体与按钮事件
+
+        private void FrmMain_Load(object sender, EventArgs e)
+        {
+            Instance = this;
+            if (DesignMode) return;
+            Application.AddMessageFilter(this);
+            ShowNetworkState();
+            ApplicationFramework.CurrentEventChanged += (s, args) => UiInvoke(() => btnStartSignIn.Visible = ApplicationFramework.CurrentEvent != null);
+            btnHome.Click += (s, args) => Show(ApplicationFramework.CurrentEvent == null ? (UserControl)new UserRegion.UcSelectEvent() : new UserRegion.EventHome.UcEventHome(ApplicationFramework.CurrentEvent.EventId));
+            btnStartSignIn.Click += (s, args) => StartSignIn();
+            if (ApplicationFramework.CurrentUser != null) Show(new UserRegion.UcSelectEvent());
+            _presenter = new ContainerPresenter(this);
+            _presenter.InitView();
+            if (ApplicationFramework.CurrentUser != null)
+            {
+                UserName = ApplicationFramework.CurrentUser.UserName;
+                SaveAppConfig();
+                _userBadStatusMonitor = new UserBadStatusMonitor(this);
+                _userBadStatusMonitor.RecivedUserBadStatusException += (s, args) => UiInvoke(() => ShowUserBadStatusException(args.Exception));
+                _userBadStatusMonitor.Start();
+            }
+        }
+
+        private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing && DialogResult != DialogResult.Retry && ApplicationFramework.HasWorkingBackgroundWorker()
+                && ShowQuestion(SR.GetResource("还有数据正在后台处理，确定要退出吗？")) != DialogResult.Yes)
+            {
+                e.Cancel = true;
+            }
+        }
+
+        private void FrmMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            Application.RemoveMessageFilter(this);
+            _userBadStatusMonitor?.Stop();
+            if (Instance == this) Instance = null;
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void btnMax_Click(object sender, EventArgs e)
+        {
+            WindowState = WindowState == FormWindowState.Maximized ? FormWindowState.Normal : FormWindowState.Maximized;
+        }
+
+        private void tableLayoutPanel3_DoubleClick(object sender, EventArgs e)
+        {
+            btnMax_Click(sender, e);
+        }
+
+        private void btnSetTop_Click(object sender, EventArgs e)
+        {
+            TopMost = !TopMost;
+        }
+
+        private void timerTopmost_Tick(object sender, EventArgs e)
+        {
+        }
+
+        private void btnSystemSetting_Click(object sender, EventArgs e)
+        {
+            var c = (Control)sender;
+            contextMenuStripSystemSetting.Show(c, new Point(c.Width - contextMenuStripSystemSetting.Width, c.Height + 2));
+        }
+
+        private void systemSettingToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            FrmProgress.ShowAnyForm(this, new FrmSystemConfig(), DialogResult.None);
+        }
+
+        private void btnStartNetworkDiagnosticate_Click(object sender, EventArgs e)
+        {
+            var diagnostor = new NetworkDiagnostor();
+            diagnostor.StartNetworkDiagnosticate();
+            ShowNetworkDiagnosticReport(diagnostor.GetReport());
+        }
+
+        private void checkNetworkToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            btnStartNetworkDiagnosticate_Click(sender, e);
+        }
+
+        private void helpToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            HttpHelper.OpenUrl(Builtin.Application.WwwUri);
+        }
+
+        private void downloadMobileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            HttpHelper.OpenUrl(string.Format("{0}/download", Builtin.Application.WwwUri));
+        }
+
+        private void extScreenMonitorToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void aboutUsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowMessage(Text + " v" + ApplicationFramework.CurrentParameter.Version, aboutUsToolStripMenuItem.Text);
+        }
+
+        private void lblFeedback_Click(object sender, EventArgs e)
+        {
+            var c = (Control)sender;
+            contextMenuStripFeedback.Show(c, new Point(0, c.Height + 2));
+        }
+
+        private void toolStripMenuItemGiveFeedback_Click(object sender, EventArgs e)
+        {
+            HttpHelper.OpenUrl(Builtin.Application.WwwUri);
+        }
+
+        /// <summary>
+        /// 发送错误日志：由平台程序（SignIn.Platform.exe）完成
+        /// </summary>
+        private void toolStripMenuItemSendErrorLog_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var exe = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SignIn.Platform.exe");
+                System.Diagnostics.Process.Start(Framework.Helper.SystemHelper.GetExeStartInfo(exe, ""));
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+        }
+
+        private void panelTitle_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && WindowState == FormWindowState.Normal) _dragStart = e.Location;
+        }
+
+        private void panelTitle_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (_dragStart.HasValue)
+            {
+                Location = new Point(Location.X + e.X - _dragStart.Value.X, Location.Y + e.Y - _dragStart.Value.Y);
+            }
+        }
+
+        private void panelTitle_MouseUp(object sender, MouseEventArgs e)
+        {
+            _dragStart = null;
+        }
+
+        private void timerHideNav_Tick(object sender, EventArgs e)
+        {
+            timerHideNav.Enabled = false;
+        }
+
+        private void timerOpenSignMachine_Tick(object sender, EventArgs e)
+        {
+            timerOpenSignMachine.Enabled = false;
+        }
+
+        private void timerReciveDeviceMessage_Tick(object sender, EventArgs e)
+        {
+        }
+
+        private void lblExtDevice_DoubleClick(object sender, EventArgs e)
+        {
+            timerStartExternalDeviceManager.Enabled = true;
+        }
+
+        private void timerStartExternalDeviceManager_Tick(object sender, EventArgs e)
+        {
+            // 启动外接设备管理程序：参数为签到服务地址和本进程ID，本进程退出时它也退出
+            timerStartExternalDeviceManager.Enabled = false;
+            try
+            {
+                var exePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExternalDeviceManager.exe");
+                var serviceAddress = SignIn.Presenters.LanServices.LanServiceHost.Instance.LanServiceBaseAddress;
+                if (string.IsNullOrEmpty(serviceAddress))
+                    serviceAddress = SignIn.Framework.Helper.LanService.QDServiceHelper.GetServiceBaseUrl;
+                System.Diagnostics.Process.Start(SignIn.Framework.Helper.SystemHelper.GetExeStartInfo(exePath,
+                    "\"" + serviceAddress + "\" " + System.Diagnostics.Process.GetCurrentProcess().Id));
+            }
+            catch (Exception ex)
+            {
+                SignIn.Common.Logger.Error(ex);
+            }
+        }
+
+        /// <summary>
+        /// 用户菜单（注销、用户信息、设备信息）
+        /// </summary>
+        private void ShowUserMenu(Control anchor)
+        {
+            if (ApplicationFramework.CurrentUser == null) return;
+            if (ShowQuestion(string.Format(SR.GetResource("当前用户：{0}，是否注销？"), ApplicationFramework.CurrentUser.UserName)) == DialogResult.Yes)
+            {
+                _presenter.LogoutApp();
+                LogoutSuccessed();
+            }
+        }
+
+        #endregion
+
+        #region 网络模式
+
+        private void autoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ChangeNetworkState(RunNetworkState.Auto);
+        }
+
+        private void onlineToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ChangeNetworkState(RunNetworkState.Online);
+        }
+
+        private void offlineToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ChangeNetworkState(RunNetworkState.Offline);
+        }
+
+        /// <summary>
+        /// 切换运行的网络模式：先通知离开旧模式，再切换并显示
+        /// </summary>
+        private void ChangeNetworkState(RunNetworkState state)
+        {
+            var parameter = ApplicationFramework.CurrentParameter;
+            var old = parameter.NetworkState;
+            if (old == state) return;
+            if (old == RunNetworkState.Online) NetworkChangeOutOnlineState?.Invoke(this, new RunNetworkChangeOutOnlineStateEventArgs(state, false));
+            else if (old == RunNetworkState.Offline) NetworkChangeOutOfflineState?.Invoke(this, new RunNetworkChangeOutOfflineStateEventArgs(state, true));
+            else if (old == RunNetworkState.Auto) NetworkChangeOutAutoState?.Invoke(this, new RunNetworkChangeOutAutoStateEventArgs(state, false));
+            parameter.ChangeNetworkState(state);
+            ShowNetworkState();
+        }
+
+        private void ShowNetworkState()
+        {
+            var state = ApplicationFramework.CurrentParameter.NetworkState;
+            autoToolStripMenuItem.Checked = state == RunNetworkState.Auto;
+            onlineToolStripMenuItem.Checked = state == RunNetworkState.Online;
+            offlineToolStripMenuItem.Checked = state == RunNetworkState.Offline;
+            lblNetworkState.Text = "   " + (state == RunNetworkState.Auto ? autoToolStripMenuItem.Text
+                : state == RunNetworkState.Online ? onlineToolStripMenuItem.Text
+                : state == RunNetworkState.Offline ? offlineToolStripMenuItem.Text : SR.GetResource("未知"));
+            lblNetworkState.Image = state == RunNetworkState.Auto ? Properties.Resources.changeNetwork_icon_auto
+                : state == RunNetworkState.Online ? Properties.Resources.changeNetwork_icon_online
+                : state == RunNetworkState.Offline ? Properties.Resources.changeNetwork_icon_offline : null;
+        }
+
+        #endregion
+    }
+}

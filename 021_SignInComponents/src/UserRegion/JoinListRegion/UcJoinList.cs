@@ -1,0 +1,125 @@
+// UcJoinList: the attendee list of an event (missing in the first commit; the import result and the add-join menu
+// return to it), in its plainest working form on JoinListPresenter: a paged grid of the event's joins with
+// add / import / edit (double-click) / delete / export.
+using SignIn.Common.Enums;
+using SignIn.Common.Filters;
+using SignIn.Entity;
+using SignIn.Framework;
+using SignIn.Framework.Extensions;
+using SignIn.Framework.Resource;
+using SignIn.Presenters;
+using SignIn.ViewInterfaces;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace SignIn.Components.UserRegion.JoinListRegion
+{
+    public class UcJoinList : UcSupportPagingBase<CLEventUserJoin>, IJoinListView
+    {
+        private readonly DataGridView _grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, RowHeadersVisible = false };
+        private readonly Label _lblPage = new Label { AutoSize = true, Padding = new Padding(0, 8, 0, 0) };
+
+        public UcJoinList(long eventId)
+        {
+            CurrentCondition = FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal);
+            Presenter = new JoinListPresenter(this);
+            var bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 36 };
+            bar.Controls.Add(MakeButton("添加", () => OwnerContainer.Show(new UcAddOrUpdateEventJoin(""))));
+            bar.Controls.Add(MakeButton("导入", () => OwnerContainer.Show(new ImportJoinRegion.v1.UcEventJoinImporter { FromControl = this })));
+            bar.Controls.Add(MakeButton("编辑", EditSelected));
+            bar.Controls.Add(MakeButton("删除", DeleteSelected));
+            bar.Controls.Add(MakeButton("导出", ExportAll));
+            bar.Controls.Add(MakeButton("上一页", PageMoveToPrev));
+            bar.Controls.Add(MakeButton("下一页", PageMoveToNext));
+            bar.Controls.Add(_lblPage);
+            _grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) EditSelected(); };
+            Controls.Add(_grid);
+            Controls.Add(bar);
+            Load += (s, e) => { if (!DesignMode) Presenter.InitView(); };
+        }
+
+        public JoinListPresenter Presenter { get; private set; }
+
+        private static Button MakeButton(string text, Action click)
+        {
+            var button = new Button { Text = SR.GetResource(text), AutoSize = true };
+            button.Click += (s, e) => click();
+            return button;
+        }
+
+        protected override void DoBindEntites(IList<CLEventUserJoin> entites)
+        {
+            new EventJoinDataGridViewDataBinder(_grid, entites, GetCurrentFields()).Bind(_grid.Columns.Count == 0);
+            _lblPage.Text = string.Format("{0}/{1}  ({2})", CurrentPageIndex, PageCount, Total);
+            base.DoBindEntites(entites);
+        }
+
+        private void EditSelected()
+        {
+            var join = SelectedJoins.FirstOrDefault();
+            if (join != null) OwnerContainer.Show(new UcAddOrUpdateEventJoin(join.uuid));
+        }
+
+        private void DeleteSelected()
+        {
+            var joins = SelectedJoins;
+            if (joins.Count == 0) return;
+            if (MessageBox.Show(this, string.Format(SR.GetResource("确定删除选中的 {0} 位参会人员？"), joins.Count), SR.GetResource("提示"), MessageBoxButtons.OKCancel) != DialogResult.OK) return;
+            Presenter.Delete(joins);
+            RefreshCurrentPage();
+        }
+
+        private void ExportAll()
+        {
+            using (var dialog = new SaveFileDialog { Filter = "Excel|*.xlsx", FileName = "joins.xlsx" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK) Export(dialog.FileName);
+            }
+        }
+
+        #region IJoinListView
+        public void Export(string filePath)
+        {
+            Presenter.DoExport(filePath, SelectedJoins.Count > 0 ? SelectedJoins : null);
+        }
+
+        public void ExportSuccessed()
+        {
+            ShowMessage(SR.GetResource("导出成功！"), "提示");
+        }
+
+        public IList<CLEventUserJoinField> GetCurrentFields()
+        {
+            return ApplicationFramework.CurrentEvent.GetCurrentFields(0, true);
+        }
+
+        public IList<CLEventUserJoin> SelectedJoins
+        {
+            get
+            {
+                var joins = Entites ?? new List<CLEventUserJoin>();
+                return _grid.SelectedRows.Cast<DataGridViewRow>().Where(r => r.Index < joins.Count).Select(r => joins[r.Index]).ToList();
+            }
+        }
+
+        public void ShowIdCardNoErrorJoins(IList<CLEventUserJoin> errJoins)
+        {
+            ShowWarning(SR.GetResource("身份证号有误：") + string.Join("、", errJoins.Select(j => j.RealName)), "警告");
+        }
+
+        public bool ApplyJoinDesignsVisiable { get; set; }
+
+        public void ShowVerifyFaceResult(List<FaceUploadTask> tasks)
+        {
+            ShowMessage(string.Format(SR.GetResource("人脸照片验证完成：{0} 个"), tasks == null ? 0 : tasks.Count), "提示");
+        }
+
+        public void StartMatchJoinsCard(IList<CLEventUserJoin> joins)
+        {
+            ShowMessage(string.Format(SR.GetResource("待绑定卡号的参会人员：{0} 位"), joins == null ? 0 : joins.Count), "提示");
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Windows.Forms;
+using SignIn.Components;
+using SignIn.Framework;
+using SignIn.Presenters.DataSynchronizer;
+using SignIn.Presenters.LanServices;
+
+namespace SignIn
+{
+    /// <summary>
+    /// 会议助手主程序入口：初始化框架 → 登录 → 主窗体（注销后回到登录）。
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        public static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Start();
+            while (Login())
+            {
+                var main = new FrmMain();
+                ApplicationFramework.FormMain = main;
+                Application.Run(main);
+                if (main.DialogResult != DialogResult.Retry) break;
+            }
+            LanServiceHost.Instance.StopLanService();
+        }
+
+        /// <summary>
+        /// 框架初始化（日志、异常处理、签到平台进程、运行参数、语言），外接屏通讯和局域网服务
+        /// </summary>
+        public static void Start()
+        {
+            ApplicationFramework.Run();
+            ApplicationFramework.ExceptionHandler = ex => ExceptionHandler.HandleException(ApplicationFramework.FormMain, ex);
+            Communication.ConRemoting.Start();
+            LanServiceHost.Instance.StartLanService();
+        }
+
+        /// <summary>
+        /// 显示登录窗体；登录成功后启动数据同步器
+        /// </summary>
+        public static bool Login()
+        {
+            using (var login = new FrmLogin())
+            {
+                ApplicationFramework.FormMain = login;
+                if (login.ShowDialog() != DialogResult.OK) return false;
+            }
+            StartSynchronizers();
+            return true;
+        }
+
+        /// <summary>
+        /// 数据同步器在创建时向 ApplicationFramework 登记自己
+        /// </summary>
+        public static void StartSynchronizers()
+        {
+            NewEventDataSynchronizer.Default.Init();
+            EventDiffDataSynchronizer.Default.Init();
+            ApplicationFramework.DefaultJoinModifiedLogRecorder = DefaultJoinModifyLogRecorder.Instance;
+            ApplicationFramework.EventImageDownloader = ApplicationFramework.CurrentParameter.IsLanClient
+                ? (Framework.Interface.IEventImageDownloader)Lan.EventDownloadLanImageManager.Instance
+                : Remote.EventDownloadImageRemoteManager.Instance;
+        }
+    }
+}

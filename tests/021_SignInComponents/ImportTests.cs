@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using NPOI.XSSF.UserModel;
+using SignIn.Common.Enums;
+using SignIn.Common.Filters;
+using SignIn.Components;
+using SignIn.Components.UserRegion.ImportJoinRegion.v1;
+using SignIn.Core;
+using SignIn.Entity;
+using SignIn.Framework;
+using Xunit;
+
+namespace SignIn.Tests.Components
+{
+    /// <summary>
+    /// Attendee import (v1 wizard): an Excel file of three joins, one with a bad mobile number, read, checked and
+    /// imported through ImportEventJoinV1Presenter as UcEventJoinImporter drives it (needs a display: xvfb).
+    /// </summary>
+    public class ImportTests : IDisposable
+    {
+        private const long EventId = 9215;
+        private readonly string _file = Path.Combine(Path.GetTempPath(), "signin-import-" + Guid.NewGuid().ToString("N") + ".xlsx");
+        private readonly RunNetworkState _oldState;
+
+        public ImportTests()
+        {
+            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
+            _oldState = ApplicationFramework.CurrentParameter.NetworkState;
+            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Offline);
+            Clear();
+        }
+
+        public void Dispose()
+        {
+            Clear();
+            ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
+            File.Delete(_file);
+        }
+
+        private static void Clear()
+        {
+            new EventJoinModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
+        }
+
+        private void WriteWorkbook(params string[][] rows)
+        {
+            var book = new XSSFWorkbook();
+            var sheet = book.CreateSheet("joins");
+            for (var r = 0; r < rows.Length; r++)
+            {
+                var row = sheet.CreateRow(r);
+                for (var c = 0; c < rows[r].Length; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
+            }
+            using (var stream = File.Create(_file)) book.Write(stream);
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            var until = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done(), "timed out");
+        }
+
+        [Fact]
+        public void ThreeJoinsWithOneBadMobileImportTwo()
+        {
+            var evt = new CLEvent { EventId = EventId, Title = "Import event" };
+            evt.Fields.Add(new CLEventUserJoinField { FieldName = "RealName", DisplayName = "姓名", SortId = 1 });
+            evt.Fields.Add(new CLEventUserJoinField { FieldName = "Mobile", DisplayName = "手机", SortId = 2 });
+            ApplicationFramework.ChangeCurrentEvent(evt);
+            WriteWorkbook(new[] { "姓名", "手机" }, new[] { "张三", "13800000001" }, new[] { "李四", "12345" }, new[] { "王五", "13800000003" });
+
+            using (var main = new FrmMain())
+            using (var importer = new UcEventJoinImporter())
+            {
+                main.Controls.Add(importer); // the wizard reports progress and errors through its host
+                var read = false;
+                var imported = false;
+                importer.Presenter.ReadAndValidateDataCompleted += (s, e) => read = true;
+                importer.Presenter.ImportSuccessed += (s, e) => imported = true;
+                Assert.NotEqual(IntPtr.Zero, importer.Handle);
+                importer.Presenter.InitView(); // what its Load does, with the file step shown
+                importer.ToStep(1);
+                importer.CurrentEntity.SourceFileName = _file;
+                importer.CurrentEntity.NeedValidMobileAndEmailData = true;
+
+                importer.SelectImportFileCompleted();
+                try { WaitFor(() => read); } catch (Exception) { throw new Exception("DBG step=" + importer.CurrentStep + " infos=" + (importer.CurrentEntity.FieldMatchInfos == null ? -1 : importer.CurrentEntity.FieldMatchInfos.Count) + " matched=" + string.Join(",", importer.CurrentEntity.FieldMatchInfos.Select(i => i.ColTitle + ":" + (i.MatchedField == null ? "-" : i.MatchedField.FieldName)))); }
+
+                Assert.Equal(3, importer.CurrentEntity.ImportAllJoins.Count);
+                Assert.Equal(new[] { "张三", "王五" }, importer.CurrentEntity.CanImportJoins.Keys.Select(j => j.RealName).OrderBy(n => n).ToArray());
+                Assert.Equal("李四", importer.CurrentEntity.FailedJoins.Single().RealName);
+
+                WaitFor(() => imported);
+                var stored = new EventJoinModel().GetAllByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
+                Assert.Equal(new[] { "张三", "王五" }, stored.Select(j => j.RealName).OrderBy(n => n).ToArray());
+            }
+        }
+    }
+}

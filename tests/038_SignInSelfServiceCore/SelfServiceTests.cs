@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using SignIn.Entity.SelfServiceMachine;
+using SignIn.Framework.Helper.LanService;
+using SignIn.SelfService.Core;
+using SignIn.SelfService.Core.Business;
+using SignIn.SelfService.Core.Entites;
+using SignIn.SelfService.Core.Exceptions;
+using SignIn.SelfService.Core.Templates;
+using Xunit;
+
+namespace SignIn.Tests.SelfService
+{
+    public class SelfServiceTests
+    {
+        [Fact]
+        public void TemplateGeneratorWritesThePageOfAScreenIntoItsContainer()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "sss-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                var screen = new ScreenView
+                {
+                    Template = TemplateType.WelcomeScreen, Width = 1920, Height = 1080, BackgroundColor = "#123456",
+                    ItemList = new List<ScreenViewPart>
+                    {
+                        new ScreenViewPart { ItemName = "FieldCustome", ItemType = "FieldCustome", Text = "欢迎光临", Width = 200, Height = 40, LocationX = 10, LocationY = 20 }
+                    }
+                };
+
+                // The kiosk's start sets the screen the pages are scaled to.
+                App.WorkingScreen = System.Windows.Forms.Screen.PrimaryScreen;
+                TemplateLocalFilesHelper.ReleaseScreenHtml(screen, dir);
+
+                var page = Path.Combine(dir, TemplateType.WelcomeScreen + ".html");
+                Assert.True(File.Exists(page));
+                var html = File.ReadAllText(page);
+                Assert.StartsWith("<!DOCTYPE html>", html.TrimStart('\uFEFF'));
+                Assert.DoesNotContain("<!--{bodyValue}-->", html);
+                Assert.Contains("欢迎光临", html);
+            }
+            finally
+            {
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void StartArgumentsRefuseAnOwnerThatIsNoLiveProcess()
+        {
+            Assert.Throws<ArgumentException>(() => new StartArguments("http://127.0.0.1:1/qd/", 4));
+
+            var deadPid = Enumerable.Range(900000, 1000).First(pid =>
+            {
+                try { Process.GetProcessById(pid); return false; }
+                catch (ArgumentException) { return true; }
+            });
+            var ex = Assert.Throws<InvalidStartArgumentException>(() => App.Run(new StartArguments("http://127.0.0.1:1/qd/", deadPid)));
+            Assert.Equal(SignIn.Framework.Resource.SR.GetResource("无效的签到服务进程！"), ex.Message);
+            Assert.True(App.IsNeedLogin);
+            Assert.Null(App.AuthStateMananger);
+        }
+    
+        [Fact]
+        public void AnExpiredAuthCodeIsRefusedAndTheKioskStaysLoggedOut()
+        {
+            // The owner program's /signmachinelogin accepts the code, but its authorisation ended yesterday.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var http = new HttpListener();
+            http.Prefixes.Add("http://127.0.0.1:" + port + "/qd/");
+            http.Start();
+            var oldBaseUrl = QDServiceHelper.GetServiceBaseUrl;
+            var answer = Task.Run(() =>
+            {
+                var ctx = http.GetContext();
+                var body = Encoding.UTF8.GetBytes("{\"success\":true,\"code\":0,\"msg\":null,\"data\":{\"Code\":\"C1\",\"LimitEndTime\":\""
+                    + DateTime.Now.AddDays(-1).ToString("yyyy-MM-ddTHH:mm:ss") + "\"}}");
+                ctx.Response.ContentType = "application/json";
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+                return ctx.Request.Url.AbsolutePath;
+            });
+            try
+            {
+                QDServiceHelper.SetServiceBaseUrl("http://127.0.0.1:" + port + "/qd/");
+                var auth = new AuthStateMananger("C1");
+
+                var ex = Assert.Throws<InvalidOperationException>(() => auth.Login("C1", "M1"));
+
+                Assert.Equal(SignIn.Framework.Resource.SR.GetResource("授权码已过期！"), ex.Message);
+                Assert.Equal("/qd/signmachinelogin", answer.Result);
+                Assert.True(auth.NeedLogin);
+                Assert.Null(auth.AuthorizationInfo);
+            }
+            finally
+            {
+                QDServiceHelper.SetServiceBaseUrl(oldBaseUrl);
+                http.Close();
+            }
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using SignIn.CloudStandIn;
+using SignIn.Framework;
+using SignIn.Framework.OAuth;
+using Xunit;
+
+namespace SignIn.Tests.Start
+{
+    /// <summary>
+    /// The main program's start up to a logged-in user: the login form, driven by UserLoginPresenter through the
+    /// containers found by name, against the cloud stand-in on a free loopback port.
+    /// </summary>
+    public class StartTests : IDisposable
+    {
+        private readonly string _work = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
+        private readonly StandInServer _server;
+
+        public StartTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _server = new StandInServer(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudStandIn.sample.json"), _work);
+            _server.Start();
+            typeof(URLHelper).GetField("_ApiServerBaseUri", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(URLHelper.instance, _server.BaseUri.TrimEnd('/'));
+            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
+        }
+
+        public void Dispose()
+        {
+            ApplicationFramework.CurrentUser = null;
+            _server.Dispose();
+            Directory.Delete(_work, true);
+        }
+
+        [Fact]
+        public void TheLoginFormLogsTheSampleUserInAndTheSynchronizersRegister()
+        {
+            using (var login = new FrmLogin())
+            {
+                Assert.Equal("", login.LoginId);
+                login.LoginId = "demo";
+                login.Password = "demo123";
+                login.DoLogin();
+
+                Assert.Equal(DialogResult.OK, login.DialogResult);
+                Assert.Equal("demo", ApplicationFramework.CurrentUser.LoginId);
+                Assert.False(string.IsNullOrEmpty(ApplicationFramework.CurrentUser.AccessToken));
+            }
+            Program.StartSynchronizers();
+            Assert.NotNull(ApplicationFramework.EventDataSynchronizer);
+            Assert.NotNull(ApplicationFramework.EventDiffDataSynchronizer);
+            Assert.NotNull(ApplicationFramework.EventImageDownloader);
+        }
+    }
+}
