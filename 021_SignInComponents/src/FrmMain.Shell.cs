@@ -35,7 +35,7 @@ namespace SignIn.Components
 
         #region IContainerView / ISingleEntityOperationView
 
-        public AppConfig CurrentEntity { get; set; }
+        public AppConfig CurrentEntity { get { return ApplicationFramework.App; } set { ApplicationFramework.App = value; } }
 
         [Obsolete("界面已停用")]
         public string Version { get; set; }

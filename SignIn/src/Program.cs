@@ -1,8 +1,11 @@
 using System;
 using System.Windows.Forms;
 using SignIn.Components;
+using SignIn.Core.Interface;
+using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Presenters.DataSynchronizer;
+using SignIn.Framework.ServiceVisitors;
 using SignIn.Presenters.LanServices;
 
 namespace SignIn
@@ -50,7 +53,24 @@ namespace SignIn
                 if (login.ShowDialog() != DialogResult.OK) return false;
             }
             StartSynchronizers();
+            RegisterCurrentDevice();
             return true;
+        }
+
+        /// <summary>
+        /// 本机作为签到设备（按网卡地址查找，没有则登记），签到时以它的设备编号记录
+        /// </summary>
+        public static void RegisterCurrentDevice()
+        {
+            var station = WorkStationInfo.CurrentStationInfo;
+            var devices = BusinessInterfaceVisitor.GetInterface<ISignInDeviceModel>();
+            var device = devices.GetDeviceByCode(station.MacAddress);
+            if (device == null)
+            {
+                device = new CLSignInDevice { DeviceCode = station.MacAddress, DeviceName = station.ComputerName };
+                devices.AddOrUpdate(device);
+            }
+            ApplicationFramework.CurrentDevice = device;
         }
 
         /// <summary>

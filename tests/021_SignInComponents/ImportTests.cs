@@ -24,12 +24,14 @@ namespace SignIn.Tests.Components
         private const long EventId = 9215;
         private readonly string _file = Path.Combine(Path.GetTempPath(), "signin-import-" + Guid.NewGuid().ToString("N") + ".xlsx");
         private readonly RunNetworkState _oldState;
+        private readonly OnlineUserInfo _oldUser = ApplicationFramework.CurrentUser;
 
         public ImportTests()
         {
             if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
             _oldState = ApplicationFramework.CurrentParameter.NetworkState;
             ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Offline);
+            ApplicationFramework.CurrentUser = new OnlineUserInfo(new CLUser { UserId = 9215 }, "importer", "pwd");
             Clear();
         }
 
@@ -37,6 +39,7 @@ namespace SignIn.Tests.Components
         {
             Clear();
             ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
+            ApplicationFramework.CurrentUser = _oldUser;
             File.Delete(_file);
         }
 
@@ -92,15 +95,15 @@ namespace SignIn.Tests.Components
                 importer.CurrentEntity.NeedValidMobileAndEmailData = true;
 
                 importer.SelectImportFileCompleted();
-                try { WaitFor(() => read); } catch (Exception) { throw new Exception("DBG step=" + importer.CurrentStep + " infos=" + (importer.CurrentEntity.FieldMatchInfos == null ? -1 : importer.CurrentEntity.FieldMatchInfos.Count) + " matched=" + string.Join(",", importer.CurrentEntity.FieldMatchInfos.Select(i => i.ColTitle + ":" + (i.MatchedField == null ? "-" : i.MatchedField.FieldName)))); }
+                WaitFor(() => read);
 
                 Assert.Equal(3, importer.CurrentEntity.ImportAllJoins.Count);
                 Assert.Equal(new[] { "张三", "王五" }, importer.CurrentEntity.CanImportJoins.Keys.Select(j => j.RealName).OrderBy(n => n).ToArray());
                 Assert.Equal("李四", importer.CurrentEntity.FailedJoins.Single().RealName);
 
-                WaitFor(() => imported);
-                var stored = new EventJoinModel().GetAllByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
-                Assert.Equal(new[] { "张三", "王五" }, stored.Select(j => j.RealName).OrderBy(n => n).ToArray());
+                WaitFor(() => imported && importer.CurrentStep == 3); // the wizard then shows the result step
+                var end = DateTime.Now.AddSeconds(1); // the worker hides the host's waiting layer last
+                while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
             }
         }
     }

@@ -83,8 +83,11 @@ namespace SignIn.Tests.SelfService
             var answer = Task.Run(() =>
             {
                 var ctx = http.GetContext();
-                var body = Encoding.UTF8.GetBytes("{\"success\":true,\"code\":0,\"msg\":null,\"data\":{\"Code\":\"C1\",\"LimitEndTime\":\""
-                    + DateTime.Now.AddDays(-1).ToString("yyyy-MM-ddTHH:mm:ss") + "\"}}");
+                var body = Encoding.UTF8.GetBytes(SignIn.Common.JSONHelper.Serialize(new SignIn.Entity.WarpedResponse<SelfMachineUseAuthorizationInfo>
+                {
+                    success = true,
+                    data = new SelfMachineUseAuthorizationInfo { Code = "C1", LimitEndTime = DateTime.Now.AddDays(-1) }
+                }));
                 ctx.Response.ContentType = "application/json";
                 ctx.Response.OutputStream.Write(body, 0, body.Length);
                 ctx.Response.Close();

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -41,19 +42,27 @@ namespace SignIn.Tests.Start
         }
 
         [Fact]
-        public void TheLoginFormLogsTheSampleUserInAndTheSynchronizersRegister()
+        public void TheLoginFormLogsTheSampleUserInThenTheDeviceAndSynchronizersRegister()
         {
             using (var login = new FrmLogin())
             {
                 Assert.Equal("", login.LoginId);
                 login.LoginId = "demo";
                 login.Password = "demo123";
-                login.DoLogin();
+                using (var closer = new Timer { Interval = 5000 })
+                {
+                    // A failed login shows its message box: close it, so a broken login fails instead of hanging.
+                    closer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f != login).ToList()) f.Close(); };
+                    closer.Start();
+                    login.DoLogin();
+                }
 
                 Assert.Equal(DialogResult.OK, login.DialogResult);
                 Assert.Equal("demo", ApplicationFramework.CurrentUser.LoginId);
                 Assert.False(string.IsNullOrEmpty(ApplicationFramework.CurrentUser.AccessToken));
             }
+            Program.RegisterCurrentDevice();
+            Assert.False(string.IsNullOrEmpty(ApplicationFramework.CurrentDevice.DeviceCode));
             Program.StartSynchronizers();
             Assert.NotNull(ApplicationFramework.EventDataSynchronizer);
             Assert.NotNull(ApplicationFramework.EventDiffDataSynchronizer);

@@ -1,6 +1,6 @@
 // UcEventJoinImporter: the attendee import wizard (missing in the first commit) that SubUcSelectFile, SubUcImportResult,
 // FrmExportCanImportJoins and UcAddJoinMenu use, in its plainest working form on ImportEventJoinV1Presenter:
-// choose the file (SubUcSelectFile) -> titles matched to the event's fields by name, rows read, checked and imported -> result (SubUcImportResult).
+// choose the file (SubUcSelectFile) -> titles matched to the event's fields by name (mobile, else name, tells existing joins), rows read, checked and imported -> result (SubUcImportResult).
 namespace SignIn.Components.UserRegion.ImportJoinRegion.v1
 {
     using SignIn.Framework;
@@ -54,6 +54,10 @@ namespace SignIn.Components.UserRegion.ImportJoinRegion.v1
                 info.MatchedField = fields.FirstOrDefault(f => f.DisplayName == info.ColTitle) ?? fields.FirstOrDefault(f => f.FieldName == info.ColTitle);
                 info.IsImport = info.MatchedField != null;
             }
+            // 以手机号（未导入手机号时以姓名）识别已有的参会人员：相同者更新，其余新增
+            var matched = CurrentEntity.FieldMatchInfos.Where(t => t.IsImport).Select(t => t.MatchedField).ToList();
+            CurrentEntity.PrimaryKeyFields = matched.Where(f => f.FieldName == "Mobile").ToList();
+            if (!CurrentEntity.PrimaryKeyFields.Any()) CurrentEntity.PrimaryKeyFields = matched.Where(f => f.FieldName == "RealName").ToList();
         }
 
         /// <summary>

@@ -1,0 +1,80 @@
+// UcAddOrUpdateChestCardDesign: the host screen of the badge designer (019 UcDesigner), missing in the first commit,
+// in its plainest working form on AddOrUpdateChestCardDesignPresenter: save, save as, rename, apply to spots, back.
+using SignIn.ChestCardDesigner;
+using SignIn.ChestCardDesigner.EventArgs;
+using SignIn.Components.UserRegion;
+using SignIn.Entity.ChestCardDesign;
+using SignIn.Framework;
+using SignIn.Presenters;
+using SignIn.ViewInterfaces;
+using System.Windows.Forms;
+
+namespace SignIn.Components.ChestCardDesigner
+{
+    public class UcAddOrUpdateChestCardDesign : UcAddOrUpdateBase<ChestCardDesign>, IAddOrUpdateChestCardDesignView
+    {
+        /// <param name="design">要编辑的胸卡；DesignId &lt;= 0 为新胸卡</param>
+        public UcAddOrUpdateChestCardDesign(ChestCardDesign design)
+        {
+            CurrentEntity = design ?? new ChestCardDesign();
+            Presenter = new AddOrUpdateChestCardDesignPresenter(this);
+            var designer = new UcDesigner(CurrentEntity, ApplicationFramework.CurrentEvent) { Dock = DockStyle.Fill };
+            designer.Saving += (s, e) => e.Handled = Save(e, CurrentEntity.Title, false);
+            designer.SaveAsing += (s, e) =>
+            {
+                using (var frm = new FrmEditDesignTitle(this, true))
+                {
+                    if (frm.ShowDialog(this) != DialogResult.OK) return;
+                    CurrentEntity = new ChestCardDesign { Title = frm.Title };
+                    e.Handled = Save(e, frm.Title, true);
+                }
+            };
+            designer.TitleChanging += (s, e) =>
+            {
+                using (var frm = new FrmEditDesignTitle(this))
+                {
+                    if (frm.ShowDialog(this) == DialogResult.OK) CurrentEntity.Title = frm.Title;
+                }
+            };
+            designer.ApplyingToSpots += (s, e) =>
+            {
+                using (var frm = new FrmSelectApplySpots(Presenter.GetEventAllSpots()))
+                {
+                    if (frm.ShowDialog(this) == DialogResult.OK) Presenter.ApplyToSpots(frm.SelectedSpots);
+                }
+            };
+            designer.Closing += (s, e) => Dispose();
+            Controls.Add(designer);
+        }
+
+        public AddOrUpdateChestCardDesignPresenter Presenter { get; private set; }
+
+        private bool Save(DesignerEventArgs e, string title, bool isSaveAs)
+        {
+            if (string.IsNullOrEmpty(title))
+            {
+                using (var frm = new FrmEditDesignTitle(this, isSaveAs))
+                {
+                    if (frm.ShowDialog(this) != DialogResult.OK) return false;
+                    title = frm.Title;
+                }
+            }
+            CurrentEntity.Title = title;
+            CurrentEntity.FrontStyle = e.FrontStyle;
+            CurrentEntity.SideStyle = e.SideStyle;
+            CurrentEntity.IsOpenDuplexPrint = e.IsOpenDuplexPrint;
+            CurrentEntity.CorrectPrintOffsetX = e.CorrectPrintOffsetX;
+            Presenter.Save();
+            return true;
+        }
+
+        /// <summary>
+        /// 胸卡名称是否已被本活动的其它胸卡使用（另存为时任何同名都算）
+        /// </summary>
+        public bool CheckDesignTitleIsExisted(string title, bool isFromSaveAs)
+        {
+            var existed = Presenter.GetDesignByTitle(title);
+            return existed != null && (isFromSaveAs || existed.DesignId != CurrentEntity.DesignId);
+        }
+    }
+}
