@@ -45,9 +45,21 @@ namespace SignIn.Tests.ExpApp
             return form.Controls.Cast<Control>().First(c => c is UcScreenStyleEditor);
         }
 
+        /// <summary>
+        /// The screen registers the one client channel of its process ("tcp"); another test's may still be there.
+        /// </summary>
+        private static void UnregisterClientChannels()
+        {
+            foreach (var tcp in ChannelServices.RegisteredChannels.Where(c => c.ChannelName == "tcp").ToList())
+            {
+                ChannelServices.UnregisterChannel(tcp);
+            }
+        }
+
         [Fact]
         public void OwnerCommandsSwitchSignInAndScreens()
         {
+            UnregisterClientChannels();
             var props = new Hashtable { { "port", Port }, { "name", "expAppTestOwner" }, { "bindTo", "127.0.0.1" } };
             var channel = new TcpChannel(props, new BinaryClientFormatterSinkProvider(),
                 new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full });
@@ -75,6 +87,7 @@ namespace SignIn.Tests.ExpApp
                 RemotingServices.Unmarshal(objRef);
                 RemotingServices.Disconnect(owner);
                 ChannelServices.UnregisterChannel(channel);
+                UnregisterClientChannels();
                 foreach (var dir in new[] { Path.Combine("expConf", "T1"), Path.Combine(Application.StartupPath, "expConf", "T1") })
                 {
                     if (Directory.Exists(dir)) Directory.Delete(dir, true);

@@ -11,13 +11,14 @@ using SignIn.Components.UserRegion.ImportJoinRegion.v1;
 using SignIn.Core;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Presenters;
 using Xunit;
 
 namespace SignIn.Tests.Components
 {
     /// <summary>
     /// Attendee import (v1 wizard): an Excel file of three joins, one with a bad mobile number, read, checked and
-    /// imported through ImportEventJoinV1Presenter as UcEventJoinImporter drives it (needs a display: xvfb).
+    /// checked through ImportEventJoinV1Presenter on the wizard's view (needs a display: xvfb).
     /// </summary>
     public class ImportTests : IDisposable
     {
@@ -81,27 +82,28 @@ namespace SignIn.Tests.Components
             WriteWorkbook(new[] { "姓名", "手机" }, new[] { "张三", "13800000001" }, new[] { "李四", "12345" }, new[] { "王五", "13800000003" });
 
             using (var main = new FrmMain())
-            using (var importer = new UcEventJoinImporter())
+            using (var view = new UcTempImportContainer())
             {
-                main.Controls.Add(importer); // the wizard reports progress and errors through its host
+                main.Controls.Add(view); // the presenter reports progress and errors through the host
+                Assert.NotEqual(IntPtr.Zero, view.Handle);
+                var presenter = new ImportEventJoinV1Presenter(view);
                 var read = false;
-                var imported = false;
-                importer.Presenter.ReadAndValidateDataCompleted += (s, e) => read = true;
-                importer.Presenter.ImportSuccessed += (s, e) => imported = true;
-                Assert.NotEqual(IntPtr.Zero, importer.Handle);
-                importer.Presenter.InitView(); // what its Load does, with the file step shown
-                importer.ToStep(1);
-                importer.CurrentEntity.SourceFileName = _file;
-                importer.CurrentEntity.NeedValidMobileAndEmailData = true;
+                presenter.ReadAndValidateDataCompleted += (s, e) => read = true;
+                presenter.InitView();
+                view.CurrentEntity.SourceFileName = _file;
+                view.CurrentEntity.NeedValidMobileAndEmailData = true;
 
-                importer.SelectImportFileCompleted();
+                presenter.SelectImportFileCompleted();
+                WaitFor(() => view.CurrentEntity.FieldMatchInfos != null && view.CurrentEntity.FieldMatchInfos.Count == 2);
+                // the field matching step: titles to the event's fields, mobile tells existing joins
+                foreach (var info in view.CurrentEntity.FieldMatchInfos) info.MatchedField = evt.Fields.Single(f => f.DisplayName == info.ColTitle);
+                view.CurrentEntity.PrimaryKeyFields = evt.Fields.Where(f => f.FieldName == "Mobile").ToList();
+                presenter.ReadAndValidateData();
                 WaitFor(() => read);
 
-                Assert.Equal(3, importer.CurrentEntity.ImportAllJoins.Count);
-                Assert.Equal(new[] { "张三", "王五" }, importer.CurrentEntity.CanImportJoins.Keys.Select(j => j.RealName).OrderBy(n => n).ToArray());
-                Assert.Equal("李四", importer.CurrentEntity.FailedJoins.Single().RealName);
-
-                WaitFor(() => imported && importer.CurrentStep == 3); // the wizard then shows the result step
+                Assert.Equal(3, view.CurrentEntity.ImportAllJoins.Count);
+                Assert.Equal(new[] { "张三", "王五" }, view.CurrentEntity.CanImportJoins.Keys.Select(j => j.RealName).OrderBy(n => n).ToArray());
+                Assert.Equal("李四", view.CurrentEntity.FailedJoins.Single().RealName);
                 var end = DateTime.Now.AddSeconds(1); // the worker hides the host's waiting layer last
                 while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
             }

@@ -58,6 +58,8 @@ namespace SignIn.Tests.ComponentsBaseControls
         [Fact]
         public void ActionButtonRefusesActionTheUserIsNotGranted()
         {
+            // as the program sets it at start: the checked action also reaches the plug-ins' models
+            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
             var old = ApplicationFramework.CurrentUser;
             try
             {
