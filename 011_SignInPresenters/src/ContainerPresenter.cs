@@ -39,9 +39,9 @@ namespace SignIn.Presenters
         /// <summary>
         /// 上传当前会议离线期间的数据；showProgress 时在主界面显示进度
         /// </summary>
-        public void DoUploadData(bool showProgress)
+        public Framework.DataSynchronizer.DataResult DoUploadData(bool showProgress)
         {
-            new EventDataUploader(ApplicationFramework.CurrentEvent.EventId).Upload(showProgress ? (IViewBase)CurrentView : null);
+            return new EventDataUploader(ApplicationFramework.CurrentEvent.EventId).Upload(showProgress ? (IViewBase)CurrentView : null);
         }
         protected override void DoInitView(params string[] args)
         {

@@ -47,7 +47,8 @@ namespace SignIn.Components
         }
 
         /// <summary>
-        /// 在主区域显示一个界面（同类界面已显示时先移除旧的）
+        /// 在主区域显示一个界面，盖在前一个界面上（界面关闭 Dispose 时回到前一个）；
+        /// 同类界面已显示时先移除旧的，用户区的所有者（IsOwner，如会议列表）移除其它全部界面
         /// </summary>
         public void Show(UserControl uc)
         {
@@ -58,7 +59,8 @@ namespace SignIn.Components
                 return;
             }
             panelContainer.SuspendLayout();
-            foreach (var old in panelContainer.Controls.OfType<UserControl>().Where(c => c != uc).ToList())
+            var isOwner = uc is UserRegion.UcBase && ((UserRegion.UcBase)uc).IsOwner;
+            foreach (var old in panelContainer.Controls.OfType<UserControl>().Where(c => c != uc && (isOwner || c.GetType() == uc.GetType())).ToList())
             {
                 panelContainer.Controls.Remove(old);
                 old.Dispose();
@@ -119,7 +121,7 @@ namespace SignIn.Components
 
         public bool IsActivedControl(UserControl userControl)
         {
-            return userControl != null && panelContainer.Controls.Contains(userControl);
+            return userControl != null && panelContainer.Controls.Count > 0 && panelContainer.Controls[0] == userControl;
         }
 
         public bool RfidReaderConnected { get; private set; }
@@ -166,11 +168,15 @@ namespace SignIn.Components
         /// </summary>
         public void ShowDeviceMessagesListView(List<SignInEventDevice> devices, bool? isRead = null)
         {
-            // The device message list is shown here once the device centre is in the build (issue 14).
+            Show(new UserRegion.DeviceCenter.UcRecivedDeviceMessageList(isRead));
         }
 
+        /// <summary>
+        /// 签到设备中心（工具箱）
+        /// </summary>
         public void RefreshControlCenter()
         {
+            Show(new UserRegion.DeviceCenter.UcCefDeviceCenter());
         }
 
         public void RefreshCurrentDevice()
@@ -223,6 +229,14 @@ namespace SignIn.Components
 
         public void NavgateReport(ReportType reportType, bool refresh = false)
         {
+            if (ApplicationFramework.CurrentEvent == null)
+            {
+                ShowWarning(SR.GetResource("请先选择会议！"));
+                return;
+            }
+            var uc = panelContainer.Controls.OfType<V6.Report.UcReportManagement>().FirstOrDefault() ?? new V6.Report.UcReportManagement();
+            Show(uc);
+            uc.NavgateFromReportType(reportType, refresh);
         }
 
         public void AttachImportPhotoTask(BackgroundRunUploadTask log)
@@ -329,10 +343,14 @@ namespace SignIn.Components
             Instance = this;
             if (DesignMode) return;
             Application.AddMessageFilter(this);
+            // 未选网络模式时以设计器中勾选的“智能模式”启动
+            if (ApplicationFramework.CurrentParameter.NetworkState == RunNetworkState.Unkown) ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Auto);
             ShowNetworkState();
             ApplicationFramework.CurrentEventChanged += (s, args) => UiInvoke(() => btnStartSignIn.Visible = ApplicationFramework.CurrentEvent != null);
             btnHome.Click += (s, args) => Show(ApplicationFramework.CurrentEvent == null ? (UserControl)new UserRegion.UcSelectEvent() : new UserRegion.EventHome.UcEventHome(ApplicationFramework.CurrentEvent.EventId));
             btnStartSignIn.Click += (s, args) => StartSignIn();
+            btnReport.Click += (s, args) => NavgateReport(ReportType.ScanLog);
+            btnToolBox.Click += (s, args) => RefreshControlCenter();
             if (ApplicationFramework.CurrentUser != null) Show(new UserRegion.UcSelectEvent());
             _presenter = new ContainerPresenter(this);
             _presenter.InitView();
@@ -344,6 +362,7 @@ namespace SignIn.Components
                 _userBadStatusMonitor.RecivedUserBadStatusException += (s, args) => UiInvoke(() => ShowUserBadStatusException(args.Exception));
                 _userBadStatusMonitor.Start();
             }
+            if (ApplicationFramework.IsWorkingBySelfServiceMachine) timerOpenSignMachine.Enabled = true;
         }
 
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
@@ -478,13 +497,67 @@ namespace SignIn.Components
             timerHideNav.Enabled = false;
         }
 
+        /// <summary>
+        /// 打开自助签到机，并隐藏本程序
+        /// </summary>
         private void timerOpenSignMachine_Tick(object sender, EventArgs e)
         {
             timerOpenSignMachine.Enabled = false;
+            OpenSignMachine();
+            SignIn.Presenters.SignMachine.ExcuteSignMachineService.OpenSiginMachineHiden31SiginIn(this);
         }
 
+        /// <summary>
+        /// 启动自助签到机（已启动则不再启动）。参数：签到服务地址、本进程ID、当前用户的授权码（可无）
+        /// </summary>
+        public static void OpenSignMachine()
+        {
+            Framework.ExtScreen.ExtScreenInfo signMachine;
+            if (Framework.ExtScreen.ExtScreenManager.Instance.Exist(Framework.ExtScreen.ExtScreenType.SignMachine, out signMachine)) return;
+            try
+            {
+                var serviceAddress = SignIn.Presenters.LanServices.LanServiceHost.Instance.LanServiceBaseAddress;
+                if (string.IsNullOrEmpty(serviceAddress))
+                    serviceAddress = SignIn.Framework.Helper.LanService.QDServiceHelper.GetServiceBaseUrl;
+                Framework.ExtScreen.ExtScreenManager.Instance.RegistExtScreen(new Framework.ExtScreen.ExtScreenInfo
+                {
+                    ScreenType = Framework.ExtScreen.ExtScreenType.SignMachine,
+                    ScreenAppFullPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.ExtScreen.SignInSelfServiceName),
+                    StartArguments = "\"" + serviceAddress + "\" " + System.Diagnostics.Process.GetCurrentProcess().Id + " " + ApplicationFramework.CurrentUser?.AuthAccessCode
+                });
+            }
+            catch (Exception ex)
+            {
+                SignIn.Common.Logger.Error(ex);
+            }
+        }
+
+        private UserRegion.Main.UcDeviceMessageBox _deviceMessageBox;
+
+        /// <summary>
+        /// 每 30 秒查询本设备的未读消息，有则在右下角显示消息框；点击后查看详情或未读消息列表
+        /// </summary>
         private void timerReciveDeviceMessage_Tick(object sender, EventArgs e)
         {
+            if (ApplicationFramework.CurrentEvent == null || ApplicationFramework.CurrentDevice == null) return;
+            try
+            {
+                var pager = BusinessInterfaceVisitor.GetInterface<IDeviceMessageModel>().GetUnreadDeviceMessagesPage(ApplicationFramework.CurrentEvent.EventId, ApplicationFramework.CurrentDevice.DeviceCode, 1, 1);
+                if (pager == null || pager.Total <= 0) return;
+                if (_deviceMessageBox == null || _deviceMessageBox.IsDisposed)
+                {
+                    var box = _deviceMessageBox = new UserRegion.Main.UcDeviceMessageBox();
+                    box.Disposed += (s, args) => { if (box.IsViewMore) ShowDeviceMessagesListView(null, false); };
+                    Controls.Add(box);
+                    box.Location = new Point(ClientSize.Width - box.Width - 10, ClientSize.Height - box.Height - 40);
+                    box.BringToFront();
+                }
+                _deviceMessageBox.ShowMessageDetails(pager);
+            }
+            catch (Exception ex)
+            {
+                Common.Logger.Error(ex);
+            }
         }
 
         private void lblExtDevice_DoubleClick(object sender, EventArgs e)
@@ -517,7 +590,38 @@ namespace SignIn.Components
         private void ShowUserMenu(Control anchor)
         {
             if (ApplicationFramework.CurrentUser == null) return;
-            if (ShowQuestion(string.Format(SR.GetResource("当前用户：{0}，是否注销？"), ApplicationFramework.CurrentUser.UserName)) == DialogResult.Yes)
+            if (_userMenu != null && !_userMenu.IsDisposed)
+            {
+                _userMenu.Dispose();
+                return;
+            }
+            var menu = _userMenu = new UserRegion.Main.UcUserInfo();
+            menu.Disposed += (s, e) => OnUserMenuSelected(menu.SelectMenuItemName);
+            Controls.Add(menu);
+            var location = PointToClient(anchor.PointToScreen(new Point(0, anchor.Height)));
+            menu.Location = new Point(Math.Max(0, Math.Min(location.X, ClientSize.Width - menu.Width)), location.Y);
+            menu.BringToFront();
+        }
+
+        private UserRegion.Main.UcUserInfo _userMenu;
+
+        private void OnUserMenuSelected(string menuItemName)
+        {
+            if (menuItemName == UserRegion.Main.UcUserInfo.UserInfoMenuItem)
+            {
+                ShowMessage(string.Format(SR.GetResource("当前用户：{0}（{1}）"), ApplicationFramework.CurrentUser.UserName, ApplicationFramework.CurrentUser.LoginId), SR.GetResource("个人信息"));
+            }
+            else if (menuItemName == UserRegion.Main.UcUserInfo.DeviceInfoMenuItem && ApplicationFramework.CurrentDevice != null)
+            {
+                var form = new UserRegion.Main.FrmDeviceInfo();
+                if (FrmProgress.ShowAnyForm(this, form) == DialogResult.OK)
+                {
+                    ApplicationFramework.CurrentDevice.DeviceName = form.DeviceName;
+                    RefreshCurrentDevice();
+                }
+            }
+            else if (menuItemName == UserRegion.Main.UcUserInfo.LogoutMenuItem
+                && ShowQuestion(string.Format(SR.GetResource("当前用户：{0}，是否注销？"), ApplicationFramework.CurrentUser.UserName)) == DialogResult.Yes)
             {
                 _presenter.LogoutApp();
                 LogoutSuccessed();
@@ -556,6 +660,16 @@ namespace SignIn.Components
             else if (old == RunNetworkState.Auto) NetworkChangeOutAutoState?.Invoke(this, new RunNetworkChangeOutAutoStateEventArgs(state, false));
             parameter.ChangeNetworkState(state);
             ShowNetworkState();
+            // Back online, what was recorded offline is uploaded; plug-ins (035) log each switch.
+            if (state == RunNetworkState.Online)
+            {
+                var uploaded = old == RunNetworkState.Offline && ApplicationFramework.CurrentEvent != null ? _presenter?.DoUploadData(true) : null;
+                ApplicationFramework.Notify(Framework.Constants.DispatcherKeys.ChangeNetworkToOnlineSuccessed, new ChangeNetworkToOnlineSuccessedEventArgs(uploaded?.JoinModifyLogs?.Count ?? 0, uploaded?.ScanLogs?.Count ?? 0, old));
+            }
+            else if (state == RunNetworkState.Offline)
+            {
+                ApplicationFramework.Notify(Framework.Constants.DispatcherKeys.ChangeNetworkToOfflineSuccessed, new ChangeNetworkToOfflineSuccessedEventArgs(false, old));
+            }
         }
 
         private void ShowNetworkState()

@@ -313,9 +313,9 @@ namespace SignIn.Entity
         {
             get
             {
-                // Counts tasks whose callback has failed or succeeded, or that were cancelled;
-                // Distinct removes repeated references to the same task.
-                return this.UploadTasks.ToList().Distinct().Count(x => x.CallbackStatus == TaskStatus.Failed || x.CallbackStatus == TaskStatus.Successed || x.Status == TaskStatus.Cancelled);
+                // Counts tasks whose callback has failed or succeeded, whose upload failed (no callback
+                // follows), or that were cancelled; Distinct removes repeated references to the same task.
+                return this.UploadTasks.ToList().Distinct().Count(x => x.CallbackStatus == TaskStatus.Failed || x.CallbackStatus == TaskStatus.Successed || x.Status == TaskStatus.Failed || x.Status == TaskStatus.Cancelled);
             }
         }
 

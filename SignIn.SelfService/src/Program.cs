@@ -12,8 +12,8 @@ namespace SignIn.SelfService
     static class Program
     {
         /// <summary>
-        /// 自助签到机。参数："签到服务地址" 所属进程ID [授权码] [edit]
-        /// （所属进程是启动它的签到程序，其退出时自助机也退出；带授权码时启动后自动登录；edit 为模板编辑模式）
+        /// 自助签到机，由签到程序启动（021 FrmMain.OpenSignMachine）。参数："签到服务地址" 所属进程ID [授权码]
+        /// （所属进程是启动它的签到程序，其退出时自助机也退出；带授权码时启动后自动登录）
         /// </summary>
         [STAThread]
         static void Main(string[] args)
@@ -25,8 +25,7 @@ namespace SignIn.SelfService
                 int ownerPid;
                 App.Run(new StartArguments(args.Length > 0 ? args[0] : null,
                     args.Length > 1 && int.TryParse(args[1], out ownerPid) ? ownerPid : 0,
-                    args.Length > 2 ? args[2] : "",
-                    args.Length > 3 && string.Equals(args[3], "edit", StringComparison.OrdinalIgnoreCase)));
+                    args.Length > 2 ? args[2] : ""));
             }
             catch (Exception ex)
             {

@@ -41,6 +41,8 @@ namespace SignIn
             {
                 Controls.Add(new Label { Left = 20, Top = 103, Width = 90, Text = SR.GetResource("授权码") });
                 Controls.Add(_txtAuthCode);
+                // 授权码在自助签到机上输入：登录窗体显示时启动它
+                Shown += (s, e) => Components.FrmMain.OpenSignMachine();
             }
             AcceptButton = _btnLogin;
             _btnLogin.Click += (s, e) => DoLogin();

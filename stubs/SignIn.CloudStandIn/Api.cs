@@ -49,11 +49,13 @@ namespace SignIn.CloudStandIn
             Add("/event/uploadclientnewusershandler.ashx", true, r => { var n = JArray.Parse(r.Body).OfType<JObject>().Count(j => SaveJoin(j, r.Long("eid")) is JObject); _s.Save(); return Ok(n); });
             Add("/event/deleteeventuserjoinhandler.ashx", true, DeleteJoins);
             Add("/eventv5/eventjoin/quicksearcheventjoins.ashx", true, QuickSearch);
+            Add("/eventv6/eventjoin/eventjoinupload.ashx", false, UploadModifyLogs);
             // check-in and scan logs
             Add("/eventv5/spot/signinhandler.ashx", true, r => Ok(SignIn(r, r.Long("eid"), r.Long("spot"), r["code"], new[] { "SignInCode", "Mobile", "TrackingCode", "IdCardNo" })));
             Add("/eventv6/spot/signinbypersonidshandler.ashx", true, r => Ok((r["personIds"] ?? "").Split(',').Where(p => p != "").Select(p => SignIn(r, r.Long("eid"), r.Long("spot"), p, new[] { "PersonId" })).ToList()));
             Add("/event/signin/cancelsigninactionhandler.ashx", false, CancelSignIn);
             Add("/event/signin/getsigninstatushandler.ashx", false, SignInStatus);
+            Add("/eventv5/spot/scanspotstatistics.ashx", false, SpotStatistics);
             Add("/eventv5/externalscreen/getsitejoincounthandler.ashx", true, r => Ok(new JObject { { "s" + r.Long("sid"), SignedJoinIds(r.Long("eid"), r.Long("sid")).Count() } }));
             Add("/event/signin/getscanloglisthandler.ashx", false, r => Ok(Page(Logs(r.Long("eid"), false).Where(l => (long)l["LogId"] > r.Long("logid")), r.Int("pageIndex", 1), r.Int("pageSize", 5000))));
             Add("/neweventmodel/spot/getnewchangescanlog.ashx", false, r => Ok(new JObject { { "list", new JArray(Page(Changed(Logs(r.Long("eid"), true), r.Long("updatetime")), r.Int("pageid", 1), r.Int("pageSize", 5000))) } }));
@@ -97,11 +99,26 @@ namespace SignIn.CloudStandIn
             Add("/event/getsmstemplatelisthandler.ashx", true, r => Ok(_s.Col("smstemplates").OfType<JObject>().Where(t => (long?)t["UserID"] == r.Long("uid")).ToList()));
             Add("/event/savesmstemplatehandler.ashx", true, r => { var d = SaveEntities(r, "smstemplates", "SMSTemplateId", r["model"]); if ((bool)d["success"]) d["data"]["UserID"] = UserOf(r)?["UserId"]; _s.Save(); return d; });
             Add("/event/signin/savesignindevicehandler.ashx", true, SaveDevice);
+            Add("/eventv5/operationlog/saveoperationlog.ashx", false, r => { _s.Col("deviceoperationlogs").Add(new JObject { { "LogId", _s.NextId("deviceoperationlogs", "LogId") }, { "EventId", r.Long("eid") }, { "SpotId", r.Long("SpotId") }, { "EventDeviceCode", r["EventDeviceCode"] }, { "EventDeviceName", r["EventDeviceName"] }, { "DeviceType", r.Int("DeviceType", 0) }, { "Status", r.Int("Status", 0) }, { "LoginName", r["LoginName"] }, { "AccountId", r["AccountId"] }, { "IsAdmin", r["isAdmin"] == "1" }, { "CreateTime", Now() } }); _s.Save(); return Ok(true); });
             Add("/eventv5/operationlog/geteventdevicelist.ashx", true, r =>
             {
-                var all = _s.Col("devices").OfType<JObject>().Where(d => (long?)d["LastOwnerEventId"] == r.Long("eid")).Select(d => { var o = (JObject)d.DeepClone(); o["EventDeviceCode"] = d["DeviceCode"]; o["LastSpotId"] = d["LastOwnerSpotId"]; return o; }).ToList();
+                var all = EventDevices(r.Long("eid")).ToList();
                 return Ok(new JObject { { "List", new JArray(Page(all, r.Int("page", 1), r.Int("pagesize", 8))) }, { "Total", all.Count } });
             });
+            Add("/eventv5/operationlog/getsignindeviceoperationlogbycode.ashx", true, r => Listed(OperationLogs(r), r, "page", "pagesize"));
+            Add("/eventv5/operationlog/getjoinbyoperationlogid.ashx", true, r => Listed(LogJoins(r.Long("eid"), r.Long("LogId")), r, "page", "pagesize"));
+            // device messages: a body per message, a relation per receiving device
+            Add("/eventv5/message/savemessage.ashx", true, SaveMessage);
+            Add("/eventv5/message/getpcmessagedetaillist.ashx", true, r => Listed(Relations(r.Long("eid")).Where(m => string.IsNullOrEmpty(r["EventDeviceCode"]) || (string)m["ReceiveEventDeviceCode"] == r["EventDeviceCode"])
+                .Where(m => r.Int("isRead", -1) < 0 || (bool)m["IsRead"] == (r.Int("isRead", -1) == 1)).Where(m => InIds(r["fromDeviceIds"], m["SendEventDeviceId"]) && InTime(r, m["SendTime"])).Select(Detail).ToList(), r, "Page", "Pagesize"));
+            Add("/eventv5/message/getpcmessagebodylist.ashx", true, r => Listed(Entities("devicemessages", r.Long("eid")).Where(b => InIds(r["EventDeviceIds"], b["EventDeviceId"]) && InTime(r, b["SendTime"])).Select(WithStatus)
+                .Where(b => InIds(r["MessageStatus"], b["MessageStatus"])).OrderByDescending(b => (long)b["MessageBodyId"]).ToList(), r, "Page", "Pagesize"));
+            Add("/eventv5/message/setmessagebodyread.ashx", true, SetMessagesRead);
+            Add("/eventv5/message/getpcmessagedetailbybodyidhandler.ashx", true, r => Listed(Relations(r.Long("eid")).Where(m => (long)m["MessageBodyId"] == r.Long("bodyId")).Select(Detail).ToList(), r, "Page", "Pagesize"));
+            Add("/eventv5/message/getpcrelationmessagebodylist.ashx", true, r => Listed(Relations(r.Long("eid")).Where(m => InIds(r["SendEventDeviceIds"], m["SendEventDeviceId"]) && InIds(r["ReceiveEventDeviceIds"], m["ReceiveEventDeviceId"])
+                && (string.IsNullOrEmpty(r["Read"]) || (bool)m["IsRead"] == (r["Read"] == "1")) && InTime(r, m["SendTime"]))
+                .Select(m => { var o = (JObject)m.DeepClone(); o["ReadTime"] = (DateTime?)m["ReadTime"] ?? DateTime.MinValue; return o; }).ToList(), r, "Page", "Pagesize"));
+            Add("/eventv5/message/getcansenddeveicelist.ashx", true, r => Listed(EventDevices(r.Long("eid")).Where(d => (string)d["EventDeviceCode"] != r["EventDeviceCode"]).ToList(), r, "Page", "Pagesize"));
             Add("/eventv5/externalscreen/geteventexternalscreenstyleconfigshandler.ashx", false, r => Entities("screenstyles", r.Long("eid")).ToList());
             Add("/eventv5/externalscreen/saveeventexternalscreenstyleconfighandler.ashx", false, SaveScreenStyle);
         }
@@ -318,6 +335,34 @@ namespace SignIn.CloudStandIn
             var fields = string.IsNullOrEmpty(r["keytype"]) ? new[] { "RealName", "Mobile", "SignInCode", "Company", "Email" } : new[] { r["keytype"] };
             return Ok(Joins(r.Long("eid"), false).Where(j => fields.Any(f => ((string)j[f] ?? "").IndexOf(key, StringComparison.OrdinalIgnoreCase) >= 0)).ToList());
         }
+
+        /// <summary>Applies the client's combined join change logs: each changed field takes its new value on the join with the log's
+        /// uuid (a join first made offline is added). A value keeps the stored value's JSON type; ExtraFields keys stay there.</summary>
+        object UploadModifyLogs(Req r)
+        {
+            long eid = r.Long("eventid");
+            if (_s.Find("events", "EventId", eid) == null) return new JObject { { "code", 3 }, { "message", "会议不存在" }, { "data", false } };
+            foreach (var log in JArray.Parse(string.IsNullOrEmpty(r.Body) ? "[]" : r.Body).OfType<JObject>())
+            {
+                var join = Joins(eid, true).FirstOrDefault(j => (string)j["uuid"] == (string)log["JoinUuid"]);
+                var input = join == null ? new JObject { { "uuid", log["JoinUuid"] }, { "JoinCateId", log["JoinCateId"] }, { "JoinCateName", log["JoinCateName"] }, { "TicketId", log["TicketId"] }, { "CreateTime", Now() } } : (JObject)join.DeepClone();
+                foreach (var f in (log["FieldList"] as JArray ?? new JArray()).OfType<JObject>().Where(f => !new[] { "JoinId", "uuid", "EventId" }.Contains((string)f["Key"])))
+                {
+                    var target = input["ExtraFields"] is JObject extra && extra[(string)f["Key"]] != null ? extra : input;
+                    var old = target[(string)f["Key"]];
+                    var text = (string)f["Value"];
+                    JToken value = text;
+                    // Json-format logs carry strings as they are and other values as JSON text (dates quoted, true/false, objects).
+                    if (text != null && (old == null ? text == "true" || text == "false" || "\"[{".IndexOf(text.FirstOrDefault()) >= 0 : old.Type != JTokenType.String && old.Type != JTokenType.Null))
+                        try { value = JToken.Parse(text); } catch (JsonException) { }
+                    target[(string)f["Key"]] = value;
+                }
+                var saved = SaveJoin(input, eid);
+                if (!(saved is JObject)) return new JObject { { "code", 7 }, { "message", "参会者的手机、签到码、标识卡号或身份证号与他人重复：" + log["JoinUuid"] }, { "data", false } };
+            }
+            _s.Save();
+            return Code(true, 0);
+        }
         #endregion
 
         #region check-in and scan logs
@@ -367,6 +412,19 @@ namespace SignIn.CloudStandIn
             result["LogId"] = log["LogId"]; result["Message"] = "签到成功"; result["ScanLogs"] = new JArray(log);
             result["UserList"] = new JArray(join);
             return result;
+        }
+
+        /// <summary>Check-in counts of a spot (0: all spots); DateTimeSignInUserCount counts the joins signed in between startdatetime and enddatetime.</summary>
+        object SpotStatistics(Req r)
+        {
+            long eid = r.Long("eid"), sid = r.Long("sid");
+            DateTime from, to;
+            var spotLogs = Logs(eid, false).Where(l => sid == 0 || (long)l["SpotId"] == sid).ToList();
+            var inRange = spotLogs.Where(l => (!DateTime.TryParse(r["startdatetime"], out from) || ((DateTime?)l["AddTime"] ?? DateTime.MinValue) >= from) && (!DateTime.TryParse(r["enddatetime"], out to) || ((DateTime?)l["AddTime"] ?? DateTime.MinValue) <= to));
+            var joins = Joins(eid, false).ToList();
+            return Ok(new JObject { { "SpotId", sid }, { "SpotName", _s.Find("spots", "SpotId", sid)?["Title"] ?? "" }, { "ShouldSignInUserCount", joins.Count }, { "SignInUserCount", spotLogs.Select(l => (long)l["JoinId"]).Distinct().Count() },
+                { "ScanLogCount", spotLogs.Count }, { "EventSignInUserCount", joins.Count(j => (bool)(j["IsSignIn"] ?? false)) }, { "EventJoinUserCount", joins.Count }, { "EventJoinReceiveCount", 0 },
+                { "DateTimeSignInUserCount", inRange.Select(l => (long)l["JoinId"]).Distinct().Count() } });
         }
 
         void Unsign(IEnumerable<JObject> logs)
@@ -519,6 +577,112 @@ namespace SignIn.CloudStandIn
             style["FileConfigName"] = r["name"]; style["FileConfigPath"] = r["path"]; style["Version"] = r.Int("version", 0); style["SystemSetting"] = r["setting"];
             _s.Save();
             return Ok(style);
+        }
+        #endregion
+
+        #region devices, operation logs and device messages
+        static bool InIds(string ids, JToken value) { return string.IsNullOrEmpty(ids) || ids.Split(',').Contains((string)value); }
+
+        /// <summary>searchStartTime / searchEndTime are seconds since 1970 (0: no bound).</summary>
+        static bool InTime(Req r, JToken time)
+        {
+            var t = time == null || time.Type == JTokenType.Null ? 0 : new DateTimeOffset((DateTime)time).ToUnixTimeSeconds();
+            return (r.Long("searchStartTime") == 0 || t >= r.Long("searchStartTime")) && (r.Long("searchEndTime") == 0 || t <= r.Long("searchEndTime"));
+        }
+
+        static JObject Listed(List<JObject> all, Req r, string page, string size) { var o = Ok(Page(all, r.Int(page, 1), r.Int(size, 500))); o["total"] = all.Count; return o; }
+
+        JObject Device(string code) { return _s.Col("devices").OfType<JObject>().FirstOrDefault(d => (string)d["DeviceCode"] == code); }
+
+        /// <summary>The event's devices (last in the event, or with an operation log there) in the client's event-device shape.</summary>
+        IEnumerable<JObject> EventDevices(long eid)
+        {
+            return _s.Col("devices").OfType<JObject>().Where(d => (long?)d["LastOwnerEventId"] == eid || Entities("deviceoperationlogs", eid).Any(l => (string)l["EventDeviceCode"] == (string)d["DeviceCode"])).Select(d =>
+            {
+                var o = (JObject)d.DeepClone();
+                o["EventDeviceId"] = d["DeviceId"]; o["EventDeviceCode"] = d["DeviceCode"]; o["EventDeviceName"] = d["DeviceName"]; o["LastSpotId"] = d["LastOwnerSpotId"] ?? 0; o["EventId"] = eid;
+                return o;
+            });
+        }
+
+        /// <summary>A device's operation log runs from its time to the device's next log in the event.</summary>
+        DateTime? LogEnd(JObject log)
+        {
+            return Entities("deviceoperationlogs", (long)log["EventId"]).Where(l => (string)l["EventDeviceCode"] == (string)log["EventDeviceCode"] && (long)l["LogId"] > (long)log["LogId"])
+                .Select(l => (DateTime?)l["CreateTime"]).FirstOrDefault();
+        }
+
+        /// <summary>The joins signed in by the log's device during the log's time.</summary>
+        List<JObject> LogJoins(long eid, long logId)
+        {
+            var log = Entities("deviceoperationlogs", eid).FirstOrDefault(l => (long)l["LogId"] == logId);
+            if (log == null) return new List<JObject>();
+            DateTime start = (DateTime)log["CreateTime"], end = LogEnd(log) ?? DateTime.MaxValue;
+            var ids = Logs(eid, false).Where(l => (string)l["DeviceCode"] == (string)log["EventDeviceCode"] && (DateTime?)l["AddTime"] >= start && (DateTime?)l["AddTime"] < end).Select(l => (long)l["JoinId"]).Distinct().ToList();
+            return Joins(eid, false).Where(j => ids.Contains((long)j["JoinId"])).ToList();
+        }
+
+        List<JObject> OperationLogs(Req r)
+        {
+            return Entities("deviceoperationlogs", r.Long("eid")).Select(l =>
+            {
+                var o = (JObject)l.DeepClone();
+                o["EventDeviceId"] = Device((string)l["EventDeviceCode"])?["DeviceId"] ?? 0;
+                o["SpotName"] = _s.Find("spots", "SpotId", (long?)l["SpotId"] ?? 0)?["Title"] ?? "";
+                o["OperationStartTime"] = l["CreateTime"]; o["OperationEndTime"] = LogEnd(l);
+                o["SignInCount"] = LogJoins((long)l["EventId"], (long)l["LogId"]).Count;
+                return o;
+            }).Where(o => InIds(r["deviceids"], o["EventDeviceId"]) && InIds(r["spotids"], o["SpotId"]) && InTime(r, o["OperationStartTime"])).OrderByDescending(o => (long)o["LogId"]).ToList();
+        }
+
+        IEnumerable<JObject> Relations(long eid) { return Entities("messagerelations", eid).OrderByDescending(m => (long)m["MessageRelationId"]); }
+
+        /// <summary>A received message: its body with the receiving device's read state.</summary>
+        JObject Detail(JObject relation)
+        {
+            var d = (JObject)_s.Find("devicemessages", "MessageBodyId", (long)relation["MessageBodyId"]).DeepClone();
+            d["IsRead"] = relation["IsRead"]; d["ReadTime"] = relation["ReadTime"];
+            d["ReciveDeviceId"] = relation["ReceiveEventDeviceId"]; d["ReciveDeviceCode"] = relation["ReceiveEventDeviceCode"]; d["ReciveDeviceName"] = relation["ReceiveEventDeviceName"];
+            return d;
+        }
+
+        /// <summary>A sent message with its read status over all receivers (1 none read, 2 some, 3 all).</summary>
+        JObject WithStatus(JObject body)
+        {
+            var o = (JObject)body.DeepClone();
+            var read = Relations((long)body["EventId"]).Where(m => (long)m["MessageBodyId"] == (long)body["MessageBodyId"]).Select(m => (bool)m["IsRead"]).ToList();
+            o["MessageStatus"] = read.All(x => !x) ? 1 : read.All(x => x) ? 3 : 2;
+            return o;
+        }
+
+        object SaveMessage(Req r)
+        {
+            long eid = r.Long("eid");
+            if (_s.Find("events", "EventId", eid) == null) return Fail("会议不存在");
+            var codes = (r["toUsers"] ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Distinct().ToList();
+            if (codes.Count == 0) return Fail("请选择接收消息的设备");
+            var sender = Device(r["EventDeviceCode"]);
+            var body = new JObject { { "MessageBodyId", _s.NextId("devicemessages", "MessageBodyId") }, { "EventId", eid }, { "UserId", UserOf(r)?["UserId"] ?? 0 }, { "MessageContent", r["MessageContent"] },
+                { "SendTime", Now() }, { "EventDeviceId", sender?["DeviceId"] ?? 0 }, { "EventDeviceCode", r["EventDeviceCode"] }, { "SendEventDeviceName", sender?["DeviceName"] ?? r["EventDeviceCode"] },
+                { "AccountName", r["AccountName"] }, { "SendToUsers", r["toUsers"] }, { "AllReciveDeviceName", string.Join(",", codes.Select(c => (string)Device(c)?["DeviceName"] ?? c)) } };
+            _s.Col("devicemessages").Add(body);
+            foreach (var code in codes)
+                _s.Col("messagerelations").Add(new JObject { { "MessageRelationId", _s.NextId("messagerelations", "MessageRelationId") }, { "MessageBodyId", body["MessageBodyId"] }, { "EventId", eid }, { "UserId", body["UserId"] },
+                    { "IsRead", false }, { "ReadTime", null }, { "ReceiveEventDeviceId", Device(code)?["DeviceId"] ?? 0 }, { "ReceiveEventDeviceCode", code }, { "ReceiveEventDeviceName", Device(code)?["DeviceName"] ?? code },
+                    { "SendEventDeviceId", body["EventDeviceId"] }, { "SendEventDeviceCode", body["EventDeviceCode"] }, { "SendEventDeviceName", body["SendEventDeviceName"] }, { "SendDeviceLoginAccount", body["AccountName"] },
+                    { "SendTime", body["SendTime"] }, { "MessageContent", body["MessageContent"] } });
+            _s.Save();
+            return Ok(body);
+        }
+
+        /// <summary>Marks the messages (MessageBodyId, or the ids list) read for the receiving device.</summary>
+        object SetMessagesRead(Req r)
+        {
+            var ids = (r["ids"] ?? r["MessageBodyId"] ?? "").Split(',');
+            var unread = _s.Col("messagerelations").OfType<JObject>().Where(m => (string)m["ReceiveEventDeviceCode"] == r["EventDeviceCode"] && ids.Contains((string)m["MessageBodyId"]) && !(bool)m["IsRead"]).ToList();
+            foreach (var m in unread) { m["IsRead"] = true; m["ReadTime"] = Now(); }
+            _s.Save();
+            return Ok(unread.Count);
         }
         #endregion
 

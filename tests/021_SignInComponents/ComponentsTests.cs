@@ -72,7 +72,7 @@ namespace SignIn.Tests.Components
         }
 
         [Fact]
-        public void MainShellHostsOneScreenAtATimeAndSwitchesTheNetworkMode()
+        public void MainShellStacksScreensAndSwitchesTheNetworkMode()
         {
             var oldState = ApplicationFramework.CurrentParameter.NetworkState;
             try
@@ -88,16 +88,26 @@ namespace SignIn.Tests.Components
                     main.Show(second);
                     Assert.True(main.IsActivedControl(second));
                     Assert.False(main.IsActivedControl(first));
+                    second.Dispose(); // a screen's back button: the one beneath shows again
+                    Assert.True(main.IsActivedControl(first));
+                    var third = new UserControl();
+                    main.Show(third);
+                    main.Show(new SignIn.Components.UserRegion.UcSelectEvent()); // the region's owner clears the rest
                     Assert.True(first.IsDisposed);
+                    Assert.True(third.IsDisposed);
 
                     ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Online);
                     RunNetworkState? leftFrom = null;
                     main.NetworkChangeOutOnlineState += (s, e) => leftFrom = e.OldNetworkState;
+                    var heard = new System.Threading.ManualResetEventSlim();
+                    main.RegisteHandler<SignIn.Framework.EventArgs.ChangeNetworkToOfflineSuccessedEventArgs>(SignIn.Framework.Constants.DispatcherKeys.ChangeNetworkToOfflineSuccessed,
+                        (s, e) => { if (e.OldNetworkState == RunNetworkState.Online) heard.Set(); });
                     var offline = (ToolStripMenuItem)typeof(FrmMain).GetField("offlineToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
                     offline.PerformClick();
                     Assert.Equal(RunNetworkState.Offline, ApplicationFramework.CurrentParameter.NetworkState);
                     Assert.True(offline.Checked);
                     Assert.Equal(RunNetworkState.Online, leftFrom);
+                    Assert.True(heard.Wait(5000)); // the plug-ins (035) hear of the switch
                     main.Close();
                 }
             }

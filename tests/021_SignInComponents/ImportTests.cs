@@ -1,16 +1,21 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NPOI.XSSF.UserModel;
 using SignIn.Common.Enums;
+using SignIn.CloudStandIn;
 using SignIn.Common.Filters;
 using SignIn.Components;
 using SignIn.Components.UserRegion.ImportJoinRegion.v1;
 using SignIn.Core;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.OAuth;
 using SignIn.Presenters;
 using Xunit;
 
@@ -18,21 +23,34 @@ namespace SignIn.Tests.Components
 {
     /// <summary>
     /// Attendee import (v1 wizard): an Excel file of three joins, one with a bad mobile number, read, checked and
-    /// checked through ImportEventJoinV1Presenter on the wizard's view (needs a display: xvfb).
+    /// imported through ImportEventJoinV1Presenter on the wizard's view (needs a display: xvfb). Importing is an online
+    /// job (the joins are uploaded, then the event's list is downloaded again): it runs against the cloud stand-in on a
+    /// free loopback port, logged in as the sample user, into the sample event.
     /// </summary>
     public class ImportTests : IDisposable
     {
-        private const long EventId = 9215;
+        private const long EventId = 20001;
         private readonly string _file = Path.Combine(Path.GetTempPath(), "signin-import-" + Guid.NewGuid().ToString("N") + ".xlsx");
+        private readonly string _work = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
+        private readonly StandInServer _server;
         private readonly RunNetworkState _oldState;
         private readonly OnlineUserInfo _oldUser = ApplicationFramework.CurrentUser;
 
         public ImportTests()
         {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _server = new StandInServer(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudStandIn.sample.json"), _work);
+            _server.Start();
+            typeof(URLHelper).GetField("_ApiServerBaseUri", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(URLHelper.instance, _server.BaseUri.TrimEnd('/'));
             if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
             _oldState = ApplicationFramework.CurrentParameter.NetworkState;
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Offline);
-            ApplicationFramework.CurrentUser = new OnlineUserInfo(new CLUser { UserId = 9215 }, "importer", "pwd");
+            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Online);
+            string error;
+            Assert.True(new UserModel().Login("demo", "demo123", out error), error);
             Clear();
         }
 
@@ -41,6 +59,8 @@ namespace SignIn.Tests.Components
             Clear();
             ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
             ApplicationFramework.CurrentUser = _oldUser;
+            _server.Dispose();
+            Directory.Delete(_work, true);
             File.Delete(_file);
         }
 
@@ -75,11 +95,11 @@ namespace SignIn.Tests.Components
         [Fact]
         public void ThreeJoinsWithOneBadMobileImportTwo()
         {
-            var evt = new CLEvent { EventId = EventId, Title = "Import event" };
+            var evt = new CLEvent { EventId = EventId, Title = "示例年会" };
             evt.Fields.Add(new CLEventUserJoinField { FieldName = "RealName", DisplayName = "姓名", SortId = 1 });
             evt.Fields.Add(new CLEventUserJoinField { FieldName = "Mobile", DisplayName = "手机", SortId = 2 });
             ApplicationFramework.ChangeCurrentEvent(evt);
-            WriteWorkbook(new[] { "姓名", "手机" }, new[] { "张三", "13800000001" }, new[] { "李四", "12345" }, new[] { "王五", "13800000003" });
+            WriteWorkbook(new[] { "姓名", "手机" }, new[] { "孙七", "13800009215" }, new[] { "周八", "12345" }, new[] { "吴九", "13800009216" });
 
             using (var main = new FrmMain())
             using (var view = new UcTempImportContainer())
@@ -102,8 +122,20 @@ namespace SignIn.Tests.Components
                 WaitFor(() => read);
 
                 Assert.Equal(3, view.CurrentEntity.ImportAllJoins.Count);
-                Assert.Equal(new[] { "张三", "王五" }, view.CurrentEntity.CanImportJoins.Keys.Select(j => j.RealName).OrderBy(n => n).ToArray());
-                Assert.Equal("李四", view.CurrentEntity.FailedJoins.Single().RealName);
+                Assert.Equal(new[] { "吴九", "孙七" }, view.CurrentEntity.CanImportJoins.Keys.Select(j => j.RealName).OrderBy(n => n).ToArray());
+                Assert.Equal("周八", view.CurrentEntity.FailedJoins.Single().RealName);
+
+                // the final step: the two good rows are uploaded, and the event's list comes back with them beside the
+                // four sample joins
+                var imported = false;
+                presenter.ImportSuccessed += (s, e) => imported = true;
+                presenter.DoImport();
+                WaitFor(() => imported);
+                var names = new EventJoinModel().GetEventAllJoins(EventId).Select(j => j.RealName).ToList();
+                Assert.Equal(6, names.Count);
+                Assert.Contains("孙七", names);
+                Assert.Contains("吴九", names);
+                Assert.DoesNotContain("周八", names);
                 var end = DateTime.Now.AddSeconds(1); // the worker hides the host's waiting layer last
                 while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
             }

@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using SignIn.Components.Predistribution;
+using SignIn.Components.Predistribution.Distributors;
+using SignIn.Components.Predistribution.Validators;
 using SignIn.Entity;
 using SignIn.Entity.Predistribution;
 using Xunit;
@@ -8,7 +11,8 @@ using Xunit;
 namespace SignIn.Tests.Components
 {
     /// <summary>
-    /// Room predistribution: joins are placed into rooms of their room type, never more than the type holds.
+    /// Room predistribution: joins are placed into rooms of their room type, never more than the type holds; with a rule,
+    /// the validators flag bad roommate choices and the distributors room only the joins that passed.
     /// </summary>
     public class PredistributionTests
     {
@@ -40,6 +44,50 @@ namespace SignIn.Tests.Components
             // a room type of unknown size, or none, gets no room
             Assert.False(unknown.ExtraFields.ContainsKey("Field263746615"));
             Assert.False(none.ExtraFields.ContainsKey("Field263746615"));
+        }
+    
+
+        [Fact]
+        public void ValidatedJoinsAreRoomedWithTheirPartnersAndFlaggedOnesAreNot()
+        {
+            var rule = new DistributionRule();
+            rule.FieldConfig.PartnerFieldName = "Field1";
+            rule.FieldConfig.HotelFieldName = "Field2";
+            rule.FieldConfig.RoomMaxPresonCountFieldName = "Field3";
+            foreach (var f in new[] { "Field1", "Field2", "Field3" }) rule.Items.Add(new DistributionRuleItem { FieldName = f, Used = true });
+            Func<string, string, string, string, PredistributionJoin> join = (name, partner, hotel, count) =>
+            {
+                var j = new CLEventUserJoin { RealName = name, uuid = name };
+                j.ExtraFields["Field1"] = partner;
+                j.ExtraFields["Field2"] = hotel;
+                j.ExtraFields["Field3"] = count;
+                return new PredistributionJoin(j, rule);
+            };
+            var joins = new List<PredistributionJoin>
+            {
+                join("E", "", "H1", "2"),
+                join("A", "B", "H1", "2"),                             // A and B chose each other; B takes A's hotel
+                join("C", "A", "H1", "1"),                             // a single room with a roommate: error
+                join("D", "Nobody", "H1", "2"),                        // roommate not on the list: error
+                join("F", "", "H1", "2"), join("B", "A", "", "2"), join("G", "", "H1", "2"),
+                join("I", "", "", "2"),                                // no hotel and no roommate with one: not roomed
+            };
+            Func<string, PredistributionJoin> by = name => joins.Single(j => j.RealJoin.RealName == name);
+
+            new ValidatorExcecutor(joins, rule).Execut();
+            Assert.Equal(new[] { "C", "D" }, joins.Where(j => j.HasError).Select(j => j.RealJoin.RealName).ToArray());
+            Assert.Equal("H1", by("B").PredistributeHotel);
+            Assert.True(by("I").IsNotDistribute);
+
+            var manager = new DistributorManager(joins, rule);
+            manager.DoDistribution();
+            Func<string, string> room = name => by(name).RealJoin.GetVirtualRoomNo();
+            Assert.Equal(room("A"), room("B"));
+            Assert.Equal("B", by("A").RealJoin.PredistributePartnerNames);
+            Assert.Equal(room("E"), room("F"));
+            Assert.NotEqual(room("E"), room("G"));
+            Assert.True(new[] { "C", "D", "I" }.All(n => string.IsNullOrEmpty(room(n))));
+            Assert.True(manager.DistributeResult.Rooms.Values.All(r => r.Count <= 2));
         }
     }
 }

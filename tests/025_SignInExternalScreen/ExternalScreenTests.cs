@@ -4,16 +4,19 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using SignIn.Common;
 using SignIn.Entity;
 using SignIn.ExternalScreen;
 using SignIn.ExternalScreen.Helper;
+using SignIn.ExternalScreen.Services;
 using SignIn.ExternalScreen.SignInHandler;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper.LanService;
+using Velraren.SignIn.LocalFaceEngine.Services;
 using Xunit;
 
 namespace SignIn.Tests.ExternalScreen
@@ -64,6 +67,31 @@ namespace SignIn.Tests.ExternalScreen
             finally
             {
                 field.SetValue(null, old);
+            }
+        }
+
+        [Fact]
+        public void SpotCountsPostedAsThePlugInDoesReachTheCardWall()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var uri = string.Format("http://127.0.0.1:{0}/cardScreen/", ((IPEndPoint)probe.LocalEndpoint).Port);
+            probe.Stop();
+            // Hosted as App.config does: webHttpBinding with 029's wrappedJsonWebHttp behaviour (changespot's body is wrapped).
+            var host = new ServiceHost(typeof(CardScreenServices));
+            host.AddServiceEndpoint(typeof(ICardScreenServices), new WebHttpBinding(), uri).Behaviors.Add(new WrappedJsonWebHttpBehavior());
+            host.Open();
+            try
+            {
+                // What 032's CardExtScreenMonitor.SendSpotSignInCount posts.
+                var spot = new CLSpot { EventId = 1001, SpotId = 7, Title = "主入口", SpotType = SignIn.Common.Enums.HYEnum.ScanSpotType.SignIn };
+                RESTClient.PostRequest<OperationResult>(uri + "changespot", new { spot = spot, spotSignInCount = 3L, siteJoinCount = 4L }, true);
+                Assert.Equal(3, new CardScreenServices().GetSignInJoinCount().Data);
+                Assert.Equal(4, new CardScreenServices().GetSpotJoinCount().Data);
+            }
+            finally
+            {
+                host.Close();
             }
         }
 

@@ -53,6 +53,49 @@ namespace SignIn.Tests.SelfService
         }
 
         [Fact]
+        public void TheMainProgramStartsTheKioskWhichTakesItsArgumentsAndReportsItsService()
+        {
+            // This process is the owner; its LAN service is a listener that notes what the kiosk asks for.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var http = new HttpListener();
+            http.Prefixes.Add("http://127.0.0.1:" + port + "/qd/");
+            http.Start();
+            var oldBaseUrl = QDServiceHelper.GetServiceBaseUrl;
+            var reported = Task.Run(() =>
+            {
+                while (true)
+                {
+                    var ctx = http.GetContext();
+                    var body = Encoding.UTF8.GetBytes("{\"success\":true}");
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                    if (ctx.Request.Url.AbsolutePath == "/qd/signmachineurl") return ctx.Request.QueryString["url"];
+                }
+            });
+            SignIn.Framework.ExtScreen.ExtScreenInfo kiosk = null;
+            try
+            {
+                QDServiceHelper.SetServiceBaseUrl("http://127.0.0.1:" + port + "/qd/");
+
+                SignIn.Components.FrmMain.OpenSignMachine();
+
+                Assert.True(SignIn.Framework.ExtScreen.ExtScreenManager.Instance.Exist(SignIn.Framework.ExtScreen.ExtScreenType.SignMachine, out kiosk));
+                Assert.True(reported.Wait(60000), "the kiosk did not report its service to its owner");
+                Assert.StartsWith("http://localhost:51886/qd", reported.Result);
+            }
+            finally
+            {
+                if (kiosk != null) SignIn.Framework.ExtScreen.ExtScreenManager.Instance.UnRegistExtScreen(kiosk);
+                QDServiceHelper.SetServiceBaseUrl(oldBaseUrl);
+                http.Close();
+            }
+        }
+
+        [Fact]
         public void StartArgumentsRefuseAnOwnerThatIsNoLiveProcess()
         {
             Assert.Throws<ArgumentException>(() => new StartArguments("http://127.0.0.1:1/qd/", 4));

@@ -129,6 +129,8 @@ namespace SignIn.Components.BaseControls
 
             // 阻塞，将模式层依附在自己身上
             DialogResult result = form.ShowDialog(progress);
+            // Mono ignores the Close that the dialog's Closing handler asks of its (then disabled) owner: close the mask here.
+            if (!progress.IsDisposed) progress.Close();
             // With Cancel passed, a Cancel result leaves the owner alone and any other result
             // restores it. None always restores it.
             if ((notShowOwnerFormResult == DialogResult.None) || (notShowOwnerFormResult != result))

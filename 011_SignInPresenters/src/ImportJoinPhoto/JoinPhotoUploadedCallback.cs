@@ -165,6 +165,8 @@ namespace SignIn.Presenters.ImportJoinPhoto
                             // the album file does not, so an existing album file is kept.
                             if (File.Exists(localPath) && !File.Exists(albumPath))
                             {
+                                // The album path mirrors the remote one, whose folders may not exist yet.
+                                Directory.CreateDirectory(Path.GetDirectoryName(albumPath));
                                 File.Copy(localPath, albumPath, true);
                             }
                             dbJoin.EventUserJoinImage = task.RemoteFilePath;

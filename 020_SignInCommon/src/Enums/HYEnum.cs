@@ -108,7 +108,7 @@ namespace SignIn.Common.Enums
         {
             None = 0, Unused = None, 未校验 = None,
             Success = 1, Enabled = Success,
-            DetectFailed = 2, NullOrMultipleFace = DetectFailed, 未识别到人脸 = DetectFailed,
+            DetectFailed = 2, NullOrMultipleFace = DetectFailed, 未识别到人脸 = DetectFailed, TakeFail = DetectFailed,
             Failed = 3,
             Unknown = 4, UnknownError = Unknown,
         }

@@ -294,7 +294,7 @@ namespace SignIn.Components.ChestCardDesigner
             dataGridViewCellStyle4.ForeColor = System.Drawing.Color.FromArgb(75, 96, 107);
             dataGridViewCellStyle4.NullValue = false;
             this.colSelecte.DefaultCellStyle = dataGridViewCellStyle4;
-            this.colSelecte.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.colSelecte.FlatStyle = System.Type.GetType("Mono.Runtime") == null ? System.Windows.Forms.FlatStyle.Popup : System.Windows.Forms.FlatStyle.Flat;
             this.colSelecte.Frozen = true;
             this.colSelecte.HeaderText = "";
             this.colSelecte.Name = "colSelecte";

@@ -16,7 +16,7 @@ namespace SignIn.Components.ChestCardDesigner
         /// <param name="design">要编辑的胸卡；DesignId &lt;= 0 为新胸卡</param>
         public UcAddOrUpdateChestCardDesign(ChestCardDesign design)
         {
-            CurrentEntity = design ?? new ChestCardDesign();
+            CurrentEntity = design ?? new ChestCardDesign { EventId = ApplicationFramework.CurrentEvent.EventId };
             Presenter = new AddOrUpdateChestCardDesignPresenter(this);
             var designer = new UcDesigner(CurrentEntity, ApplicationFramework.CurrentEvent) { Dock = DockStyle.Fill };
             designer.Saving += (s, e) => e.Handled = Save(e, CurrentEntity.Title, false);
@@ -25,7 +25,7 @@ namespace SignIn.Components.ChestCardDesigner
                 using (var frm = new FrmEditDesignTitle(this, true))
                 {
                     if (frm.ShowDialog(this) != DialogResult.OK) return;
-                    CurrentEntity = new ChestCardDesign { Title = frm.Title };
+                    CurrentEntity = new ChestCardDesign { EventId = ApplicationFramework.CurrentEvent.EventId, Title = frm.Title };
                     e.Handled = Save(e, frm.Title, true);
                 }
             };

@@ -111,9 +111,9 @@ namespace SignIn.Framework.Extensions
         /// </summary>
         internal static string GetEventImageBaseDirectory(long eventId)
         {
+            // Built with the platform's separator: a native image save (libgdiplus under Mono) gets no backslash mapping.
             string baseDirectoryPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-                                                 string.Format("{0}\\{1}\\",
-                                                               EventConstant.EventImageBaseDirectoryName, eventId.ToString()));
+                                                 EventConstant.EventImageBaseDirectoryName, eventId.ToString()) + Path.DirectorySeparatorChar;
             if (!Directory.Exists(baseDirectoryPath))
             {
                 Directory.CreateDirectory(baseDirectoryPath);

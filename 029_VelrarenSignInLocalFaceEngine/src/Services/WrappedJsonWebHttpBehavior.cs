@@ -21,7 +21,7 @@ namespace Velraren.SignIn.LocalFaceEngine.Services
         {
             var inner = base.GetRequestDispatchFormatter(operationDescription, endpoint);
             var invoke = operationDescription.Behaviors.Find<WebInvokeAttribute>();
-            if (invoke == null || invoke.BodyStyle != WebMessageBodyStyle.WrappedRequest || operationDescription.Messages[0].Body.Parts.Count < 2)
+            if (invoke == null || (invoke.BodyStyle != WebMessageBodyStyle.WrappedRequest && invoke.BodyStyle != WebMessageBodyStyle.Wrapped) || operationDescription.Messages[0].Body.Parts.Count < 2)
             {
                 return inner;
             }

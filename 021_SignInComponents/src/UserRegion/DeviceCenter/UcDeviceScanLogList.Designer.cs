@@ -620,7 +620,8 @@ namespace SignIn.Components.UserRegion.DeviceCenter
             dataGridViewCellStyle3.ForeColor = System.Drawing.Color.FromArgb(75, 96, 107);
             dataGridViewCellStyle3.NullValue = false;
             this.colSelecte.DefaultCellStyle = dataGridViewCellStyle3;
-            this.colSelecte.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            // Mono's check-box cells refuse the Popup style (they throw): Flat there.
+            this.colSelecte.FlatStyle = System.Type.GetType("Mono.Runtime") == null ? System.Windows.Forms.FlatStyle.Popup : System.Windows.Forms.FlatStyle.Flat;
             this.colSelecte.Frozen = true;
             this.colSelecte.HeaderText = "";
             this.colSelecte.Name = "colSelecte";

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace SignIn.Components.UserRegion.EventHome
 {
     /// <summary>
-    /// 会议首页：当前会议的标题、时间与地点，开始现场签到、刷新会议数据、返回会议列表
+    /// 会议首页：当前会议的标题、时间与地点，开始现场签到、刷新会议数据、签到记录、返回会议列表；右侧为会议的签到点列表
     /// </summary>
     public class UcEventHome : UcBase, IEventHomeView
     {
@@ -32,20 +32,33 @@ namespace SignIn.Components.UserRegion.EventHome
                 Dock = DockStyle.Top, Height = 60, TextAlign = ContentAlignment.MiddleCenter,
                 Font = new Font("微软雅黑", 14F, FontStyle.Regular, GraphicsUnit.Pixel), ForeColor = Color.FromArgb(123, 141, 168),
             };
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 60, Padding = new Padding(20, 10, 20, 10), FlowDirection = FlowDirection.LeftToRight };
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 106, Padding = new Padding(20, 10, 20, 10), FlowDirection = FlowDirection.LeftToRight };
             buttons.Controls.Add(CreateButton(SR.GetResource("开始现场签到"), (s, e) => OwnerContainer.StartSignIn()));
             buttons.Controls.Add(CreateButton(SR.GetResource("刷新会议数据"), (s, e) => _presenter.RefreshEventData()));
+            buttons.Controls.Add(CreateButton(SR.GetResource("签到记录"), (s, e) => OwnerContainer.Show(new V6.SignInRegion.UcScanLogList(_eventId))));
+            buttons.Controls.Add(CreateButton(SR.GetResource("参会人员"), (s, e) => OwnerContainer.Show(new JoinListRegion.UcJoinList(_eventId))));
             buttons.Controls.Add(CreateButton(SR.GetResource("返回会议列表"), (s, e) => OwnerContainer.Show(new UcSelectEvent())));
+            var spotList = new SubUserRegion.SUcSpotList { Dock = DockStyle.Right };
+            spotList.ShowSelectSpotGroup = view =>
+            {
+                view.Dock = DockStyle.Fill;
+                Controls.Add(view);
+                view.BringToFront();
+            };
             Controls.Add(buttons);
             Controls.Add(lblInfo);
             Controls.Add(lblTitle);
+            Controls.Add(spotList);
             _presenter = new EventHomePresenter(this);
-            _presenter.OnRefreshEventCompleted += (s, e) => UiInvoke(() => CurrentEntity = Framework.ApplicationFramework.CurrentEvent);
+            // 刷新会议数据：会议信息刷新后，再刷新签到点列表的全部数据（签到点、分组、会议数据、胸卡模板）
+            _presenter.OnRefreshEventCompleted += (s, e) => UiInvoke(() => { CurrentEntity = Framework.ApplicationFramework.CurrentEvent; spotList.RefreshAllData(); });
             Load += (s, e) =>
             {
                 if (!DesignMode) _presenter.InitView(_eventId.ToString());
             };
         }
+
+        public override bool IsOwner { get { return true; } }
 
         private static Button CreateButton(string text, EventHandler click)
         {

@@ -225,7 +225,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion
             dataGridViewCellStyle4.ForeColor = Color.FromArgb(75, 96, 107);
             dataGridViewCellStyle4.NullValue = false;
             this.colSelecte.DefaultCellStyle = dataGridViewCellStyle4;
-            this.colSelecte.FlatStyle = FlatStyle.Popup;
+            this.colSelecte.FlatStyle = System.Type.GetType("Mono.Runtime") == null ? FlatStyle.Popup : FlatStyle.Flat;
             this.colSelecte.Frozen = true;
             this.colSelecte.HeaderText = "";
             this.colSelecte.Name = "colSelecte";

@@ -1,9 +1,12 @@
 // UcJoinList: the attendee list of an event (missing in the first commit; the import result and the add-join menu
 // return to it), in its plainest working form on JoinListPresenter: a paged grid of the event's joins with
-// add / import / edit (double-click) / delete / export.
+// add / import / edit (double-click) / delete / export, batch photos and QR codes (their wizards), and badges: a
+// template chosen (SubUcPreviewDesigns) prints the selected joins, or is made / edited in the badge designer
+// (UcAddOrUpdateChestCardDesign).
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.Entity;
+using SignIn.Entity.ChestCardDesign;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Resource;
@@ -31,6 +34,9 @@ namespace SignIn.Components.UserRegion.JoinListRegion
             bar.Controls.Add(MakeButton("编辑", EditSelected));
             bar.Controls.Add(MakeButton("删除", DeleteSelected));
             bar.Controls.Add(MakeButton("导出", ExportAll));
+            bar.Controls.Add(MakeButton("胸卡", ChooseDesign));
+            bar.Controls.Add(MakeButton("批量添加头像", () => OwnerContainer.Show(new V6.JoinPhoto.UcImportJoinPhotoContainer())));
+            bar.Controls.Add(MakeButton("导出二维码", () => OwnerContainer.Show(new ExportOrPrintQrCode.UcExportOrPrintQrCodeContainer(CurrentCondition))));
             bar.Controls.Add(MakeButton("上一页", PageMoveToPrev));
             bar.Controls.Add(MakeButton("下一页", PageMoveToNext));
             bar.Controls.Add(_lblPage);
@@ -77,6 +83,26 @@ namespace SignIn.Components.UserRegion.JoinListRegion
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK) Export(dialog.FileName);
             }
+        }
+
+        /// <summary>
+        /// 胸卡：在主区域列出本活动的胸卡模板（SubUcPreviewDesigns 需要主界面作宿主），选中的模板打印选中的参会人员（未选时为全部），或新建、编辑模板
+        /// </summary>
+        private void ChooseDesign()
+        {
+            var container = OwnerContainer;
+            var page = new UserControl();
+            var designs = new V6.Print.SubUcPreviewDesigns { Dock = DockStyle.Fill };
+            var bar = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 36 };
+            Action<ChestCardDesign> open = design => { page.Dispose(); container.Show(new ChestCardDesigner.UcAddOrUpdateChestCardDesign(design)); };
+            designs.CreatingDesign += (s, e) => open(null);
+            bar.Controls.Add(MakeButton("返回", page.Dispose));
+            bar.Controls.Add(MakeButton("新建", () => open(null)));
+            bar.Controls.Add(MakeButton("编辑", () => { if (designs.SelectedDesign != null) open(designs.SelectedDesign); }));
+            bar.Controls.Add(MakeButton("打印", () => { if (designs.SelectedDesign != null) { Presenter.QuickPrintCard(designs.SelectedDesign, SelectedJoins); page.Dispose(); } }));
+            page.Controls.Add(designs);
+            page.Controls.Add(bar);
+            container.Show(page);
         }
 
         #region IJoinListView

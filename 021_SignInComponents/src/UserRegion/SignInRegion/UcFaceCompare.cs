@@ -331,9 +331,9 @@ namespace SignIn.Components.UserRegion.SignInRegion
             var signInResult = _presenter.DoFaceSignIn(candidate.PersonId, true);
             if (signInResult != null && signInResult.UserList.Count > 0)
             {
-                // EmptyValue with users returned means no check-ins are left; the main form shows
+                // The over-limit code with users returned means no check-ins are left; the main form shows
                 // the warning and no person is displayed.
-                if (signInResult.MessageCode == SignInReturnCode.EmptyValue)
+                if (signInResult.MessageCode == MessageCodeType.CanSignInJoinsCounterOverLimited)
                 {
                     //说明签到数量达到上限
                     if (SignIn.Framework.ApplicationFramework.FormMain != null)
@@ -427,6 +427,8 @@ namespace SignIn.Components.UserRegion.SignInRegion
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
+            // Under Mono the base constructor's font autoscale resizes the control before InitializeComponent has made the panel.
+            if (this.panelMain == null) return;
             // Tracks the panel size so the video keeps its aspect ratio after a resize.
             _maxWidth = this.panelMain.Width;
             _maxHeight = this.panelMain.Height;

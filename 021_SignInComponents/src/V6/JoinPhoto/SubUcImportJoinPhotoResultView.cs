@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using SignIn.Entity;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Resource;
+using TakePictureResult = SignIn.Common.Enums.HYEnum.FaceStatus;
 
 namespace SignIn.Components.V6.JoinPhoto
 {

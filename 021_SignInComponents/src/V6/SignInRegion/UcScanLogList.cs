@@ -1360,7 +1360,8 @@ namespace SignIn.Components.V6.SignInRegion
             dataGridViewCellStyle3.ForeColor = System.Drawing.Color.FromArgb(75, 96, 107);
             dataGridViewCellStyle3.NullValue = false;
             this.colSelecte.DefaultCellStyle = dataGridViewCellStyle3;
-            this.colSelecte.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            // Mono's check-box cells refuse the Popup style (they throw): Flat there.
+            this.colSelecte.FlatStyle = Type.GetType("Mono.Runtime") == null ? System.Windows.Forms.FlatStyle.Popup : System.Windows.Forms.FlatStyle.Flat;
             this.colSelecte.Frozen = true;
             this.colSelecte.HeaderText = "";
             this.colSelecte.Name = "colSelecte";

@@ -5,6 +5,7 @@ using System.Linq.Expressions;
 using System.Reflection;
 using SignIn.Common.Filters;
 using SignIn.Common.Enums;
+using SignIn.DataAccess.FilterParsers;
 
 namespace SignIn.Framework.FilterParsers.Linq
 {

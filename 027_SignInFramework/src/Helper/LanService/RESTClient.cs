@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 using SignIn.Common.Enums;
 using SignIn.Framework.OAuth;
 
@@ -18,10 +20,23 @@ namespace SignIn.Framework.Helper.LanService
         /// </summary>
         public static T PostRequest<T>(string url, object data, bool json)
         {
-            var body = JsonConvert.SerializeObject(data, new JsonSerializerSettings { DateFormatHandling = DateFormatHandling.MicrosoftDateFormat });
+            var body = JsonConvert.SerializeObject(data, new JsonSerializerSettings { DateFormatHandling = DateFormatHandling.MicrosoftDateFormat, ContractResolver = new WcfDateResolver() });
             var content = HttpHelper.GetUrlContent(new Uri(url), HttpMethod.POST,
                 new KeyValuePair<string, string>(json ? "" : "data", body));
             return string.IsNullOrEmpty(content) ? default(T) : JsonConvert.DeserializeObject<T>(content);
+        }
+
+        /// <summary>
+        /// The entities' own ISO date converters give way to the settings' dates, the only form the services read.
+        /// </summary>
+        private class WcfDateResolver : DefaultContractResolver
+        {
+            protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+            {
+                var property = base.CreateProperty(member, memberSerialization);
+                if (property.PropertyType == typeof(DateTime) || property.PropertyType == typeof(DateTime?)) property.Converter = null;
+                return property;
+            }
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using SignIn.Entity;
 
-namespace SignIn.SelfService.Core.Monitors
+namespace SignIn.Framework.Helper.LanService
 {
     /// <summary>
     /// 签到频率控制：同一签到码同一方向在 IntervalSeconds 内只接收一次（防止重复读卡/扫码）。

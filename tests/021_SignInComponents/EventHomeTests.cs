@@ -1,0 +1,77 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SignIn.Common.Enums;
+using SignIn.Common.Filters;
+using SignIn.Components;
+using SignIn.Components.SubUserRegion;
+using SignIn.Components.UserRegion.EventHome;
+using SignIn.Core;
+using SignIn.Entity;
+using SignIn.Framework;
+using Xunit;
+
+namespace SignIn.Tests.Components
+{
+    /// <summary>
+    /// The event home in the main window lists the event's spots (SUcSpotList through SpotListPresenter) on a local event.
+    /// </summary>
+    public class EventHomeTests : IDisposable
+    {
+        private const long EventId = 9141;
+        private readonly RunNetworkState _oldState;
+
+        public EventHomeTests()
+        {
+            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
+            _oldState = ApplicationFramework.CurrentParameter.NetworkState;
+            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Offline);
+            Clear();
+        }
+
+        public void Dispose()
+        {
+            Clear();
+            ApplicationFramework.ChangeCurrentEvent(null);
+            ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
+        }
+
+        private static void Clear()
+        {
+            foreach (var eventId in new[] { EventId, EventId + 1 })
+                new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal));
+            new EventModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
+        }
+
+        [Fact]
+        public void EventHomeListsTheEventsLiveRegistrationSpotsOnly()
+        {
+            var current = new CLEvent { EventId = EventId, Title = "Home test" };
+            new EventModel().AddOrUpdate(current);
+            var spots = new SpotModel();
+            spots.AddOrUpdate(new CLSpot { EventId = EventId, SpotId = 91411, Title = "Main gate", SpotType = HYEnum.ScanSpotType.Regist });
+            spots.AddOrUpdate(new CLSpot { EventId = EventId, SpotId = 91412, Title = "Old gate", SpotType = HYEnum.ScanSpotType.Regist, IsRecycled = true });
+            spots.AddOrUpdate(new CLSpot { EventId = EventId, SpotId = 91413, Title = "Hall B", SpotType = HYEnum.ScanSpotType.General });
+            spots.AddOrUpdate(new CLSpot { EventId = EventId + 1, SpotId = 91421, Title = "Other event", SpotType = HYEnum.ScanSpotType.Regist });
+            ApplicationFramework.ChangeCurrentEvent(current);
+
+            using (var main = new FrmMain())
+            {
+                // Under the test runner there is no entry assembly, which FrmMain's Load (the container presenter) reads: left out here.
+                main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, typeof(FrmMain).GetMethod("FrmMain_Load", BindingFlags.Instance | BindingFlags.NonPublic));
+                main.Show();
+                var home = new UcEventHome(EventId);
+                main.Show(home);
+                var spotList = home.Controls.OfType<SUcSpotList>().Single();
+                var watch = Stopwatch.StartNew();
+                while ((spotList.Entites == null || home.CurrentEntity == null) && watch.Elapsed < TimeSpan.FromSeconds(10)) Application.DoEvents();
+
+                Assert.Equal("Home test", home.CurrentEntity.Title);
+                Assert.Equal(new[] { "Main gate" }, spotList.Entites.Select(s => s.Title).ToArray());
+                main.Close();
+            }
+        }
+    }
+}
