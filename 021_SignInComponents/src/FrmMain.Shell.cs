@@ -156,6 +156,7 @@ namespace SignIn.Components
 
         public void StartWxSignInPrintManange()
         {
+            Show(new UserRegion.JoinListRegion.PrintChestCard.UcWxSignInPrint());
         }
 
         public void ShowUserBadStatusException(BadUserStatusException ex)

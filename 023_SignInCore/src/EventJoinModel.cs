@@ -259,6 +259,9 @@ namespace SignIn.Core
                     }
                 }
             }
+            // As in AddOrUpdate, the skip-log flag applies to this save only (a downloaded join
+            // handed on to an edit screen must be logged when the user saves it).
+            foreach (var item in entities) item.NotRecordToModifyLog = false;
 
             return res;
         }

@@ -51,11 +51,9 @@ namespace SignIn.Remote
             JObject json;
             if (jsonString.TryParse(out json) && json[RemoteResultSuccessKey].Value<bool>())
             {
-                // data is read as an array for the items and then indexed with "Total", which
-                // reads a property of an object, so the item list and the total must both come
-                // from what the server puts in data.
+                // data holds the items and the total stands beside it, as in the other paged lists.
                 return new PagerDto<DeviceMessageRelation>(JsonConvert.DeserializeObject<List<DeviceMessageRelation>>((json[RemoteResultDataKey] as JArray).ToString()),
-                                     pageIndex, pageSize, json[RemoteResultDataKey]["Total"].Value<long>());
+                                     pageIndex, pageSize, json["total"].Value<long>());
             }
             else
             {

@@ -18,32 +18,11 @@ namespace SignIn.Tests.Components
     /// <summary>
     /// The event home in the main window lists the event's spots (SUcSpotList through SpotListPresenter) on a local event.
     /// </summary>
-    public class EventHomeTests : IDisposable
+    public class EventHomeTests : OfflineEventTest
     {
         private const long EventId = 9141;
-        private readonly RunNetworkState _oldState;
 
-        public EventHomeTests()
-        {
-            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
-            _oldState = ApplicationFramework.CurrentParameter.NetworkState;
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Offline);
-            Clear();
-        }
-
-        public void Dispose()
-        {
-            Clear();
-            ApplicationFramework.ChangeCurrentEvent(null);
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
-        }
-
-        private static void Clear()
-        {
-            foreach (var eventId in new[] { EventId, EventId + 1 })
-                new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal));
-            new EventModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
-        }
+        public EventHomeTests() : base(EventId, EventId + 1) { }
 
         [Fact]
         public void EventHomeListsTheEventsLiveRegistrationSpotsOnly()

@@ -18,6 +18,7 @@ using SignIn.Framework;
 using SignIn.Framework.OAuth;
 using SignIn.Presenters;
 using Xunit;
+using static SignIn.Tests.Components.OfflineEventTest;
 
 namespace SignIn.Tests.Components
 {
@@ -79,17 +80,6 @@ namespace SignIn.Tests.Components
                 for (var c = 0; c < rows[r].Length; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
             }
             using (var stream = File.Create(_file)) book.Write(stream);
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            var until = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done(), "timed out");
         }
 
         [Fact]

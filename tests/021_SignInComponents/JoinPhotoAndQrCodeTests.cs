@@ -21,49 +21,32 @@ namespace SignIn.Tests.Components
     /// <summary>
     /// Batch photo import and QR code export on the join list's wizards, offline on local data (needs a display: xvfb).
     /// </summary>
-    public class JoinPhotoAndQrCodeTests : IDisposable
+    public class JoinPhotoAndQrCodeTests : OfflineEventTest
     {
         private const long EventId = 9315;
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "signin-15a-" + Guid.NewGuid().ToString("N"));
-        private readonly RunNetworkState _oldState;
         private readonly CLEvent _event = new CLEvent { EventId = EventId, Title = "Photo event" };
 
-        public JoinPhotoAndQrCodeTests()
+        public JoinPhotoAndQrCodeTests() : base(EventId)
         {
-            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
-            _oldState = ApplicationFramework.CurrentParameter.NetworkState;
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Offline);
             _event.Fields.Add(new CLEventUserJoinField { FieldName = "RealName", DisplayName = "姓名", SortId = 1 });
             _event.Fields.Add(new CLEventUserJoinField { FieldName = "SignInCode", DisplayName = "签到码", SortId = 2 });
             ApplicationFramework.ChangeCurrentEvent(_event);
-            new EventJoinModel().DeleteByFilter(OfEvent());
             new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, RealName = "张三", SignInCode = "100001", uuid = "p-1" });
             new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, RealName = "李四", SignInCode = "100002", uuid = "p-2" });
             new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, RealName = "王五", SignInCode = "100003", uuid = "p-3", EventUserJoinImage = "old.jpg" });
             Directory.CreateDirectory(_dir);
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
-            new EventJoinModel().DeleteByFilter(OfEvent());
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
+            base.Dispose();
             Directory.Delete(_dir, true);
         }
 
         private static FilterCondition OfEvent()
         {
             return FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal);
-        }
-
-        private static void WaitFor(Func<bool> done)
-        {
-            var until = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done(), "timed out");
         }
 
         private void WritePhoto(string name, ImageFormat format)

@@ -15,32 +15,11 @@ namespace SignIn.Tests.Components
     /// <summary>
     /// The check-in screen shows a check-in's result in the result view that fits it: success, or failed for an unknown code.
     /// </summary>
-    public class SignInResultViewTests : IDisposable
+    public class SignInResultViewTests : OfflineEventTest
     {
         private const long EventId = 9122, SpotId = 91221;
-        private readonly RunNetworkState _oldState;
 
-        public SignInResultViewTests()
-        {
-            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
-            _oldState = ApplicationFramework.CurrentParameter.NetworkState;
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Offline);
-            Clear();
-        }
-
-        public void Dispose()
-        {
-            Clear();
-            ApplicationFramework.ChangeActivedSpot(null);
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
-        }
-
-        private static void Clear()
-        {
-            new EventJoinModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
-            new ScanLogModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
-            new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
-        }
+        public SignInResultViewTests() : base(EventId) { }
 
         [Fact]
         public void SuccessAndUnknownCodeShowTheirResultViews()

@@ -13,32 +13,11 @@ namespace SignIn.Tests.Components
     /// <summary>
     /// A check-in at the check-in screen's spot, through its presenter, on a local (offline, Sqlite) event.
     /// </summary>
-    public class SignInScreenTests : IDisposable
+    public class SignInScreenTests : OfflineEventTest
     {
         private const long EventId = 9121, SpotId = 91211;
-        private readonly RunNetworkState _oldState;
 
-        public SignInScreenTests()
-        {
-            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
-            _oldState = ApplicationFramework.CurrentParameter.NetworkState;
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Offline);
-            Clear();
-        }
-
-        public void Dispose()
-        {
-            Clear();
-            ApplicationFramework.ChangeActivedSpot(null);
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
-        }
-
-        private static void Clear()
-        {
-            new EventJoinModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
-            new ScanLogModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
-            new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
-        }
+        public SignInScreenTests() : base(EventId) { }
 
         [Fact]
         public void FirstCheckInSucceedsAndTheSecondIsARepeat()

@@ -15,24 +15,11 @@ namespace SignIn.Tests.Components
     /// <summary>
     /// The spot editor opens a stored check-in spot with the sub-editors its type needs, showing the spot's values.
     /// </summary>
-    public class SpotEditorTests : IDisposable
+    public class SpotEditorTests : OfflineEventTest
     {
         private const long EventId = 9123, SpotId = 91231;
-        private readonly RunNetworkState _oldState;
 
-        public SpotEditorTests()
-        {
-            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
-            _oldState = ApplicationFramework.CurrentParameter.NetworkState;
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Offline);
-            new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
-        }
-
-        public void Dispose()
-        {
-            new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
-        }
+        public SpotEditorTests() : base(EventId) { }
 
         [Fact]
         public void CheckInSpotOpensWithItsSixSubEditors()

@@ -92,10 +92,10 @@ namespace SignIn.Presenters.DataSynchronizer
                     modifyLog.JoinCateId = oldJoin?.JoinCateId ?? newJoin.JoinCateId;
                     modifyLog.JoinCateName = oldJoin?.JoinCateName ?? newJoin.JoinCateName;
                     modifyLog.FieldList = fieldModifyDetails;
-                    // Only LAN clients and online clients queue the log for upload. Every other
-                    // mode stores it as NeedNot.
+                    // LAN, online and auto (smart) mode clients queue the log for upload (auto mode
+                    // uploads it on its sync timer). Every other mode stores it as NeedNot.
                     modifyLog.Status = (ApplicationFramework.CurrentParameter.IsLanClient ||
-                                        ApplicationFramework.CurrentParameter.IsOnline)
+                                        ApplicationFramework.CurrentParameter.IsOnline || ApplicationFramework.CurrentParameter.IsAuto)
                         ? UploadStatus.Waited
                         : UploadStatus.NeedNot;
                     // Capturing the stack trace is optional. If it fails, the log is still saved
@@ -149,7 +149,7 @@ namespace SignIn.Presenters.DataSynchronizer
                     modifyLog.JoinCateName = newJoin.JoinCateName;
                     modifyLog.FieldList = fieldModifyDetails;
                     modifyLog.Status = (ApplicationFramework.CurrentParameter.IsLanClient ||
-                                        ApplicationFramework.CurrentParameter.IsOnline)
+                                        ApplicationFramework.CurrentParameter.IsOnline || ApplicationFramework.CurrentParameter.IsAuto)
                         ? UploadStatus.Waited
                         : UploadStatus.NeedNot;
                     try

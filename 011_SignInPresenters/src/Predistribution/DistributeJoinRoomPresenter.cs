@@ -126,7 +126,7 @@ namespace SignIn.Presenters.Predistribution
 
 
                 //更新数据
-                joinModel.BatchEditJoinsByFields(ApplicationFramework.CurrentEvent.EventId,joinList, fields);
+                joinModel.BatchEditJoinsByFields(ApplicationFramework.CurrentEvent.EventId,joinList, fields, true);
 
                 // Reached only when the batch save returns normally; Completed then tells the view
                 // the change was saved.
@@ -180,7 +180,7 @@ namespace SignIn.Presenters.Predistribution
                                                          {
                                                              new CLEventUserJoinField() {FieldName = "VirtualRoomNo"},
                                                              new CLEventUserJoinField() {FieldName = "PredistributePartnerNames"}
-                                                         });
+                                                         }, true);
                 }
                 // Clears the object passed in as well, since it may not be the same instance the
                 // lookup returned.
@@ -353,7 +353,7 @@ namespace SignIn.Presenters.Predistribution
                 }
                 
                 //批量更新数据
-                joinModel.BatchEditJoinsByFields(ApplicationFramework.CurrentEvent.EventId,joins, fields);
+                joinModel.BatchEditJoinsByFields(ApplicationFramework.CurrentEvent.EventId,joins, fields, true);
 
                 ShowProgress(100,"");
 
@@ -444,7 +444,7 @@ namespace SignIn.Presenters.Predistribution
                 }
                 
                 //批量更新数据
-                eventModel.BatchEditJoinsByFields(ApplicationFramework.CurrentEvent.EventId, joinList, fields);
+                eventModel.BatchEditJoinsByFields(ApplicationFramework.CurrentEvent.EventId, joinList, fields, true);
 
                 ShowProgress(100,"");
             })

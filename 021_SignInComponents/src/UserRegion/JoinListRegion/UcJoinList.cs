@@ -86,7 +86,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion
         }
 
         /// <summary>
-        /// 胸卡：在主区域列出本活动的胸卡模板（SubUcPreviewDesigns 需要主界面作宿主），选中的模板打印选中的参会人员（未选时为全部），或新建、编辑模板
+        /// 胸卡：在主区域列出本活动的胸卡模板（SubUcPreviewDesigns 需要主界面作宿主），选中的模板打印选中的参会人员（未选时为全部），或新建、编辑模板；模板优先级、签到胸牌打印次数与微信签到打印也从这里打开
         /// </summary>
         private void ChooseDesign()
         {
@@ -100,6 +100,9 @@ namespace SignIn.Components.UserRegion.JoinListRegion
             bar.Controls.Add(MakeButton("新建", () => open(null)));
             bar.Controls.Add(MakeButton("编辑", () => { if (designs.SelectedDesign != null) open(designs.SelectedDesign); }));
             bar.Controls.Add(MakeButton("打印", () => { if (designs.SelectedDesign != null) { Presenter.QuickPrintCard(designs.SelectedDesign, SelectedJoins); page.Dispose(); } }));
+            bar.Controls.Add(MakeButton("模板优先级", () => { var priority = new V6.Print.SubUcSettingDesignPriority { Dock = DockStyle.Fill }; page.Controls.Add(priority); priority.BringToFront(); }));
+            bar.Controls.Add(MakeButton("打印次数", () => { page.Dispose(); container.Show(new PrintChestCard.UcConfigPrintCardCount()); }));
+            bar.Controls.Add(MakeButton("微信签到打印", () => { page.Dispose(); container.StartWxSignInPrintManange(); }));
             page.Controls.Add(designs);
             page.Controls.Add(bar);
             container.Show(page);

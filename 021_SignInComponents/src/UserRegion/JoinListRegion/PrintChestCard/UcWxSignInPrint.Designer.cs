@@ -330,7 +330,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion.PrintChestCard
             dataGridViewCellStyle3.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(75)))), ((int)(((byte)(96)))), ((int)(((byte)(107)))));
             dataGridViewCellStyle3.NullValue = false;
             this.colSelecte.DefaultCellStyle = dataGridViewCellStyle3;
-            this.colSelecte.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.colSelecte.FlatStyle = System.Type.GetType("Mono.Runtime") == null ? System.Windows.Forms.FlatStyle.Popup : System.Windows.Forms.FlatStyle.Flat;
             this.colSelecte.Frozen = true;
             this.colSelecte.HeaderText = "";
             this.colSelecte.Name = "colSelecte";

@@ -1,0 +1,62 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+using SignIn.Common.Enums;
+using SignIn.Common.Filters;
+using SignIn.Core;
+using SignIn.Framework;
+using Xunit;
+
+namespace SignIn.Tests.Components
+{
+    /// <summary>
+    /// Base of the tests that work on a local (offline, Sqlite) event: the program runs offline while the test runs, and the
+    /// events' joins, check-ins, spots and event rows are removed before and after.
+    /// </summary>
+    public abstract class OfflineEventTest : IDisposable
+    {
+        private readonly long[] _eventIds;
+        private readonly RunNetworkState _oldState;
+
+        protected OfflineEventTest(params long[] eventIds)
+        {
+            _eventIds = eventIds;
+            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
+            _oldState = ApplicationFramework.CurrentParameter.NetworkState;
+            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Offline);
+            Clear();
+        }
+
+        public virtual void Dispose()
+        {
+            Clear();
+            ApplicationFramework.ChangeActivedSpot(null);
+            ApplicationFramework.ChangeCurrentEvent(null);
+            ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
+        }
+
+        /// <summary>Runs the UI's messages until <paramref name="done"/> holds, 30 s at most.</summary>
+        internal static void WaitFor(Func<bool> done)
+        {
+            var until = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(done(), "timed out");
+        }
+
+        private void Clear()
+        {
+            foreach (var eventId in _eventIds)
+            {
+                var byEvent = FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal);
+                new EventJoinModel().DeleteByFilter(byEvent);
+                new ScanLogModel().DeleteByFilter(byEvent);
+                new SpotModel().DeleteByFilter(byEvent);
+                new EventModel().DeleteByFilter(byEvent);
+            }
+        }
+    }
+}
