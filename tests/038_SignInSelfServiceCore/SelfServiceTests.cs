@@ -52,17 +52,24 @@ namespace SignIn.Tests.SelfService
             }
         }
 
-        [Fact]
-        public void TheMainProgramStartsTheKioskWhichTakesItsArgumentsAndReportsItsService()
+        /// <summary>A listener on a free loopback port standing for the owner program's LAN service (/qd/).</summary>
+        private static HttpListener StartOwnerService(out int port)
         {
-            // This process is the owner; its LAN service is a listener that notes what the kiosk asks for.
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             var http = new HttpListener();
             http.Prefixes.Add("http://127.0.0.1:" + port + "/qd/");
             http.Start();
+            return http;
+        }
+
+        [Fact]
+        public void TheMainProgramStartsTheKioskWhichTakesItsArgumentsAndReportsItsService()
+        {
+            // This process is the owner; its LAN service is a listener that notes what the kiosk asks for.
+            var http = StartOwnerService(out var port);
             var oldBaseUrl = QDServiceHelper.GetServiceBaseUrl;
             var reported = Task.Run(() =>
             {
@@ -115,13 +122,7 @@ namespace SignIn.Tests.SelfService
         public void AnExpiredAuthCodeIsRefusedAndTheKioskStaysLoggedOut()
         {
             // The owner program's /signmachinelogin accepts the code, but its authorisation ended yesterday.
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var http = new HttpListener();
-            http.Prefixes.Add("http://127.0.0.1:" + port + "/qd/");
-            http.Start();
+            var http = StartOwnerService(out var port);
             var oldBaseUrl = QDServiceHelper.GetServiceBaseUrl;
             var answer = Task.Run(() =>
             {

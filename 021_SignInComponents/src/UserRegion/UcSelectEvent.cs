@@ -284,8 +284,9 @@ namespace SignIn.Components.UserRegion
         {
             base.WndProc(ref m);
             // 0x0210 is WM_PARENTNOTIFY, which this control gets when a mouse button goes down on
-            // a child window. A click that lands outside the open status menu closes it.
-            if (m.Msg == WmParentNotify && _ucSelectEventMenu != null && !_ucSelectEventMenu.IsDisposed)
+            // a child window (its low word is then a mouse message, not WM_CREATE/WM_DESTROY, which Mono
+            // also sends while the menu itself is created). A click outside the open status menu closes it.
+            if (m.Msg == WmParentNotify && (m.WParam.ToInt32() & 0xFFFF) >= 0x0201 && _ucSelectEventMenu != null && !_ucSelectEventMenu.IsDisposed)
             {
                 if (!_ucSelectEventMenu.RectangleToScreen(_ucSelectEventMenu.ClientRectangle).Contains(MousePosition))
                 {
