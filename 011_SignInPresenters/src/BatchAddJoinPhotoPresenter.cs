@@ -70,7 +70,7 @@ namespace SignIn.Presenters
             List<FilterCondition> conditions = new List<FilterCondition>()
                 {
                     FilterCondition.CreateFilterCondition("EventId", ApplicationFramework.CurrentEvent.EventId),
-                    FilterCondition.CreateFilterCondition("EventUserJoinImage", "", FilterCompareType.NotEqual)
+                    FilterCondition.CreateFilterCondition("EventUserJoinImage", "", FilterCompareType.NotEqual, FilterLogicType.And)
                 };
             return this.EventJoinInterface.GetListCountByFilters(conditions);
         }

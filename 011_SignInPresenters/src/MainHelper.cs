@@ -5,7 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SignIn.Common;
-using SignIn.Common.Filters;
+using SignIn.Common.Filters; // written for the older root FilterCondition (default And): later list items pass And
 using SignIn.Core;
 using SignIn.Core.Interface;
 using static SignIn.Core.ServiceVisitors.Visitors;
@@ -602,7 +602,7 @@ namespace SignIn.Presenters
 
             var filters = new List<FilterCondition>();
             filters.Add(FilterCondition.CreateFilterCondition("LuckyItemId", lucyItemId));
-            filters.Add(FilterCondition.CreateFilterCondition("UserId", userId));
+            filters.Add(FilterCondition.CreateFilterCondition("UserId", userId, FilterCompareType.Equal, FilterLogicType.And));
 
             var oldobj = ILuckyWinnerModel.GetFirstByFilters(filters);
             if (oldobj == null)
@@ -634,7 +634,7 @@ namespace SignIn.Presenters
 
             var filters = new List<FilterCondition>();
             filters.Add(FilterCondition.CreateFilterCondition("LuckyItemId", lucyItemId));
-            filters.Add(FilterCondition.CreateFilterCondition("UserId", userId));
+            filters.Add(FilterCondition.CreateFilterCondition("UserId", userId, FilterCompareType.Equal, FilterLogicType.And));
 
             var oldobj = ILuckyWinnerModel.GetFirstByFilters(filters);
             if (oldobj == null)
@@ -661,7 +661,7 @@ namespace SignIn.Presenters
         {
             var filters = new List<FilterCondition>();
             filters.Add(FilterCondition.CreateFilterCondition("WallId", wallId));
-            filters.Add(FilterCondition.CreateFilterCondition("LuckyItemId", LuckyItemId));
+            filters.Add(FilterCondition.CreateFilterCondition("LuckyItemId", LuckyItemId, FilterCompareType.Equal, FilterLogicType.And));
 
             var oldobj = ILuckyWinnerModel.GetPagerByFilters(filters, 1, 5000);
 
@@ -882,13 +882,13 @@ namespace SignIn.Presenters
             {
                 filter.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("LuckyItemId", itemid));
             }
-            filter.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("Status", status));
+            filter.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("Status", status, FilterCompareType.Equal, FilterLogicType.And));
             filter.OrderBy = new OrderByCondition { OrderBy = OrderByType.Desc, OrderKeyName = "UpdateTime" };
             // Right after generating a round, only that round's LuckyNum rows are listed, ordered
             // by Percents (the shake Hit).
             if (luckyNum > -1)
             {
-                filter.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("LuckyNum", luckyNum));
+                filter.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("LuckyNum", luckyNum, FilterCompareType.Equal, FilterLogicType.And));
                 filter.OrderBy = new OrderByCondition { OrderBy = OrderByType.Desc, OrderKeyName = "Percents" };
             }
 
@@ -1062,7 +1062,7 @@ namespace SignIn.Presenters
            filters.Add(FilterCondition.CreateFilterCondition("WallId", wallId));
            if (userTypeId>-1)
            {
-               filters.Add(FilterCondition.CreateFilterCondition("UserTypes", userTypeId.ToString()));
+               filters.Add(FilterCondition.CreateFilterCondition("UserTypes", userTypeId.ToString(), FilterCompareType.Equal, FilterLogicType.And));
            }
            IPersonModel.DeleteByFilters(filters);
        }
@@ -1217,8 +1217,8 @@ namespace SignIn.Presenters
 
             var filterConditions = new List<FilterCondition>();
             filterConditions.Add(FilterCondition.CreateFilterCondition("IsLucky", 0));
-            filterConditions.Add(FilterCondition.CreateFilterCondition("Status", 0));
-            var filterWall = FilterCondition.CreateFilterCondition("WallId", WallId);
+            filterConditions.Add(FilterCondition.CreateFilterCondition("Status", 0, FilterCompareType.Equal, FilterLogicType.And));
+            var filterWall = FilterCondition.CreateFilterCondition("WallId", WallId, FilterCompareType.Equal, FilterLogicType.And);
             filterConditions.Add(filterWall);
 
             bool include9 = false;

@@ -1,5 +1,5 @@
 // Stand-in for CefSharp.WinForms.ChromiumWebBrowser: no page can render here, so the control shows the address it
-// loaded. Loading is real: an http(s) address is fetched (a file answer goes to the download handler), a local file
+// loaded and, below it, the last script the program handed to the page (not run: there is no script engine). Loading is real: an http(s) address is fetched (a file answer goes to the download handler), a local file
 // must exist; then FrameLoadEnd or LoadError is raised on a worker thread, as the real control does.
 using System;
 using System.Collections.Generic;
@@ -82,9 +82,12 @@ namespace CefSharp.WinForms
             lock (_boundObjects) return new Dictionary<string, object>(_boundObjects);
         }
 
-        /// <summary>No script engine here: the script is not run.</summary>
+        /// <summary>No script engine here: the script is not run, only shown under the address.</summary>
         public void ExecuteScriptAsync(string script)
         {
+            var text = Address + Environment.NewLine + Environment.NewLine + (script.Length > 400 ? script.Substring(0, 400) + "…" : script);
+            if (InvokeRequired && IsHandleCreated) BeginInvoke((Action)(() => _addressLabel.Text = text));
+            else if (!InvokeRequired) _addressLabel.Text = text;
         }
 
         public Task<JavascriptResponse> EvaluateScriptAsync(string script, TimeSpan? timeout = null)

@@ -305,7 +305,13 @@ namespace SignIn.CloudStandIn
                 join = new JObject { { "JoinId", _s.NextId("joins", "JoinId") }, { "CreateTime", Now() } };
                 _s.Col("joins").Add(join);
             }
-            foreach (var p in input.Properties().Where(p => p.Name != "JoinId")) join[p.Name] = p.Value;
+            // Extra fields are merged key by key; a top-level value of an extra field the join already holds goes there too.
+            var extra = join["ExtraFields"] as JObject ?? new JObject();
+            foreach (var p in input.Properties().Where(p => p.Name != "JoinId"))
+                if (p.Name == "ExtraFields" && p.Value is JObject sent) foreach (var e in sent.Properties()) extra[e.Name] = e.Value;
+                else if (extra[p.Name] != null) extra[p.Name] = p.Value;
+                else join[p.Name] = p.Value;
+            join["ExtraFields"] = extra;
             if (string.IsNullOrEmpty((string)join["uuid"])) join["uuid"] = Guid.NewGuid().ToString("N");
             if (string.IsNullOrEmpty((string)join["SignInCode"])) join["SignInCode"] = join["JoinId"].ToString();
             join["IsDeleted"] = false;

@@ -121,6 +121,30 @@ namespace SignIn.Tests.Core
         }
 
         [Fact]
+        public void OfflineEditOfAJoinIsSavedLocallyWithoutCallingTheCloud()
+        {
+            new EventJoinModel().DeleteByFilter(OfEvent());
+            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, JoinId = 600, uuid = "u-600", RealName = "Wang Wu", SignInCode = "1000600" });
+            var parameter = ApplicationFramework.CurrentParameter;
+            var old = parameter.NetworkState;
+            parameter.ChangeNetworkState(RunNetworkState.Offline);
+            try
+            {
+                var edited = new CLEventUserJoin { EventId = EventId, JoinId = 600, uuid = "u-600", Company = "ACME", NeedUpload = true };
+                BusinessInterfaceVisitor.GetInterface<IEventJoinModel>().BatchEditJoinsByFields(EventId, new[] { edited }, new[] { new CLEventUserJoinField { FieldName = "Company" } });
+            }
+            finally
+            {
+                parameter.ChangeNetworkState(old);
+            }
+
+            Assert.Empty(_paths);
+            var stored = new EventJoinModel().GetAllByFilter(OfEvent()).Single();
+            Assert.Equal("ACME", stored.Company);
+            Assert.True(stored.NeedUpload);
+        }
+
+        [Fact]
         public void SpotConditionLetsAMatchingJoinScanAndRefusesAnother()
         {
             var spot = new CLSpot { Condition = FilterCondition.CreateFilterCondition("Company", "ACME", FilterCompareType.Equal) };

@@ -57,14 +57,15 @@ namespace SignIn.Components.UserRegion
             set { base.ActiveControl = null; }
         }
 
+        private IContainerView _ownerContainer;
+
         /// <summary>
-        /// Null when the control is not on a form or its form does not implement IContainerView.
-        /// Every message, waiting and exception call below then throws NullReferenceException, so
-        /// call them only once the control is hosted.
+        /// The host form (IContainerView); once hosted, a screen that has closed itself (e.g. in a save's Completed handler)
+        /// still reaches its last host, so the waiting layer it showed is hidden. Null before the control is ever hosted.
         /// </summary>
         protected IContainerView OwnerContainer
         {
-            get { return ParentForm as IContainerView; }
+            get { return ParentForm is IContainerView container ? _ownerContainer = container : _ownerContainer; }
         }
 
         /// <summary>

@@ -56,8 +56,9 @@ namespace SignIn.Common.Enums
             IntoMeeting = 2, CountEvent = IntoMeeting, ChildSpot = IntoMeeting, MiniMeeting = IntoMeeting,
             VIPCount = 3, ChildSpotZone = VIPCount,
             S4_门禁签到点 = 4,
-            Accommodation = 5, HotelAdministration = Accommodation, StayRoom = Accommodation,
-            S6_充值续费点 = 6,
+            // The room spot (分房签到点): the 分房 tabs list and create it, and the check-in success view offers
+            // 分配房间 for it under the S6 name.
+            S6_充值续费点 = 6, Accommodation = S6_充值续费点, HotelAdministration = Accommodation, StayRoom = Accommodation,
             PickUp = 7, Pickup = PickUp, PickUpSpot = PickUp,
             Scan = 8,
             ScanDocument = 9,

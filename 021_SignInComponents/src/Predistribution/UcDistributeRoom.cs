@@ -59,6 +59,7 @@ namespace SignIn.Components.Predistribution
             Controls.Add(_lblInfo);
             Controls.Add(btnClear);
             Controls.Add(btnBack);
+            _lblInfo.BringToFront(); // docked last, so the fill takes only the room the editor and buttons leave
             ShowJoin();
         }
 

@@ -104,9 +104,13 @@ namespace SignIn.Framework.ServiceVisitors
             set { Container.Resolver = value; }
         }
 
+        /// <summary>
+        /// 离线模式下没有远程服务（返回 null）：[AutoUpload]/[AutoDownload] 只做本地操作
+        /// </summary>
         public static object GetService(Type interfaceType)
         {
-            return Container.Resolve(interfaceType);
+            var parameter = ApplicationFramework.CurrentParameter;
+            return parameter != null && parameter.IsOffline ? null : Container.Resolve(interfaceType);
         }
     }
 }

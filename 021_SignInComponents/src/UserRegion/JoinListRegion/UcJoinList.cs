@@ -44,6 +44,10 @@ namespace SignIn.Components.UserRegion.JoinListRegion
             Controls.Add(_grid);
             Controls.Add(bar);
             Load += (s, e) => { if (!DesignMode) Presenter.InitView(); };
+            // 参会人员新增、编辑后（UcAddOrUpdateEventJoin 等发出的通知，在线程池上）重绘当前页
+            EventHandler changed = (s, e) => { if (IsHandleCreated && !IsDisposed) BeginInvoke(new Action(RefreshCurrentPage)); };
+            ApplicationFramework.RegisteHandler(this, "SingleEventJoinChanged", changed);
+            ApplicationFramework.RegisteHandler(this, "EventJoinNumChanged", changed);
         }
 
         public JoinListPresenter Presenter { get; private set; }
@@ -57,7 +61,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion
 
         protected override void DoBindEntites(IList<CLEventUserJoin> entites)
         {
-            new EventJoinDataGridViewDataBinder(_grid, entites, GetCurrentFields()).Bind(_grid.Columns.Count == 0);
+            new EventJoinDataGridViewDataBinder(_grid, entites, GetCurrentFields()).Bind();
             _lblPage.Text = string.Format("{0}/{1}  ({2})", CurrentPageIndex, PageCount, Total);
             base.DoBindEntites(entites);
         }

@@ -705,7 +705,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
         {
             long sid = (long)e.Argument;
             var spots1 = this._presenter.GetNextSpots((long)e.Argument);
-            // Keep only spots that are not recycled, are of the recharge type, and are not the
+            // Keep only spots that are not recycled, are room spots (S6), and are not the
             // current spot. The completed handler offers only the first of them.
             e.Result = spots1.Where(t => !t.IsRecycled && t.SpotType == HYEnum.ScanSpotType.S6_充值续费点 && t.SpotId != sid).ToList();
         }
