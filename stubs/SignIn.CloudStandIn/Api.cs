@@ -238,7 +238,9 @@ namespace SignIn.CloudStandIn
             if (r.Long("eid") > 0 && (e == null || (long)e["UserId"] != (long)user["UserId"])) return Fail("会议不存在");
             if (e == null)
             {
-                e = new JObject { { "EventId", _s.NextId("events", "EventId") }, { "UserId", user["UserId"] }, { "CLUserId", user["UserId"] }, { "Fields", new JArray() }, { "JoinCates", new JArray() }, { "CreateTime", Now() } };
+                e = new JObject { { "EventId", _s.NextId("events", "EventId") }, { "UserId", user["UserId"] }, { "CLUserId", user["UserId"] }, { "Fields", BaseFields() }, { "CreateTime", Now() } };
+                // A new event starts with the base join fields and one category, which the join editor needs.
+                e["JoinCates"] = new JArray(new JObject { { "CateId", 1 }, { "Name", "来宾" }, { "SortId", 1 }, { "IsDefault", true }, { "Tickets", new JArray(new JObject { { "TicketId", 1 }, { "Title", "免费票" }, { "Price", 0 } }) }, { "JoinFields", BaseFields() } });
                 _s.Col("events").Add(e);
             }
             foreach (var key in new[] { "Title", "Address", "Summary", "Contact", "Mobile", "Phone", "Company" }) e[key] = r[key] ?? "";
@@ -317,6 +319,12 @@ namespace SignIn.CloudStandIn
             join["IsDeleted"] = false;
             join["UpdateTime"] = Now();
             return join;
+        }
+
+        static JArray BaseFields()
+        {
+            return new JArray(new JObject { { "FieldId", 1 }, { "FieldName", "RealName" }, { "DisplayName", "姓名" }, { "FieldType", 0 }, { "SortId", 1 }, { "IsNeeded", true } },
+                              new JObject { { "FieldId", 2 }, { "FieldName", "Mobile" }, { "DisplayName", "手机" }, { "FieldType", 0 }, { "SortId", 2 } });
         }
 
         object AddJoin(Req r)
