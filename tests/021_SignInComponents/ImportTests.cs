@@ -26,7 +26,8 @@ namespace SignIn.Tests.Components
     /// Attendee import (v1 wizard): an Excel file of three joins, one with a bad mobile number, read, checked and
     /// imported through ImportEventJoinV1Presenter on the wizard's view (needs a display: xvfb). Importing is an online
     /// job (the joins are uploaded, then the event's list is downloaded again): it runs against the cloud stand-in on a
-    /// free loopback port, logged in as the sample user, into the sample event.
+    /// free loopback port, logged in as the sample user, into the sample event. Creating an event is online too: the cloud
+    /// gives it its id, fields and categories.
     /// </summary>
     public class ImportTests : IDisposable
     {
@@ -80,6 +81,21 @@ namespace SignIn.Tests.Components
                 for (var c = 0; c < rows[r].Length; c++) row.CreateCell(c).SetCellValue(rows[r][c]);
             }
             using (var stream = File.Create(_file)) book.Write(stream);
+        }
+
+        [Fact]
+        public void ANewEventIsCreatedInTheCloudAndStoredWithItsFieldsAndCategory()
+        {
+            var events = SignIn.Framework.ServiceVisitors.BusinessInterfaceVisitor.GetInterface<SignIn.Core.Interface.IEventModel>();
+            var created = new CLEvent { Title = "New meeting", Address = "Hall A", DateFrom = DateTime.Today, DateTo = DateTime.Today.AddDays(1) };
+            events.AddOrUpdate(created);
+
+            Assert.True(created.EventId > 0);
+            var stored = new EventModel().GetModelByBusinessId(created.EventId);
+            Assert.Equal("New meeting", stored.Title);
+            Assert.NotEmpty(stored.JoinCates);
+            Assert.Contains(stored.Fields, f => f.FieldName == "RealName");
+            new EventModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", created.EventId, FilterCompareType.Equal));
         }
 
         [Fact]

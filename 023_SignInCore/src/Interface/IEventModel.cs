@@ -11,6 +11,9 @@ namespace SignIn.Core.Interface
 {
     public interface IEventModel : IModelBase<CLEvent>
     {
+        /// <summary>Saves the event in the cloud first (a new one gets its id, fields and categories there), then locally.</summary>
+        [AutoUpload(typeof(IEventRemoteModel))]
+        new void AddOrUpdate(CLEvent entity);
         [AutoDownload(typeof(IEventRemoteModel))]
         IList<CLEvent> GetUserAllEvents(long userId);
         [AutoDownload(typeof(IEventRemoteModel), downLoadMethod: "GetUserAllEvents")]
