@@ -27,7 +27,7 @@ namespace SignIn.Tests.Components
     /// imported through ImportEventJoinV1Presenter on the wizard's view (needs a display: xvfb). Importing is an online
     /// job (the joins are uploaded, then the event's list is downloaded again): it runs against the cloud stand-in on a
     /// free loopback port, logged in as the sample user, into the sample event. Creating an event is online too: the cloud
-    /// gives it its id, fields and categories.
+    /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id).
     /// </summary>
     public class ImportTests : IDisposable
     {
@@ -96,6 +96,19 @@ namespace SignIn.Tests.Components
             Assert.NotEmpty(stored.JoinCates);
             Assert.Contains(stored.Fields, f => f.FieldName == "RealName");
             new EventModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", created.EventId, FilterCompareType.Equal));
+        }
+
+        [Fact]
+        public void ANewSpotIsSavedInTheCloudAndStoredUnderItsCloudId()
+        {
+            ApplicationFramework.ChangeCurrentEvent(new CLEvent { EventId = EventId, Title = "示例年会" });
+            var spot = new CLSpot { EventId = EventId, Title = "Gate B", EnableSign = true };
+            SignIn.Framework.ServiceVisitors.BusinessInterfaceVisitor.GetInterface<SignIn.Core.Interface.ISpotModel>().AddOrUpdate(spot);
+
+            Assert.True(spot.SpotId > 0);
+            Assert.Contains("Gate B", File.ReadAllText(Path.Combine(_work, "data.json")));
+            Assert.Equal("Gate B", new SpotModel().GetModelByBusinessId(spot.SpotId).Title);
+            new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("SpotId", spot.SpotId, FilterCompareType.Equal));
         }
 
         [Fact]

@@ -10,6 +10,8 @@ namespace SignIn.Core.Interface
 {
     public interface IDeviceMessageModel : IModelBase<DeviceMessage>
     {
+        [AutoUpload(typeof(IDeviceMessageRemoteModel))]
+        new void AddOrUpdate(DeviceMessage entity);
         [AutoDownload(typeof(IDeviceMessageRemoteModel))]
         PagerDto<DeviceMessage> GetSentDeviceMessagesPage(long eid, int pageIndex, int pageSize, string deviceIds = "", DateTime? startTime = null, DateTime? endTime = null, string status = "");
         [AutoDownload(typeof(IDeviceMessageRemoteModel))]

@@ -10,6 +10,8 @@ namespace SignIn.Core.Interface
 {
     public interface ISpotModel : ISupportSyncModelBase<CLSpot>
     {
+        [AutoUpload(typeof(ISpotRemoteModel))]
+        new void AddOrUpdate(CLSpot spot);
         [AutoDownload(typeof(ISpotRemoteModel))]
         CLSpot LoginBySpot(string spotLoginId, string spotPassword, out string errMessage);
         [AutoDownload(typeof(ISpotRemoteModel))]
