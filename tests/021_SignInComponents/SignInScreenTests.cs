@@ -1,6 +1,7 @@
 using System;
+using System.Linq;
+using System.Windows.Forms;
 using SignIn.Common.Enums;
-using SignIn.Common.Filters;
 using SignIn.Components.UserRegion.SignInRegion;
 using SignIn.Core;
 using SignIn.Entity;
@@ -11,7 +12,8 @@ using Xunit;
 namespace SignIn.Tests.Components
 {
     /// <summary>
-    /// A check-in at the check-in screen's spot, through its presenter, on a local (offline, Sqlite) event.
+    /// Check-ins at the check-in screen's spot, through its presenter, on a local (offline, Sqlite) event: the result, and
+    /// the result view the screen shows for it.
     /// </summary>
     public class SignInScreenTests : OfflineEventTest
     {
@@ -19,17 +21,22 @@ namespace SignIn.Tests.Components
 
         public SignInScreenTests() : base(EventId) { }
 
-        [Fact]
-        public void FirstCheckInSucceedsAndTheSecondIsARepeat()
+        /// <summary>A spot of the event, made the active one, and one join with the given code.</summary>
+        private static void ArrangeSpotWithJoin(string realName, string signInCode)
         {
             var spot = new CLSpot { EventId = EventId, SpotId = SpotId, Title = "Gate A", SpotType = HYEnum.ScanSpotType.General };
             new SpotModel().AddOrUpdate(spot);
-            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, JoinId = 1, RealName = "Lin", SignInCode = "K7Q2M9P" });
+            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, JoinId = 1, RealName = realName, SignInCode = signInCode });
             ApplicationFramework.ChangeCurrentEvent(new CLEvent { EventId = EventId, Title = "Test event" });
             ApplicationFramework.ChangeActivedSpot(spot);
             ApplicationFramework.CurrentDevice = new CLSignInDevice { DeviceCode = "PC-TEST" };
             if (ApplicationFramework.App == null) ApplicationFramework.App = new AppConfig();
+        }
 
+        [Fact]
+        public void FirstCheckInSucceedsAndTheSecondIsARepeat()
+        {
+            ArrangeSpotWithJoin("Lin", "K7Q2M9P");
             using (var screen = new UcSignIn())
             {
                 var presenter = new SignInPresenter(screen);
@@ -40,6 +47,27 @@ namespace SignIn.Tests.Components
 
                 var second = presenter.DoSignInAndParseSignInResult("K7Q2M9P", false, direction: screen.Direction);
                 Assert.True(second.IsRepeat, second.Message);
+            }
+        }
+
+        [Fact]
+        public void SuccessAndUnknownCodeShowTheirResultViews()
+        {
+            ArrangeSpotWithJoin("Wu", "R4T8W2Z");
+            using (var form = new Form())
+            using (var screen = new UcSignIn())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                var presenter = new SignInPresenter(screen);
+                screen.SignInResult = presenter.DoSignInAndParseSignInResult("R4T8W2Z", false, direction: screen.Direction);
+                Application.DoEvents();
+                Assert.Single(screen.Controls.OfType<UcSignInSuccessView>());
+
+                screen.SignInResult = presenter.DoSignInAndParseSignInResult("NO-SUCH-CODE", false, direction: screen.Direction);
+                Application.DoEvents();
+                Assert.Empty(screen.Controls.OfType<UcSignInSuccessView>());
+                Assert.Single(screen.Controls.OfType<UcSignInFailedView>());
             }
         }
     }
