@@ -4,8 +4,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
@@ -30,12 +28,7 @@ namespace SignIn.Tests.AppUpgrader
                 File.Copy(Path.Combine(bin, f), Path.Combine(_app, f));
             File.Copy(Path.Combine(bin, "SignIn.AppUpgrader.exe"), Path.Combine(_app, "31会议助手.exe"));
             File.WriteAllText(Path.Combine(_app, "readme.txt"), "version A");
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _server = new StandInServer(port, Path.Combine(bin, "CloudStandIn.sample.json"), Path.Combine(_root, "cloud"));
-            _server.Start();
+            _server = SampleStandIn.Start(Path.Combine(_root, "cloud"));
             File.WriteAllText(Path.Combine(_app, "31会议助手.exe.config"), "<configuration><appSettings><add key=\"ApiServerBaseUri\" value=\"" +
                 _server.BaseUri.TrimEnd('/') + "\" /></appSettings></configuration>");
         }

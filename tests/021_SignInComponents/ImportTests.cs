@@ -1,9 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NPOI.XSSF.UserModel;
@@ -15,7 +12,6 @@ using SignIn.Components.UserRegion.ImportJoinRegion.v1;
 using SignIn.Core;
 using SignIn.Entity;
 using SignIn.Framework;
-using SignIn.Framework.OAuth;
 using SignIn.Presenters;
 using Xunit;
 using static SignIn.Tests.Components.OfflineEventTest;
@@ -40,14 +36,8 @@ namespace SignIn.Tests.Components
 
         public ImportTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _server = new StandInServer(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudStandIn.sample.json"), _work);
-            _server.Start();
-            typeof(URLHelper).GetField("_ApiServerBaseUri", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(URLHelper.instance, _server.BaseUri.TrimEnd('/'));
+            _server = SampleStandIn.Start(_work);
+            SampleStandIn.PointProgramAt(_server);
             if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
             _oldState = ApplicationFramework.CurrentParameter.NetworkState;
             ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Online);

@@ -1,13 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using System.Windows.Forms;
 using SignIn.CloudStandIn;
 using SignIn.Framework;
-using SignIn.Framework.OAuth;
 using Xunit;
 
 namespace SignIn.Tests.Start
@@ -23,14 +19,8 @@ namespace SignIn.Tests.Start
 
         public StartTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _server = new StandInServer(port, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudStandIn.sample.json"), _work);
-            _server.Start();
-            typeof(URLHelper).GetField("_ApiServerBaseUri", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(URLHelper.instance, _server.BaseUri.TrimEnd('/'));
+            _server = SampleStandIn.Start(_work);
+            SampleStandIn.PointProgramAt(_server);
             if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
         }
 

@@ -3,7 +3,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Web;
 using Newtonsoft.Json.Linq;
@@ -19,13 +18,7 @@ namespace SignIn.Tests.CloudStandIn
 
         public CloudStandInTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudStandIn.sample.json");
-            _server = new StandInServer(port, sample, _work);
-            _server.Start();
+            _server = SampleStandIn.Start(_work);
         }
 
         public void Dispose()
