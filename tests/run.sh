@@ -14,19 +14,24 @@ killtree() { for c in $(pgrep -P "$1"); do killtree "$c"; done; kill "$1" 2>/dev
 passed=0; failed=0
 for ns in $(grep -rhoE '^namespace SignIn\.Tests\.[A-Za-z.]+' tests --include=*.cs | awk '{print $2}' | sort -u); do
   out=$(mktemp)
-  # Mono may hang while unloading the test domain after the summary (a worker loop that never ends): the runner is
-  # stopped 10 s after its summary, or after 5 minutes.
-  eval timeout 300 $xvfb mono "$runner" tests/bin/SignIn.Tests.dll -noshadow -parallel none -namespace "$ns" > "$out" 2>&1 &
-  pid=$!
-  while kill -0 $pid 2>/dev/null; do
-    if grep -qE 'Total: [0-9]+' "$out"; then
-      for _ in $(seq 10); do kill -0 $pid 2>/dev/null && sleep 1; done
-      kill -0 $pid 2>/dev/null && killtree $pid
-      break
-    fi
-    sleep 1
+  # A runner that ends without a summary (seen once: the display did not start) is run once more.
+  for attempt in 1 2; do
+    # Mono may hang while unloading the test domain after the summary (a worker loop that never ends): the runner is
+    # stopped 10 s after its summary, or after 5 minutes.
+    eval timeout 300 $xvfb mono "$runner" tests/bin/SignIn.Tests.dll -noshadow -parallel none -namespace "$ns" > "$out" 2>&1 &
+    pid=$!
+    while kill -0 $pid 2>/dev/null; do
+      if grep -qE 'Total: [0-9]+' "$out"; then
+        for _ in $(seq 10); do kill -0 $pid 2>/dev/null && sleep 1; done
+        kill -0 $pid 2>/dev/null && killtree $pid
+        break
+      fi
+      sleep 1
   done
   wait $pid 2>/dev/null
+  grep -qE 'Total: [0-9]+' "$out" && break
+  tail -n 5 "$out"
+  done
   grep -E '\[FAIL\]' -A12 "$out"
   line=$(grep -E 'Total: [0-9]+' "$out" | tail -n 1)
   num() { n=$(echo "$line" | sed -nE "s/.*$1: ([0-9]+).*/\1/p"); echo "${n:-0}"; }
