@@ -5,6 +5,8 @@ using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Common;
 using SignIn.Entity.SelfServiceMachine;
+using SignIn.Framework;
+using SignIn.Framework.Exceptions;
 using SignIn.Framework.ServiceVisitors;
 
 namespace SignIn.Presenters
@@ -28,11 +30,27 @@ namespace SignIn.Presenters
         }
 
         /// <summary>
-        /// 账号登录，成功后成为当前在线用户
+        /// 账号登录，成功后成为当前在线用户；不是用户账号时按签到点账号登录（当前会议、签到点为该签到点的）。
+        /// 云端拒绝的账号（BadUserStatusException）与其它失败一样经 errorMessage 返回
         /// </summary>
         public bool Login(string loginId, string password, out string errorMessage)
         {
-            return LoginModel.Login(loginId, password, out errorMessage);
+            try
+            {
+                if (LoginModel.Login(loginId, password, out errorMessage)) return true;
+            }
+            catch (Exception ex) when ((ex.InnerException ?? ex) is BadUserStatusException bad) // 云端下载时包在 TargetInvocationException 中
+            {
+                errorMessage = bad.ErrorMessage;
+            }
+            var spot = string.IsNullOrEmpty(loginId) ? null : BusinessInterfaceVisitor.GetInterface<ISpotModel>().LoginBySpot(loginId, password, out _);
+            if (spot == null) return false;
+            // 授权码登录时，签到机已把授权码填入登录窗体
+            var authAccessCode = (LoginView ?? ApplicationFramework.FormMain as IUserLoginView)?.AuthAccessCode;
+            ApplicationFramework.CurrentUser = OnlineUserInfo.SpotUserOnline(spot.LoginId, spot.Password, spot.Title, authAccessCode, spot.SpotUserLoginTimeoutHours);
+            ApplicationFramework.ChangeCurrentEvent(EventInterface.RefrshEventInfo(spot.EventId));
+            ApplicationFramework.ChangeActivedSpot(spot);
+            return true;
         }
 
         /// <summary>

@@ -352,7 +352,8 @@ namespace SignIn.Components
             btnStartSignIn.Click += (s, args) => StartSignIn();
             btnReport.Click += (s, args) => NavgateReport(ReportType.ScanLog);
             btnToolBox.Click += (s, args) => RefreshControlCenter();
-            if (ApplicationFramework.CurrentUser != null) Show(new UserRegion.UcSelectEvent());
+            // 签到点账号登录后直接进入该签到点的签到界面
+            if (ApplicationFramework.CurrentUser != null) Show(ApplicationFramework.CurrentUser.UserId == Builtin.SpotOnlineUserId ? (UserControl)new UserRegion.SignInRegion.UcSignIn() : new UserRegion.UcSelectEvent());
             _presenter = new ContainerPresenter(this);
             _presenter.InitView();
             if (ApplicationFramework.CurrentUser != null)

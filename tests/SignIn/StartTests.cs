@@ -3,7 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SignIn.CloudStandIn;
+using SignIn.Common.EventArgs;
+using SignIn.Core.Interface;
+using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.ServiceVisitors;
+using SignIn.Presenters;
 using Xunit;
 
 namespace SignIn.Tests.Start
@@ -27,6 +32,7 @@ namespace SignIn.Tests.Start
         public void Dispose()
         {
             ApplicationFramework.CurrentUser = null;
+            ApplicationFramework.ChangeCurrentEvent(null);
             _server.Dispose();
             Directory.Delete(_work, true);
         }
@@ -57,6 +63,44 @@ namespace SignIn.Tests.Start
             Assert.NotNull(ApplicationFramework.EventDataSynchronizer);
             Assert.NotNull(ApplicationFramework.EventDiffDataSynchronizer);
             Assert.NotNull(ApplicationFramework.EventImageDownloader);
+        }
+
+        /// <summary>The login form's presenter with the given account; returns what it reports.</summary>
+        private static LoginCompletedEventArgs Login(string loginId, string password)
+        {
+            using (var login = new FrmLogin())
+            {
+                var presenter = new UserLoginPresenter(login);
+                LoginCompletedEventArgs completed = null;
+                presenter.OnLoginCompleted += (s, e) => completed = e;
+                login.LoginId = loginId;
+                login.Password = password;
+                presenter.DoLogin();
+                return completed;
+            }
+        }
+
+        [Fact]
+        public void AWrongPasswordThatTheCloudRefusesComesBackAsTheMessageInsteadOfAnException()
+        {
+            var completed = Login("demo", "wrong");
+
+            Assert.False(completed.LoginSucessed);
+            Assert.Equal("用户名或密码错误", completed.LoginResultMessage);
+            Assert.Null(ApplicationFramework.CurrentUser);
+        }
+
+        [Fact]
+        public void ASpotAccountLogsInAsTheSpotUserWithItsEventAndSpotCurrent()
+        {
+            Assert.True(Login("spot1", "123456").LoginSucessed);
+
+            Assert.Equal(Builtin.SpotOnlineUserId, ApplicationFramework.CurrentUser.UserId);
+            Assert.Equal("主入口", ApplicationFramework.CurrentUser.UserName);
+            Assert.Equal(20001, ApplicationFramework.CurrentEvent.EventId);
+            Assert.Equal(30001, ApplicationFramework.ActivedSpot.SpotId);
+            // A new device is registered in the cloud with the spot's checksum (it has no access token).
+            BusinessInterfaceVisitor.GetInterface<ISignInDeviceModel>().AddOrUpdate(new CLSignInDevice { DeviceCode = "spot-device" });
         }
     }
 }
