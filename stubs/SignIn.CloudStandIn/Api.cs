@@ -50,6 +50,11 @@ namespace SignIn.CloudStandIn
             Add("/event/deleteeventuserjoinhandler.ashx", true, DeleteJoins);
             Add("/eventv5/eventjoin/quicksearcheventjoins.ashx", true, QuickSearch);
             Add("/eventv6/eventjoin/eventjoinupload.ashx", false, UploadModifyLogs);
+            // import logs (the v6 import): a submitted import is run at once
+            Add("/eventv6/importjoinlog/getlist.ashx", true, r => { var all = Entities("importjoinlogs", r.Long("eid")).ToList(); return Code(new JObject { { "List", new JArray(Page(all, r.Int("pageindex", 1), r.Int("pagesize", 10))) }, { "Total", all.Count } }, all.Count); });
+            Add("/eventv6/importjoinlog/save.ashx", true, r => { var d = SaveEntities(r, "importjoinlogs", "LogId", r["model"]); return (bool)d["success"] ? Code(d["data"], 1) : d; });
+            Add("/eventv6/importjoinlog/getasyncimportstateresult.ashx", true, r => { var l = _s.Find("importjoinlogs", "LogId", r.Long("logid")); return l == null ? Fail("导入记录不存在") : Code(ImportState(l), 1); });
+            Add("/eventv6/importjoinlog/importjoinandsavelogasync.ashx", true, ImportLog);
             // check-in and scan logs
             Add("/eventv5/spot/signinhandler.ashx", true, r => Ok(SignIn(r, r.Long("eid"), r.Long("spot"), r["code"], new[] { "SignInCode", "Mobile", "TrackingCode", "IdCardNo" })));
             Add("/eventv6/spot/signinbypersonidshandler.ashx", true, r => Ok((r["personIds"] ?? "").Split(',').Where(p => p != "").Select(p => SignIn(r, r.Long("eid"), r.Long("spot"), p, new[] { "PersonId" })).ToList()));
@@ -376,6 +381,28 @@ namespace SignIn.CloudStandIn
             }
             _s.Save();
             return Code(true, 0);
+        }
+
+        static JObject ImportState(JObject log) { var o = (JObject)log.DeepClone(); o["StartTime"] = log["ImportStartTime"]; o["EndTime"] = log["ImportEndTime"]; return o; }
+
+        /// <summary>Stores the submitted log (the body), or takes the stored one (logId), and saves its rows without an error as joins
+        /// of its event (saveType 1: rows of existing joins only, 2: new ones only); the log is then completed.</summary>
+        object ImportLog(Req r)
+        {
+            var saved = r.Long("logid") > 0 ? null : SaveEntities(r, "importjoinlogs", "LogId", r.Body);
+            if (saved != null && !(bool)saved["success"]) return saved;
+            var log = _s.Find("importjoinlogs", "LogId", saved != null ? (long)saved["data"]["LogId"] : r.Long("logid"));
+            if (log == null) return Fail("导入记录不存在");
+            var type = r.Int("saveType", (int?)log["SaveChangeType"] ?? 0);
+            log["ImportStartTime"] = Now();
+            log["SuccessRowCount"] = (log["ImportData"] as JArray ?? new JArray()).OfType<JObject>()
+                .Where(row => string.IsNullOrEmpty((string)row["ErrorMessage"]) && (type != 1 || ((long?)row["JoinId"] ?? 0) > 0) && (type != 2 || ((long?)row["JoinId"] ?? 0) == 0))
+                .Count(row => { var j = (JObject)row.DeepClone(); j.Remove("RowIndex"); j.Remove("ErrorMessage"); return SaveJoin(j, (long)log["EventId"]) is JObject; });
+            log["SaveChangeType"] = type;
+            log["State"] = 2;
+            log["ImportEndTime"] = Now();
+            _s.Save();
+            return Code(ImportState(log), 1);
         }
         #endregion
 

@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -13,15 +14,16 @@ using Newtonsoft.Json;
 
 namespace SignIn.CloudStandIn
 {
-    /// <summary>One request: method, lower-case path, query + form values, raw body, uploaded files.</summary>
+    /// <summary>One request: method, lower-case path, query + form values, raw body, uploaded files. A value sent twice (in the
+    /// address and again among the signed parameters) counts once.</summary>
     public class Req
     {
         public string Method, Path, Body;
         public NameValueCollection Params = new NameValueCollection(StringComparer.OrdinalIgnoreCase);
         public List<KeyValuePair<string, byte[]>> Files = new List<KeyValuePair<string, byte[]>>();
-        public string this[string key] { get { return Params[key]; } }
-        public long Long(string key) { long v; return long.TryParse(Params[key], out v) ? v : 0; }
-        public int Int(string key, int def) { int v; return int.TryParse(Params[key], out v) ? v : def; }
+        public string this[string key] { get { var v = Params.GetValues(key); return v == null ? null : string.Join(",", v.Distinct()); } }
+        public long Long(string key) { long v; return long.TryParse(this[key], out v) ? v : 0; }
+        public int Int(string key, int def) { int v; return int.TryParse(this[key], out v) ? v : def; }
     }
 
     /// <summary>A reply that is not JSON: text (OAuth bodies) or file bytes, with its status.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -8,7 +9,9 @@ using SignIn.Common.Enums;
 using SignIn.CloudStandIn;
 using SignIn.Common.Filters;
 using SignIn.Components;
+using SignIn.Components.BaseControls;
 using SignIn.Components.UserRegion.ImportJoinRegion.v1;
+using SignIn.Components.UserRegion.JoinListRegion;
 using SignIn.Core;
 using SignIn.Entity;
 using SignIn.Framework;
@@ -101,13 +104,20 @@ namespace SignIn.Tests.Components
             new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("SpotId", spot.SpotId, FilterCompareType.Equal));
         }
 
-        [Fact]
-        public void ThreeJoinsWithOneBadMobileImportTwo()
+        /// <summary>The sample event with its name and mobile fields, made the current event.</summary>
+        private static CLEvent ChangeToSampleEvent()
         {
             var evt = new CLEvent { EventId = EventId, Title = "示例年会" };
             evt.Fields.Add(new CLEventUserJoinField { FieldName = "RealName", DisplayName = "姓名", SortId = 1 });
             evt.Fields.Add(new CLEventUserJoinField { FieldName = "Mobile", DisplayName = "手机", SortId = 2 });
             ApplicationFramework.ChangeCurrentEvent(evt);
+            return evt;
+        }
+
+        [Fact]
+        public void ThreeJoinsWithOneBadMobileImportTwo()
+        {
+            var evt = ChangeToSampleEvent();
             WriteWorkbook(new[] { "姓名", "手机" }, new[] { "孙七", "13800009215" }, new[] { "周八", "12345" }, new[] { "吴九", "13800009216" });
 
             using (var main = new FrmMain())
@@ -147,6 +157,39 @@ namespace SignIn.Tests.Components
                 Assert.DoesNotContain("周八", names);
                 var end = DateTime.Now.AddSeconds(1); // the worker hides the host's waiting layer last
                 while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
+            }
+        }
+
+        [Fact]
+        public void HeadingsMatchedInTheDialogAreImportedAndTheListShowsThemAtOnce()
+        {
+            ChangeToSampleEvent();
+            WriteWorkbook(new[] { "Name", "Phone" }, new[] { "孙七", "13800009215" });
+            var fieldOf = new Dictionary<string, string> { { "Name", "RealName" }, { "Phone", "Mobile" } };
+            using (var main = ShowMain())
+            using (var answer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                // The user picks the field for each heading in FrmMatchField.
+                answer.Tick += (s, e) =>
+                {
+                    var dialog = Application.OpenForms.OfType<FrmMatchField>().FirstOrDefault();
+                    if (dialog == null) return;
+                    ((CanSelectedExButton)dialog.Controls.Find("btnField" + fieldOf[dialog.Controls.Find("lblSourceTitle", true).Single().Text], true).Single()).Selected = true;
+                    Click(dialog.Controls.Find("btnEnter", true).Single());
+                };
+                answer.Start();
+                var list = new UcJoinList(EventId);
+                main.Show(list);
+                WaitFor(() => list.Entites != null);
+                var importer = new UcEventJoinImporter { FromControl = list };
+                main.Show(importer);
+                WaitFor(() => importer.CurrentEntity != null);
+                importer.CurrentEntity.SourceFileName = _file;
+
+                importer.SelectImportFileCompleted();
+
+                WaitFor(() => importer.CurrentStep == 3 && list.Total == 5); // the result step; the list beneath shows the four sample joins and the new one
+                Assert.Equal("13800009215", new EventJoinModel().GetEventAllJoins(EventId).Single(j => j.RealName == "孙七").Mobile);
             }
         }
     }
