@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Communication;
 using SignIn.Common.Enums;
 using SignIn.Components.UserRegion.SignInRegion;
 using SignIn.Core;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.ExtScreen;
 using SignIn.Presenters;
 using Xunit;
 
@@ -68,6 +72,42 @@ namespace SignIn.Tests.Components
                 Application.DoEvents();
                 Assert.Empty(screen.Controls.OfType<UcSignInSuccessView>());
                 Assert.Single(screen.Controls.OfType<UcSignInFailedView>());
+            }
+        }
+
+        [Fact]
+        public void SendingToTheExternalScreenRegistersItAndTheResultGoesOutOverRemoting()
+        {
+            ArrangeSpotWithJoin("Zhao", "M3N5B7V");
+            // On as ApplicationFramework.Run sets it; off again for the other tests (their screens have no window).
+            ApplicationFramework.IsSendSignInResultToExtScreen = true;
+            ConRemoting.Start();
+            // The object the screens subscribe to over tcp://localhost:3101/pcQianDao.
+            var server = (RemotingObject)typeof(ConRemoting).GetField("_server", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var sent = new List<string>();
+            RemotingDele listen = cmd => { lock (sent) sent.Add(cmd); };
+            server.ClientEvent += listen;
+            ExtScreenInfo screenInfo;
+            using (var form = new Form())
+            using (var screen = new UcSignIn())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                screen.SendToExtScreen = true;
+                try
+                {
+                    Assert.True(ExtScreenManager.Instance.TryGetActivedScreen(out screenInfo));
+                    Assert.Equal(ExtScreenType.SingleSignIn, screenInfo.ScreenType);
+                    new SignInPresenter(screen).DoSignInAndParseSignInResult("M3N5B7V", false, direction: screen.Direction);
+                    WaitFor(() => { lock (sent) return sent.Any(c => c.Contains("\"UserList\"") && c.Contains("Zhao")); });
+                }
+                finally
+                {
+                    screen.SendToExtScreen = false;
+                    server.ClientEvent -= listen;
+                    ApplicationFramework.IsSendSignInResultToExtScreen = false;
+                }
+                Assert.False(ExtScreenManager.Instance.TryGetActivedScreen(out screenInfo));
             }
         }
     }

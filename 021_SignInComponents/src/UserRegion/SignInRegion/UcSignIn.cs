@@ -1,7 +1,9 @@
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.Constants;
 using SignIn.Framework.Extensions;
+using SignIn.Framework.ExtScreen;
 using SignIn.Framework.Resource;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.Presenters;
@@ -49,7 +51,9 @@ namespace SignIn.Components.UserRegion.SignInRegion
             btnSignIn.Click += (s, e) => DoSignIn(tbInput.Text);
             var btnChangeSpot = new Button { Text = SR.GetResource("切换签到点"), Size = new Size(110, 32), FlatStyle = FlatStyle.Flat };
             btnChangeSpot.Click += (s, e) => OwnerContainer.Show(new V6.SignInRegion.UcSelectSignInSpot(_presenter.GetCurrentEventSpots(), CurrentSpot));
-            inputPanel.Controls.AddRange(new Control[] { tbInput, btnSignIn, btnChangeSpot });
+            var chkExtScreen = new CheckBox { Text = SR.GetResource("发送到外接屏"), AutoSize = true, Margin = new Padding(12, 8, 3, 3), Checked = SendToExtScreen };
+            chkExtScreen.CheckedChanged += (s, e) => SendToExtScreen = chkExtScreen.Checked;
+            inputPanel.Controls.AddRange(new Control[] { tbInput, btnSignIn, btnChangeSpot, chkExtScreen });
             lblResult = new Label
             {
                 Dock = DockStyle.Top, Height = 80, TextAlign = ContentAlignment.MiddleCenter,
@@ -83,7 +87,32 @@ namespace SignIn.Components.UserRegion.SignInRegion
 
         public SignInDirection Direction { get { return SignInDirection.In; } }
 
-        public bool SendToExtScreen { get; set; }
+        /// <summary>
+        /// 转发签到结果到外接屏：打开时启动外接屏（SignIn.ExternalScreen.exe）并登记为单人签到屏，关闭时注销并结束它
+        /// </summary>
+        public bool SendToExtScreen
+        {
+            get { ExtScreenInfo screen; return ExtScreenManager.Instance.Exist(ExtScreenType.SingleSignIn, out screen); }
+            set
+            {
+                ExtScreenInfo screen;
+                if (ExtScreenManager.Instance.Exist(ExtScreenType.SingleSignIn, out screen))
+                {
+                    if (!value) ExtScreenManager.Instance.UnRegistExtScreen(screen);
+                }
+                else if (value)
+                {
+                    // 参数 "屏幕序号|屏幕类型|命令|成功开闸|闸机IP"，屏幕类型的值与外接屏的一致（1 单人签到）
+                    ExtScreenManager.Instance.RegistExtScreen(new ExtScreenInfo
+                    {
+                        ScreenType = ExtScreenType.SingleSignIn,
+                        ScreenAppFullPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.ExtScreen.ManagerV2ProgramName),
+                        StartArguments = string.Format("\"{0}|{1}|{2}|{3}|{4}\"", Screen.AllScreens.Length - 1, (int)ExtScreenType.SingleSignIn, ExtScreenCmds.ViewState,
+                            ApplicationFramework.IsSignInSuccessOpenWingGate, ApplicationFramework.DefaultWingGateIpAddress)
+                    });
+                }
+            }
+        }
 
         public bool NeedAutoAndCardInfo { get; set; }
 
