@@ -1,12 +1,19 @@
 using System;
+using System.IO;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using SignIn.Common;
+using SignIn.Common.Extensions;
 using SignIn.Components;
 using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Presenters.DataSynchronizer;
+using SignIn.Framework.OAuth;
+using SignIn.Framework.Resource;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.Presenters.LanServices;
+using SignIn.Presenters.Monitors;
 
 namespace SignIn
 {
@@ -20,11 +27,16 @@ namespace SignIn
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // 已下载的更新包交给升级程序（SignIn.AppUpgrader.exe），本程序退出
+            if (ApplicationFramework.CheckAndStartUpgradeV2()) return;
             Start();
+            AppVerionMonitor.Default.DetectNewVersionCompleted += NewVersionDetected;
             while (Login())
             {
                 var main = new FrmMain();
                 ApplicationFramework.FormMain = main;
+                // 主界面载入（网络模式已定）后检查新版本
+                main.Load += (s, e) => AppVerionMonitor.Default.StartDetectNewVersion();
                 Application.Run(main);
                 if (main.DialogResult != DialogResult.Retry) break;
             }
@@ -40,6 +52,34 @@ namespace SignIn
             ApplicationFramework.ExceptionHandler = ex => ExceptionHandler.HandleException(ApplicationFramework.FormMain, ex);
             Communication.ConRemoting.Start();
             LanServiceHost.Instance.StartLanService();
+        }
+
+        /// <summary>
+        /// 有新版本时在后台下载更新包（及升级标记文件）；用户同意（必须更新时不问）则启动升级程序并退出
+        /// </summary>
+        public static void NewVersionDetected(object sender, DetecteNewVersionCompletedEventArgs e)
+        {
+            if (!e.HasNewVersion) return;
+            Task.Run(() =>
+            {
+                try
+                {
+                    HttpHelper.DownloadFile(e.AppNewVersion.Url, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.Application.UpgradePackageName));
+                    File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Builtin.Application.CanUpgradeAppFlagFileName), e.AppNewVersion.Version);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex);
+                    return;
+                }
+                var form = ApplicationFramework.FormMain;
+                form?.SafeRunMethod(() =>
+                {
+                    if ((e.AppNewVersion.Ismust == 1 || MessageBox.Show(form, string.Format(SR.GetResource("发现新版本 {0}，是否现在升级？"), e.AppNewVersion.Version),
+                        SR.GetResource("提示"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) && ApplicationFramework.CheckAndStartUpgradeV2())
+                        Application.Exit();
+                });
+            });
         }
 
         /// <summary>

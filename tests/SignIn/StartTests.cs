@@ -1,9 +1,14 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using SignIn.CloudStandIn;
+using SignIn.Common.Enums;
 using SignIn.Framework;
+using SignIn.Framework.Helper;
+using SignIn.Presenters.Monitors;
 using Xunit;
 
 namespace SignIn.Tests.Start
@@ -57,6 +62,44 @@ namespace SignIn.Tests.Start
             Assert.NotNull(ApplicationFramework.EventDataSynchronizer);
             Assert.NotNull(ApplicationFramework.EventDiffDataSynchronizer);
             Assert.NotNull(ApplicationFramework.EventImageDownloader);
+        }
+
+        [Fact]
+        public void ANewerVersionIsDownloadedAndItsPackageStartsTheUpgrader()
+        {
+            File.WriteAllText(Path.Combine(_server.Store.FilesDir, "update.zip"), "package");
+            _server.Store.Obj("upgrades")[ApplicationFramework.CurrentParameter.UpgradeVersionKey ?? ""] =
+                new JObject { { "version", "99.0.0" }, { "file", "update.zip" }, { "must", "0" } };
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var parameter = ApplicationFramework.CurrentParameter;
+            var state = parameter.NetworkState;
+            parameter.ChangeNetworkState(RunNetworkState.Online);
+            ApplicationFramework.FormMain = null;
+            // As the program joins it: the monitor started when the main window loads, the package downloaded on a newer version.
+            AppVerionMonitor.Default.DetectNewVersionCompleted += Program.NewVersionDetected;
+            try
+            {
+                AppVerionMonitor.Default.StartDetectNewVersion();
+                for (var until = DateTime.Now.AddSeconds(30); !File.Exists(Path.Combine(bin, "Upgrade.flg")) && DateTime.Now < until; System.Threading.Thread.Sleep(50))
+                    Application.DoEvents();
+                Assert.Equal("package", File.ReadAllText(Path.Combine(bin, "update_file.zip")));
+
+                // The program's start hands the package to the upgrader and ends.
+                var main = Process.Start(SystemHelper.GetExeStartInfo(Path.Combine(bin, "31会议助手.exe"), ""));
+                var exited = main.WaitForExit(30000);
+                if (!exited) main.Kill();
+                Assert.True(exited);
+                var upgrader = Process.GetProcesses().Single(p => SystemHelper.IsProcessOf(p, "SignIn.AppUpgrader.exe"));
+                upgrader.Kill();
+                upgrader.WaitForExit();
+            }
+            finally
+            {
+                AppVerionMonitor.Default.DetectNewVersionCompleted -= Program.NewVersionDetected;
+                parameter.ChangeNetworkState(state);
+                File.Delete(Path.Combine(bin, "update_file.zip"));
+                File.Delete(Path.Combine(bin, "Upgrade.flg"));
+            }
         }
     }
 }
