@@ -1,7 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
 using SignIn.CloudStandIn;
 using SignIn.Common.EventArgs;
 using SignIn.Core.Interface;
@@ -9,6 +11,9 @@ using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.Presenters;
+using SignIn.Common.Enums;
+using SignIn.Framework.Helper;
+using SignIn.Presenters.Monitors;
 using Xunit;
 
 namespace SignIn.Tests.Start
@@ -101,6 +106,44 @@ namespace SignIn.Tests.Start
             Assert.Equal(30001, ApplicationFramework.ActivedSpot.SpotId);
             // A new device is registered in the cloud with the spot's checksum (it has no access token).
             BusinessInterfaceVisitor.GetInterface<ISignInDeviceModel>().AddOrUpdate(new CLSignInDevice { DeviceCode = "spot-device" });
+        }
+
+        [Fact]
+        public void ANewerVersionIsDownloadedAndItsPackageStartsTheUpgrader()
+        {
+            File.WriteAllText(Path.Combine(_server.Store.FilesDir, "update.zip"), "package");
+            _server.Store.Obj("upgrades")[ApplicationFramework.CurrentParameter.UpgradeVersionKey ?? ""] =
+                new JObject { { "version", "99.0.0" }, { "file", "update.zip" }, { "must", "0" } };
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var parameter = ApplicationFramework.CurrentParameter;
+            var state = parameter.NetworkState;
+            parameter.ChangeNetworkState(RunNetworkState.Online);
+            ApplicationFramework.FormMain = null;
+            // As the program joins it: the monitor started when the main window loads, the package downloaded on a newer version.
+            AppVerionMonitor.Default.DetectNewVersionCompleted += Program.NewVersionDetected;
+            try
+            {
+                AppVerionMonitor.Default.StartDetectNewVersion();
+                for (var until = DateTime.Now.AddSeconds(30); !File.Exists(Path.Combine(bin, "Upgrade.flg")) && DateTime.Now < until; System.Threading.Thread.Sleep(50))
+                    Application.DoEvents();
+                Assert.Equal("package", File.ReadAllText(Path.Combine(bin, "update_file.zip")));
+
+                // The program's start hands the package to the upgrader and ends.
+                var main = Process.Start(SystemHelper.GetExeStartInfo(Path.Combine(bin, "31会议助手.exe"), ""));
+                var exited = main.WaitForExit(30000);
+                if (!exited) main.Kill();
+                Assert.True(exited);
+                var upgrader = Process.GetProcesses().Single(p => SystemHelper.IsProcessOf(p, "SignIn.AppUpgrader.exe"));
+                upgrader.Kill();
+                upgrader.WaitForExit();
+            }
+            finally
+            {
+                AppVerionMonitor.Default.DetectNewVersionCompleted -= Program.NewVersionDetected;
+                parameter.ChangeNetworkState(state);
+                File.Delete(Path.Combine(bin, "update_file.zip"));
+                File.Delete(Path.Combine(bin, "Upgrade.flg"));
+            }
         }
     }
 }
