@@ -1,7 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Expressions;
+using MongoDB.Bson.Serialization;
+using MongoDB.Driver;
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
+using SignIn.DataAccess.FilterParsers.Linq;
 using SignIn.DataAccess.Interface;
 using SignIn.Entity;
 using SignIn.Entity.JoinModifyLogs;
@@ -103,6 +108,21 @@ namespace SignIn.Tests.DataAccess
             {
                 dao.Clear();
             }
+        }
+
+        [Fact]
+        public void MongodbParserGivesACustomFieldFilterTheDriverTranslates()
+        {
+            // The room spot's roommate lookup (023 GetPartnersByVirtualRoomNo), as the MongoDB join DAO parses it.
+            var filters = new List<FilterCondition>
+            {
+                FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal, FilterLogicType.And),
+                FilterCondition.CreateFilterCondition("VirtualRoomNo", "A101", FilterCompareType.Equal, FilterLogicType.And, true),
+            };
+            var where = (Expression<Func<CLEventUserJoin, bool>>)new EventJoinFilter2LinqParser(true).Parse(filters);
+            var registry = BsonSerializer.SerializerRegistry;
+            var query = Builders<CLEventUserJoin>.Filter.Where(where).Render(registry.GetSerializer<CLEventUserJoin>(), registry);
+            Assert.Equal("{ \"EventId\" : NumberLong(9012), \"ExtraFields.VirtualRoomNo\" : \"A101\" }", query.ToString());
         }
 
         [Fact]

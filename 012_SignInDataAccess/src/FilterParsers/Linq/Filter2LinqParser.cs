@@ -490,8 +490,8 @@ namespace SignIn.DataAccess.FilterParsers.Linq
             {
                 return base.ParseCompareType(compareType, keyName, value);
             }
-            // Written as lambdas so the document driver can translate the dictionary index; only
-            // the body is kept.
+            // Written as lambdas so the document driver can translate the dictionary index; the
+            // body is kept, bound to the parser's own parameter.
             Expression<Func<CLEventUserJoin, bool>> exp;
             if (value == null)
             {
@@ -560,7 +560,27 @@ namespace SignIn.DataAccess.FilterParsers.Linq
                         break;
                 }
             }
-            return exp.Body;
+            return new ParameterBinder(exp.Parameters[0], this.Parameter).Visit(exp.Body);
+        }
+
+        /// <summary>
+        /// Puts the parser's parameter in place of a lambda's own.
+        /// </summary>
+        private class ParameterBinder : ExpressionVisitor
+        {
+            private readonly ParameterExpression _from;
+            private readonly ParameterExpression _to;
+
+            public ParameterBinder(ParameterExpression from, ParameterExpression to)
+            {
+                _from = from;
+                _to = to;
+            }
+
+            protected override Expression VisitParameter(ParameterExpression node)
+            {
+                return node == _from ? _to : node;
+            }
         }
     }
 }
