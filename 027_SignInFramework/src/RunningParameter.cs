@@ -118,6 +118,15 @@ namespace SignIn.Framework
         public int SignInMinIntervalSeconds { get; set; }
 
         /// <summary>
+        /// The appSettings key of a setting: its name, but the database type is kept under the key that 012's
+        /// DbFactory.DataBaseConfigKey reads.
+        /// </summary>
+        private static string KeyOf(PropertyInfo p)
+        {
+            return p.Name == nameof(DataBaseType) ? "DataBase" : p.Name;
+        }
+
+        /// <summary>
         /// Missing or unparsable keys keep the default value.
         /// </summary>
         public static SystemSetting LoadFromConfig()
@@ -125,7 +134,7 @@ namespace SignIn.Framework
             var setting = new SystemSetting();
             foreach (var p in typeof(SystemSetting).GetProperties())
             {
-                var text = ConfigurationManager.AppSettings[p.Name];
+                var text = ConfigurationManager.AppSettings[KeyOf(p)];
                 if (string.IsNullOrEmpty(text)) continue;
                 try
                 {
@@ -145,10 +154,10 @@ namespace SignIn.Framework
             foreach (var p in typeof(SystemSetting).GetProperties())
             {
                 var value = Convert.ToString(p.GetValue(this));
-                if (config.AppSettings.Settings[p.Name] == null)
-                    config.AppSettings.Settings.Add(p.Name, value);
+                if (config.AppSettings.Settings[KeyOf(p)] == null)
+                    config.AppSettings.Settings.Add(KeyOf(p), value);
                 else
-                    config.AppSettings.Settings[p.Name].Value = value;
+                    config.AppSettings.Settings[KeyOf(p)].Value = value;
             }
             config.Save(ConfigurationSaveMode.Modified);
             ConfigurationManager.RefreshSection("appSettings");
