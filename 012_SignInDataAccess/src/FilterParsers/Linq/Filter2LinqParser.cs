@@ -560,7 +560,7 @@ namespace SignIn.DataAccess.FilterParsers.Linq
                         break;
                 }
             }
-            return new ParameterBinder(exp.Parameters[0], this.Parameter).Visit(exp.Body);
+            return new ParameterBinder { From = exp.Parameters[0], To = this.Parameter }.Visit(exp.Body);
         }
 
         /// <summary>
@@ -568,18 +568,11 @@ namespace SignIn.DataAccess.FilterParsers.Linq
         /// </summary>
         private class ParameterBinder : ExpressionVisitor
         {
-            private readonly ParameterExpression _from;
-            private readonly ParameterExpression _to;
-
-            public ParameterBinder(ParameterExpression from, ParameterExpression to)
-            {
-                _from = from;
-                _to = to;
-            }
+            public ParameterExpression From, To;
 
             protected override Expression VisitParameter(ParameterExpression node)
             {
-                return node == _from ? _to : node;
+                return node == From ? To : node;
             }
         }
     }
