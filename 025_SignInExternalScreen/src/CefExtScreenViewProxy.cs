@@ -25,6 +25,7 @@ using SignIn.ExternalScreen.Classes;
 using SignIn.ExternalScreen.Constants;
 using SignIn.ExternalScreen.Entites;
 using SignIn.ExternalScreen.Services;
+using SignIn.FaceIdentify;
 using SignIn.FaceIdentify.Engines;
 using SignIn.FaceIdentify.Extensions;
 using SignIn.FaceIdentify.Model;
@@ -1669,8 +1670,12 @@ namespace SignIn.ExternalScreen
                         _activedSpot = QDServiceHelper.GetActivedSpot(_currentEvent.EventId);
                     }
                     //如果是微软的，则是personid，可以直接查找user，如果是MD5的，则是CODE
+                    // The other engines register FaceApiProxy.GetPersonId (eventId_signInCode): Tencent's identify gives
+                    // the code back, the local engine (ArcSoft) the whole id, whose event prefix is dropped here.
+                    var eventPrefix = FaceApiProxy.GetPersonId(_currentEvent.EventId, "");
+                    var code = personId.StartsWith(eventPrefix) ? personId.Substring(eventPrefix.Length) : personId;
                     faceSignInResult = "Microsoft".Equals(Builtin.UsedFaceApiType, StringComparison.InvariantCultureIgnoreCase) ? QDServiceHelper.SignInWithPersonId(_currentEvent.EventId, 0, personId, "", SignInDirection.None, _activedSpot.SpotAction >= 3) :
-                        QDServiceHelper.SignInWithCode(_currentEvent.EventId, 0, personId, "", SignInDirection.None, _activedSpot.SpotAction >= 3, SR.GetResource("人脸识别签到"));
+                        QDServiceHelper.SignInWithCode(_currentEvent.EventId, 0, code, "", SignInDirection.None, _activedSpot.SpotAction >= 3, SR.GetResource("人脸识别签到"));
                 }
                 catch (Exception exc)
                 {

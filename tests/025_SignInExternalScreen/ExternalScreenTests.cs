@@ -1,13 +1,21 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
+using System.ServiceModel.Web;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
+using CefSharp.WinForms;
+using Newtonsoft.Json.Linq;
 using SignIn.Common;
+using SignIn.Common.Enums;
+using SignIn.Core;
 using SignIn.Entity;
 using SignIn.ExternalScreen;
 using SignIn.ExternalScreen.Helper;
@@ -16,11 +24,86 @@ using SignIn.ExternalScreen.SignInHandler;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
 using SignIn.Framework.Helper.LanService;
+using SignIn.Framework.Interface;
+using SignIn.Framework.Resource.EventImages;
+using SignIn.Presenters.FaceIdentify;
+using SignIn.Presenters.LanServices;
+using SignIn.Tests.Components;
+using SignIn.Tests.FaceIdentify;
 using Velraren.SignIn.LocalFaceEngine.Services;
 using Xunit;
 
 namespace SignIn.Tests.ExternalScreen
 {
+    /// <summary>
+    /// Runs in a domain set up by 025's own App.config (Builtin reads the face settings once per domain): the main
+    /// program's side (a local event, its LAN service, the join's face registered by its code) beside 025's screen.
+    /// </summary>
+    public class FaceCheckInRunner : MarshalByRefObject
+    {
+        private const long EventId = 9251, SpotId = 92511;
+
+        private class LocalEvent : OfflineEventTest
+        {
+            public LocalEvent() : base(EventId) { }
+        }
+
+        /// <summary>Registers the join's photo, hands the same face to the screen's identify: the engine, the person id, the name shown and the check-ins.</summary>
+        public string RegisterAndIdentify()
+        {
+            using (new LocalEvent())
+            using (var photo = FaceIdentifyTests.Picture(1))
+            {
+                var ev = new CLEvent { EventId = EventId, Title = "Face event", IsOpenFaceSign = true, EnableModules = { HYEnum.PackageChildsType.Face } };
+                var spot = new CLSpot { EventId = EventId, SpotId = SpotId, Title = "Gate", SpotType = HYEnum.ScanSpotType.General };
+                var join = new CLEventUserJoin { EventId = EventId, JoinId = 1, RealName = "Lin", SignInCode = "100001", uuid = "face-1" };
+                new EventModel().AddOrUpdate(ev);
+                new SpotModel().AddOrUpdate(spot);
+                new EventJoinModel().AddOrUpdate(join);
+                ApplicationFramework.ChangeCurrentEvent(ev);
+                ApplicationFramework.ChangeActivedSpot(spot);
+                ApplicationFramework.CurrentDevice = new CLSignInDevice { DeviceCode = "PC-TEST" };
+
+                // The join's photo in the event's album, registered as the main program does after an upload.
+                var path = EventImageVisitorFactory.GetEventImageVisitor(EventId).GetFullPath(EventImageType.Source, "/Uploads/face-1.png");
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                photo.Save(path, ImageFormat.Png);
+                var face = JoinFaceProcesser.AddJoinFace(join, "/Uploads/face-1.png");
+
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                var uri = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/qd/";
+                probe.Stop();
+                var host = new WebServiceHost(typeof(QDService), new Uri(uri));
+                host.AddServiceEndpoint(typeof(IQDService), new WebHttpBinding(), "").Behaviors.Add(new WrappedJsonWebHttpBehavior());
+                host.Open();
+                QDServiceHelper.SetServiceBaseUrl(uri);
+                try
+                {
+                    using (var screen = new UcCefWebScreen())
+                    using (var ms = new MemoryStream())
+                    {
+                        // What the page's script calls: self-service face mode (the check-in ends at the result), a camera frame.
+                        var browser = screen.WebView.Controls.OfType<ChromiumWebBrowser>().Single();
+                        var signin = (CefExtScreenViewProxy)browser.GetBoundObjects()["signin"];
+                        signin.SetFaceSignInModel(true);
+                        photo.Save(ms, ImageFormat.Png);
+                        signin.FaceIdentify("data:image/png;base64," + Convert.ToBase64String(ms.ToArray()), "");
+                        // The page is told the result's id (the page stand-in shows the last script) and asks for it.
+                        OfflineEventTest.WaitFor(() => browser.Controls[0].Text.Contains("showSignInResultById"));
+                        var id = Regex.Match(browser.Controls[0].Text, @"showSignInResultById\('([^']+)'").Groups[1].Value;
+                        return string.Join(" ", Builtin.UsedFaceApiType, face.PersonId, JObject.Parse(signin.GetSignInResultViewModelById(id))["Join"]["RealName"],
+                            new ScanLogModel().GetEventScanLogCount(EventId, SpotId));
+                    }
+                }
+                finally
+                {
+                    host.Close();
+                }
+            }
+        }
+    }
+
     /// <summary>
     /// The external screen's start arguments, the owner watchdog and the owner's messages as FrmMain handles them.
     /// </summary>
@@ -67,6 +150,31 @@ namespace SignIn.Tests.ExternalScreen
             finally
             {
                 field.SetValue(null, old);
+            }
+        }
+
+        [Fact]
+        public void AFaceTheMainProgramRegisteredChecksItsJoinInThroughTheScreensIdentify()
+        {
+            // The local face service as the main program hosts it for its engine (ArcSoft), see 026's test.
+            var host = new ServiceHost(typeof(FaceService));
+            host.AddServiceEndpoint(typeof(IFaceService), new WebHttpBinding { MaxReceivedMessageSize = 1 << 24 }, "http://localhost:51985/faceservice/")
+                .Behaviors.Add(new WrappedJsonWebHttpBehavior());
+            host.Open();
+            var bin = AppDomain.CurrentDomain.BaseDirectory;
+            var domain = AppDomain.CreateDomain("external-screen", null,
+                new AppDomainSetup { ApplicationBase = bin, ConfigurationFile = Path.Combine(bin, "SignIn.ExternalScreen.exe.config") });
+            try
+            {
+                var runner = (FaceCheckInRunner)domain.CreateInstanceAndUnwrap(typeof(FaceCheckInRunner).Assembly.FullName, typeof(FaceCheckInRunner).FullName);
+                Assert.Equal("ArcSoft 9251_100001 Lin 1", runner.RegisterAndIdentify());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                host.Close();
+                foreach (var dir in new[] { "FaceRepository", "EventImages", Builtin.ExtScreen.ConfigFileDirName })
+                    Directory.Delete(Path.Combine(bin, dir, "9251"), true);
             }
         }
 
