@@ -312,6 +312,7 @@ namespace SignIn.Presenters
                             join = model.GetEventJoinByUuid(oldJoin.uuid, false);
                             join.FaceMessage = faceResult.FailedMessage;
                             join.FaceStatus = faceResult.FaceStatus;
+                            join.PersonId = faceResult.PersonId;
                         }
                         join.EventUserJoinImage = imgUrl;
                         join.NeedUpload = true;

@@ -134,7 +134,7 @@ namespace SignIn.CloudStandIn
             {
                 if (r.Path.StartsWith("/oauth/") && r.Path.Contains("request")) return RequestToken();
                 if (r.Path.StartsWith("/oauth/") && r.Path.Contains("access")) return AccessToken(r);
-                var file = Regex.Match(r.Path, @"^/+(?:\d+x\d+/crop_[a-z]+/+)?(files/.+)$");
+                var file = Regex.Match(r.Path, @"^/+(?:\d+x\d+/crop_[a-z]+/+)?(?:files|uploads)/(.+)$");
                 if (file.Success) return ServeFile(file.Groups[1].Value);
                 Route route;
                 if (!_routes.TryGetValue(Regex.Replace(r.Path, "/+", "/"), out route)) return Raw.Text("no such endpoint: " + r.Path, 404);
@@ -707,11 +707,11 @@ namespace SignIn.CloudStandIn
             var list = new JArray();
             foreach (var f in r.Files)
             {
-                var rel = "files/" + DateTime.Now.ToString("yyyyMMdd") + "/" + Guid.NewGuid().ToString("N") + Path.GetExtension(f.Key).ToLowerInvariant();
-                var full = Path.Combine(_s.FilesDir, rel.Substring(6));
+                var rel = DateTime.Now.ToString("yyyyMMdd") + "/" + Guid.NewGuid().ToString("N") + Path.GetExtension(f.Key).ToLowerInvariant();
+                var full = Path.Combine(_s.FilesDir, rel);
                 Directory.CreateDirectory(Path.GetDirectoryName(full));
                 File.WriteAllBytes(full, f.Value);
-                var item = new JObject { { "Name", Path.GetFileName(f.Key) }, { "FileName", Path.GetFileName(f.Key) }, { "Path", rel }, { "Size", f.Value.Length }, { "AddTime", Now() } };
+                var item = new JObject { { "Name", Path.GetFileName(f.Key) }, { "FileName", Path.GetFileName(f.Key) }, { "Path", "/Uploads/" + rel }, { "Size", f.Value.Length }, { "AddTime", Now() } };
                 _s.Col("files").Add(item);
                 list.Add(item);
             }
@@ -722,7 +722,7 @@ namespace SignIn.CloudStandIn
         object ServeFile(string rel)
         {
             var root = Path.GetFullPath(_s.FilesDir) + Path.DirectorySeparatorChar;
-            var full = Path.GetFullPath(Path.Combine(_s.FilesDir, Uri.UnescapeDataString(rel.Substring(6))));
+            var full = Path.GetFullPath(Path.Combine(_s.FilesDir, Uri.UnescapeDataString(rel)));
             if (!full.StartsWith(root) || !File.Exists(full)) return Raw.Text("file not found", 404);
             return new Raw { ContentType = "application/octet-stream", Bytes = File.ReadAllBytes(full) };
         }

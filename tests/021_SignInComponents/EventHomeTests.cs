@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
@@ -36,11 +35,8 @@ namespace SignIn.Tests.Components
             spots.AddOrUpdate(new CLSpot { EventId = EventId + 1, SpotId = 91421, Title = "Other event", SpotType = HYEnum.ScanSpotType.Regist });
             ApplicationFramework.ChangeCurrentEvent(current);
 
-            using (var main = new FrmMain())
+            using (var main = ShowMain())
             {
-                // Under the test runner there is no entry assembly, which FrmMain's Load (the container presenter) reads: left out here.
-                main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, typeof(FrmMain).GetMethod("FrmMain_Load", BindingFlags.Instance | BindingFlags.NonPublic));
-                main.Show();
                 var home = new UcEventHome(EventId);
                 main.Show(home);
                 var spotList = home.Controls.OfType<SUcSpotList>().Single();

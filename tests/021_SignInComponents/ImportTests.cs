@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -8,10 +10,17 @@ using SignIn.Common.Enums;
 using SignIn.CloudStandIn;
 using SignIn.Common.Filters;
 using SignIn.Components;
+using SignIn.Components.BaseControls;
+using SignIn.Components.UserRegion;
 using SignIn.Components.UserRegion.ImportJoinRegion.v1;
 using SignIn.Core;
+using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.Extensions;
+using SignIn.Framework.Interface;
+using SignIn.Framework.Resource.EventImages;
+using SignIn.Framework.ServiceVisitors;
 using SignIn.Presenters;
 using Xunit;
 using static SignIn.Tests.Components.OfflineEventTest;
@@ -23,11 +32,12 @@ namespace SignIn.Tests.Components
     /// imported through ImportEventJoinV1Presenter on the wizard's view (needs a display: xvfb). Importing is an online
     /// job (the joins are uploaded, then the event's list is downloaded again): it runs against the cloud stand-in on a
     /// free loopback port, logged in as the sample user, into the sample event. Creating an event is online too: the cloud
-    /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id).
+    /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id), and so is a join photo
+    /// set in the join editor (uploaded to the cloud).
     /// </summary>
     public class ImportTests : IDisposable
     {
-        private const long EventId = 20001;
+        private const long EventId = 20001, FaceEventId = 20002;
         private readonly string _file = Path.Combine(Path.GetTempPath(), "signin-import-" + Guid.NewGuid().ToString("N") + ".xlsx");
         private readonly string _work = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
         private readonly StandInServer _server;
@@ -59,6 +69,8 @@ namespace SignIn.Tests.Components
         private static void Clear()
         {
             new EventJoinModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
+            new EventJoinModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", FaceEventId, FilterCompareType.Equal));
+            new EventModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", FaceEventId, FilterCompareType.Equal));
         }
 
         private void WriteWorkbook(params string[][] rows)
@@ -147,6 +159,45 @@ namespace SignIn.Tests.Components
                 Assert.DoesNotContain("周八", names);
                 var end = DateTime.Now.AddSeconds(1); // the worker hides the host's waiting layer last
                 while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
+            }
+        }
+
+        [Fact]
+        public void APhotoSetInTheJoinEditorIsStoredLocallyUploadedAndShownOnReopening()
+        {
+            // the sample's face event has the photo field (as the event list downloads it); its join 孙伟
+            var events = BusinessInterfaceVisitor.GetInterface<IEventModel>();
+            ApplicationFramework.ChangeCurrentEvent(events.RefreshUserAllEvents(ApplicationFramework.CurrentUser.UserId).Single(e => e.EventId == FaceEventId));
+            var uuid = BusinessInterfaceVisitor.GetInterface<IEventJoinModel>().RefreshEventJoinsByIds(FaceEventId, new[] { "40005" }).Single().uuid;
+            var photo = Path.ChangeExtension(_file, ".png");
+            using (var image = new Bitmap(40, 40)) image.Save(photo, ImageFormat.Png);
+            ApplicationFramework.CurrentEvent.SaveFileToImageCatalog(photo, "p40005.png"); // as the editor's 上传头像 keeps a chosen file
+            var images = EventImageVisitorFactory.GetEventImageVisitor(FaceEventId);
+            try
+            {
+                using (var main = ShowMain())
+                {
+                    var editor = new UcAddOrUpdateEventJoin(uuid);
+                    main.Show(editor);
+                    Application.DoEvents();
+                    ((ImageUpload)editor.Controls.Find("EventUserJoinImage", true).Single()).FilePath = "p40005.png";
+                    Click(editor.Controls.Find("btnSave", true).Single());
+                    WaitFor(() => (new EventJoinModel().GetEventJoinByUuid(uuid, false).EventUserJoinImage ?? "").StartsWith("/Uploads/"));
+
+                    var stored = new EventJoinModel().GetEventJoinByUuid(uuid, false).EventUserJoinImage;
+                    Assert.True(images.Exist(EventImageType.Attachment, stored));
+                    Assert.True(File.Exists(Path.Combine(_server.Store.FilesDir, stored.Substring("/Uploads/".Length)))); // in the cloud
+                    ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Auto); // as the program starts: the editor reopens the local copy
+                    var reopened = new UcAddOrUpdateEventJoin(uuid);
+                    main.Show(reopened);
+                    WaitFor(() => reopened.Controls.Find("EventUserJoinImage", true).Any());
+                    Assert.Equal(stored, ((ImageUpload)reopened.Controls.Find("EventUserJoinImage", true).Single()).FilePath);
+                }
+            }
+            finally
+            {
+                Directory.Delete(images.BasePath, true);
+                File.Delete(photo);
             }
         }
     }

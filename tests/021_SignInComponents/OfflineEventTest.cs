@@ -1,8 +1,10 @@
 using System;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
+using SignIn.Components;
 using SignIn.Core;
 using SignIn.Framework;
 using Xunit;
@@ -45,6 +47,22 @@ namespace SignIn.Tests.Components
                 Thread.Sleep(20);
             }
             Assert.True(done(), "timed out");
+        }
+
+        /// <summary>The main window, shown, as the host of screens (their messages and progress go through it). Under the
+        /// test runner there is no entry assembly, which its Load (the container presenter) reads: left out here.</summary>
+        internal static FrmMain ShowMain()
+        {
+            var main = new FrmMain();
+            main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, typeof(FrmMain).GetMethod("FrmMain_Load", BindingFlags.Instance | BindingFlags.NonPublic));
+            main.Show();
+            return main;
+        }
+
+        /// <summary>Clicks as the mouse does (the product's buttons are not selectable, so PerformClick does nothing).</summary>
+        internal static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         private void Clear()

@@ -22,11 +22,11 @@ namespace SignIn.Tests.Components
         public SignInScreenTests() : base(EventId) { }
 
         /// <summary>A spot of the event, made the active one, and one join with the given code.</summary>
-        private static void ArrangeSpotWithJoin(string realName, string signInCode)
+        private static void ArrangeSpotWithJoin(string realName, string signInCode, bool isPaid = true)
         {
             var spot = new CLSpot { EventId = EventId, SpotId = SpotId, Title = "Gate A", SpotType = HYEnum.ScanSpotType.General };
             new SpotModel().AddOrUpdate(spot);
-            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, JoinId = 1, RealName = realName, SignInCode = signInCode });
+            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, JoinId = 1, RealName = realName, SignInCode = signInCode, IsPaid = isPaid });
             ApplicationFramework.ChangeCurrentEvent(new CLEvent { EventId = EventId, Title = "Test event" });
             ApplicationFramework.ChangeActivedSpot(spot);
             ApplicationFramework.CurrentDevice = new CLSignInDevice { DeviceCode = "PC-TEST" };
@@ -68,6 +68,25 @@ namespace SignIn.Tests.Components
                 Application.DoEvents();
                 Assert.Empty(screen.Controls.OfType<UcSignInSuccessView>());
                 Assert.Single(screen.Controls.OfType<UcSignInFailedView>());
+            }
+        }
+
+        [Fact]
+        public void SetPaidAtTheCheckInOfAnUnpaidJoinStoresItPaid()
+        {
+            ArrangeSpotWithJoin("Qian", "P6D3F8N", isPaid: false);
+            using (var main = ShowMain())
+            using (var screen = new UcSignIn())
+            {
+                main.Show(screen);
+                screen.SignInResult = new SignInPresenter(screen).DoSignInAndParseSignInResult("P6D3F8N", false, direction: screen.Direction);
+                Application.DoEvents();
+                var setPay = screen.Controls.OfType<UcSignInSuccessView>().Single().Controls.Find("btnSetPay", true).Single();
+                Assert.True(setPay.Visible);
+
+                Click(setPay);
+                WaitFor(() => new EventJoinModel().GetModelByBusinessId(1).IsPaid);
+                Assert.NotNull(new EventJoinModel().GetModelByBusinessId(1).PayTime);
             }
         }
     }

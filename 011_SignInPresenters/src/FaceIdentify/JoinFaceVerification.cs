@@ -67,6 +67,7 @@ namespace SignIn.Presenters.FaceIdentify
                    var result= JoinFaceProcesser.AddJoinFace(task.Join, task.Join.EventUserJoinImage);
                     task.FaceDetectFailMessage = result.FailedMessage;
                     task.FaceStatus = result.FaceStatus;
+                    task.PersonId = result.PersonId;
                 }
                 catch (Exception ex)
                 {
