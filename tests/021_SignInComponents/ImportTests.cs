@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -10,11 +12,17 @@ using SignIn.CloudStandIn;
 using SignIn.Common.Filters;
 using SignIn.Components;
 using SignIn.Components.BaseControls;
+using SignIn.Components.UserRegion;
 using SignIn.Components.UserRegion.ImportJoinRegion.v1;
 using SignIn.Components.UserRegion.JoinListRegion;
 using SignIn.Core;
+using SignIn.Core.Interface;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.Extensions;
+using SignIn.Framework.Interface;
+using SignIn.Framework.Resource.EventImages;
+using SignIn.Framework.ServiceVisitors;
 using SignIn.Presenters;
 using Xunit;
 using static SignIn.Tests.Components.OfflineEventTest;
@@ -26,11 +34,12 @@ namespace SignIn.Tests.Components
     /// imported through ImportEventJoinV1Presenter on the wizard's view (needs a display: xvfb). Importing is an online
     /// job (the joins are uploaded, then the event's list is downloaded again): it runs against the cloud stand-in on a
     /// free loopback port, logged in as the sample user, into the sample event. Creating an event is online too: the cloud
-    /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id).
+    /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id), and so is a join photo
+    /// set in the join editor (uploaded to the cloud).
     /// </summary>
     public class ImportTests : IDisposable
     {
-        private const long EventId = 20001;
+        private const long EventId = 20001, FaceEventId = 20002;
         private readonly string _file = Path.Combine(Path.GetTempPath(), "signin-import-" + Guid.NewGuid().ToString("N") + ".xlsx");
         private readonly string _work = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
         private readonly StandInServer _server;
@@ -62,6 +71,8 @@ namespace SignIn.Tests.Components
         private static void Clear()
         {
             new EventJoinModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
+            new EventJoinModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", FaceEventId, FilterCompareType.Equal));
+            new EventModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", FaceEventId, FilterCompareType.Equal));
         }
 
         private void WriteWorkbook(params string[][] rows)
@@ -190,6 +201,45 @@ namespace SignIn.Tests.Components
 
                 WaitFor(() => importer.CurrentStep == 3 && list.Total == 5); // the result step; the list beneath shows the four sample joins and the new one
                 Assert.Equal("13800009215", new EventJoinModel().GetEventAllJoins(EventId).Single(j => j.RealName == "孙七").Mobile);
+            }
+        }
+
+        [Fact]
+        public void APhotoSetInTheJoinEditorIsStoredLocallyUploadedAndShownOnReopening()
+        {
+            // the sample's face event has the photo field (as the event list downloads it); its join 孙伟
+            var events = BusinessInterfaceVisitor.GetInterface<IEventModel>();
+            ApplicationFramework.ChangeCurrentEvent(events.RefreshUserAllEvents(ApplicationFramework.CurrentUser.UserId).Single(e => e.EventId == FaceEventId));
+            var uuid = BusinessInterfaceVisitor.GetInterface<IEventJoinModel>().RefreshEventJoinsByIds(FaceEventId, new[] { "40005" }).Single().uuid;
+            var photo = Path.ChangeExtension(_file, ".png");
+            using (var image = new Bitmap(40, 40)) image.Save(photo, ImageFormat.Png);
+            ApplicationFramework.CurrentEvent.SaveFileToImageCatalog(photo, "p40005.png"); // as the editor's 上传头像 keeps a chosen file
+            var images = EventImageVisitorFactory.GetEventImageVisitor(FaceEventId);
+            try
+            {
+                using (var main = ShowMain())
+                {
+                    var editor = new UcAddOrUpdateEventJoin(uuid);
+                    main.Show(editor);
+                    Application.DoEvents();
+                    ((ImageUpload)editor.Controls.Find("EventUserJoinImage", true).Single()).FilePath = "p40005.png";
+                    Click(editor.Controls.Find("btnSave", true).Single());
+                    WaitFor(() => (new EventJoinModel().GetEventJoinByUuid(uuid, false).EventUserJoinImage ?? "").StartsWith("/Uploads/"));
+
+                    var stored = new EventJoinModel().GetEventJoinByUuid(uuid, false).EventUserJoinImage;
+                    Assert.True(images.Exist(EventImageType.Attachment, stored));
+                    Assert.True(File.Exists(Path.Combine(_server.Store.FilesDir, stored.Substring("/Uploads/".Length)))); // in the cloud
+                    ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Auto); // as the program starts: the editor reopens the local copy
+                    var reopened = new UcAddOrUpdateEventJoin(uuid);
+                    main.Show(reopened);
+                    WaitFor(() => reopened.Controls.Find("EventUserJoinImage", true).Any());
+                    Assert.Equal(stored, ((ImageUpload)reopened.Controls.Find("EventUserJoinImage", true).Single()).FilePath);
+                }
+            }
+            finally
+            {
+                Directory.Delete(images.BasePath, true);
+                File.Delete(photo);
             }
         }
     }
