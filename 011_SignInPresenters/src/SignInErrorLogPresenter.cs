@@ -48,12 +48,10 @@ namespace SignIn.Presenters
         /// </summary>
         public void SendSignInErrorLog(string remark, string errorMessage)
         {
-            // Every failure while zipping, uploading or posting is caught and dropped, so
-            // Completed still calls SendSuccess.
+            // A failure while zipping, uploading or posting goes to the view (HandleException), and
+            // Completed then skips SendSuccess.
             _workExecuter.Process(() =>
             {
-                try
-                {
                     // With no current event, the report is sent with event id 0.
                     var eventId = ApplicationFramework.CurrentEvent == null ? 0 : ApplicationFramework.CurrentEvent.EventId;
                     _view.ShowProgress(30, SR.GetResource("正在生成压缩包"));
@@ -62,10 +60,6 @@ namespace SignIn.Presenters
                     var zipNetPath = UploadLocalFile(zipPath);
                     _view.ShowProgress(90, SR.GetResource("正在提交错误报告"));
                     SaveSignInErrorLog(eventId, remark, errorMessage, zipNetPath);
-                }
-                catch (Exception)
-                {
-                }
 
 
 
@@ -76,7 +70,7 @@ namespace SignIn.Presenters
                 {
                     ((ISendSignInErrorLogView)_view).SendSuccess();
                 }
-            }).Run();
+            }, true).Run();
         }
 
         /// <summary>
@@ -89,9 +83,8 @@ namespace SignIn.Presenters
             var desDir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "signInErrorlog");
             var zipPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "signInErrorlog.zip");
 
-            // The folder name comes from the first three version parts with the dots removed, so
-            // version 6.2.1 gives "Db621".
-            var dbDir = "Db" + EntityObjectBase.EntityVersion.ToString(3).Replace(".", "");
+            // The folder DbFactory stores in (the whole entity version with the dots removed, e.g. "Db0000").
+            var dbDir = Path.GetDirectoryName(DataAccess.DbFactory.DbNameFormater);
             var logDir = "Logs";
 
             var dbDirPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dbDir);

@@ -180,8 +180,20 @@ namespace SignIn.Components
             Show(new UserRegion.DeviceCenter.UcCefDeviceCenter());
         }
 
+        /// <summary>
+        /// 保存当前设备（经设备模型存到本地与云端）；设备中心正显示时重新载入，显示新的设备名称
+        /// </summary>
         public void RefreshCurrentDevice()
         {
+            try
+            {
+                BusinessInterfaceVisitor.GetInterface<ISignInDeviceModel>().AddOrUpdate(ApplicationFramework.CurrentDevice);
+            }
+            catch (Exception ex)
+            {
+                HandleException(ex);
+            }
+            if (panelContainer.Controls.Count > 0 && panelContainer.Controls[0] is UserRegion.DeviceCenter.UcCefDeviceCenter) RefreshControlCenter();
         }
 
         public event EventHandler<RunNetworkChangeOutOnlineStateEventArgs> NetworkChangeOutOnlineState;
@@ -364,6 +376,8 @@ namespace SignIn.Components
                 _userBadStatusMonitor.Start();
             }
             if (ApplicationFramework.IsWorkingBySelfServiceMachine) timerOpenSignMachine.Enabled = true;
+            this.RegisteHandler<ExternalDeviceStatusChangedEventArgs>(Framework.Constants.DispatcherKeys.ExternalDeviceStatusChanging, (s, args) => UiInvoke(() =>
+                lblExtDevice.Text = args.DeviceType + SR.GetResource(args.IsConnected ? "已连接" : "已断开")));
         }
 
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)

@@ -164,6 +164,7 @@ namespace SignIn.Components
             // This runs once, 3000 ms after the timer is enabled, and then disables itself so the
             // panel stays hidden until the next upload.
             panelProgress.Visible = false;
+            Common.Logger.Info("[FrmMain]隐藏");
             timerHideProgress.Enabled = false;
         }
 

@@ -138,6 +138,7 @@ namespace SignIn.Components
                 ApplicationFramework.CurrentParameter.SystemSetting.InputVideoDeviceIndexId = cbInputVideoDeviceId.SelectedIndex <= 0 ? 0 : cbInputVideoDeviceId.SelectedIndex;
                 ApplicationFramework.CurrentParameter.SystemSetting.MaxDownloadDataThreadCount = (int)ntbMaxDownloadDataThreadCount.Value;
                 ApplicationFramework.CurrentParameter.SystemSetting.MaxDownloadDataPageSize = (int)ntbMaxDownloadDataPageSize.Value;
+                ApplicationFramework.CurrentParameter.SystemSetting.SignInMinIntervalSeconds = (int)ntbMinSignInIntervalSeconds.Value;
                 //处理签到码提取规则
                 ApplicationFramework.CurrentParameter.SystemSetting.EnableCustomSignInCodeExtract = cbEnableCustomSignInCodeExtract.Checked;
                 ApplicationFramework.CurrentParameter.SystemSetting.CustomSignInCodeExtractRegex = tbCustomSignInCodeExtractRegex.Text;

@@ -23,9 +23,6 @@ namespace SignIn.Entity
         [DataMember]
         public string ModuleName { get; set; }
         [DataMember]
-        [JsonConverter(typeof(IsoDateTimeConverter))]
-        public DateTime CreateTime { get; set; }
-        [DataMember]
         public string BackPKId { get; set; }
         /// <summary>
         /// WallId has no DataMember while the class is a DataContract, so the data contract

@@ -240,6 +240,7 @@ namespace SignIn.SelfService.Core
                 catch (Exception ex)
                 {
                     args.Result = ex;
+                    Logger.Error(ex);
                 }
             };
             worker.RunWorkerCompleted += (object sender, RunWorkerCompletedEventArgs args) =>

@@ -1,8 +1,8 @@
 // Stand-in for the vendor's cloud API (the real server cannot be had): route table and handlers.
 // Only the endpoints the clients call (037 SignIn.Remote, 011 presenters, 017 upgrader, 025/038 uploads), with the
 // envelopes they parse: {success,data} (failure data.error), {code,message,data,total}, oauth_token=… bodies.
-// OAuth signatures and spot "enc" checksums are accepted unchecked. Billing answers unpaid unless the sample data
-// grants more or a test calls SetBillingForTest; the kiosk's machine authorisation (a licence check) is always refused.
+// OAuth signatures and spot "enc" checksums are accepted unchecked. Billing answers unpaid unless a test calls
+// SetBillingForTest (the data file grants nothing); the kiosk's machine authorisation (a licence check) is always refused.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -216,7 +216,7 @@ namespace SignIn.CloudStandIn
             var d = new JObject
             {
                 { "nickname", u["nickname"] }, { "realname", u["realname"] }, { "userid", ((long)u["UserId"]).ToString() },
-                { "IsVIP", Vip(u) ? "True" : "False" }, { "charge", Charge(u) }, { "CompanyCharge", Charge(u) },
+                { "IsVIP", Vip() ? "True" : "False" }, { "charge", Charge() }, { "CompanyCharge", Charge() },
                 { "RechargeUrl", u["RechargeUrl"] ?? "" }, { "CreditLimit", u["CreditLimit"] ?? 0 }, { "CostCreditLimit", u["CostCreditLimit"] ?? 0 },
                 { "email", u["email"] }, { "mobile", u["mobile"] }, { "SMSCount", u["SMSCount"] ?? 0 }, { "EDMCount", u["EDMCount"] ?? 0 },
                 { "LogoUrl", "" }, { "CompanyId", u["CompanyId"] ?? 0 }, { "UserTimeOut", (string)u["UserTimeOut"] ?? "12" }
@@ -490,14 +490,14 @@ namespace SignIn.CloudStandIn
         #endregion
 
         #region billing
-        decimal Charge(JObject u) { return _charge ?? (decimal?)u?["charge"] ?? 0m; }
-        bool Vip(JObject u) { return _vip ?? (bool?)u?["IsVIP"] ?? false; }
+        decimal Charge() { return _charge ?? 0m; }
+        bool Vip() { return _vip ?? false; }
 
         /// <summary>Check-ins left: what the account was granted less the joins already signed in on its events.</summary>
         long Remaining(JObject u)
         {
             var used = Events(u).Sum(e => SignedJoinIds((long)e["EventId"], 0).Count());
-            return Math.Max(0, (_remaining ?? (long?)u?["BusinessRemainingNumber"] ?? 0) - used);
+            return Math.Max(0, (_remaining ?? 0) - used);
         }
 
         decimal Expected(long eid, JObject u) { return Joins(eid, false).Count() * ((decimal?)u?["PricePerJoin"] ?? 1m); }
@@ -505,16 +505,16 @@ namespace SignIn.CloudStandIn
         object ExpectedAmount(Req r)
         {
             var u = UserOf(r);
-            return Ok(new JObject { { "UserId", u?["UserId"] ?? 0 }, { "CompanyId", u?["CompanyId"] ?? 0 }, { "EventId", r.Long("eid") }, { "CompanyCharge", Charge(u) },
+            return Ok(new JObject { { "UserId", u?["UserId"] ?? 0 }, { "CompanyId", u?["CompanyId"] ?? 0 }, { "EventId", r.Long("eid") }, { "CompanyCharge", Charge() },
                 { "ExpectedAmount", Expected(r.Long("eid"), u) }, { "DistributeRoomStatus", 0 }, { "CheckType", r.Int("type", 0) } });
         }
 
         object EventAmount(Req r)
         {
             var u = UserOf(r);
-            if (Charge(u) < Expected(r.Long("eid"), u))
+            if (Charge() < Expected(r.Long("eid"), u))
                 return new JObject { { "success", true }, { "total", -1 }, { "data", "账户余额不足，请充值" }, { "url", (string)u?["RechargeUrl"] ?? "" } };
-            return new JObject { { "success", true }, { "total", (long)Charge(u) }, { "data", "" } };
+            return new JObject { { "success", true }, { "total", (long)Charge() }, { "data", "" } };
         }
         #endregion
 

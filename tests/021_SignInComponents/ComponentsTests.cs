@@ -121,7 +121,7 @@ namespace SignIn.Tests.Components
         public void SavingSystemConfigStoresTheFormValuesAndNeverAMissingCameraIndex()
         {
             var setting = ApplicationFramework.CurrentParameter.SystemSetting;
-            var old = new { setting.InputVideoDeviceIndexId, setting.CustomSignInCodeExtractRegex, setting.EnableCustomSignInCodeExtract };
+            var old = new { setting.InputVideoDeviceIndexId, setting.CustomSignInCodeExtractRegex, setting.EnableCustomSignInCodeExtract, setting.SignInMinIntervalSeconds };
             setting.InputVideoDeviceIndexId = 99; // no such camera: the list falls back to the first one, or is empty
             setting.EnableCustomSignInCodeExtract = false;
             var configFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
@@ -143,6 +143,7 @@ namespace SignIn.Tests.Components
                     frm.Controls.Find("cbEnableCustomSignInCodeExtract", true).OfType<CheckBox>().Single().Checked = true;
                     Assert.True(regex.Enabled);
                     regex.Text = @"code=(\d+)";
+                    frm.Controls.Find("ntbMinSignInIntervalSeconds", true).OfType<NumericUpDown>().Single().Value = 30; // the repeat check-in interval
                     // A click as the mouse gives it (the button is not selectable, so PerformClick does nothing).
                     var save = frm.Controls.Find("btnSave", true).OfType<Button>().Single();
                     typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(save, new object[] { EventArgs.Empty });
@@ -153,12 +154,14 @@ namespace SignIn.Tests.Components
                 Assert.Equal(0, setting.InputVideoDeviceIndexId);
                 Assert.True(setting.EnableCustomSignInCodeExtract);
                 Assert.Equal(@"code=(\d+)", setting.CustomSignInCodeExtractRegex);
+                Assert.Equal(30, setting.SignInMinIntervalSeconds);
             }
             finally
             {
                 setting.InputVideoDeviceIndexId = old.InputVideoDeviceIndexId;
                 setting.CustomSignInCodeExtractRegex = old.CustomSignInCodeExtractRegex;
                 setting.EnableCustomSignInCodeExtract = old.EnableCustomSignInCodeExtract;
+                setting.SignInMinIntervalSeconds = old.SignInMinIntervalSeconds;
                 // The form saved into the test's config file: put the file back as it was.
                 if (configText != null) System.IO.File.WriteAllText(configFile, configText);
                 System.Configuration.ConfigurationManager.RefreshSection("appSettings");

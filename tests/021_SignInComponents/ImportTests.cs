@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using NPOI.XSSF.UserModel;
@@ -8,6 +9,8 @@ using SignIn.Common.Enums;
 using SignIn.CloudStandIn;
 using SignIn.Common.Filters;
 using SignIn.Components;
+using SignIn.Components.UserRegion;
+using SignIn.Components.UserRegion.EventHome;
 using SignIn.Components.UserRegion.ImportJoinRegion.v1;
 using SignIn.Core;
 using SignIn.Entity;
@@ -23,7 +26,8 @@ namespace SignIn.Tests.Components
     /// imported through ImportEventJoinV1Presenter on the wizard's view (needs a display: xvfb). Importing is an online
     /// job (the joins are uploaded, then the event's list is downloaded again): it runs against the cloud stand-in on a
     /// free loopback port, logged in as the sample user, into the sample event. Creating an event is online too: the cloud
-    /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id).
+    /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id), renaming this
+    /// device and editing the event from its home.
     /// </summary>
     public class ImportTests : IDisposable
     {
@@ -99,6 +103,72 @@ namespace SignIn.Tests.Components
             Assert.Contains("Gate B", File.ReadAllText(Path.Combine(_work, "data.json")));
             Assert.Equal("Gate B", new SpotModel().GetModelByBusinessId(spot.SpotId).Title);
             new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("SpotId", spot.SpotId, FilterCompareType.Equal));
+        }
+
+        [Fact]
+        public void RenamingTheCurrentDeviceStoresItLocallyAndInTheCloud()
+        {
+            var old = ApplicationFramework.CurrentDevice;
+            ApplicationFramework.CurrentDevice = new CLSignInDevice { DeviceCode = "T-32", DeviceName = "Old name" };
+            try
+            {
+                using (var main = new FrmMain())
+                {
+                    ApplicationFramework.CurrentDevice.DeviceName = "Front desk"; // as the device dialog's OK does
+                    main.RefreshCurrentDevice();
+                }
+                Assert.Equal("Front desk", new SignInDeviceModel().GetDeviceByCode("T-32").DeviceName);
+                Assert.Contains("Front desk", File.ReadAllText(Path.Combine(_work, "data.json")));
+            }
+            finally
+            {
+                new SignInDeviceModel().DeleteByFilter(FilterCondition.CreateFilterCondition("DeviceCode", "T-32"));
+                ApplicationFramework.CurrentDevice = old;
+            }
+        }
+
+        [Fact]
+        public void TheEventHomeEditsTheEventInTheCloudTheListAndItsTitle()
+        {
+            if (ApplicationFramework.App == null) ApplicationFramework.App = new AppConfig();
+            var setting = ApplicationFramework.CurrentParameter.SystemSetting;
+            var oldPing = setting.PingServerDisabled;
+            setting.PingServerDisabled = true; // the save button needs the network: the stand-in is no public host to ping
+            WaitFor(() => SignIn.Framework.Monitors.NetworkStatusMonitor.DefaultMonitor.HasExtranet);
+            // the event, downloaded as the event list's refresh does, is the current one
+            var events = SignIn.Framework.ServiceVisitors.BusinessInterfaceVisitor.GetInterface<SignIn.Core.Interface.IEventModel>();
+            ApplicationFramework.ChangeCurrentEvent(events.RefreshUserAllEvents(ApplicationFramework.CurrentUser.UserId).Single(e => e.EventId == EventId));
+            try
+            {
+                using (var main = new FrmMain())
+                {
+                    // Under the test runner there is no entry assembly, which FrmMain's Load (the container presenter) reads: left out here.
+                    main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), main, typeof(FrmMain).GetMethod("FrmMain_Load", BindingFlags.Instance | BindingFlags.NonPublic));
+                    main.Show();
+                    main.Show(new UcEventHome(EventId));
+                    AllControls(main).OfType<Button>().Single(b => b.Text == "编辑会议").PerformClick();
+                    var editor = AllControls(main).OfType<UcAddOrUpdateEvent>().Single();
+                    var title = editor.Controls.Find("tbEventName", true).Single();
+                    WaitFor(() => title.Text == "示例年会"); // the editor loads the event
+                    Assert.Contains(AllControls(editor).OfType<Label>(), l => l.Text == "编辑会议");
+                    title.Text = "Annual meeting 2026";
+                    // A click as the mouse gives it (the button is not selectable, so PerformClick does nothing).
+                    var save = editor.Controls.Find("btnSave", true).Single();
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(save, new object[] { EventArgs.Empty });
+                    WaitFor(() => editor.IsDisposed && AllControls(main).OfType<UcEventHome>().Any(h => h.CurrentEntity != null));
+
+                    Assert.Equal("Annual meeting 2026", AllControls(main).OfType<UcEventHome>().Single().CurrentEntity.Title);
+                    Assert.Equal("Annual meeting 2026", new EventModel().GetModelByBusinessId(EventId).Title);
+                    Assert.Contains("Annual meeting 2026", File.ReadAllText(Path.Combine(_work, "data.json")));
+                    main.Close();
+                }
+            }
+            finally
+            {
+                new EventModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
+                ApplicationFramework.ChangeCurrentEvent(null);
+                setting.PingServerDisabled = oldPing;
+            }
         }
 
         [Fact]

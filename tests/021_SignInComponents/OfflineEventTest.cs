@@ -47,6 +47,16 @@ namespace SignIn.Tests.Components
             Assert.True(done(), "timed out");
         }
 
+        /// <summary>Every control under <paramref name="parent"/>, depth first.</summary>
+        internal static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (var child in AllControls(c)) yield return child;
+            }
+        }
+
         private void Clear()
         {
             foreach (var eventId in _eventIds)

@@ -41,14 +41,5 @@ namespace SignIn.Tests.Components
                 Assert.Single(editor.EditorContainerPanel.Controls.OfType<SUcSpotTips>());
             }
         }
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (var child in AllControls(c)) yield return child;
-            }
-        }
     }
 }

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace SignIn.Components.UserRegion.EventHome
 {
     /// <summary>
-    /// 会议首页：当前会议的标题、时间与地点，开始现场签到、刷新会议数据、签到记录、返回会议列表；右侧为会议的签到点列表
+    /// 会议首页：当前会议的标题、时间与地点，开始现场签到、刷新会议数据、签到记录、参会人员、编辑会议、返回会议列表；右侧为会议的签到点列表
     /// </summary>
     public class UcEventHome : UcBase, IEventHomeView
     {
@@ -37,6 +37,7 @@ namespace SignIn.Components.UserRegion.EventHome
             buttons.Controls.Add(CreateButton(SR.GetResource("刷新会议数据"), (s, e) => _presenter.RefreshEventData()));
             buttons.Controls.Add(CreateButton(SR.GetResource("签到记录"), (s, e) => OwnerContainer.Show(new V6.SignInRegion.UcScanLogList(_eventId))));
             buttons.Controls.Add(CreateButton(SR.GetResource("参会人员"), (s, e) => OwnerContainer.Show(new JoinListRegion.UcJoinList(_eventId))));
+            buttons.Controls.Add(CreateButton(SR.GetResource("编辑会议"), (s, e) => OwnerContainer.Show(new UcAddOrUpdateEvent(_eventId))));
             buttons.Controls.Add(CreateButton(SR.GetResource("返回会议列表"), (s, e) => OwnerContainer.Show(new UcSelectEvent())));
             var spotList = new SubUserRegion.SUcSpotList { Dock = DockStyle.Right };
             spotList.ShowSelectSpotGroup = view =>
