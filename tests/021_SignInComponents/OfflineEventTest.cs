@@ -64,6 +64,16 @@ namespace SignIn.Tests.Components
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>Every control under <paramref name="parent"/>, depth first.</summary>
+        internal static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (var child in AllControls(c)) yield return child;
+            }
+        }
+
         private void Clear()
         {
             foreach (var eventId in _eventIds)
