@@ -104,10 +104,11 @@ namespace SignIn.Components
                 return;
             }
             var spot = ApplicationFramework.ActivedSpot;
-            if (spot == null || spot.EventId != ApplicationFramework.CurrentEvent.EventId)
+            var spots = (BusinessInterfaceVisitor.GetInterface<ISpotModel>().GetEventSpots(ApplicationFramework.CurrentEvent.EventId) ?? new List<CLSpot>())
+                .Where(t => !t.IsRecycled).ToList();
+            // A spot stopped (recycled) since it was chosen takes no more check-ins: another is chosen.
+            if (spot == null || !spots.Any(t => t.SpotId == spot.SpotId))
             {
-                var spots = (BusinessInterfaceVisitor.GetInterface<ISpotModel>().GetEventSpots(ApplicationFramework.CurrentEvent.EventId) ?? new List<CLSpot>())
-                    .Where(t => !t.IsRecycled).ToList();
                 if (spots.Count == 0)
                 {
                     ShowWarning(SR.GetResource("当前会议没有签到点！"));

@@ -17,6 +17,7 @@ using SignIn.Framework.Monitors;
 using SignIn.Framework.Resource;
 using SignIn.Framework.Extensions;
 using static SignIn.Common.Enums.HYEnum;
+using SignIn.Remote.Interface;
 
 namespace SignIn.Core
 {
@@ -123,9 +124,10 @@ namespace SignIn.Core
 
 
         /// <summary>
-        /// Undoes a check-in. In sync or LAN mode the attendee record on the server is deleted and
-        /// then reloaded. In standalone mode the sign-in flag and time are cleared locally. In both
-        /// modes every scan log for this event, point and attendee is deleted.
+        /// Undoes a check-in. In sync or LAN mode the cloud cancels it, then the attendee record is
+        /// deleted here and reloaded. In standalone mode, and for a check-in not yet uploaded, the
+        /// sign-in flag and time are cleared locally. In both cases every scan log for this event,
+        /// point and attendee is deleted.
         /// </summary>
         public void CancelJoinSignInLog(long eventId, long spotId, long joinId)
         {
@@ -136,10 +138,23 @@ namespace SignIn.Core
                 if (join != null)
                 {
                     EventJoinModel sqlmodel = new EventJoinModel();
+                    IScanLogDataAccess logaccess = DataAccessInterfaceVisitor.Instance.GetInterface<IScanLogDataAccess>();
+                    var filers = new List<FilterCondition>
+                    {
+                        FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal, FilterLogicType.AND),
+                        FilterCondition.CreateFilterCondition("SpotId", spotId, FilterCompareType.Equal, FilterLogicType.AND),
+                        FilterCondition.CreateFilterCondition("JoinId", joinId, FilterCompareType.Equal, FilterLogicType.AND)
+                    };
+                    // A check-in whose logs here all still wait for upload is not in the cloud yet: it is cancelled here
+                    // only, as in standalone mode (the logs are deleted below, so they are never uploaded).
+                    var logs = logaccess.GetAllByFilters(filers);
+                    bool inCloud = !logs.Any() || logs.Any(t => !t.NeedUpload);
 
-                    if (ApplicationFramework.CurrentParameter.IsAllowSyncServerData || ApplicationFramework.CurrentParameter.IsLanClient)
+                    if (inCloud && (ApplicationFramework.CurrentParameter.IsAllowSyncServerData || ApplicationFramework.CurrentParameter.IsLanClient))
                     {
                         //如果是联机客户端   
+                        // The cloud (a LAN client: its host) cancels its records first; if it fails, nothing here changes.
+                        ((ISpotRemoteModel)RemoteVisitors.GetService(typeof(ISpotRemoteModel))).CancelJoinSignInLog(eventId, spotId, joinId);
 
                         BusinessInterfaceVisitor.GetInterface<ISpotModel>().RefreshEventSpot(eventId, spotId);
 
@@ -158,14 +173,6 @@ namespace SignIn.Core
                         sqlmodel.AddOrUpdate(join);
                     }
 
-
-                    IScanLogDataAccess logaccess = DataAccessInterfaceVisitor.Instance.GetInterface<IScanLogDataAccess>();
-                    var filers = new List<FilterCondition>
-                    {
-                        FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal, FilterLogicType.AND),
-                        FilterCondition.CreateFilterCondition("SpotId", spotId, FilterCompareType.Equal, FilterLogicType.AND),
-                        FilterCondition.CreateFilterCondition("JoinId", joinId, FilterCompareType.Equal, FilterLogicType.AND)
-                    };
 
                     logaccess.DeleteByFilters(filers);
                 }

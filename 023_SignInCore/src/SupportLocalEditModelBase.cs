@@ -21,7 +21,7 @@ namespace SignIn.Core
             IList<FilterCondition> conditions = new List<FilterCondition>()
             {
                 FilterCondition.CreateFilterCondition("EventId",eid,FilterCompareType.Equal),
-                FilterCondition.CreateFilterCondition("NeedUpload",true,FilterCompareType.Equal)
+                FilterCondition.CreateFilterCondition("NeedUpload",true,FilterCompareType.Equal,FilterLogicType.And)
             };
             return this.DataAccess.GetAllByFilters(conditions);
         }
@@ -31,7 +31,7 @@ namespace SignIn.Core
             IList<FilterCondition> conditions = new List<FilterCondition>()
             {
                 FilterCondition.CreateFilterCondition("EventId",eid,FilterCompareType.Equal),
-                FilterCondition.CreateFilterCondition("NeedUpload",true,FilterCompareType.Equal)
+                FilterCondition.CreateFilterCondition("NeedUpload",true,FilterCompareType.Equal,FilterLogicType.And)
             };
             return this.DataAccess.GetListCountByFilters(conditions);
         }

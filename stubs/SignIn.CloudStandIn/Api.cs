@@ -36,12 +36,14 @@ namespace SignIn.CloudStandIn
             Add("/eventv5/event/getneweventdetail.ashx", true, r => OkOrFail(_s.Find("events", "EventId", r.Long("EventId")), "会议不存在"));
             Add("/event/public/getsingleeventhandler.ashx", false, r => OkOrFail(_s.Find("events", "EventId", r.Long("eid")), "会议不存在"));
             Add("/event/createeventhandler.ashx", true, SaveEvent);
+            Add("/event/saveeventuserjoinfieldhandler.ashx", true, AddField);
             Add("/event/updateeventinfohandler.ashx", true, SaveEvent);
             // spots
             Add("/event/signin/getscanspotlisthandler.ashx", true, r => Ok(Spots(r.Long("eid")).Where(s => r["isShowRecycled"] == "1" || !(bool)(s["IsRecycled"] ?? false))));
             Add("/event/signin/savescanspothandler.ashx", false, SaveSpot);
             Add("/event/scanspotidloginhandler.ashx", false, r => OkOrFail(Spots(0).FirstOrDefault(s => (string)s["LoginId"] == r["username"] && (string)s["Password"] == r["password"] && !(bool)(s["IsRecycled"] ?? false)), "签到点账号或密码错误"));
-            Add("/eventv5/spot/stopeventallspots.ashx", true, r => { foreach (var s in Spots(r.Long("eid"))) s["EnableSign"] = false; _s.Save(); return Ok(Spots(r.Long("eid"))); });
+            // A stopped spot is a recycled one: the client lists it under 还原 and offers it no more for check-in.
+            Add("/eventv5/spot/stopeventallspots.ashx", true, r => { foreach (var s in Spots(r.Long("eid"))) s["IsRecycled"] = true; _s.Save(); return Ok(Spots(r.Long("eid"))); });
             // joins
             Add("/eventv6/eventjoin/getpagedeventalljoinshandler.ashx", true, PagedJoins);
             Add("/eventv5/eventjoin/getchangeeventjoins.ashx", true, r => Ok(Page(Changed(Joins(r.Long("eid"), true), r.Long("updatetime")), r.Int("pageid", 1), r.Int("pagesize", 500))));
@@ -258,6 +260,23 @@ namespace SignIn.CloudStandIn
             return Ok(e);
         }
 
+        /// <summary>Adds a join field to the event (and to the category cateid, when given) unless it has one of that name.</summary>
+        object AddField(Req r)
+        {
+            var e = _s.Find("events", "EventId", r.Long("eid"));
+            if (e == null) return Fail("会议不存在");
+            var cate = (e["JoinCates"] as JArray)?.OfType<JObject>().FirstOrDefault(c => (long?)c["CateId"] == r.Long("cateid"));
+            foreach (var fields in new[] { e["Fields"] as JArray, cate?["JoinFields"] as JArray })
+            {
+                if (fields == null || fields.Any(f => (string)f["FieldName"] == r["fieldName"])) continue;
+                fields.Add(new JObject { { "FieldId", fields.Select(f => (long?)f["FieldId"] ?? 0).DefaultIfEmpty(0).Max() + 1 }, { "FieldName", r["fieldName"] },
+                    { "DisplayName", r["displayName"] }, { "FieldType", r.Int("fieldType", 0) }, { "SortId", fields.Count + 1 }, { "IsOnlyAdmin", r["isOnlyAdmin"] == "1" } });
+            }
+            e["UpdateTime"] = Now();
+            _s.Save();
+            return Ok(e);
+        }
+
         object SaveSpot(Req r)
         {
             var json = r["spotData"] ?? r["model"];
@@ -406,7 +425,7 @@ namespace SignIn.CloudStandIn
             var spot = _s.Find("spots", "SpotId", sid);
             var joins = Joins(eid, false).Where(j => !string.IsNullOrEmpty(code) && fields.Any(f => string.Equals((string)j[f], code, StringComparison.OrdinalIgnoreCase))).ToList();
             result["UserList"] = new JArray(joins);
-            if (spot == null || (long)spot["EventId"] != eid || !(bool)(spot["EnableSign"] ?? true)) { result["CanScan"] = false; result["Message"] = "签到点不存在或已停止签到"; return result; }
+            if (spot == null || (long)spot["EventId"] != eid || (bool)(spot["IsRecycled"] ?? false)) { result["CanScan"] = false; result["Message"] = "签到点不存在或已停止签到"; return result; }
             if (joins.Count == 0) { result["Message"] = "签到码无效，未找到参会者"; return result; }
             result["IsSuccess"] = true;
             if (joins.Count > 1) { result["Message"] = "找到多个参会者，请选择"; return result; }

@@ -32,7 +32,7 @@ namespace SignIn.Tests.Components
             var spots = new SpotModel();
             spots.AddOrUpdate(new CLSpot { EventId = EventId, SpotId = 91411, Title = "Main gate", SpotType = HYEnum.ScanSpotType.Regist });
             spots.AddOrUpdate(new CLSpot { EventId = EventId, SpotId = 91412, Title = "Old gate", SpotType = HYEnum.ScanSpotType.Regist, IsRecycled = true });
-            spots.AddOrUpdate(new CLSpot { EventId = EventId, SpotId = 91413, Title = "Hall B", SpotType = HYEnum.ScanSpotType.General });
+            spots.AddOrUpdate(new CLSpot { EventId = EventId, SpotId = 91413, Title = "Hall B", SpotType = HYEnum.ScanSpotType.IntoMeeting });
             spots.AddOrUpdate(new CLSpot { EventId = EventId + 1, SpotId = 91421, Title = "Other event", SpotType = HYEnum.ScanSpotType.Regist });
             ApplicationFramework.ChangeCurrentEvent(current);
 

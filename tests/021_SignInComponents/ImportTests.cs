@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 using NPOI.XSSF.UserModel;
 using SignIn.Common.Enums;
-using SignIn.CloudStandIn;
 using SignIn.Common.Filters;
 using SignIn.Components;
 using SignIn.Components.UserRegion.ImportJoinRegion.v1;
@@ -25,34 +24,20 @@ namespace SignIn.Tests.Components
     /// free loopback port, logged in as the sample user, into the sample event. Creating an event is online too: the cloud
     /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id).
     /// </summary>
-    public class ImportTests : IDisposable
+    public class ImportTests : SampleCloudTest
     {
         private const long EventId = 20001;
         private readonly string _file = Path.Combine(Path.GetTempPath(), "signin-import-" + Guid.NewGuid().ToString("N") + ".xlsx");
-        private readonly string _work = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
-        private readonly StandInServer _server;
-        private readonly RunNetworkState _oldState;
-        private readonly OnlineUserInfo _oldUser = ApplicationFramework.CurrentUser;
 
-        public ImportTests()
+        public ImportTests() : base(RunNetworkState.Online)
         {
-            _server = SampleStandIn.Start(_work);
-            SampleStandIn.PointProgramAt(_server);
-            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
-            _oldState = ApplicationFramework.CurrentParameter.NetworkState;
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Online);
-            string error;
-            Assert.True(new UserModel().Login("demo", "demo123", out error), error);
             Clear();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             Clear();
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
-            ApplicationFramework.CurrentUser = _oldUser;
-            _server.Dispose();
-            Directory.Delete(_work, true);
+            base.Dispose();
             File.Delete(_file);
         }
 
@@ -96,7 +81,7 @@ namespace SignIn.Tests.Components
             SignIn.Framework.ServiceVisitors.BusinessInterfaceVisitor.GetInterface<SignIn.Core.Interface.ISpotModel>().AddOrUpdate(spot);
 
             Assert.True(spot.SpotId > 0);
-            Assert.Contains("Gate B", File.ReadAllText(Path.Combine(_work, "data.json")));
+            Assert.Contains("Gate B", File.ReadAllText(Path.Combine(Work, "data.json")));
             Assert.Equal("Gate B", new SpotModel().GetModelByBusinessId(spot.SpotId).Title);
             new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("SpotId", spot.SpotId, FilterCompareType.Equal));
         }

@@ -6,6 +6,7 @@ using SignIn.Components.UserRegion.SignInRegion;
 using SignIn.Core;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.Extensions;
 using SignIn.Presenters;
 using Xunit;
 
@@ -47,6 +48,26 @@ namespace SignIn.Tests.Components
 
                 var second = presenter.DoSignInAndParseSignInResult("K7Q2M9P", false, direction: screen.Direction);
                 Assert.True(second.IsRepeat, second.Message);
+            }
+        }
+
+        [Fact]
+        public void AnExcludedJoinIsRefusedAtACheckInSpotWhileAnotherPasses()
+        {
+            ArrangeSpotWithJoin("Zhao", "Z6L4K8M");
+            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, JoinId = 2, RealName = "Qian", SignInCode = "Q3W5E7R" });
+            var spot = ApplicationFramework.ActivedSpot;
+            spot.SpotType = HYEnum.ScanSpotType.SignIn;
+            spot.UsersType = HYEnum.SpotUsersType.Exclude;
+            spot.UsersList = new System.Collections.Generic.List<long> { 1 };
+            using (var screen = new UcSignIn())
+            {
+                var presenter = new SignInPresenter(screen);
+                var refused = presenter.DoSignInAndParseSignInResult("Z6L4K8M", false, direction: screen.Direction);
+                Assert.False(refused.CanScan, refused.Message);
+                Assert.False(refused.IsSignInSuccessCompleted());
+                var passed = presenter.DoSignInAndParseSignInResult("Q3W5E7R", false, direction: screen.Direction);
+                Assert.True(passed.CanScan && passed.IsSignInSuccessCompleted(), passed.Message);
             }
         }
 

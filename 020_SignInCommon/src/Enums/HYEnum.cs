@@ -51,8 +51,9 @@ namespace SignIn.Common.Enums
         public enum ScanSpotType
         {
             None = 0,
+            // General (SpotModel's registration-spot query and allowed-list check) and Registration are check-in spots too.
             SignIn = 1, Signin = SignIn, SignInSpot = SignIn, CheckinSpot = SignIn, Regist = SignIn, Registe = SignIn,
-            RegisterSpot = SignIn, NormalSign = SignIn, Common = SignIn,
+            RegisterSpot = SignIn, NormalSign = SignIn, Common = SignIn, General = SignIn, Registration = SignIn,
             IntoMeeting = 2, CountEvent = IntoMeeting, ChildSpot = IntoMeeting, MiniMeeting = IntoMeeting,
             VIPCount = 3, ChildSpotZone = VIPCount,
             S4_门禁签到点 = 4,
@@ -83,10 +84,8 @@ namespace SignIn.Common.Enums
             Face = 28,
             FaceToFace = 29,
             Custom = 30,
-            Registration = 31,
             Drawing = 32,
             RepeatAllowed = 33,
-            General = 34,
             SpotType_Complex = 35,
             Answer = 36,
             Vote = 37,
@@ -115,15 +114,15 @@ namespace SignIn.Common.Enums
         }
 
         /// <summary>
-        /// Which joins may sign in at a spot; the values follow CLSpot.SpotUsersType (排除列表 = 0,
-        /// 包含列表 = 1, 所有用户 = 3).
+        /// Which joins may sign in at a spot. The default (0, a spot that sets nothing) lets every join in;
+        /// an exclusion needs a list of joins, which the spot editor refuses to save empty.
         /// </summary>
         public enum SpotUsersType
         {
-            Exclude = 0, ExcludeUsers = Exclude, Except = Exclude, NotSome = Exclude, AddHivanUserWithOutSelected = Exclude,
+            AllJoins = 0, All = AllJoins,
             JoinUsers = 1, IncludeUsers = JoinUsers, Specified = JoinUsers, Some = JoinUsers, AllowSelected = JoinUsers, Single = JoinUsers,
             ConditionCode = 2, ByCondition = ConditionCode, Condition = ConditionCode, Conditions = ConditionCode, AllowByCondition = ConditionCode,
-            AllJoins = 3, All = AllJoins,
+            Exclude = 3, ExcludeUsers = Exclude, Except = Exclude, NotSome = Exclude, AddHivanUserWithOutSelected = Exclude,
         }
 
         public enum PackageChildsType

@@ -20,7 +20,7 @@ namespace SignIn.Core.Interface
         IList<CLSpot> RefreshEventSpots(long eventId);
         [AutoUpload(typeof(ISpotRemoteModel))]
         void StopEventAllSpot(long eventId);
-        [AutoUpload(typeof(ISpotRemoteModel))]
+        // Not [AutoUpload]: the model asks the cloud only for a check-in that has been uploaded.
         void CancelJoinSignInLog(long eventId, long spotId, long joinId);
         [AutoDownload(typeof(ISpotRemoteModel))]
         CLSpot RefreshEventSpot(long eventId, long spotId);

@@ -65,6 +65,8 @@ namespace SignIn.Components.UserRegion.SignInRegion
             Controls.Add(inputPanel);
             Controls.Add(lblSpot);
             _presenter = new SignInPresenter(this);
+            // The result views play the hint tones, which need the engine loaded.
+            SignInHintToneEngine.DefaultHintToneManager.Init();
             ControlRemoved += (s, e) => { if (e.Control == _resultView) tbInput.Focus(); };
             Load += (s, e) =>
             {
@@ -112,11 +114,13 @@ namespace SignIn.Components.UserRegion.SignInRegion
                     return;
                 }
                 var join = value.UserList != null ? value.UserList.FirstOrDefault() : null;
-                lblResult.ForeColor = value.IsSuccess && !value.IsRepeat ? Color.FromArgb(21, 139, 239) : Color.FromArgb(193, 0, 0);
-                lblResult.Text = value.IsSuccess
+                // A join found but not allowed at this spot (CanScan false) is refused, with the spot's message.
+                var passed = value.IsSuccess && value.CanScan;
+                lblResult.ForeColor = passed && !value.IsRepeat ? Color.FromArgb(21, 139, 239) : Color.FromArgb(193, 0, 0);
+                lblResult.Text = passed
                     ? (value.IsRepeat ? SR.GetResource("重复签到") : SR.GetResource("签到成功"))
                     : (string.IsNullOrEmpty(value.Message) ? SR.GetResource("签到失败") : value.Message);
-                lblJoin.Text = join == null ? "" : join.RealName + Environment.NewLine + (value.IsSuccess ? value.Message : "");
+                lblJoin.Text = join == null ? "" : join.RealName + Environment.NewLine + (passed ? value.Message : "");
                 ShowResultView(value);
             }
         }
@@ -138,7 +142,9 @@ namespace SignIn.Components.UserRegion.SignInRegion
                 _resultView = new UcSignInNotAllowView(this, result, signInCount);
             else
                 _resultView = new UcSignInFailedView(this, result, signInCount);
-            _resultView.Dock = DockStyle.Fill;
+            // Over the whole screen: docked, it would get only the room the top rows leave.
+            _resultView.Bounds = ClientRectangle;
+            _resultView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             Controls.Add(_resultView);
             _resultView.BringToFront();
             (_resultView as UcSignInSuccessView)?.DisplaySignInResult(result, signInCount, 0);

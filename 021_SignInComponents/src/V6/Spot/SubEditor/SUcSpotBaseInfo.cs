@@ -5,17 +5,19 @@ using SignIn.Framework.Resource;
 namespace SignIn.Components.V6.Spot.SubEditor
 {
     /// <summary>
-    /// 基本信息：名称、地址、联系人、联系电话、签到时间
+    /// 基本信息：名称、登录账号、登录密码、地址、联系人、联系电话、签到时间
     /// </summary>
     public class SUcSpotBaseInfo : BaseSubEditor
     {
-        private readonly TextBox _tbTitle, _tbAddress, _tbContact, _tbMobile;
+        private readonly TextBox _tbTitle, _tbLoginId, _tbPassword, _tbAddress, _tbContact, _tbMobile;
         private readonly DateTimePicker _dtSignInTime;
 
         public SUcSpotBaseInfo(ISpotEditorView ownerView) : base(ownerView)
         {
             var rows = SubEditorRows.Create(this, EditorName);
             _tbTitle = SubEditorRows.Add(rows, SR.GetResource("名称"), new TextBox());
+            _tbLoginId = SubEditorRows.Add(rows, SR.GetResource("登录账号"), new TextBox());
+            _tbPassword = SubEditorRows.Add(rows, SR.GetResource("登录密码"), new TextBox());
             _tbAddress = SubEditorRows.Add(rows, SR.GetResource("地址"), new TextBox());
             _tbContact = SubEditorRows.Add(rows, SR.GetResource("联系人"), new TextBox());
             _tbMobile = SubEditorRows.Add(rows, SR.GetResource("联系电话"), new TextBox());
@@ -29,6 +31,8 @@ namespace SignIn.Components.V6.Spot.SubEditor
         {
             var spot = OwnerView.EditSpot;
             _tbTitle.Text = spot.Title;
+            _tbLoginId.Text = spot.LoginId;
+            _tbPassword.Text = spot.Password;
             _tbAddress.Text = spot.Address;
             _tbContact.Text = spot.Names;
             _tbMobile.Text = spot.Mobile;
@@ -40,6 +44,8 @@ namespace SignIn.Components.V6.Spot.SubEditor
         {
             var spot = OwnerView.EditSpot;
             spot.Title = _tbTitle.Text.Trim();
+            spot.LoginId = _tbLoginId.Text.Trim();
+            spot.Password = _tbPassword.Text.Trim();
             spot.Address = _tbAddress.Text.Trim();
             spot.Names = _tbContact.Text.Trim();
             spot.Mobile = _tbMobile.Text.Trim();

@@ -12,8 +12,8 @@ namespace SignIn.Components.V6.Spot.SubEditor
         {
             owner.AutoSize = true;
             owner.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            owner.Width = 640;
-            var table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Dock = DockStyle.Top, Padding = new Padding(0, 0, 0, 10) };
+            // Not docked: Mono sizes an AutoSize owner from its undocked children only.
+            var table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Padding = new Padding(0, 0, 0, 10) };
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 140));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 480));
             var lblTitle = new Label { Text = title, AutoSize = true, Font = new Font(owner.Font.FontFamily, 12F, FontStyle.Bold), Margin = new Padding(3, 8, 3, 8) };
