@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using NPOI.XSSF.UserModel;
 using SignIn.Common.Enums;
-using SignIn.CloudStandIn;
 using SignIn.Common.Filters;
 using SignIn.Components;
 using SignIn.Components.BaseControls;
@@ -38,34 +37,20 @@ namespace SignIn.Tests.Components
     /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id), so is a join photo
     /// set in the join editor (uploaded to the cloud), renaming this device and editing the event from its home.
     /// </summary>
-    public class ImportTests : IDisposable
+    public class ImportTests : SampleCloudTest
     {
         private const long EventId = 20001, FaceEventId = 20002;
         private readonly string _file = Path.Combine(Path.GetTempPath(), "signin-import-" + Guid.NewGuid().ToString("N") + ".xlsx");
-        private readonly string _work = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
-        private readonly StandInServer _server;
-        private readonly RunNetworkState _oldState;
-        private readonly OnlineUserInfo _oldUser = ApplicationFramework.CurrentUser;
 
-        public ImportTests()
+        public ImportTests() : base(RunNetworkState.Online)
         {
-            _server = SampleStandIn.Start(_work);
-            SampleStandIn.PointProgramAt(_server);
-            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
-            _oldState = ApplicationFramework.CurrentParameter.NetworkState;
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Online);
-            string error;
-            Assert.True(new UserModel().Login("demo", "demo123", out error), error);
             Clear();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             Clear();
-            ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
-            ApplicationFramework.CurrentUser = _oldUser;
-            _server.Dispose();
-            Directory.Delete(_work, true);
+            base.Dispose();
             File.Delete(_file);
         }
 
@@ -111,7 +96,7 @@ namespace SignIn.Tests.Components
             SignIn.Framework.ServiceVisitors.BusinessInterfaceVisitor.GetInterface<SignIn.Core.Interface.ISpotModel>().AddOrUpdate(spot);
 
             Assert.True(spot.SpotId > 0);
-            Assert.Contains("Gate B", File.ReadAllText(Path.Combine(_work, "data.json")));
+            Assert.Contains("Gate B", File.ReadAllText(Path.Combine(Work, "data.json")));
             Assert.Equal("Gate B", new SpotModel().GetModelByBusinessId(spot.SpotId).Title);
             new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("SpotId", spot.SpotId, FilterCompareType.Equal));
         }
