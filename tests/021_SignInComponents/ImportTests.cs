@@ -114,7 +114,7 @@ namespace SignIn.Tests.Components
                     main.RefreshCurrentDevice();
                 }
                 Assert.Equal("Front desk", new SignInDeviceModel().GetDeviceByCode("T-32").DeviceName);
-                Assert.Contains("Front desk", File.ReadAllText(Path.Combine(_work, "data.json")));
+                Assert.Contains("Front desk", File.ReadAllText(Path.Combine(Work, "data.json")));
             }
             finally
             {
@@ -150,7 +150,7 @@ namespace SignIn.Tests.Components
 
                     Assert.Equal("Annual meeting 2026", AllControls(main).OfType<UcEventHome>().Single().CurrentEntity.Title);
                     Assert.Equal("Annual meeting 2026", new EventModel().GetModelByBusinessId(EventId).Title);
-                    Assert.Contains("Annual meeting 2026", File.ReadAllText(Path.Combine(_work, "data.json")));
+                    Assert.Contains("Annual meeting 2026", File.ReadAllText(Path.Combine(Work, "data.json")));
                     main.Close();
                 }
             }
@@ -275,7 +275,7 @@ namespace SignIn.Tests.Components
 
                     var stored = new EventJoinModel().GetEventJoinByUuid(uuid, false).EventUserJoinImage;
                     Assert.True(images.Exist(EventImageType.Attachment, stored));
-                    Assert.True(File.Exists(Path.Combine(_server.Store.FilesDir, stored.Substring("/Uploads/".Length)))); // in the cloud
+                    Assert.True(File.Exists(Path.Combine(Server.Store.FilesDir, stored.Substring("/Uploads/".Length)))); // in the cloud
                     ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Auto); // as the program starts: the editor reopens the local copy
                     var reopened = new UcAddOrUpdateEventJoin(uuid);
                     main.Show(reopened);

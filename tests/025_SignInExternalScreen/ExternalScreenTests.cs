@@ -171,10 +171,10 @@ namespace SignIn.Tests.ExternalScreen
             }
             finally
             {
-                AppDomain.Unload(domain);
+                // The screen's domain is not unloaded: Mono's unload waits, at times for ever, on the screen's face worker and channel threads.
                 host.Close();
-                foreach (var dir in new[] { "FaceRepository", "EventImages", Builtin.ExtScreen.ConfigFileDirName })
-                    Directory.Delete(Path.Combine(bin, dir, "9251"), true);
+                foreach (var dir in new[] { "FaceRepository", "EventImages", Builtin.ExtScreen.ConfigFileDirName }.Select(d => Path.Combine(bin, d, "9251")))
+                    if (Directory.Exists(dir)) Directory.Delete(dir, true);
             }
         }
 
