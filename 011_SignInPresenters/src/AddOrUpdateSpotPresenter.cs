@@ -48,7 +48,7 @@ namespace SignIn.Presenters
 
             // The default filter covers available guests of the current event only, in ascending
             // join id order.
-            _defaultEventJoinCondition = FilterCondition.CreateFilterCondition("EventId", ApplicationFramework.CurrentEvent.EventId);
+            _defaultEventJoinCondition = FilterCondition.CreateFilterCondition("EventId", ApplicationFramework.CurrentEvent.EventId, FilterLogicType.And);
             _defaultEventJoinCondition.SubFilterConditions.Add(
                 FilterCondition
                 .CreateFilterCondition("Status", JoinStatus.Available.ToString()));
@@ -535,7 +535,7 @@ namespace SignIn.Presenters
         public long GetEventJoinCountByFilterCondition(FilterCondition condition)
         {
             FilterCondition userAllowCondition = new FilterCondition();
-            if (condition != null)
+            if (condition != null && !condition.IsEmpty)
                 userAllowCondition.SubFilterConditions.Add(condition);
 
             // The caller's condition is combined with the default one, which limits results to

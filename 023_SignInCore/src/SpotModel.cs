@@ -657,7 +657,8 @@ namespace SignIn.Core
                 return true;
             }
 
-            var parser = new EventJoinFilter2LinqParser(true);
+            // Run in memory: the document-database form builds custom-field tests on a parameter of its own.
+            var parser = new EventJoinFilter2LinqParser(false);
             List<CLEventUserJoin> userList = new List<CLEventUserJoin>();
             userList.Add(join);
 

@@ -23,7 +23,8 @@ namespace SignIn.Tests.Components
     /// imported through ImportEventJoinV1Presenter on the wizard's view (needs a display: xvfb). Importing is an online
     /// job (the joins are uploaded, then the event's list is downloaded again): it runs against the cloud stand-in on a
     /// free loopback port, logged in as the sample user, into the sample event. Creating an event is online too: the cloud
-    /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id).
+    /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id), and so is reading a
+    /// device message (the cloud keeps its read state).
     /// </summary>
     public class ImportTests : IDisposable
     {
@@ -99,6 +100,22 @@ namespace SignIn.Tests.Components
             Assert.Contains("Gate B", File.ReadAllText(Path.Combine(_work, "data.json")));
             Assert.Equal("Gate B", new SpotModel().GetModelByBusinessId(spot.SpotId).Title);
             new SpotModel().DeleteByFilter(FilterCondition.CreateFilterCondition("SpotId", spot.SpotId, FilterCompareType.Equal));
+        }
+
+        [Fact]
+        public void OpeningAReceivedMessageMarksItReadInTheCloud()
+        {
+            ApplicationFramework.ChangeCurrentEvent(new CLEvent { EventId = EventId, Title = "示例年会" });
+            ApplicationFramework.CurrentDevice = new CLSignInDevice { DeviceCode = "PC-READER" };
+            var messages = SignIn.Framework.ServiceVisitors.BusinessInterfaceVisitor.GetInterface<SignIn.Core.Interface.IDeviceMessageModel>();
+            messages.AddOrUpdate(new DeviceMessage { EventId = EventId, MessageContent = "Doors open", EventDeviceCode = "PC-SENDER", SendToUsers = "PC-READER" });
+            var unread = messages.GetUnreadDeviceMessagesPage(EventId, "PC-READER", 1, 10);
+
+            using (var detail = new SignIn.Components.UserRegion.Main.FrmDeviceMessageDetail(unread.Data.Single(), true, true))
+            {
+                detail.Show();
+                WaitFor(() => messages.GetUnreadDeviceMessagesPage(EventId, "PC-READER", 1, 10).Total == 0);
+            }
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using SignIn.Common.Enums;
+using SignIn.Common.Filters;
 using SignIn.Components.UserRegion.SignInRegion;
 using SignIn.Core;
 using SignIn.Entity;
@@ -47,6 +48,31 @@ namespace SignIn.Tests.Components
 
                 var second = presenter.DoSignInAndParseSignInResult("K7Q2M9P", false, direction: screen.Direction);
                 Assert.True(second.IsRepeat, second.Message);
+            }
+        }
+
+        /// <summary>
+        /// A spot whose joins are chosen by a condition (as the condition builder stores it, here on a custom field)
+        /// admits the matching join only. The spot is a General one: check-in spots get the same rule with issue 28.
+        /// </summary>
+        [Fact]
+        public void ConditionSpotAdmitsOnlyTheMatchingJoin()
+        {
+            ArrangeSpotWithJoin("Lin", "C1");
+            ApplicationFramework.CurrentEvent.Fields.Add(new CLEventUserJoinField { FieldName = "Hotel", DisplayName = "酒店" });
+            var match = new CLEventUserJoin { EventId = EventId, JoinId = 2, RealName = "Wu", SignInCode = "C2" };
+            match.ExtraFields["Hotel"] = "East";
+            new EventJoinModel().AddOrUpdate(match);
+            var spot = ApplicationFramework.ActivedSpot;
+            spot.UsersType = HYEnum.SpotUsersType.Condition;
+            spot.Condition = new FilterCondition { LogicType = FilterLogicType.And };
+            spot.Condition.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("Hotel", "East", FilterCompareType.Equal, FilterLogicType.And));
+            using (var screen = new UcSignIn())
+            {
+                var presenter = new SignInPresenter(screen);
+                Assert.False(presenter.DoSignInAndParseSignInResult("C1", false, direction: screen.Direction).CanScan);
+                var admitted = presenter.DoSignInAndParseSignInResult("C2", false, direction: screen.Direction);
+                Assert.True(admitted.CanScan && admitted.IsSuccess, admitted.Message);
             }
         }
 

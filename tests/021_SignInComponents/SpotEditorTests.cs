@@ -25,21 +25,70 @@ namespace SignIn.Tests.Components
         public void CheckInSpotOpensWithItsSixSubEditors()
         {
             new SpotModel().AddOrUpdate(new CLSpot { EventId = EventId, SpotId = SpotId, Title = "Hall C", SpotType = HYEnum.ScanSpotType.SignIn });
+            InEditor(editor =>
+            {
+                Assert.Equal("Hall C", editor.EditSpot.Title);
+                Assert.Equal(6, editor.MenuListBox.Items.Count);
+                var baseInfo = editor.EditorContainerPanel.Controls.OfType<SUcSpotBaseInfo>().Single();
+                Assert.Contains(AllControls(baseInfo).OfType<TextBox>(), t => t.Text == "Hall C");
+                Assert.Single(editor.EditorContainerPanel.Controls.OfType<SUcSpotTips>());
+            });
+        }
+
+        /// <summary>Opens the stored spot in the editor, on a form, with the test event current.</summary>
+        private static void InEditor(Action<UcAddOrUpdateSpot> check)
+        {
             ApplicationFramework.ChangeCurrentEvent(new CLEvent { EventId = EventId, Title = "Test event" });
             if (ApplicationFramework.App == null) ApplicationFramework.App = new AppConfig();
-
             using (var form = new Form())
             using (var editor = new UcAddOrUpdateSpot(SpotId))
             {
                 form.Controls.Add(editor);
                 form.Show();
                 Application.DoEvents();
-                Assert.Equal("Hall C", editor.EditSpot.Title);
-                Assert.Equal(6, editor.MenuListBox.Items.Count);
-                var baseInfo = editor.EditorContainerPanel.Controls.OfType<SUcSpotBaseInfo>().Single();
-                Assert.Contains(AllControls(baseInfo).OfType<TextBox>(), t => t.Text == "Hall C");
-                Assert.Single(editor.EditorContainerPanel.Controls.OfType<SUcSpotTips>());
+                check(editor);
             }
+        }
+
+        /// <summary>A row as a pick in the field list leaves it (the shown name) is stored by its field name and shown again.</summary>
+        [Fact]
+        public void ConditionBuilderStoresTheFieldNameAndShowsItAgain()
+        {
+            var fields = new[] { new CLEventUserJoinField { FieldName = "RealName", DisplayName = "姓名" }, new CLEventUserJoinField { FieldName = "SignInCode", DisplayName = "签到码" } };
+            FilterCondition stored;
+            using (var builder = new SignIn.Components.UserRegion.SpotManage.FrmSpotUserListConditionBuilder(fields, null))
+            {
+                builder.Show();
+                var grid = builder.Controls.OfType<DataGridView>().Single();
+                grid.Rows.Add("签到码", FilterCompareType.Equal.ToString(), "100001");
+                builder.AcceptButton.PerformClick();
+                stored = builder.CurrentFilterCondition;
+            }
+            Assert.Equal("SignInCode", stored.SubFilterConditions.Single().KeyName);
+
+            using (var builder = new SignIn.Components.UserRegion.SpotManage.FrmSpotUserListConditionBuilder(fields, stored))
+            {
+                builder.Show();
+                Assert.Equal("签到码", builder.Controls.OfType<DataGridView>().Single().Rows[0].Cells[0].Value);
+            }
+        }
+
+        /// <summary>符合条件的来宾 counts the event's joins that match the spot's condition; an empty condition counts without failing.</summary>
+        [Fact]
+        public void ConditionSpotCountsTheJoinsThatMatch()
+        {
+            var spot = new CLSpot { EventId = EventId, SpotId = SpotId, Title = "Hall C", SpotType = HYEnum.ScanSpotType.SignIn, UsersType = HYEnum.SpotUsersType.Condition,
+                Condition = new FilterCondition { LogicType = FilterLogicType.And } };
+            spot.Condition.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("SignInCode", "100001", FilterCompareType.Equal, FilterLogicType.And));
+            new SpotModel().AddOrUpdate(spot);
+            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, JoinId = 1, SignInCode = "100001" });
+            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, JoinId = 2, SignInCode = "100003" });
+            InEditor(editor =>
+            {
+                var joins = editor.EditorContainerPanel.Controls.OfType<SUcSpotJoins>().Single();
+                Assert.Contains(AllControls(joins).OfType<Label>(), l => l.Text == "已选择1人");
+                Assert.Equal(2, editor.SpotPresenter.GetEventJoinCountByFilterCondition(new FilterCondition { LogicType = FilterLogicType.And }));
+            });
         }
 
         private static System.Collections.Generic.IEnumerable<Control> AllControls(Control parent)

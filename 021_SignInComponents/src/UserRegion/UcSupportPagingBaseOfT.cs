@@ -57,11 +57,11 @@ namespace SignIn.Components.UserRegion
         }
 
         /// <summary>
-        /// 清空查询条件（并重新查询）
+        /// 按界面自己的查询条件重新查询（回到第一页）
         /// </summary>
         public virtual void ResetQuery()
         {
-            CurrentCondition = null;
+            CurrentCondition = _currentCondition;
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace SignIn.Components.UserRegion.DeviceCenter
         private readonly CefDeviceCenterJsInterface _jsInterface;
 
         /// <summary>导出文件时选择保存位置</summary>
-        public readonly SaveFileDialog saveFileDialog = new SaveFileDialog { Filter = "Excel|*.xls;*.xlsx" };
+        public readonly SaveFileDialog saveFileDialog = new SaveFileDialog { Filter = "Excel文件|*.xls" };
 
         public UcCefDeviceCenter()
         {

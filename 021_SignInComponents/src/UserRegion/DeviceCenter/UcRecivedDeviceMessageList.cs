@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -20,6 +21,15 @@ namespace SignIn.Components.UserRegion.DeviceCenter
         {
             _isRead = isRead;
             _table = DeviceListGrid.Create(this);
+            // The columns and titles of the first commit's received-message export (RecivedDeviceMessageListPresenter).
+            _table.AutoGenerateColumns = false;
+            foreach (var column in new[] { "SendTime|发送时间", "SendEventDeviceName|发送设备", "MessageContent|消息内容", "IsRead|消息状态", "ReadTime|读取时间", "AccountName|发送设备登录账号", "Name|发送设备登录账号姓名" })
+                _table.Columns.Add(new DataGridViewTextBoxColumn { DataPropertyName = column.Split('|')[0], HeaderText = SR.GetResource(column.Split('|')[1]) });
+            _table.CellFormatting += (s, e) =>
+            {
+                if (e.Value is bool) e.Value = SR.GetResource((bool)e.Value ? "已读" : "未读");
+                if (e.Value is DateTime) e.Value = ((DateTime)e.Value).ToString(Framework.Builtin.DefaultValueConstants.DefaultDateTimeStringFormater);
+            };
             var btnSetRead = new Button { Text = SR.GetResource("设为已读"), Width = 90, Dock = DockStyle.Top };
             btnSetRead.Click += (s, e) =>
             {

@@ -83,7 +83,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion
 
         private void ExportAll()
         {
-            using (var dialog = new SaveFileDialog { Filter = "Excel|*.xlsx", FileName = "joins.xlsx" })
+            using (var dialog = new SaveFileDialog { Filter = "Excel文件|*.xls", FileName = "joins.xls" })
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK) Export(dialog.FileName);
             }

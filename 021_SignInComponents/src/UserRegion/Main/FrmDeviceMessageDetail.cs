@@ -1,14 +1,16 @@
 using SignIn.Entity;
 using SignIn.Framework.Resource;
+using SignIn.Presenters;
+using SignIn.ViewInterfaces;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace SignIn.Components.UserRegion.Main
 {
     /// <summary>
-    /// 设备消息详情：发送设备、时间与内容；“查看更多”返回 OK（打开消息列表），“关闭”返回 Cancel
+    /// 设备消息详情：发送设备、时间与内容；打开时设为已读；“查看更多”返回 OK（打开消息列表），“关闭”返回 Cancel
     /// </summary>
-    public class FrmDeviceMessageDetail : Form
+    public class FrmDeviceMessageDetail : FrmAddOrUpdateBase<DeviceMessage>, IAddOrUpdateDeviceMessageView
     {
         /// <param name="message">消息</param>
         /// <param name="isRecived">是收到的消息（显示发送方），否则显示接收方</param>
@@ -36,6 +38,8 @@ namespace SignIn.Components.UserRegion.Main
             Controls.Add(tbContent);
             Controls.Add(lblFrom);
             CancelButton = btnClose;
+            CurrentEntity = message;
+            Load += (s, e) => new AddOrUpdateDeviceMessagePresenter(this).SetReaded(message);
         }
 
         public DeviceMessage Message { get; private set; }

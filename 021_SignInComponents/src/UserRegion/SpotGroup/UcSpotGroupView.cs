@@ -23,6 +23,8 @@ namespace SignIn.Components.UserRegion.SpotGroup
         private readonly SignIn.Presenters.SpotGroupListPresenter _presenter;
         private SpotGroupType _displayGroupType = SpotGroupType.Date;
         private SignIn.Entity.CLSpotGroup _selectedGroup;
+        // The button the menu was opened on: Mono leaves the menu's SourceControl null after Show(control, x, y).
+        private CanSelectedExButton _menuButton;
 
         private System.ComponentModel.IContainer components;
         private ContextMenuStrip contextMenuStrip;
@@ -318,6 +320,7 @@ namespace SignIn.Components.UserRegion.SpotGroup
                 // menu is shown so that the right-clicked group becomes the current one.
                 if (group != null && group.GroupId > 0)
                 {
+                    _menuButton = btn;
                     contextMenuStrip.Show(sender as CanSelectedExButton, e.X, e.Y);
                     btn.PerformClick();
                 }
@@ -343,7 +346,7 @@ namespace SignIn.Components.UserRegion.SpotGroup
         {
             // SourceControl is the button the menu was opened on. This only works for items owned
             // by a ContextMenuStrip.
-            return ((sender as ToolStripMenuItem).Owner as ContextMenuStrip).SourceControl;
+            return ((sender as ToolStripMenuItem).Owner as ContextMenuStrip).SourceControl ?? _menuButton;
         }
 
         private void toolStripMenuItemEdit_Click(object sender, EventArgs e)

@@ -17,7 +17,7 @@ namespace SignIn.Components.UserRegion.SpotManage
     {
         private readonly IList<CLEventUserJoinField> _fields;
         private readonly DataGridView _grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = true, RowHeadersVisible = false, BackgroundColor = Color.White };
-        private readonly DataGridViewComboBoxColumn _colField = new DataGridViewComboBoxColumn { HeaderText = SR.GetResource("字段"), Width = 160, DisplayMember = "DisplayName", ValueMember = "FieldName" };
+        private readonly DataGridViewComboBoxColumn _colField = new DataGridViewComboBoxColumn { HeaderText = SR.GetResource("字段"), Width = 160 };
         private readonly DataGridViewComboBoxColumn _colCompare = new DataGridViewComboBoxColumn { HeaderText = SR.GetResource("比较"), Width = 90 };
         private readonly DataGridViewTextBoxColumn _colValue = new DataGridViewTextBoxColumn { HeaderText = SR.GetResource("值"), Width = 200 };
 
@@ -27,7 +27,8 @@ namespace SignIn.Components.UserRegion.SpotManage
             Text = SR.GetResource("按条件选择名单");
             Size = new Size(500, 360);
             StartPosition = FormStartPosition.CenterParent;
-            _colField.DataSource = _fields.ToList();
+            // The cell holds the shown name (a bound value member is not kept under Mono); the field name is looked up by it.
+            _colField.Items.AddRange(_fields.Select(f => (object)f.DisplayName).ToArray());
             _colCompare.Items.AddRange(FilterCompareType.Equal.ToString(), FilterCompareType.Like.ToString());
             _grid.Columns.AddRange(_colField, _colCompare, _colValue);
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft };
@@ -51,8 +52,11 @@ namespace SignIn.Components.UserRegion.SpotManage
             if (condition == null) return;
             var items = condition.SubFilterConditions != null && condition.SubFilterConditions.Any()
                 ? condition.SubFilterConditions : new List<FilterCondition> { condition };
-            foreach (var item in items.Where(t => _fields.Any(f => f.FieldName == t.KeyName)))
-                _grid.Rows.Add(item.KeyName, item.CompareType == FilterCompareType.Like ? FilterCompareType.Like.ToString() : FilterCompareType.Equal.ToString(), item.Value);
+            foreach (var item in items)
+            {
+                var field = _fields.FirstOrDefault(f => f.FieldName == item.KeyName);
+                if (field != null) _grid.Rows.Add(field.DisplayName, item.CompareType == FilterCompareType.Like ? FilterCompareType.Like.ToString() : FilterCompareType.Equal.ToString(), item.Value);
+            }
         }
 
         private FilterCondition BuildCondition()
@@ -60,10 +64,10 @@ namespace SignIn.Components.UserRegion.SpotManage
             var condition = new FilterCondition { LogicType = FilterLogicType.And, SubFilterConditions = new List<FilterCondition>() };
             foreach (DataGridViewRow row in _grid.Rows)
             {
-                var fieldName = row.Cells[0].Value as string;
-                if (row.IsNewRow || string.IsNullOrEmpty(fieldName)) continue;
+                var field = _fields.FirstOrDefault(f => f.DisplayName == row.Cells[0].Value as string);
+                if (row.IsNewRow || field == null) continue;
                 var compare = FilterCompareType.Like.ToString().Equals(row.Cells[1].Value as string) ? FilterCompareType.Like : FilterCompareType.Equal;
-                condition.SubFilterConditions.Add(FilterCondition.CreateFilterCondition(fieldName, Convert.ToString(row.Cells[2].Value) ?? "", compare, FilterLogicType.And));
+                condition.SubFilterConditions.Add(FilterCondition.CreateFilterCondition(field.FieldName, Convert.ToString(row.Cells[2].Value) ?? "", compare, FilterLogicType.And));
             }
             return condition;
         }

@@ -55,7 +55,7 @@ namespace SignIn.Components.V6.Report
 
         private void Export()
         {
-            using (var dialog = new SaveFileDialog { Filter = "Excel|*.xlsx", FileName = "printlogs.xlsx" })
+            using (var dialog = new SaveFileDialog { Filter = "Excel文件|*.xls", FileName = "printlogs.xls" })
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK) Presenter.Export(dialog.FileName);
             }

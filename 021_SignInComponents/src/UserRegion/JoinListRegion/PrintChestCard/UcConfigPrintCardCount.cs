@@ -115,7 +115,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion.PrintChestCard
                 var eventWillSaveCount = ParseCount(tableJoinList.Rows[0].Cells["JoinMobile"].Value);
                 var spotWillSaveCount = (long)0;
 
-                var spotsChanged = new List<CLSpot>();
+                var spotsChanged = new Dictionary<CLSpot, long>();
 
                 for (var i = 1; i < tableJoinList.Rows.Count; i++)
                 {
@@ -123,12 +123,11 @@ namespace SignIn.Components.UserRegion.JoinListRegion.PrintChestCard
                     var value = ParseCount(tableJoinList.Rows[i].Cells["JoinMobile"].Value);
                     spotWillSaveCount += value;
 
-                    // The spot held in the row Tag is updated in place, so the presenter receives
-                    // the new value on that object.
+                    // The new value is written to the spot in the row Tag only after the check below, so a
+                    // refused value still counts as a change on the next save.
                     if (value != currentSpot.JoinMaxSignInPrintCount)
                     {
-                        currentSpot.JoinMaxSignInPrintCount = value;
-                        spotsChanged.Add(currentSpot);
+                        spotsChanged.Add(currentSpot, value);
                     }
                 }
 
@@ -140,17 +139,18 @@ namespace SignIn.Components.UserRegion.JoinListRegion.PrintChestCard
                     return;
                 }
 
+                foreach (var changed in spotsChanged) changed.Key.JoinMaxSignInPrintCount = changed.Value;
                 if (ApplicationFramework.CurrentEvent.JoinMaxSignInPrintCount != eventWillSaveCount)
                 {
                     // The event limit changed, so this saves even when no point limit changed.
-                    _presenter.SaveMaxPrintCardCount(spotsChanged, eventWillSaveCount);
+                    _presenter.SaveMaxPrintCardCount(spotsChanged.Keys.ToList(), eventWillSaveCount);
                 }
                 else
                 {
                     if (spotsChanged.Any())
                     {
                         // The event limit is unchanged, so -1 is passed in place of a count.
-                        _presenter.SaveMaxPrintCardCount(spotsChanged, -1);
+                        _presenter.SaveMaxPrintCardCount(spotsChanged.Keys.ToList(), -1);
                     }
                     else
                     {
