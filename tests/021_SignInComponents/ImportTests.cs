@@ -35,7 +35,8 @@ namespace SignIn.Tests.Components
     /// job (the joins are uploaded, then the event's list is downloaded again): it runs against the cloud stand-in on a
     /// free loopback port, logged in as the sample user, into the sample event. Creating an event is online too: the cloud
     /// gives it its id, fields and categories; so is saving a spot (the cloud gives a new one its id), so is a join photo
-    /// set in the join editor (uploaded to the cloud), renaming this device and editing the event from its home.
+    /// set in the join editor (uploaded to the cloud), renaming this device, editing the event from its home
+    /// and reading a device message (the cloud keeps its read state).
     /// </summary>
     public class ImportTests : SampleCloudTest
     {
@@ -159,6 +160,22 @@ namespace SignIn.Tests.Components
                 new EventModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
                 ApplicationFramework.ChangeCurrentEvent(null);
                 setting.PingServerDisabled = oldPing;
+            }
+        }
+
+        [Fact]
+        public void OpeningAReceivedMessageMarksItReadInTheCloud()
+        {
+            ApplicationFramework.ChangeCurrentEvent(new CLEvent { EventId = EventId, Title = "示例年会" });
+            ApplicationFramework.CurrentDevice = new CLSignInDevice { DeviceCode = "PC-READER" };
+            var messages = SignIn.Framework.ServiceVisitors.BusinessInterfaceVisitor.GetInterface<SignIn.Core.Interface.IDeviceMessageModel>();
+            messages.AddOrUpdate(new DeviceMessage { EventId = EventId, MessageContent = "Doors open", EventDeviceCode = "PC-SENDER", SendToUsers = "PC-READER" });
+            var unread = messages.GetUnreadDeviceMessagesPage(EventId, "PC-READER", 1, 10);
+
+            using (var detail = new SignIn.Components.UserRegion.Main.FrmDeviceMessageDetail(unread.Data.Single(), true, true))
+            {
+                detail.Show();
+                WaitFor(() => messages.GetUnreadDeviceMessagesPage(EventId, "PC-READER", 1, 10).Total == 0);
             }
         }
 
