@@ -172,8 +172,7 @@ namespace SignIn.Tests.Components
                 Assert.True(setPay.Visible);
 
                 Click(setPay);
-                WaitFor(() => new EventJoinModel().GetModelByBusinessId(1).IsPaid);
-                Assert.NotNull(new EventJoinModel().GetModelByBusinessId(1).PayTime);
+                WaitFor(() => { var join = new EventJoinModel().GetModelByBusinessId(1); return join.IsPaid && join.PayTime != null; });
             }
         }
     }
