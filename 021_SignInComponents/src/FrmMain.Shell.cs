@@ -264,25 +264,13 @@ namespace SignIn.Components
 
         #region IViewBase
 
-        public void ShowMessage(string message, string title = "提示")
-        {
-            MessageBox.Show(this, message, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Information);
-        }
+        public void ShowMessage(string message, string title = "提示") { RoundForm.ShowMessageBox(this, message, title, MessageBoxIcon.Information); }
 
-        public void ShowWarning(string warning, string title = "警告")
-        {
-            MessageBox.Show(this, warning, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-        }
+        public void ShowWarning(string warning, string title = "警告") { RoundForm.ShowMessageBox(this, warning, title, MessageBoxIcon.Warning); }
 
-        public void ShowError(string error, string title = "错误")
-        {
-            MessageBox.Show(this, error, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Error);
-        }
+        public void ShowError(string error, string title = "错误") { RoundForm.ShowMessageBox(this, error, title, MessageBoxIcon.Error); }
 
-        public DialogResult ShowQuestion(string question, string title = "提示", MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1)
-        {
-            return MessageBox.Show(this, question, SR.GetResource(title), MessageBoxButtons.YesNo, MessageBoxIcon.Question, defaultButton);
-        }
+        public DialogResult ShowQuestion(string question, string title = "提示", MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1) { return RoundForm.ShowMessageBox(this, question, title, MessageBoxIcon.Question, defaultButton); }
 
         public void HandleException(Exception ex)
         {

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using SignIn.Common.Extensions;
+using SignIn.Framework.Resource;
 
 namespace SignIn.Components.BaseControls
 {
@@ -24,27 +26,68 @@ namespace SignIn.Components.BaseControls
         {
         }
 
+        #region IViewBase (子窗体共用：对话框在自身上显示消息，没有等待层，等待时显示等待光标)
+
+        public void ShowMessage(string message, string title = "提示") { ShowMessageBox(this, message, title, MessageBoxIcon.Information); }
+
+        public void ShowWarning(string warning, string title = "警告") { ShowMessageBox(this, warning, title, MessageBoxIcon.Warning); }
+
+        public void ShowError(string error, string title = "错误") { ShowMessageBox(this, error, title, MessageBoxIcon.Error); }
+
+        public DialogResult ShowQuestion(string question, string title = "提示", MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1) { return ShowMessageBox(this, question, title, MessageBoxIcon.Question, defaultButton); }
+
         /// <summary>
-        /// 显示提示（子窗体共用）
+        /// The IViewBase message box (title in the current language; a question asks yes/no), also for the forms
+        /// that do not derive from this one (the main window).
         /// </summary>
-        public void ShowMessage(string message, string title = "提示")
+        public static DialogResult ShowMessageBox(IWin32Window owner, string text, string title, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1)
         {
-            MessageBox.Show(this, message, title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            var buttons = icon == MessageBoxIcon.Question ? MessageBoxButtons.YesNo : MessageBoxButtons.OK;
+            return MessageBox.Show(owner, text, SR.GetResource(title), buttons, icon, defaultButton);
         }
 
         /// <summary>
-        /// 显示错误（子窗体共用）
+        /// 显示异常的消息（可在任意线程调用）；主程序的窗体重写它，交给 ExceptionHandler
         /// </summary>
-        public void ShowError(string error, string title = "错误")
+        public virtual void HandleException(Exception ex)
         {
-            MessageBox.Show(this, error, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            this.SafeRunMethod(() => ShowError(ex.Message));
         }
+
+        public void ShowWaiting() { UseWaitCursor = true; }
+
+        public bool HasWaitLayer() { return UseWaitCursor; }
+
+        public void ShowProgress(int progress, string useState, bool showInWaitingLayer) { ShowProgress(progress, useState); }
+
+        public void HideProgress() { }
+
+        public void HideWaiting() { UseWaitCursor = false; }
+
+        public Action<Action> UiInvoke
+        {
+            get { return action => { if (InvokeRequired) Invoke(action); else action(); }; }
+        }
+
+        private ToolTip _toolTip;
+
+        public ToolTip DefaultToolTip
+        {
+            get { return _toolTip ?? (_toolTip = new ToolTip()); }
+        }
+
+        #endregion
 
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            // Only a borderless form is cut to rounded corners; a framed one keeps its frame.
-            if (FormBorderStyle != FormBorderStyle.None || Width <= 2 * Radius || Height <= 2 * Radius)
+            // Only a borderless form is cut to rounded corners; a framed one keeps its frame, uncut.
+            if (FormBorderStyle != FormBorderStyle.None)
+            {
+                Region = null;
+                return;
+            }
+            if (Width <= 2 * Radius || Height <= 2 * Radius)
             {
                 return;
             }

@@ -7,7 +7,7 @@ using SignIn.Entity;
 using SignIn.ExternalScreen.Classes;
 using SignIn.ExternalScreen.Constants;
 using SignIn.ExternalScreen.Entites;
-using SignIn.ExternalScreen.Helper;
+using SignIn.SelfService.Core.Business;
 using SignIn.ExternalScreen.Properties;
 using SignIn.ExternalScreen.Services;
 using SignIn.Framework;

@@ -16,7 +16,7 @@ namespace SignIn.Platform
     /// <summary>
     /// 发送错误日志
     /// </summary>
-    public partial class FrmSendErrorLog : RoundForm, ISendSignInErrorLogView
+    public class FrmSendErrorLog : RoundForm, ISendSignInErrorLogView
     {
         #region 相关变量
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SignIn.Common.EventArgs;
+using SignIn.Components.BaseControls;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Resource;
@@ -16,14 +17,13 @@ namespace SignIn
     /// 自助签到机模式下显示授权码，授权码登录由签到机通过局域网服务（QDService.LoginSignMachine）完成。
     /// 登录成功后以 DialogResult.OK 关闭。
     /// </summary>
-    public class FrmLogin : Form, IUserLoginView
+    public class FrmLogin : RoundForm, IUserLoginView
     {
         private readonly TextBox _txtLoginId = new TextBox { Left = 110, Top = 30, Width = 220 };
         private readonly TextBox _txtPassword = new TextBox { Left = 110, Top = 65, Width = 220, UseSystemPasswordChar = true };
         private readonly TextBox _txtAuthCode = new TextBox { Left = 110, Top = 100, Width = 220, ReadOnly = true };
         private readonly CheckBox _chkAutoLogin = new CheckBox { Left = 110, Top = 135, Width = 220, Text = SR.GetResource("自动登录") };
         private readonly Button _btnLogin = new Button { Left = 110, Top = 170, Width = 100, Text = SR.GetResource("登录") };
-        private readonly ToolTip _toolTip = new ToolTip();
         private readonly UserLoginPresenter _presenter;
         private IList<CLLoginLog> _autoCompletedSource;
 
@@ -97,52 +97,6 @@ namespace SignIn
                 _txtLoginId.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
             }
         }
-
-        #endregion
-
-        #region IViewBase
-
-        public void ShowMessage(string message, string title = "提示")
-        {
-            MessageBox.Show(this, message, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Information);
-        }
-
-        public void ShowWarning(string warning, string title = "警告")
-        {
-            MessageBox.Show(this, warning, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-        }
-
-        public void ShowError(string error, string title = "错误")
-        {
-            MessageBox.Show(this, error, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Error);
-        }
-
-        public DialogResult ShowQuestion(string question, string title = "提示", MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1)
-        {
-            return MessageBox.Show(this, question, SR.GetResource(title), MessageBoxButtons.YesNo, MessageBoxIcon.Question, defaultButton);
-        }
-
-        public void HandleException(Exception ex)
-        {
-            ShowError(ex.Message);
-        }
-
-        public void ShowWaiting() { UseWaitCursor = true; }
-
-        public bool HasWaitLayer() { return UseWaitCursor; }
-
-        public void ShowProgress(int progress, string useState = "", bool showInWaitingLayer = true) { }
-
-        public void HideProgress() { }
-
-        public void HideWaiting() { UseWaitCursor = false; }
-
-        public Action<Action> UiInvoke
-        {
-            get { return a => { if (InvokeRequired) Invoke(a); else a(); }; }
-        }
-
-        public ToolTip DefaultToolTip { get { return _toolTip; } }
 
         #endregion
     }

@@ -18,7 +18,6 @@ using SignIn.Common.Enums;
 using SignIn.Core;
 using SignIn.Entity;
 using SignIn.ExternalScreen;
-using SignIn.ExternalScreen.Helper;
 using SignIn.ExternalScreen.Services;
 using SignIn.ExternalScreen.SignInHandler;
 using SignIn.Framework;
@@ -32,6 +31,7 @@ using SignIn.Tests.Components;
 using SignIn.Tests.FaceIdentify;
 using Velraren.SignIn.LocalFaceEngine.Services;
 using Xunit;
+using Communicator = SignIn.SelfService.Core.Business.Communicator;
 
 namespace SignIn.Tests.ExternalScreen
 {
@@ -138,17 +138,24 @@ namespace SignIn.Tests.ExternalScreen
         public void TheWatchdogFindsTheOwnerRunByMonoUnderItsProgramName()
         {
             var field = typeof(Communicator).GetField("_ownerProcessName", BindingFlags.NonPublic | BindingFlags.Static);
+            var tick = typeof(Communicator).GetMethod("monitorOwnerProcessTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
             var old = field.GetValue(null);
+            var exited = 0;
+            EventHandler count = (s, e) => exited++;
+            Communicator.Default.OwnerProcessExited += count;
             try
             {
                 // This test process is the owner here: "mono .../xunit.console.exe" on Mono, or the exe itself.
                 field.SetValue(null, System.IO.Path.GetFileNameWithoutExtension(Environment.GetCommandLineArgs()[0]));
-                Assert.True(Communicator.IsOwnerProcessRunning());
+                tick.Invoke(Communicator.Default, new object[] { null, EventArgs.Empty });
+                Assert.Equal(0, exited);
                 field.SetValue(null, "no-such-owner-program");
-                Assert.False(Communicator.IsOwnerProcessRunning());
+                tick.Invoke(Communicator.Default, new object[] { null, EventArgs.Empty });
+                Assert.Equal(1, exited);
             }
             finally
             {
+                Communicator.Default.OwnerProcessExited -= count;
                 field.SetValue(null, old);
             }
         }

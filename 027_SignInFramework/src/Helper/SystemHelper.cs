@@ -48,11 +48,11 @@ namespace SignIn.Framework.Helper
         /// </summary>
         public static bool IsProcessOf(Process process, string exeName)
         {
-            var name = Path.GetFileNameWithoutExtension(exeName);
-            if (string.Equals(process.ProcessName, name, StringComparison.OrdinalIgnoreCase)) return true;
-            if (Environment.OSVersion.Platform == PlatformID.Win32NT || !process.ProcessName.StartsWith("mono", StringComparison.OrdinalIgnoreCase)) return false;
             try
             {
+                var name = Path.GetFileNameWithoutExtension(exeName);
+                if (string.Equals(process.ProcessName, name, StringComparison.OrdinalIgnoreCase)) return true;
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT || !process.ProcessName.StartsWith("mono", StringComparison.OrdinalIgnoreCase)) return false;
                 // /proc/<pid>/cmdline: arguments separated by NUL, e.g. "mono\0/app/SignIn.Platform.exe\0123".
                 var args = File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0');
                 return args.Skip(1).Any(a => string.Equals(Path.GetFileName(a), exeName, StringComparison.OrdinalIgnoreCase));

@@ -8,6 +8,7 @@ using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Serialization.Formatters;
 using System.Windows.Forms;
 using Communication;
+using SignIn.Framework.Helper;
 using SignIn.Framework.Resource;
 using System.Configuration;
 using System.Diagnostics;
@@ -16,6 +17,7 @@ namespace SignIn.SelfService.Core.Business
 {
     /// <summary>
     ///终端机和PC端的VIP回忆录签到之间的通讯
+    /// (built in Communication: the external screen 025 talks to the main program through it too)
     /// </summary>
     public partial class Communicator
     {
@@ -26,6 +28,7 @@ namespace SignIn.SelfService.Core.Business
         public static readonly Communicator Default = new Communicator();
         private static string _ownerProcessName;
         private RemotingObject _remotingObject;
+        private System.Threading.SynchronizationContext _uiContext;
         public event EventHandler OwnerProcessExited;
         public event EventHandler<RecivedOwnerProcessMessageEventArgs> RecivedOwnerProcessMessage;
 
@@ -35,6 +38,13 @@ namespace SignIn.SelfService.Core.Business
             _monitorOwnerProcessTimer.Interval = 1000;
             _startCommunicationWorker = new BackgroundWorker();
             _startCommunicationWorker.DoWork += StartClient;
+            _startCommunicationWorker.RunWorkerCompleted += (s, e) =>
+            {
+                if (e.Error != null)
+                {
+                    Common.Logger.Error(e.Error);
+                }
+            };
         }
 
         public void Start()
@@ -44,6 +54,7 @@ namespace SignIn.SelfService.Core.Business
                 return;
             }
             _running = true;
+            _uiContext = System.Threading.SynchronizationContext.Current;
             _monitorOwnerProcessTimer.Start();
             if (!_startCommunicationWorker.IsBusy)
             {
@@ -83,9 +94,10 @@ namespace SignIn.SelfService.Core.Business
         private void monitorOwnerProcessTimer_Tick(object sender, System.EventArgs e)
         {
             var find = false;
-            foreach (var p in Process.GetProcesses().OrderBy(t => t.ProcessName.ToLower()))
+            foreach (var p in Process.GetProcesses())
             {
-                if (p.ProcessName.ToLower() == OwnerProcessName)
+                // Under mono the owner's process is named mono: IsProcessOf finds it by the program it runs.
+                if (SystemHelper.IsProcessOf(p, OwnerProcessName + ".exe"))
                 {
                     find = true;
                 }
@@ -140,16 +152,46 @@ namespace SignIn.SelfService.Core.Business
                 (RemotingObject)Activator.GetObject(typeof(RemotingObject),
                     string.Format("tcp://localhost:{0}/pcQianDao", _channelPort));
 
-            SwapEvent swapEvent = new SwapEvent();
-            _remotingObject.ClientEvent += new RemotingDele(swapEvent.OnClientEventSwap);
+            SwapEvent swapEvent = _swapEngine;
             swapEvent.ClientEventSwap += new RemotingDele(RemotingObject_myEvent);
+            // The owner may publish its object after this side starts, so subscribing is retried until it answers.
+            while (_running)
+            {
+                try
+                {
+                    _remotingObject.ClientEvent += new RemotingDele(swapEvent.OnClientEventSwap);
+                    return;
+                }
+                catch (Exception)
+                {
+                    System.Threading.Thread.Sleep(1000);
+                }
+            }
         }
 
+        /// <summary>
+        /// Called by the owner on a remoting thread: the message is handed to the UI thread that started the
+        /// communicator, and a failing handler is logged (an exception thrown back would unsubscribe this side).
+        /// </summary>
         private void RemotingObject_myEvent(string cmd)
         {
             if (_running && RecivedOwnerProcessMessage != null)
             {
-                RecivedOwnerProcessMessage(this, new RecivedOwnerProcessMessageEventArgs(cmd));
+                System.Threading.SendOrPostCallback raise = state =>
+                {
+                    try
+                    {
+                        RecivedOwnerProcessMessage(this, new RecivedOwnerProcessMessageEventArgs(cmd));
+                    }
+                    catch (Exception ex)
+                    {
+                        Common.Logger.Error(ex);
+                    }
+                };
+                if (_uiContext != null)
+                    _uiContext.Post(raise, null);
+                else
+                    raise(null);
             }
         }
     }

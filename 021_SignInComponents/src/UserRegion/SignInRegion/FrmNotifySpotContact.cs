@@ -125,38 +125,11 @@ namespace SignIn.Components.UserRegion.SignInRegion
 
         }
 
-        // IViewBase members: a modal dialog shows messages on itself and has no wait layer.
-        public void ShowWarning(string warning, string title = "警告")
-        {
-            MessageBox.Show(this, warning, title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-        }
-
-        public DialogResult ShowQuestion(string question, string title = "提示", MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1)
-        {
-            return MessageBox.Show(this, question, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question, defaultButton);
-        }
-
-        public void HandleException(Exception ex)
+        // IViewBase: RoundForm's members; exceptions go to the program's handler.
+        public override void HandleException(Exception ex)
         {
             ExceptionHandler.HandleException(this, ex);
         }
-
-        public void ShowWaiting() { UseWaitCursor = true; }
-
-        public bool HasWaitLayer() { return UseWaitCursor; }
-
-        public void ShowProgress(int progress, string useState = "", bool showInWaitingLayer = true) { }
-
-        public void HideProgress() { }
-
-        public void HideWaiting() { UseWaitCursor = false; }
-
-        public Action<Action> UiInvoke
-        {
-            get { return action => { if (InvokeRequired) Invoke(action); else action(); }; }
-        }
-
-        public ToolTip DefaultToolTip { get; } = new ToolTip();
         #endregion
 
         #region [Code]

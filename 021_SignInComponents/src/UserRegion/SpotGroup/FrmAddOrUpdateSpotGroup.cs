@@ -1,4 +1,5 @@
 using SignIn.Common.Enums;
+using SignIn.Components.BaseControls;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.EventArgs;
@@ -16,12 +17,11 @@ namespace SignIn.Components.UserRegion.SpotGroup
     /// <summary>
     /// 新增或修改自定义签到点分组：分组名称与所含签到点；保存成功后返回 OK
     /// </summary>
-    public class FrmAddOrUpdateSpotGroup : Form, IAddOrUpdateSpotGroupView
+    public class FrmAddOrUpdateSpotGroup : RoundForm, IAddOrUpdateSpotGroupView
     {
         private readonly AddOrUpdateSpotGroupPresenter _presenter;
         private readonly TextBox tbName;
         private readonly CheckedListBox clbSpots;
-        private readonly ToolTip _toolTip = new ToolTip();
 
         /// <param name="spots">本会议的签到点</param>
         /// <param name="customeGroups">已有的自定义分组（名称不可重复）</param>
@@ -77,46 +77,9 @@ namespace SignIn.Components.UserRegion.SpotGroup
             ShowWarning(failedMessage);
         }
 
-        public void ShowMessage(string message, string title = "提示")
-        {
-            MessageBox.Show(this, message, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Information);
-        }
-
-        public void ShowWarning(string warning, string title = "警告")
-        {
-            MessageBox.Show(this, warning, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-        }
-
-        public void ShowError(string error, string title = "错误")
-        {
-            MessageBox.Show(this, error, SR.GetResource(title), MessageBoxButtons.OK, MessageBoxIcon.Error);
-        }
-
-        public DialogResult ShowQuestion(string question, string title = "提示", MessageBoxDefaultButton defaultButton = MessageBoxDefaultButton.Button1)
-        {
-            return MessageBox.Show(this, question, SR.GetResource(title), MessageBoxButtons.YesNo, MessageBoxIcon.Question, defaultButton);
-        }
-
-        public void HandleException(Exception ex)
+        public override void HandleException(Exception ex)
         {
             ExceptionHandler.HandleException(this, ex);
         }
-
-        public void ShowWaiting() { UseWaitCursor = true; }
-
-        public bool HasWaitLayer() { return UseWaitCursor; }
-
-        public void ShowProgress(int progress, string useState = "", bool showInWaitingLayer = true) { }
-
-        public void HideProgress() { }
-
-        public void HideWaiting() { UseWaitCursor = false; }
-
-        public Action<Action> UiInvoke
-        {
-            get { return action => { if (InvokeRequired) Invoke(action); else action(); }; }
-        }
-
-        public ToolTip DefaultToolTip { get { return _toolTip; } }
     }
 }
