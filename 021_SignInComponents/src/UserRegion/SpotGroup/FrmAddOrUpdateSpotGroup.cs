@@ -1,4 +1,5 @@
 using SignIn.Common.Enums;
+using SignIn.Components.BaseControls;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.EventArgs;
