@@ -8,6 +8,7 @@ using SignIn.Entity.SelfServiceMachine;
 using SignIn.Framework;
 using SignIn.Framework.Exceptions;
 using SignIn.Framework.ServiceVisitors;
+using SignIn.Presenters.DataSynchronizer;
 
 namespace SignIn.Presenters
 {
@@ -50,6 +51,8 @@ namespace SignIn.Presenters
             ApplicationFramework.CurrentUser = OnlineUserInfo.SpotUserOnline(spot.LoginId, spot.Password, spot.Title, authAccessCode, spot.SpotUserLoginTimeoutHours);
             ApplicationFramework.ChangeCurrentEvent(EventInterface.RefrshEventInfo(spot.EventId));
             ApplicationFramework.ChangeActivedSpot(spot);
+            // 与选择会议时一样下载会议数据（以签到点校验码），签到在本地完成
+            NewEventDataSynchronizer.Default.SynchronizeEventData(spot.EventId, CurrentView, true);
             return true;
         }
 

@@ -519,7 +519,9 @@ namespace SignIn.Remote
             }
             else
             {
-                uri = OAuthBase.BuildUri("/EventV6/ScanLog/UploadScanLogsHandler.ashx");
+                // 签到点账号：与其它签到点请求一样附上签到点与校验码（PostUrlContent 以 & 接上 args，地址须已有查询串）
+                long sid = ApplicationFramework.ActivedSpot.SpotId;
+                uri = OAuthBase.BuildUri("/EventV6/ScanLog/UploadScanLogsHandler.ashx?sid=" + sid + "&enc=" + Security.GetMd5(eventId + sid + Application.SmsPriKey));
             }
             var data = JsonConvert.SerializeObject(logs);
             var res = HttpHelper.PostUrlContent(uri, args, data);

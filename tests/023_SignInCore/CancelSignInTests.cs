@@ -33,7 +33,7 @@ namespace SignIn.Tests.Core
             base.Dispose();
         }
 
-        private static void Clear()
+        internal static void Clear()
         {
             var byEvent = FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal);
             new EventJoinModel().DeleteByFilter(byEvent);

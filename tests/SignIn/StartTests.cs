@@ -13,6 +13,7 @@ using SignIn.Framework.ServiceVisitors;
 using SignIn.Presenters;
 using SignIn.Common.Enums;
 using SignIn.Framework.Helper;
+using SignIn.Framework.Extensions;
 using SignIn.Presenters.Monitors;
 using Xunit;
 
@@ -98,6 +99,7 @@ namespace SignIn.Tests.Start
         [Fact]
         public void ASpotAccountLogsInAsTheSpotUserWithItsEventAndSpotCurrent()
         {
+            SignIn.Tests.Core.CancelSignInTests.Clear();
             Assert.True(Login("spot1", "123456").LoginSucessed);
 
             Assert.Equal(Builtin.SpotOnlineUserId, ApplicationFramework.CurrentUser.UserId);
@@ -105,7 +107,13 @@ namespace SignIn.Tests.Start
             Assert.Equal(20001, ApplicationFramework.CurrentEvent.EventId);
             Assert.Equal(30001, ApplicationFramework.ActivedSpot.SpotId);
             // A new device is registered in the cloud with the spot's checksum (it has no access token).
-            BusinessInterfaceVisitor.GetInterface<ISignInDeviceModel>().AddOrUpdate(new CLSignInDevice { DeviceCode = "spot-device" });
+            BusinessInterfaceVisitor.GetInterface<ISignInDeviceModel>().AddOrUpdate(ApplicationFramework.CurrentDevice = new CLSignInDevice { DeviceCode = "spot-device" });
+            // The event's data came down at login: a check-in at once is done here (the cloud's check-in needs a user token).
+            Assert.True(BusinessInterfaceVisitor.GetInterface<ISpotModel>().GetSignInResult(20001, 30001, "100001", "spot-device", 0).IsSignInSuccessCompleted());
+            // The next login uploads it first, with the spot's checksum.
+            Assert.True(Login("spot1", "123456").LoginSucessed);
+            Assert.Single(_server.Store.Col("scanlogs"));
+            SignIn.Tests.Core.CancelSignInTests.Clear();
         }
 
         [Fact]
