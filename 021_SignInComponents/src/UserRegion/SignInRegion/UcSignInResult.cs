@@ -7,7 +7,9 @@ using SignIn.Common.Enums;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
+using SignIn.Presenters.ViewInterfaces;
 using SignIn.ViewInterfaces;
+using ISupportPrintView = SignIn.Presenters.ViewInterfaces.ISupportPrintView;
 
 using System.Drawing.Printing;
 using Communication;
