@@ -30,7 +30,7 @@ for ns in $(grep -rhoE '^namespace SignIn\.Tests\.[A-Za-z.]+' tests --include=*.
   done
   wait $pid 2>/dev/null
   grep -qE 'Total: [0-9]+' "$out" && break
-  tail -n 5 "$out"
+  tail -n 30 "$out"
   done
   grep -E '\[FAIL\]' -A12 "$out"
   line=$(grep -E 'Total: [0-9]+' "$out" | tail -n 1)

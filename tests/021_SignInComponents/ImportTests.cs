@@ -60,6 +60,7 @@ namespace SignIn.Tests.Components
             new EventJoinModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
             new EventJoinModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", FaceEventId, FilterCompareType.Equal));
             new EventModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", FaceEventId, FilterCompareType.Equal));
+            new EventModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
         }
 
         private void WriteWorkbook(params string[][] rows)
@@ -132,9 +133,7 @@ namespace SignIn.Tests.Components
             var oldPing = setting.PingServerDisabled;
             setting.PingServerDisabled = true; // the save button needs the network: the stand-in is no public host to ping
             WaitFor(() => SignIn.Framework.Monitors.NetworkStatusMonitor.DefaultMonitor.HasExtranet);
-            // the event, downloaded as the event list's refresh does, is the current one
-            var events = SignIn.Framework.ServiceVisitors.BusinessInterfaceVisitor.GetInterface<SignIn.Core.Interface.IEventModel>();
-            ApplicationFramework.ChangeCurrentEvent(events.RefreshUserAllEvents(ApplicationFramework.CurrentUser.UserId).Single(e => e.EventId == EventId));
+            ChangeToSampleEvent();
             try
             {
                 using (var main = ShowMain())
@@ -157,7 +156,6 @@ namespace SignIn.Tests.Components
             }
             finally
             {
-                new EventModel().DeleteByFilter(FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal));
                 ApplicationFramework.ChangeCurrentEvent(null);
                 setting.PingServerDisabled = oldPing;
             }
@@ -179,12 +177,13 @@ namespace SignIn.Tests.Components
             }
         }
 
-        /// <summary>The sample event with its name and mobile fields, made the current event.</summary>
-        private static CLEvent ChangeToSampleEvent()
+        /// <summary>
+        /// The sample event (with its fields), downloaded and stored as the event list's refresh does, made the current event.
+        /// </summary>
+        private static CLEvent ChangeToSampleEvent(long eventId = EventId)
         {
-            var evt = new CLEvent { EventId = EventId, Title = "示例年会" };
-            evt.Fields.Add(new CLEventUserJoinField { FieldName = "RealName", DisplayName = "姓名", SortId = 1 });
-            evt.Fields.Add(new CLEventUserJoinField { FieldName = "Mobile", DisplayName = "手机", SortId = 2 });
+            var events = BusinessInterfaceVisitor.GetInterface<IEventModel>().RefreshUserAllEvents(ApplicationFramework.CurrentUser.UserId);
+            var evt = events.Single(e => e.EventId == eventId);
             ApplicationFramework.ChangeCurrentEvent(evt);
             return evt;
         }
@@ -271,9 +270,8 @@ namespace SignIn.Tests.Components
         [Fact]
         public void APhotoSetInTheJoinEditorIsStoredLocallyUploadedAndShownOnReopening()
         {
-            // the sample's face event has the photo field (as the event list downloads it); its join 孙伟
-            var events = BusinessInterfaceVisitor.GetInterface<IEventModel>();
-            ApplicationFramework.ChangeCurrentEvent(events.RefreshUserAllEvents(ApplicationFramework.CurrentUser.UserId).Single(e => e.EventId == FaceEventId));
+            // the sample's face event has the photo field; its join 孙伟
+            ChangeToSampleEvent(FaceEventId);
             var uuid = BusinessInterfaceVisitor.GetInterface<IEventJoinModel>().RefreshEventJoinsByIds(FaceEventId, new[] { "40005" }).Single().uuid;
             var photo = Path.ChangeExtension(_file, ".png");
             using (var image = new Bitmap(40, 40)) image.Save(photo, ImageFormat.Png);
@@ -288,7 +286,7 @@ namespace SignIn.Tests.Components
                     Application.DoEvents();
                     ((ImageUpload)editor.Controls.Find("EventUserJoinImage", true).Single()).FilePath = "p40005.png";
                     Click(editor.Controls.Find("btnSave", true).Single());
-                    WaitFor(() => (new EventJoinModel().GetEventJoinByUuid(uuid, false).EventUserJoinImage ?? "").StartsWith("/Uploads/"));
+                    WaitFor(() => (new EventJoinModel().GetEventJoinByUuid(uuid, false)?.EventUserJoinImage ?? "").StartsWith("/Uploads/"));
 
                     var stored = new EventJoinModel().GetEventJoinByUuid(uuid, false).EventUserJoinImage;
                     Assert.True(images.Exist(EventImageType.Attachment, stored));
