@@ -10,6 +10,19 @@ fi
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 # Forms need a display: under xvfb-run where there is none.
 xvfb=""; [ -z "$DISPLAY" ] && command -v xvfb-run >/dev/null && xvfb="xvfb-run -a -s \"-screen 0 1280x800x24\""
+# Printing is a device: a private CUPS (socket, spool and logs in a temporary folder) whose one queue, the default
+# printer of every runner, discards its jobs; Mono's System.Drawing.Printing prints through it (CUPS_SERVER).
+if command -v cupsd >/dev/null; then
+  cups=$(mktemp -d); chmod 755 "$cups"; mkdir -m 1777 "$cups/tmp"
+  printf 'Listen %s/cups.sock\n<Policy default>\n<Limit All>\nOrder deny,allow\n</Limit>\n</Policy>\n' "$cups" > "$cups/cupsd.conf"
+  printf '%s %s\n' ServerRoot "$cups" RequestRoot "$cups" CacheDir "$cups" StateDir "$cups" TempDir "$cups/tmp" \
+    ErrorLog "$cups/log" AccessLog "$cups/log" PageLog "$cups/log" SystemGroup root FileDevice Yes > "$cups/cups-files.conf"
+  cupsd -f -c "$cups/cupsd.conf" -s "$cups/cups-files.conf" & cupsd_pid=$!
+  trap 'kill $cupsd_pid; rm -rf "$cups"' EXIT
+  export CUPS_SERVER=$cups/cups.sock
+  for _ in $(seq 50); do [ -S "$CUPS_SERVER" ] && break; sleep 0.1; done
+  lpadmin -p TestQueue -v file:///dev/null -E 2>/dev/null && lpadmin -d TestQueue
+fi
 killtree() { for c in $(pgrep -P "$1"); do killtree "$c"; done; kill "$1" 2>/dev/null; }
 passed=0; failed=0
 for ns in $(grep -rhoE '^namespace SignIn\.Tests\.[A-Za-z.]+' tests --include=*.cs | awk '{print $2}' | sort -u); do

@@ -333,8 +333,9 @@ namespace SignIn.Presenters
         {
             // The printer is built straight from the passed design, so a test print can use
             // unsaved edits; ShowPreview is set before printing so the result can be checked.
+            // Mono's print preview cannot print (its print button does nothing): there the test prints at once.
             IDesignPrinter printer = DesignPrinterFactory.GetDesignPrinter(design, null);
-            printer.ShowPreview = true;
+            printer.ShowPreview = Type.GetType("Mono.Runtime") == null;
             printer.PrintToPrinter(join);
 
         }

@@ -951,7 +951,7 @@ namespace SignIn.Presenters
                 // Each print user is linked to the group through the group's UUId, so the group
                 // must be created first.
                 var user = CLPrintUser.CreateNewFromEventJoin(join, group.UUId);
-                user.PrintStatus = (int)PrintCardStatus.正在打印;
+                user.PrintStatus = (int)PrintTaskUserStatus.Locked;
                 group.UserList.Add(user);
             }
             return group;

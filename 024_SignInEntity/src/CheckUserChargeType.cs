@@ -156,6 +156,14 @@ namespace SignIn.Entity
     }
 
     /// <summary>
+    /// 打印任务中参会者的状态：Locked 为锁定待打印，PrintTaskManager 只排队打印此状态的参会者
+    /// </summary>
+    public enum PrintTaskUserStatus
+    {
+        Locked = PrintCardStatus.等待打印,
+    }
+
+    /// <summary>
     /// 扫描失败的类型
     /// </summary>
     public enum ScanFailedType

@@ -8,18 +8,21 @@ using System.Windows.Forms;
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.Components;
+using SignIn.Components.UserRegion.JoinListRegion;
 using SignIn.Components.UserRegion.JoinListRegion.ExportOrPrintQrCode;
 using SignIn.Components.V6.JoinPhoto;
 using SignIn.Core;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.Constants;
 using SignIn.Framework.Extensions;
 using Xunit;
 
 namespace SignIn.Tests.Components
 {
     /// <summary>
-    /// Batch photo import and QR code export on the join list's wizards, offline on local data (needs a display: xvfb).
+    /// Batch photo import, QR code export and quick badge print from the join list, offline on local data (needs a display:
+    /// xvfb; the print a default printer).
     /// </summary>
     public class JoinPhotoAndQrCodeTests : OfflineEventTest
     {
@@ -32,8 +35,8 @@ namespace SignIn.Tests.Components
             _event.Fields.Add(new CLEventUserJoinField { FieldName = "RealName", DisplayName = "姓名", SortId = 1 });
             _event.Fields.Add(new CLEventUserJoinField { FieldName = "SignInCode", DisplayName = "签到码", SortId = 2 });
             ApplicationFramework.ChangeCurrentEvent(_event);
-            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, RealName = "张三", SignInCode = "100001", uuid = "p-1" });
-            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, RealName = "李四", SignInCode = "100002", uuid = "p-2" });
+            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, RealName = "张三", SignInCode = "100001", uuid = "p-1", IsPaid = true });
+            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, RealName = "李四", SignInCode = "100002", uuid = "p-2", IsPaid = true });
             new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, RealName = "王五", SignInCode = "100003", uuid = "p-3", EventUserJoinImage = "old.jpg" });
             Directory.CreateDirectory(_dir);
         }
@@ -135,6 +138,21 @@ namespace SignIn.Tests.Components
                 var codes = Directory.GetFiles(_dir).Select(Path.GetFileNameWithoutExtension).ToList();
                 Assert.All(codes, c => Assert.Matches("^[1-9][0-9]{6}$", c));
                 Assert.Equal(5, codes.Distinct().Count());
+            }
+        }
+
+        [Fact]
+        public void QuickPrintOfTwoJoinsPrintsAndLogsBoth()
+        {
+            var design = ArrangeBadgeDesign(EventId);
+            using (var main = new FrmMain())
+            using (var list = new UcJoinList(EventId))
+            {
+                main.Controls.Add(list);
+                Assert.NotEqual(IntPtr.Zero, list.Handle);
+                list.Presenter.QuickPrintCard(design, new[] { "p-1", "p-2" }.Select(u => new EventJoinModel().GetEventJoinByUuid(u, true)).ToList());
+                WaitFor(() => PrintLogs(EventId).Count == 2);
+                Assert.Equal(new[] { "张三", "李四" }, PrintLogs(EventId).Where(l => l.PrintOperationType == PrintTypes.QuickPrint).Select(l => l.JoinName).OrderBy(n => n == "李四"));
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -6,14 +7,17 @@ using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.Components;
 using SignIn.Core;
+using SignIn.Entity;
+using SignIn.Entity.ChestCardDesign;
 using SignIn.Framework;
+using SignIn.Presenters.Print.CardDesign;
 using Xunit;
 
 namespace SignIn.Tests.Components
 {
     /// <summary>
     /// Base of the tests that work on a local (offline, Sqlite) event: the program runs offline while the test runs, and the
-    /// events' joins, check-ins, spots and event rows are removed before and after.
+    /// events' joins, check-ins, badge print logs, spots and event rows are removed before and after.
     /// </summary>
     public abstract class OfflineEventTest : IDisposable
     {
@@ -34,7 +38,26 @@ namespace SignIn.Tests.Components
             Clear();
             ApplicationFramework.ChangeActivedSpot(null);
             ApplicationFramework.ChangeCurrentEvent(null);
+            ApplicationFramework.CurrentUser = null;
             ApplicationFramework.CurrentParameter.ChangeNetworkState(_oldState);
+        }
+
+        /// <summary>
+        /// A badge design of the event (a QR code layer) in the design cache the printing reads, and a signed-in user who
+        /// prints (the print logs name them). Printing needs the default printer tests/run.sh sets up.
+        /// </summary>
+        internal static ChestCardDesign ArrangeBadgeDesign(long eventId)
+        {
+            ApplicationFramework.CurrentUser = new OnlineUserInfo(new CLUser { UserId = 42 }, "printer", "p");
+            var design = new ChestCardDesign { DesignId = eventId, EventId = eventId, Title = "Badge", FrontStyle = new ChestCardCanvas
+                { Width = 90, Height = 120, Layers = new List<ChestCardLayer> { new ChestCardLayer { Name = "CodeImage", Width = 40, Height = 40 } } } };
+            EventCardDesignCenter.Instance.Refresh(design);
+            return design;
+        }
+
+        internal static IList<PrintCardLog> PrintLogs(long eventId)
+        {
+            return new PrintCardLogModel().GetEventAllPrintCardLogs(eventId);
         }
 
         /// <summary>Runs the UI's messages until <paramref name="done"/> holds, 30 s at most.</summary>
@@ -81,6 +104,7 @@ namespace SignIn.Tests.Components
                 var byEvent = FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal);
                 new EventJoinModel().DeleteByFilter(byEvent);
                 new ScanLogModel().DeleteByFilter(byEvent);
+                new PrintCardLogModel().DeleteByFilter(byEvent);
                 new SpotModel().DeleteByFilter(byEvent);
                 new EventModel().DeleteByFilter(byEvent);
             }

@@ -9,6 +9,7 @@ using SignIn.Components.UserRegion.SignInRegion;
 using SignIn.Core;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.Constants;
 using SignIn.Framework.ExtScreen;
 using SignIn.Framework.Extensions;
 using SignIn.Presenters;
@@ -26,10 +27,11 @@ namespace SignIn.Tests.Components
 
         public SignInScreenTests() : base(EventId) { }
 
-        /// <summary>A spot of the event, made the active one, and one join with the given code.</summary>
-        private static void ArrangeSpotWithJoin(string realName, string signInCode, bool isPaid = true)
+        /// <summary>A spot of the event (as <paramref name="setUp"/> sets it), made the active one, and one join with the given code.</summary>
+        private static void ArrangeSpotWithJoin(string realName, string signInCode, bool isPaid = true, Action<CLSpot> setUp = null)
         {
             var spot = new CLSpot { EventId = EventId, SpotId = SpotId, Title = "Gate A", SpotType = HYEnum.ScanSpotType.General };
+            setUp?.Invoke(spot);
             new SpotModel().AddOrUpdate(spot);
             new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, JoinId = 1, RealName = realName, SignInCode = signInCode, IsPaid = isPaid });
             ApplicationFramework.ChangeCurrentEvent(new CLEvent { EventId = EventId, Title = "Test event" });
@@ -148,6 +150,23 @@ namespace SignIn.Tests.Components
                 Click(setPay);
                 WaitFor(() => new EventJoinModel().GetModelByBusinessId(1).IsPaid);
                 Assert.NotNull(new EventJoinModel().GetModelByBusinessId(1).PayTime);
+            }
+        }
+
+        [Fact]
+        public void CheckInAtABadgeSpotPrintsItsDesignAndLogsThePrint()
+        {
+            var design = ArrangeBadgeDesign(EventId);
+            ArrangeSpotWithJoin("Zhao", "P3S8V1X", setUp: spot => { spot.SpotAction = (int)HYEnum.ScanSpotActionType.A3_打印胸卡; spot.DesignId = design.DesignId; });
+            using (var form = new Form())
+            using (var screen = new UcSignIn())
+            {
+                form.Controls.Add(screen);
+                form.Show();
+                screen.SignInResult = new SignInPresenter(screen).DoSignInAndParseSignInResult("P3S8V1X", false, direction: screen.Direction);
+                WaitFor(() => PrintLogs(EventId).Count == 1);
+                var log = PrintLogs(EventId)[0];
+                Assert.Equal(new[] { "Zhao", "Badge", PrintTypes.SignInPrint }, new[] { log.JoinName, log.DesignTitle, log.PrintOperationType });
             }
         }
     }

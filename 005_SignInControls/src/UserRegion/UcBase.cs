@@ -177,9 +177,12 @@ namespace SignIn.Components.UserRegion
             return OwnerContainer.HasWaitLayer();
         }
 
+        /// <summary>
+        /// A screen hosted in a dialog that is no IContainerView (e.g. UcSpotGroupView in FrmSelectApplySpots) shows no progress.
+        /// </summary>
         public void ShowProgress(int progress, string useState = "", bool showInWaitingLayer = true)
         {
-            OwnerContainer.ShowProgress(progress, useState, showInWaitingLayer);
+            OwnerContainer?.ShowProgress(progress, useState, showInWaitingLayer);
         }
 
         public void HideProgress()

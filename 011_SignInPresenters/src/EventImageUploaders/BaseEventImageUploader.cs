@@ -37,7 +37,8 @@ namespace SignIn.Presenters.EventImageUploaders
             }
 
             var basePath = string.IsNullOrEmpty(destDir) ? this.EventImageVisitor.BasePath : destDir;
-            var newPath = $"{basePath.Trim('/', '\\') }/{localPath.Trim('/', '\\') }";
+            // Only the end of the base is trimmed: its leading '/' roots the path on Linux.
+            var newPath = $"{basePath.TrimEnd('/', '\\') }/{localPath.Trim('/', '\\') }";
             return newPath;
         }
     }

@@ -18,6 +18,7 @@ namespace SignIn.Components.ChestCardDesigner
         {
             if (allSpots == null) throw new ArgumentNullException(nameof(allSpots));
             InitializeComponent();
+            tableSpotList.CellContentClick += tableSpotList_CurrentCellDirtyStateChanged;
             _allSpots.AddRange(allSpots.OrderBy(t => t.SpotId));
             _spotGroupView = new UcSpotGroupView(null, true)
             {
@@ -70,7 +71,8 @@ namespace SignIn.Components.ChestCardDesigner
         private void tableSpotList_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
             // Commit the checkbox edit as soon as it is toggled. Otherwise the cell's Value only
-            // updates when focus leaves the cell, and confirming could read the old state.
+            // updates when focus leaves the cell, and confirming could read the old state. Mono's
+            // check box cell raises no dirty state when ticked, only CellContentClick (joined above).
             tableSpotList.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
         private void btnEnter_Click(object sender, EventArgs e)

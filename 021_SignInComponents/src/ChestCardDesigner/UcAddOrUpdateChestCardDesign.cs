@@ -1,10 +1,13 @@
 // UcAddOrUpdateChestCardDesign: the host screen of the badge designer (019 UcDesigner), missing in the first commit,
-// in its plainest working form on AddOrUpdateChestCardDesignPresenter: save, save as, rename, apply to spots, back.
+// in its plainest working form on AddOrUpdateChestCardDesignPresenter: save, save as, rename, apply to spots or to joins
+// (the join filter screen 筛选来宾 sets ApplyJoinCondition), print test (the unsaved design for the sample join), back.
 using SignIn.ChestCardDesigner;
 using SignIn.ChestCardDesigner.EventArgs;
 using SignIn.Components.UserRegion;
 using SignIn.Entity.ChestCardDesign;
 using SignIn.Framework;
+using SignIn.Framework.Extensions;
+using SignIn.Components.SubUserRegion;
 using SignIn.Presenters;
 using SignIn.ViewInterfaces;
 using System.Windows.Forms;
@@ -43,6 +46,18 @@ namespace SignIn.Components.ChestCardDesigner
                     if (frm.ShowDialog(this) == DialogResult.OK) Presenter.ApplyToSpots(frm.SelectedSpots);
                 }
             };
+            designer.ApplyingToJoins += (s, e) =>
+            {
+                var builder = new UcSearchConditionBuilder(ApplicationFramework.CurrentEvent.GetCurrentFields(0L, true), CurrentEntity.ApplyJoinCondition);
+                builder.SearchConditionChanged += (o, c) =>
+                {
+                    CurrentEntity.ApplyJoinCondition = c.NewCondition;
+                    Save(e, CurrentEntity.Title, false);
+                };
+                OwnerContainer.Show(builder);
+            };
+            designer.PrintTesting += (s, e) => Presenter.PrintTest(Builtin.DefaultValueConstants.EventJoinExample,
+                Fill(new ChestCardDesign { EventId = CurrentEntity.EventId }, e));
             designer.Closing += (s, e) => Dispose();
             Controls.Add(designer);
         }
@@ -60,12 +75,18 @@ namespace SignIn.Components.ChestCardDesigner
                 }
             }
             CurrentEntity.Title = title;
-            CurrentEntity.FrontStyle = e.FrontStyle;
-            CurrentEntity.SideStyle = e.SideStyle;
-            CurrentEntity.IsOpenDuplexPrint = e.IsOpenDuplexPrint;
-            CurrentEntity.CorrectPrintOffsetX = e.CorrectPrintOffsetX;
+            Fill(CurrentEntity, e);
             Presenter.Save();
             return true;
+        }
+
+        private static ChestCardDesign Fill(ChestCardDesign design, DesignerEventArgs e)
+        {
+            design.FrontStyle = e.FrontStyle;
+            design.SideStyle = e.SideStyle;
+            design.IsOpenDuplexPrint = e.IsOpenDuplexPrint;
+            design.CorrectPrintOffsetX = e.CorrectPrintOffsetX;
+            return design;
         }
 
         /// <summary>

@@ -133,6 +133,9 @@ namespace SignIn.Presenters.Print.CardDesign
                 e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
                 e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
                 e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                // Mono's printer page places text in points whatever the page unit (and clips it in the page
+                // unit, so text lower on the card is lost): there the card is drawn in points.
+                if (Type.GetType("Mono.Runtime") != null) e.Graphics.PageUnit = GraphicsUnit.Point;
 
                 if (IsPrintSide())
                 {

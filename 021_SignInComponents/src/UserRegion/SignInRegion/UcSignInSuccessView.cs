@@ -10,6 +10,7 @@ using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.EventArgs;
 using SignIn.Presenters;
+using SignIn.Presenters.Print.CardDesign;
 using SignIn.ViewInterfaces;
 using System.Drawing;
 using SignIn.Framework.Extensions;
@@ -810,6 +811,14 @@ namespace SignIn.Components.UserRegion.SignInRegion
         /// </summary>
         public void PrintToPrinter(string uuid = "")
         {
+            // A spot with a badge design (applied in the designer or chosen in 签到动作) prints it through the presenter,
+            // which writes the print log and the print count; the spot's older style (PrintSetting) prints below.
+            var design = this._signInView.CurrentSpot.DesignId > 0 ? EventCardDesignCenter.Instance.GetDesignById(this._signInView.CurrentSpot.DesignId.Value) : null;
+            if (design != null)
+            {
+                this._presenter.PrintJoin(design);
+                return;
+            }
             // The page index restarts at 1 for every job. PrintPage draws the front on page 1 and
             // the back side on page 2. HasMorePages is set only while the index is below 3, so a
             // two-sided card prints 2 pages and a one-sided card prints 1.
