@@ -99,6 +99,7 @@ namespace SignIn.Tests.Components
 
         private void Clear()
         {
+            ApplicationFramework.Caching = false; // a join cache (an online test's download turns it on) would keep removed joins
             foreach (var eventId in _eventIds)
             {
                 var byEvent = FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal);

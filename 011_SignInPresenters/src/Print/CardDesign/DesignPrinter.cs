@@ -72,10 +72,6 @@ namespace SignIn.Presenters.Print.CardDesign
             // top-left corner.
             this.PrintDocument.OriginAtMargins = true;
             this.PrintDocument.DefaultPageSettings.Margins = new Margins(0, 0, 0, 0);
-            // The preview dialog shares this same document, so a preview runs the same page
-            // handlers and raises EndPrint like a real print.
-            this.DefaultPrintPreviewDialog = new PrintPreviewDialog();
-            this.DefaultPrintPreviewDialog.Document = this.PrintDocument;
         }
 
         /// <summary>
@@ -284,6 +280,15 @@ namespace SignIn.Presenters.Print.CardDesign
             {
                 // The preview opens as a modal dialog owned by the main form, and the job runs
                 // through the same document handlers.
+                // The dialog is made here, on the thread that shows it: a form made on the print queue's
+                // timer thread leaves Mono's windows hung.
+                if (this.DefaultPrintPreviewDialog == null)
+                {
+                    // The preview dialog shares this same document, so a preview runs the same page
+                    // handlers and raises EndPrint like a real print.
+                    this.DefaultPrintPreviewDialog = new PrintPreviewDialog();
+                    this.DefaultPrintPreviewDialog.Document = this.PrintDocument;
+                }
                 DefaultPrintPreviewDialog.ShowDialog(ApplicationFramework.FormMain);
             }
             else
