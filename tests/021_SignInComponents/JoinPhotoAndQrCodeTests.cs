@@ -16,6 +16,7 @@ using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Constants;
 using SignIn.Framework.Extensions;
+using SignIn.Presenters.Print;
 using Xunit;
 
 namespace SignIn.Tests.Components
@@ -150,8 +151,10 @@ namespace SignIn.Tests.Components
             {
                 main.Controls.Add(list);
                 Assert.NotEqual(IntPtr.Zero, list.Handle);
+                var printed = 0; // the queue tells of each join's end after its log and saves
+                list.RegisteHandler<OnPrintEventJoinCompletedEventArgs>(DispatcherKeys.PrintSingleEventJoinCompleted, (s, e) => Interlocked.Increment(ref printed));
                 list.Presenter.QuickPrintCard(design, new[] { "p-1", "p-2" }.Select(u => new EventJoinModel().GetEventJoinByUuid(u, true)).ToList());
-                WaitFor(() => PrintLogs(EventId).Count == 2);
+                WaitFor(() => printed == 2);
                 Assert.Equal(new[] { "张三", "李四" }, PrintLogs(EventId).Where(l => l.PrintOperationType == PrintTypes.QuickPrint).Select(l => l.JoinName).OrderBy(n => n == "李四"));
             }
         }
