@@ -218,7 +218,8 @@ namespace SignIn.Presenters
                     design.CoverPath = EventUploadImageManager.UploadLocalFileToRemote(coverLocalFilePath, destDir);
 
                     //此处立即复制文件到对应的目录，保证立即生效。
-                    string destFile = this.GetEventCardDesignImageBaseDirectory(design.EventId).Trim('/', '\\') + "/" + design.CoverPath.Trim('/', '\\').GetPhotoRealPath();
+                    // Only the end of the base is trimmed: its leading '/' roots the path on Linux.
+                    string destFile = this.GetEventCardDesignImageBaseDirectory(design.EventId).TrimEnd('/', '\\') + "/" + design.CoverPath.Trim('/', '\\').GetPhotoRealPath();
                     destFile = destFile.Replace("\\", "/");
                     string mkdir = Path.GetDirectoryName(destFile);
 
