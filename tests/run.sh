@@ -18,7 +18,7 @@ if command -v cupsd >/dev/null; then
   printf '%s %s\n' ServerRoot "$cups" RequestRoot "$cups" CacheDir "$cups" StateDir "$cups" TempDir "$cups/tmp" \
     ErrorLog "$cups/log" AccessLog "$cups/log" PageLog "$cups/log" SystemGroup root FileDevice Yes > "$cups/cups-files.conf"
   cupsd -f -c "$cups/cupsd.conf" -s "$cups/cups-files.conf" & cupsd_pid=$!
-  trap 'kill $cupsd_pid 2>/dev/null; rm -rf "$cups"' EXIT
+  trap 'kill $cupsd_pid 2>/dev/null; wait $cupsd_pid 2>/dev/null; rm -rf "$cups"' EXIT
   export CUPS_SERVER=$cups/cups.sock
   for _ in $(seq 50); do [ -S "$CUPS_SERVER" ] && break; sleep 0.1; done
   lpadmin -p TestQueue -v file:///dev/null -E 2>/dev/null && lpadmin -d TestQueue

@@ -5,6 +5,7 @@ using System.Linq;
 using SignIn.Core;
 using SignIn.Core.Interface;
 using SignIn.Entity;
+using SignIn.FaceIdentify;
 using SignIn.Framework;
 using SignIn.Framework.ServiceVisitors;
 using SignIn.Framework.Resource;
@@ -23,14 +24,17 @@ namespace SignIn.Plugin.LocalFaceIdentifyService
 
         /// <summary>
         /// The group id must parse as a positive event id, otherwise null is returned; when several
-        /// joins share a sign-in code, the first one is used.
+        /// joins share a sign-in code, the first one is used. A person id registered as
+        /// FaceApiProxy.GetPersonId (eventId_signInCode) is read without its event prefix.
         /// </summary>
         private CLEventUserJoin GetJoinFromPerson(string groupId, string personId)
         {
             long eventId = 0;
             if (long.TryParse(groupId, out eventId) && eventId > 0)
             {
-                return _joinModel.GetEventJoinBySignInCode(eventId, personId).FirstOrDefault();
+                var eventPrefix = FaceApiProxy.GetPersonId(eventId, "");
+                var signInCode = personId.StartsWith(eventPrefix) ? personId.Substring(eventPrefix.Length) : personId;
+                return _joinModel.GetEventJoinBySignInCode(eventId, signInCode).FirstOrDefault();
             }
             return null;
         }

@@ -7,8 +7,10 @@ using SignIn.Common.Filters;
 using SignIn.Components;
 using SignIn.Components.SubUserRegion;
 using SignIn.Components.UserRegion.EventHome;
+using SignIn.Components.V6.Report;
 using SignIn.Core;
 using SignIn.Entity;
+using SignIn.Entity.Import;
 using SignIn.Framework;
 using Xunit;
 
@@ -46,6 +48,31 @@ namespace SignIn.Tests.Components
                 Assert.Equal("Home test", home.CurrentEntity.Title);
                 Assert.Equal(new[] { "Main gate" }, spotList.Entites.Select(s => s.Title).ToArray());
                 main.Close();
+            }
+        }
+
+        /// <summary>数据管理 → 批量添加记录 lists the event's stored import logs as it opens.</summary>
+        [Fact]
+        public void ImportLogReportListsTheStoredLogsAsItOpens()
+        {
+            var logs = new ImportJoinLogModel();
+            var byEvent = FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal);
+            logs.DeleteByFilter(byEvent);
+            logs.AddOrUpdate(new ImportJoinLog { EventId = EventId, LogId = 91401, SourceFileName = "joins.xlsx", SubmitTime = DateTime.Now });
+            try
+            {
+                using (var form = new Form())
+                using (var report = new UcImportLogReport(EventId))
+                {
+                    form.Controls.Add(report);
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Equal(1, report.Total);
+                }
+            }
+            finally
+            {
+                logs.DeleteByFilter(byEvent);
             }
         }
     }

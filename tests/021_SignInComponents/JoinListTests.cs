@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using SignIn.Common.Enums;
@@ -8,6 +10,7 @@ using SignIn.Core;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
+using NPOI.HSSF.UserModel;
 using Xunit;
 
 namespace SignIn.Tests.Components
@@ -86,6 +89,31 @@ namespace SignIn.Tests.Components
                 Assert.DoesNotContain("手机", list.Controls.OfType<DataGridView>().Single().Columns.Cast<DataGridViewColumn>().Select(c => c.HeaderText));
                 Assert.Equal(expected.Length, new EventJoinListTableColumnsModel().GetUserEventConfigInfo(EventId, 93).TableFields.Count); // kept locally
             }
+        }
+
+        /// <summary>导出 writes every join of the list, though the grid has a row selected after binding.</summary>
+        [Fact]
+        public void ExportWritesEveryJoinOfTheList()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "joins-" + Guid.NewGuid().ToString("N") + ".xls");
+            using (var main = ShowMain())
+            using (var closer = new Timer { Interval = 500 })
+            {
+                var list = new UcJoinList(EventId);
+                main.Show(list);
+                WaitFor(() => list.Total == 3);
+                Assert.Single(list.SelectedJoins);
+                var exported = false;
+                closer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { f.Close(); exported = true; } }; // 导出成功！
+                closer.Start();
+                list.Export(file);
+                WaitFor(() => exported);
+            }
+            using (var stream = File.OpenRead(file))
+            {
+                Assert.Equal(3, new HSSFWorkbook(stream).GetSheetAt(0).LastRowNum); // a heading row and three joins
+            }
+            File.Delete(file);
         }
     }
 }

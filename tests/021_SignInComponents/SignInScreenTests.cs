@@ -120,7 +120,8 @@ namespace SignIn.Tests.Components
                 screen.SignInResult = presenter.DoSignInAndParseSignInResult("NO-SUCH-CODE", false, direction: screen.Direction);
                 Application.DoEvents();
                 Assert.Empty(screen.Controls.OfType<UcSignInSuccessView>());
-                Assert.Single(screen.Controls.OfType<UcSignInFailedView>());
+                var failed = screen.Controls.OfType<UcSignInFailedView>().Single();
+                Assert.Equal(255, failed.Controls.Find("lblMessage", true).Single().ForeColor.A); // Mono draws a colour's alpha
             }
         }
 

@@ -164,7 +164,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion
         #region IJoinListView
         public void Export(string filePath)
         {
-            Presenter.DoExport(filePath, SelectedJoins.Count > 0 ? SelectedJoins : null);
+            Presenter.DoExport(filePath);
         }
 
         public void ExportSuccessed()

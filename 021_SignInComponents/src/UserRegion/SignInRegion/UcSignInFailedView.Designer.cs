@@ -114,7 +114,7 @@ namespace SignIn.Components.UserRegion.SignInRegion {
             this.lblMessage.Anchor = System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.lblMessage.AutoSize = true;
             this.lblMessage.Font = new System.Drawing.Font("微软雅黑", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-            this.lblMessage.ForeColor = System.Drawing.Color.FromArgb(7, 56, 136, 136);
+            this.lblMessage.ForeColor = System.Type.GetType("Mono.Runtime") == null ? System.Drawing.Color.FromArgb(7, 56, 136, 136) : System.Drawing.Color.FromArgb(56, 136, 136);
             this.lblMessage.Location = new System.Drawing.Point(293, 113);
             this.lblMessage.Name = "lblMessage";
             this.lblMessage.Size = new System.Drawing.Size(197, 23);

@@ -61,6 +61,8 @@ namespace SignIn.Components.V6.Report
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
+            // The condition set in the constructor came before the presenter: the first page is queried here.
+            _persenter.InitView();
             // Brings the selection label in line with the grid once the control is loaded.
             RefreshSelectedInfo();
         }
