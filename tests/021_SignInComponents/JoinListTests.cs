@@ -65,6 +65,23 @@ namespace SignIn.Tests.Components
         }
 
         [Fact]
+        public void TheJoinEditorsRightHandInputIsAsWideAsTheLeft()
+        {
+            _event.JoinCates.Add(new HYJoinCate { CateId = 1, Name = "来宾", JoinFields = _event.Fields.ToList(), Tickets = { new HYTicket { TicketId = 1 } } });
+            using (var main = ShowMain())
+            {
+                var list = new UcJoinList(EventId);
+                main.Show(list);
+                WaitFor(() => list.Total == 3);
+
+                Click(Find(list, "添加"));
+                WaitFor(() => main.Controls.Find("innerPanel_Mobile", true).Any());
+                Application.DoEvents();
+                Assert.Equal(main.Controls.Find("innerPanel_RealName", true).Single().Width, main.Controls.Find("innerPanel_Mobile", true).Single().Width); // 姓名 left, 手机 right
+            }
+        }
+
+        [Fact]
         public void SavedColumnsAreTheFieldsTheListShowsAndExports()
         {
             using (var main = ShowMain())

@@ -411,6 +411,13 @@ namespace SignIn.Components.UserRegion
                         else
                         {
                             tabletable.ColumnStyles.Insert(0, columnStyle);
+                            // The label and input move one column along, leaving cell 0 free: Mono puts a
+                            // control added to a taken cell in the next free one, after the input, which
+                            // then kept the narrow percent column.
+                            foreach (Control cell in tabletable.Controls)
+                            {
+                                tabletable.SetColumn(cell, tabletable.GetColumn(cell) + 1);
+                            }
                         }
                         tabletable.Controls.Add(new Panel()
                         {
