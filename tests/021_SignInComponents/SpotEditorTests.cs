@@ -35,16 +35,33 @@ namespace SignIn.Tests.Components
             });
         }
 
-        /// <summary>Opens the stored spot in the editor, on a form, with the test event current.</summary>
+        /// <summary>Saving the spot in use (排除个别来宾) makes the saved copy the active spot: the next check-in refuses the excluded join.</summary>
+        [Fact]
+        public void SavingTheActiveSpotAppliesItsNewRuleAtCheckIn()
+        {
+            new SpotModel().AddOrUpdate(new CLSpot { EventId = EventId, SpotId = SpotId, Title = "Hall C", Password = "1", SpotType = HYEnum.ScanSpotType.SignIn });
+            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, JoinId = 1, SignInCode = "100004" });
+            ApplicationFramework.CurrentDevice = new CLSignInDevice { DeviceCode = "PC-TEST" };
+            InEditor(editor =>
+            {
+                ApplicationFramework.ChangeActivedSpot(new SpotModel().GetModelByBusinessId(SpotId));
+                ((RadioButton)editor.Controls.Find("rbNotAllow", true).Single()).Checked = true;
+                editor.EditSpot.UsersList = new System.Collections.Generic.List<long> { 1 };
+                Click(AllControls(editor).OfType<Button>().Single(b => b.Text == "保存"));
+                WaitFor(() => editor.IsDisposed);
+            });
+            Assert.False(new SpotModel().GetSignInResult(EventId, SpotId, "100004", "", 0).CanScan);
+        }
+
+        /// <summary>Opens the stored spot in the editor, in the main window (its save shows the waiting layer), with the test event current.</summary>
         private static void InEditor(Action<UcAddOrUpdateSpot> check)
         {
             ApplicationFramework.ChangeCurrentEvent(new CLEvent { EventId = EventId, Title = "Test event" });
             if (ApplicationFramework.App == null) ApplicationFramework.App = new AppConfig();
-            using (var form = new Form())
+            using (var main = ShowMain())
             using (var editor = new UcAddOrUpdateSpot(SpotId))
             {
-                form.Controls.Add(editor);
-                form.Show();
+                main.Show(editor);
                 Application.DoEvents();
                 check(editor);
             }

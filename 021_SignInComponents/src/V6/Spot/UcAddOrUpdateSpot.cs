@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SignIn.Common.Enums;
 using SignIn.Entity;
+using SignIn.Framework;
 using SignIn.Framework.Resource;
 using SignIn.Presenters;
 
@@ -70,6 +71,12 @@ namespace SignIn.Components.V6.Spot
         public override void SaveSuccessed()
         {
             base.SaveSuccessed();
+            // The spot in use is read again, so that check-in applies what was saved; a recycled one stops being active.
+            if (ApplicationFramework.ActivedSpot != null && ApplicationFramework.ActivedSpot.SpotId == _spotId)
+            {
+                var spot = Presenter.GetSpotById(_spotId);
+                ApplicationFramework.ChangeActivedSpot(spot.IsRecycled ? null : spot);
+            }
             Dispose();
         }
 
