@@ -92,12 +92,19 @@ namespace SignIn.Tests.Components
             spot.SpotType = HYEnum.ScanSpotType.SignIn;
             spot.UsersType = HYEnum.SpotUsersType.Exclude;
             spot.UsersList = new System.Collections.Generic.List<long> { 1 };
+            using (var form = new Form())
             using (var screen = new UcSignIn())
             {
+                form.Controls.Add(screen);
+                form.Show();
                 var presenter = new SignInPresenter(screen);
                 var refused = presenter.DoSignInAndParseSignInResult("Z6L4K8M", false, direction: screen.Direction);
                 Assert.False(refused.CanScan, refused.Message);
                 Assert.False(refused.IsSignInSuccessCompleted());
+                screen.SignInResult = refused;
+                Application.DoEvents();
+                var notAllowed = screen.Controls.OfType<UcSignInNotAllowView>().Single();
+                Assert.Equal(255, notAllowed.Controls.Find("lblMessage", true).Single().ForeColor.A); // Mono draws a colour's alpha
                 var passed = presenter.DoSignInAndParseSignInResult("Q3W5E7R", false, direction: screen.Direction);
                 Assert.True(passed.CanScan && passed.IsSignInSuccessCompleted(), passed.Message);
             }

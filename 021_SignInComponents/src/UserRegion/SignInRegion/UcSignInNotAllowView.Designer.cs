@@ -187,7 +187,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             this.lblMessage.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
             this.lblMessage.AutoSize = true;
             this.lblMessage.Font = new System.Drawing.Font("微软雅黑", 18F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
-            this.lblMessage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(7)))), ((int)(((byte)(56)))), ((int)(((byte)(136)))), ((int)(((byte)(136)))));
+            this.lblMessage.ForeColor = System.Type.GetType("Mono.Runtime") == null ? System.Drawing.Color.FromArgb(((int)(((byte)(7)))), ((int)(((byte)(56)))), ((int)(((byte)(136)))), ((int)(((byte)(136))))) : System.Drawing.Color.FromArgb(56, 136, 136);
             this.lblMessage.Location = new System.Drawing.Point(372, 148);
             this.lblMessage.Name = "lblMessage";
             this.lblMessage.Size = new System.Drawing.Size(280, 24);
