@@ -314,7 +314,10 @@ namespace SignIn.Presenters
                 {
                     // The spot in use is replaced by its saved copy, so that check-in prints the applied design.
                     var activedSpot = ApplicationFramework.ActivedSpot == null ? null : spots.FirstOrDefault(t => t.SpotId == ApplicationFramework.ActivedSpot.SpotId);
-                    if (activedSpot != null) ApplicationFramework.ChangeActivedSpot(activedSpot);
+                    if (activedSpot != null)
+                    {
+                        ApplicationFramework.ChangeActivedSpot(activedSpot);
+                    }
                     this.CurrentView.ShowMessage(SR.GetResource("应用成功！"), "提示");
                 }).Run();
             }

@@ -17,7 +17,8 @@ using Xunit;
 namespace SignIn.Tests.Components
 {
     /// <summary>
-    /// The event home in the main window lists the event's spots (SUcSpotList through SpotListPresenter) on a local event.
+    /// The event home in the main window lists the event's spots (SUcSpotList through SpotListPresenter) on a local event;
+    /// its 数据管理 lists the event's import logs.
     /// </summary>
     public class EventHomeTests : OfflineEventTest
     {

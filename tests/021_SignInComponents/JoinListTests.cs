@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.Components.BaseControls;
@@ -10,7 +11,6 @@ using SignIn.Core;
 using SignIn.Entity;
 using SignIn.Framework;
 using SignIn.Framework.Extensions;
-using NPOI.HSSF.UserModel;
 using Xunit;
 
 namespace SignIn.Tests.Components
@@ -114,17 +114,12 @@ namespace SignIn.Tests.Components
         {
             var file = Path.Combine(Path.GetTempPath(), "joins-" + Guid.NewGuid().ToString("N") + ".xls");
             using (var main = ShowMain())
-            using (var closer = new Timer { Interval = 500 })
             {
                 var list = new UcJoinList(EventId);
                 main.Show(list);
                 WaitFor(() => list.Total == 3);
                 Assert.Single(list.SelectedJoins);
-                var exported = false;
-                closer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { f.Close(); exported = true; } }; // 导出成功！
-                closer.Start();
-                list.Export(file);
-                WaitFor(() => exported);
+                WaitForMessageBox(() => list.Export(file)); // 导出成功！
             }
             using (var stream = File.OpenRead(file))
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -70,6 +71,19 @@ namespace SignIn.Tests.Components
                 Thread.Sleep(20);
             }
             Assert.True(done(), "timed out");
+        }
+
+        /// <summary>Runs <paramref name="act"/>, then the UI's messages until a message box shows (30 s at most); the box is closed.</summary>
+        internal static void WaitForMessageBox(Action act)
+        {
+            var shown = false;
+            using (var closer = new System.Windows.Forms.Timer { Interval = 500 })
+            {
+                closer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { f.Close(); shown = true; } };
+                closer.Start();
+                act();
+                WaitFor(() => shown);
+            }
         }
 
         /// <summary>The main window, shown without its Load: the container presenter reads the entry assembly, which the runner lacks.</summary>

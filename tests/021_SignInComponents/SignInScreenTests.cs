@@ -210,15 +210,10 @@ namespace SignIn.Tests.Components
             var design = ArrangeBadgeDesign(EventId);
             ArrangeSpotWithJoin("Qian", "D4F6H8J", setUp: spot => spot.SpotAction = (int)HYEnum.ScanSpotActionType.A3_打印胸卡);
             using (var main = ShowMain())
-            using (var closer = new Timer { Interval = 500 })
             {
                 var designer = new SignIn.Components.ChestCardDesigner.UcAddOrUpdateChestCardDesign(design);
                 main.Show(designer);
-                var applied = false;
-                closer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { f.Close(); applied = true; } }; // 应用成功！
-                closer.Start();
-                designer.Presenter.ApplyToSpots(new[] { new SpotModel().GetModelByBusinessId(SpotId) });
-                WaitFor(() => applied);
+                WaitForMessageBox(() => designer.Presenter.ApplyToSpots(new[] { new SpotModel().GetModelByBusinessId(SpotId) })); // 应用成功！
             }
             Assert.Equal(design.DesignId, ApplicationFramework.ActivedSpot.DesignId);
         }
