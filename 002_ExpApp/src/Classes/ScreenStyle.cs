@@ -103,10 +103,11 @@ namespace ExpApp.Classes
         /// <returns>是否相同</returns>
         public bool EqualsDetailsTo(ScreenStyle style)
         {
-            // If either item list is null the styles are unequal, even when both are null.
-            if (style == null || style.StyleItems == null || StyleItems == null)
+            // If exactly one item list is null the styles are unequal; two null lists are equal.
+            if (style == null) return false;
+            if (style.StyleItems == null || StyleItems == null)
             {
-                return false;
+                return style.StyleItems == StyleItems;
             }
 
             return EqualsDetails(StyleItems, style.StyleItems);
