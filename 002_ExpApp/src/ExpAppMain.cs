@@ -563,7 +563,7 @@ namespace ExpApp
             {
                 if (File.Exists(ExpConfPath + "\\" + bgFileName))
                 {
-                    using (var fs = new FileStream(ExpConfPath + "\\" + bgFileName, FileMode.Open))
+                    using (var fs = new FileStream(ExpConfPath + "\\" + bgFileName, FileMode.Open, FileAccess.Read))
                     {
                         var by = new byte[fs.Length];
                         fs.Read(by, 0, by.Length);
@@ -1043,7 +1043,7 @@ namespace ExpApp
                     _newWelScreenBgImageFileName = ofb.FileName.Replace(ss + "\\", "");
                 }
 
-                using (var fs = new FileStream(ExpConfPath + "\\" + _newWelScreenBgImageFileName, FileMode.Open))
+                using (var fs = new FileStream(ExpConfPath + "\\" + _newWelScreenBgImageFileName, FileMode.Open, FileAccess.Read))
                 {
 
                     var by = new byte[fs.Length];
@@ -1107,7 +1107,7 @@ namespace ExpApp
                     SignInScreenBgImageName = file;
                 }
 
-                using (var fs = new FileStream(ExpConfPath + "\\" + file, FileMode.Open))
+                using (var fs = new FileStream(ExpConfPath + "\\" + file, FileMode.Open, FileAccess.Read))
                 {
                     var by = new byte[fs.Length];
                     fs.Read(by, 0, by.Length);
@@ -1166,7 +1166,7 @@ namespace ExpApp
                     _newSignInScreenBgImageFileName = ofb.FileName.Replace(ss + "\\", "");
                 }
 
-                using (var fs = new FileStream(ExpConfPath + "\\" + _newSignInScreenBgImageFileName, FileMode.Open))
+                using (var fs = new FileStream(ExpConfPath + "\\" + _newSignInScreenBgImageFileName, FileMode.Open, FileAccess.Read))
                 {
 
                     var by = new byte[fs.Length];
@@ -1218,7 +1218,7 @@ namespace ExpApp
 
                 SignInScreenBgImageName = file;
 
-                using (var fs = new FileStream(ExpConfPath + "\\" + file, FileMode.Open))
+                using (var fs = new FileStream(ExpConfPath + "\\" + file, FileMode.Open, FileAccess.Read))
                 {
                     var by = new byte[fs.Length];
                     fs.Read(by, 0, by.Length);
@@ -1736,11 +1736,12 @@ namespace ExpApp
                     dic = (_selControl.Tag as Hashtable)["macrodef"].ToString();
                 }
                 inputWin.SetInput(dic);
-                inputWin.SetTextAlign((_selControl as Label).TextAlign);
+                var selLabel = _selControl as Label;
+                if (selLabel != null) inputWin.SetTextAlign(selLabel.TextAlign);
                 if (inputWin.ShowDialog(ParentForm) == DialogResult.OK)
                 {
                     _selControl.Text = inputWin.GetInput();
-                    (_selControl as Label).TextAlign = inputWin.GetTextAlign();
+                    if (selLabel != null) selLabel.TextAlign = inputWin.GetTextAlign();
                 }
                 inputWin.Dispose();
             }
@@ -1862,7 +1863,7 @@ namespace ExpApp
                 {
                     SignInScreenBgImageName = IniHelper.IniReadValueDefault(IniConfigSignInSectionName, IniConfigBgImageKeyName, ExpConfPath);
                     SignInScreenBgImageName = string.IsNullOrEmpty(SignInScreenBgImageName) ? ScreenDefaultBgImageFileName : SignInScreenBgImageName;
-                    using (var fs = new FileStream(ExpConfPath + "\\" + SignInScreenBgImageName, FileMode.Open))
+                    using (var fs = new FileStream(ExpConfPath + "\\" + SignInScreenBgImageName, FileMode.Open, FileAccess.Read))
                     {
 
                         var by = new byte[fs.Length];

@@ -456,7 +456,7 @@ namespace ExpApp.V2.Editors
                         // is not held open afterwards. The MemoryStream stays undisposed on
                         // purpose: a GDI+ Bitmap made from a stream needs that stream for as long
                         // as the Bitmap lives.
-                        using (FileStream fsImg = new FileStream(imagePath, FileMode.Open))
+                        using (FileStream fsImg = new FileStream(imagePath, FileMode.Open, FileAccess.Read))
                         {
                             byte[] imgByte = new byte[fsImg.Length];
                             fsImg.Read(imgByte, 0, imgByte.Length);
@@ -560,11 +560,12 @@ namespace ExpApp.V2.Editors
                 strFiled = (_selControl.Tag as Hashtable)["macrodef"] + "";
             }
             input.SetInput(strFiled);
-            input.SetTextAlign((_selControl as Label).TextAlign);
+            var selLabel = _selControl as Label;
+            if (selLabel != null) input.SetTextAlign(selLabel.TextAlign);
             if (input.ShowDialog(this.ParentForm) == DialogResult.OK)
             {
                 _selControl.Text = input.GetInput();
-                (_selControl as Label).TextAlign = input.GetTextAlign();
+                if (selLabel != null) selLabel.TextAlign = input.GetTextAlign();
             }
             input.Dispose();
         }
