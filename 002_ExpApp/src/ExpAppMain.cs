@@ -373,8 +373,8 @@ namespace ExpApp
             ChannelServices.RegisterChannel(channel, false);
             _remotingObject = (RemotingObject)Activator.GetObject(typeof(RemotingObject), $"tcp://localhost:{_channelPort}/pcQianDao");
 
-            //创建事件转换器
-            var swap = new SwapEvent();
+            //使用字段中的事件转换器，ChangeCommuncationModel 改的就是它
+            var swap = _swapEngine;
             //增加事件名称转换委托
             _remotingObject.ClientEvent += swap.OnClientEventSwap;
             //关联转换后的事件

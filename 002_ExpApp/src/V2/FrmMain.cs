@@ -100,9 +100,9 @@ namespace ExpApp.V2
         /// </summary>
         private void ParseAndApplyArgs(string[] args)
         {
+            CurrentParameter = new RunningParameter();
             if (args.Length > 0)
             {
-                CurrentParameter = new RunningParameter();
 
                 var arg = args[0];
                 string anotherArg;
@@ -327,7 +327,7 @@ namespace ExpApp.V2
            
             // The handler is attached through a SwapEvent instance rather than directly to the
             // remote object's event.
-            var swapEngine = new SwapEvent();
+            var swapEngine = _swapEngine;
             _remotingObject.ClientEvent += swapEngine.OnClientEventSwap;
             swapEngine.ClientEventSwap += RemotingObject_myEvent;
         }
