@@ -50,6 +50,9 @@ namespace ExpApp.V2.Views {
                 panelEditorContianer.Controls.Add(_ucCefBrowser);
                 panelEditorContianer.ResumeLayout(false);
             }
+            else {
+                panelEditorContianer.Controls.Add(_ucCefBrowser);
+            }
             // 如果上述没有加载成功则创建新按钮
             if (style.StyleItems == null || !style.StyleItems.Exists(t => t.Name == "btnPrint")) {
                 // 创建打印按钮
