@@ -96,6 +96,37 @@ namespace SignIn.Tests.ExpApp
         }
 
         [Fact]
+        public void WelcomePageIsShownWhenItsSavedStyleHasNoElements()
+        {
+            UnregisterClientChannels();
+            ExpMain form = null;
+            try
+            {
+                // No owner listens: the screen's link fails on its worker, the views are still built.
+                form = new ExpMain(new[] { Port + "|姓名`T2`测试会" });
+                var manager = form.CurrentParameter.StyleManager;
+                var style = manager.LoadStyle(StyleManager.Sections.WelcomeSection);
+                style.StyleItems = new List<GeBase>(); // the user removed every element and saved
+                manager.SaveStyle(StyleManager.Sections.WelcomeSection, style);
+
+                var view = form.Controls.OfType<UcCefWelcomeScreenView>().First();
+                view.ReloadStyle();
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+                Assert.Contains(all(view), c => c is SignIn.Cef.UcCefBrowser);
+            }
+            finally
+            {
+                if (form != null) form.Dispose();
+                UnregisterClientChannels();
+                foreach (var dir in new[] { Path.Combine("expConf", "T2"), Path.Combine(Application.StartupPath, "expConf", "T2") })
+                {
+                    if (Directory.Exists(dir)) Directory.Delete(dir, true);
+                }
+            }
+        }
+
+        [Fact]
         public void StylesAreEqualInAnyOrderButNotWithAChangedText()
         {
             Func<string, string, GeBase> label = (name, text) => new GeLabel(new Label { Name = name, Text = text });

@@ -50,6 +50,8 @@ namespace ExpApp.V2.Views {
                 panelEditorContianer.Controls.Add(_ucCefBrowser);
                 _ucCefBrowser.Dock = DockStyle.Fill;
                 panelEditorContianer.ResumeLayout(false);
+            } else {
+                panelEditorContianer.Controls.Add(_ucCefBrowser);
             }
             // 如果上述没有加载成功则创建新按钮
             if (style.StyleItems == null || !style.StyleItems.Exists(t => t.Name == "btnJianPan")) {
