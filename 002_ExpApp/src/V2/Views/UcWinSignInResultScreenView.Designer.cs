@@ -61,6 +61,7 @@ namespace ExpApp.V2.Views {
         }
 
         protected void _printButton_Click(object sender, EventArgs e) {
+            StopWaitting();
             var ds = new FrmPrintNotice();
             if (ds.ShowDialog(this) == DialogResult.OK)
             {
@@ -68,8 +69,8 @@ namespace ExpApp.V2.Views {
                 PrintButton.Visible = false;
                 if (GoBackButton != null)
                     GoBackButton.Visible = true;
-                StartWaitting();
             }
+            StartWaitting();
         }
 
         protected void DoPrint()
