@@ -163,7 +163,7 @@ namespace ExternalDeviceManager
             // TCP/IP is preselected whenever the driver supports it.
             if (bInetSelected)
                 cbCommType.SelectedItem = "TCP/IP";
-            else
+            else if (cbCommType.Items.Count > 0)
             {
                 cbCommType.SelectedIndex = 0;
             }
