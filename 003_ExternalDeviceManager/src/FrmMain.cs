@@ -717,12 +717,12 @@ namespace ExternalDeviceManager
                         };
                         backWorker.RunWorkerCompleted += (o, args) =>
                         {
-                            // This rethrow runs in RunWorkerCompleted, after the click handler has
-                            // returned, so the catch at the end of the click handler does not see
-                            // it.
+                            // A failure is logged here in RunWorkerCompleted, after the click
+                            // handler has returned, and the menu item stays unchecked.
                             if (args.Result != null && args.Result is Exception)
                             {
-                                throw (Exception)args.Result;
+                                WriteLog(_carpetReader, SR.GetResource("打开端口失败：") + ((Exception)args.Result).Message);
+                                return;
                             }
 
                             MoniterCarpetToolStripMenuItem.Checked = true;
@@ -829,9 +829,10 @@ namespace ExternalDeviceManager
                 {
                     if (args.Result != null && args.Result is Exception)
                     {
-                        // This exception is raised in RunWorkerCompleted, outside the try/catch of
+                        // This failure is logged in RunWorkerCompleted, outside the try/catch of
                         // the menu click handler.
-                        throw (Exception)args.Result;
+                        WriteLog(_carpetUsbReader, SR.GetResource("打开端口失败：") + ((Exception)args.Result).Message);
+                        return;
                     }
                     MoniterCarpetUsbReaderToolStripMenuItem.Checked = true;
                     WriteLog(_carpetUsbReader, SR.GetResource("开启地毯监控配套读卡器成功！"));
@@ -1362,7 +1363,14 @@ namespace ExternalDeviceManager
                 var frm = new FrmConfigRollerGateReaderCommunicator();
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    InitNewRollerGateReader(frm.ReaderName, frm.LocalIpAdress, frm.LocalPort, frm.ReaderIp, frm.ReaderPort);
+                    try
+                    {
+                        InitNewRollerGateReader(frm.ReaderName, frm.LocalIpAdress, frm.LocalPort, frm.ReaderIp, frm.ReaderPort);
+                    }
+                    catch (Exception ex)
+                    {
+                        WriteLog(null, SR.GetResource("打开端口失败：") + ex.Message);
+                    }
                 }
                 return;
             }
@@ -1381,7 +1389,7 @@ namespace ExternalDeviceManager
         {
             // IPAddress.Parse throws on malformed input, and the TcpClient constructor throws if
             // the local endpoint cannot be bound. Both happen before the worker starts, and
-            // neither is caught by the click handler.
+            // the click handler catches and logs them.
             var localEndpoint = new IPEndPoint(IPAddress.Parse(localIp), localPort);
             var readerConfig = new RollerGateConfig()
             {
@@ -1638,7 +1646,7 @@ namespace ExternalDeviceManager
             var backWorker = new BackgroundWorker();
             backWorker.WorkerReportsProgress = true;
             // This is the shared open routine for serial readers: five attempts with no pause,
-            // then a rethrow in RunWorkerCompleted.
+            // then a logged failure in RunWorkerCompleted.
             backWorker.DoWork += (o, args) =>
             {
                 var times = 0;
@@ -1676,7 +1684,8 @@ namespace ExternalDeviceManager
             {
                 if (args.Result != null && args.Result is Exception)
                 {
-                    throw ((Exception)args.Result);
+                    WriteLog(reader, SR.GetResource("打开端口失败：") + ((Exception)args.Result).Message);
+                    return;
                 }
 
                 menuItem.Checked = true;
