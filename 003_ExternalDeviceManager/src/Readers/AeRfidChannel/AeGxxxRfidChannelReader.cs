@@ -20,6 +20,11 @@ namespace ExternalDeviceManager.Readers.AeRfidChannel
         private UIntPtr _deviceHandler = UIntPtr.Zero;
 
         /// <summary>
+        /// 正在停止采集的设备句柄
+        /// </summary>
+        private UIntPtr _stoppingHandler = UIntPtr.Zero;
+
+        /// <summary>
         /// 接收到数据的委托
         /// </summary>
         private readonly RFID_EVENT_CALLBACK_NEW _recivedDataEventHandler;
@@ -167,21 +172,29 @@ namespace ExternalDeviceManager.Readers.AeRfidChannel
         /// </summary>
         private void OnAsyncCollectExit()
         {
+            var handle = _stoppingHandler != UIntPtr.Zero ? _stoppingHandler : _deviceHandler;
             // Nothing to close when the device was never opened or is already closed.
-            if (_deviceHandler == UIntPtr.Zero)
+            if (handle == UIntPtr.Zero)
             {
                 return;
             }
 
             try
             {
-                var result = AeRfidReaderInterface.RDR_BuffMode_StopReportCollection(_deviceHandler);
+                var result = AeRfidReaderInterface.RDR_BuffMode_StopReportCollection(handle);
                 // The handle is closed and cleared only after collection stopped successfully; on
                 // failure it stays open and set.
                 if (result == ResultCodes.Successed)
                 {
-                    AeRfidReaderInterface.RDR_Close(_deviceHandler);
-                    _deviceHandler = UIntPtr.Zero;
+                    AeRfidReaderInterface.RDR_Close(handle);
+                    if (_stoppingHandler == handle)
+                    {
+                        _stoppingHandler = UIntPtr.Zero;
+                    }
+                    if (_deviceHandler == handle)
+                    {
+                        _deviceHandler = UIntPtr.Zero;
+                    }
                 }
                 else
                 {
@@ -545,6 +558,7 @@ namespace ExternalDeviceManager.Readers.AeRfidChannel
             {
                 // The no-wait stop is used here; the handle is closed later in OnStopCollect's
                 // background work.
+                _stoppingHandler = _deviceHandler;
                 AeRfidReaderInterface.RDR_BuffMode_StopReportCollectionNoWait(_deviceHandler);
             }
         }
