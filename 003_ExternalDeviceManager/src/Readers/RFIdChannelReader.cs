@@ -143,7 +143,7 @@ namespace ExternalDeviceManager.Readers
                 return false;
             }
             //设置当前的工作模式为"自动读取"
-            _workModelAutoFlag = 0;
+            _workModelAutoFlag = 1;
             string madrByte = "235";
             // The index goes up by one on every connect and wraps from 255 back to 1.
             if (g_nIndex == 255)
@@ -157,6 +157,7 @@ namespace ExternalDeviceManager.Readers
 
             if (ChannelInterface.BYRD_SetWorkModeAuto(_openedComPortId, g_nIndex, madrByte) != 0)
             {
+                ChannelInterface.BYRD_CloseCom(_openedComPortId);
                 return false;
             }
             return true;
