@@ -85,7 +85,7 @@ namespace ExternalDeviceManager.Readers.Renos
         {
             var request = new RestRequest("/api/v2/info", Method.GET);
             var t = _restClient.Execute(request);
-            if (t.ResponseStatus == ResponseStatus.Error)
+            if (t.ResponseStatus != ResponseStatus.Completed)
             {
                 return false;
             }
@@ -96,11 +96,11 @@ namespace ExternalDeviceManager.Readers.Renos
 
             var statusRequest = new RestRequest("/api/v2/status", Method.GET);
             var t2 = _restClient.Execute(statusRequest);
-            if (t2.ResponseStatus == ResponseStatus.Error)
+            if (t2.ResponseStatus != ResponseStatus.Completed)
             {
                 return false;
             }
-            var responseDictionary2 = JsonConvert.DeserializeObject<Dictionary<string, string>>(_restClient.Execute(statusRequest).Content);
+            var responseDictionary2 = JsonConvert.DeserializeObject<Dictionary<string, string>>(t2.Content);
             UnreachableUnits = responseDictionary2["unreachable_units"];
             BlockedIRBeamSensors = responseDictionary2["blocked_ir_beam_sensors"];
             RFIDErrors = responseDictionary2["rfid_errors"];
