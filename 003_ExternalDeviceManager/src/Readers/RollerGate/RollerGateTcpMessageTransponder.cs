@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net.Sockets;
 using SignIn.Entity;
 
@@ -55,8 +56,15 @@ namespace ExternalDeviceManager.Readers.RollerGate
         }
         private void EndConnect(IAsyncResult ar)
         {
-            ((TcpClient)ar.AsyncState).EndConnect(ar);
-            GetStream();
+            try
+            {
+                ((TcpClient)ar.AsyncState).EndConnect(ar);
+                GetStream();
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e);
+            }
         }
 
         /// <summary>
@@ -111,8 +119,12 @@ namespace ExternalDeviceManager.Readers.RollerGate
                     if (readLength > 0)
                     {
                         OnRecivedMessage(state.ReadBuffer, readLength);
+                        BeginRecive();
                     }
-                    BeginRecive();
+                }
+                catch (IOException e)
+                {
+                    Console.WriteLine(e);
                 }
                 catch (ObjectDisposedException)
                 {
