@@ -93,7 +93,10 @@ namespace ExternalDeviceManager.Readers.RollerGate
             {
                 try
                 {
-                    _tcpClient.Connect(_rollerGateConfig.ServerEndPoint);
+                    if (!_tcpClient.Connected)
+                    {
+                        _tcpClient.Connect(_rollerGateConfig.ServerEndPoint);
+                    }
 
                     Started = true;
                     MonitorThread.Enabled = true;
