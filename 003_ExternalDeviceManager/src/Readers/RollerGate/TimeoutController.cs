@@ -13,7 +13,7 @@ namespace ExternalDeviceManager.Readers.RollerGate
 
         private readonly int _timeoutMillSeconds;
 
-        private bool _stopped;
+        private bool _stopped = true;
 
         /// <summary>
         /// 超时控制器
@@ -32,13 +32,17 @@ namespace ExternalDeviceManager.Readers.RollerGate
 
         private void _clacTimeWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (!_stopped && !IsTimeout && !_clacTimeWorker.IsBusy)
+            {
+                _clacTimeWorker.RunWorkerAsync();
+            }
             return;
         }
 
         private void _clacTimeWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             var index = 0;
-            while (!_stopped && !e.Cancel)
+            while (!_stopped && !_clacTimeWorker.CancellationPending)
             {
                 index++;
                 Thread.Sleep(10);
@@ -70,9 +74,12 @@ namespace ExternalDeviceManager.Readers.RollerGate
         {
             if (_stopped)
             {
-                _clacTimeWorker.RunWorkerAsync();
                 _stopped = false;
                 IsTimeout = false;
+                if (!_clacTimeWorker.IsBusy)
+                {
+                    _clacTimeWorker.RunWorkerAsync();
+                }
             }
         }
 
