@@ -27,7 +27,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
             if (ReaderInterface.GetData(m.WParam, cmd, ref tag, ref devid, ref dataLenght, ref cardid[0]) == 0)
             {
                 // Whitespace and NUL padding are trimmed so that RecordId holds only the code.
-                var strCardID = Encoding.ASCII.GetString(cardid).Trim().TrimEnd('\0');
+                var strCardID = Encoding.ASCII.GetString(cardid).TrimEnd('\0').Trim();
                 logbd.AppendLine(string.Format(SR.GetResource("{0,-20}{1} 卡号:{2}"), SR.GetResource("串口数据"), " ", strCardID));
                 var b = new RelayRecordData()
                 {
