@@ -147,7 +147,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268
         /// 等待信息返回
         /// </summary>
         [DllImport("LL268SDK.dll", EntryPoint = "LL_Wait")]
-        public static extern int Wait(IntPtr Sock, ushort cmd, ref ushort tag, ref ushort devid, ref UInt32 dalen, object da, UInt32 msec);
+        public static extern int Wait(IntPtr Sock, ushort cmd, ref ushort tag, ref ushort devid, ref UInt32 dalen, [In, Out, MarshalAs(UnmanagedType.AsAny)] object da, UInt32 msec);
 
         /// <summary>
         /// 心跳包
