@@ -226,11 +226,29 @@ namespace ExternalDeviceManager.Core.Com
         {
             // Reads only what is buffered right now, so one device message can arrive split over
             // several events.
-            int length = _serial.BytesToRead;
+            SerialPort port = _serial;
+            if (port == null || !port.IsOpen)
+            {
+                return;
+            }
 
-            byte[] data = new byte[length];
+            byte[] data;
+            int read;
+            try
+            {
+                int length = port.BytesToRead;
 
-            if (_serial.Read(data, 0, length) > 0)
+                data = new byte[length];
+
+                read = port.Read(data, 0, length);
+            }
+            catch (InvalidOperationException)
+            {
+                // The port was closed or disposed on another thread while this event ran.
+                return;
+            }
+
+            if (read > 0)
             {
                 if (DataReceived != null)
                 {
