@@ -37,6 +37,7 @@ namespace ExternalDeviceManager.Core
         private readonly object _lockHelper = new object();
         private readonly Queue<string> _waittingLogsQueue = new Queue<string>();
         private readonly StreamWriter _writer;
+        private readonly ManualResetEvent _workerStopped = new ManualResetEvent(false);
 
 
         private void Application_ApplicationExit(object sender, EventArgs e)
@@ -44,6 +45,16 @@ namespace ExternalDeviceManager.Core
             try
             {
                 _writeWorker.CancelAsync();
+                _workerStopped.WaitOne();
+                lock (_lockHelper)
+                {
+                    foreach (var log in _waittingLogsQueue)
+                    {
+                        _writer.WriteLine(log);
+                    }
+                    _waittingLogsQueue.Clear();
+                    _writer.Flush();
+                }
             }
             catch
             {
@@ -105,6 +116,10 @@ namespace ExternalDeviceManager.Core
             catch (Exception ex)
             {
                 Console.WriteLine("写入日志文件" + LogPath + "出错！", ex);
+            }
+            finally
+            {
+                _workerStopped.Set();
             }
         }
 
