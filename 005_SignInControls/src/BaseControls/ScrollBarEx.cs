@@ -47,7 +47,7 @@ namespace SignIn.Components.BaseControls
         private Rectangle _channelRectangle; //通道的矩形范围
         /// <summary>
         /// Set at mouse-down from the press position, the thumb offset and the arrow size. The drag
-        /// handlers subtract it together with the arrow size again.
+        /// handlers subtract it together with the arrow size, so the thumb keeps its offset from the press.
         /// </summary>
         private int _clickPoint;
 
@@ -181,8 +181,7 @@ namespace SignIn.Components.BaseControls
             {
                 // Stored without clamping to Minimum or Maximum.
                 _value = value;
-                // The thumb offset is computed from the channel rectangle of the last paint.
-                // Before the first paint that rectangle is empty.
+                // The thumb offset is computed from the current control size.
                 ReCalculationValue();
                 this.Invalidate();
             }
@@ -210,11 +209,12 @@ namespace SignIn.Components.BaseControls
             // raised to at least _thumbSize. Example: 10/100*200 = 20, raised to 50, leaving 150
             // px of travel. Value 45 over range 100-0-10 = 90 gives 0.5, so the offset is 75. The
             // painted thumb is always _thumbSize long; this length only sets the travel.
-            int ThumbBarWidth = (int) ((float) (this.LargeChange)/this.Maximum*this._channelRectangle.Width);
+            int channelWidth = this.Width - ArrowSize.Width - ArrowSize.Width;
+            int ThumbBarWidth = (int) ((float) (this.LargeChange)/this.Maximum*channelWidth);
 
-            if (ThumbBarWidth > _channelRectangle.Width)
+            if (ThumbBarWidth > channelWidth)
             {
-                ThumbBarWidth = _channelRectangle.Width;
+                ThumbBarWidth = channelWidth;
             }
 
             if ((ThumbBarWidth < this._thumbSize))
@@ -222,14 +222,14 @@ namespace SignIn.Components.BaseControls
                 ThumbBarWidth = this._thumbSize;
             }
 
-            int validateWidth = _channelRectangle.Width - ThumbBarWidth;
+            int validateWidth = channelWidth - ThumbBarWidth;
 
             //控件拖动范围，为0时除数为0，出现死循环
             int controlRange = Maximum - Minimum - this.LargeChange;
             float percentage = 0f;
             if (controlRange != 0)
             {
-                percentage = (float) (_value)/controlRange;
+                percentage = (float) (_value - Minimum)/controlRange;
             }
 
             float ThumbBarLeft = percentage*validateWidth;
@@ -242,11 +242,12 @@ namespace SignIn.Components.BaseControls
         private void ReCalcuationHeight()
         {
             // Same calculation as the horizontal case, using the channel height.
-            int ThumbBarHeight = (int) ((float) (this.LargeChange)/this.Maximum*this._channelRectangle.Height);
+            int channelHeight = this.Height - ArrowSize.Height - ArrowSize.Height;
+            int ThumbBarHeight = (int) ((float) (this.LargeChange)/this.Maximum*channelHeight);
 
-            if (ThumbBarHeight > _channelRectangle.Height)
+            if (ThumbBarHeight > channelHeight)
             {
-                ThumbBarHeight = _channelRectangle.Height;
+                ThumbBarHeight = channelHeight;
             }
 
             if ((ThumbBarHeight < this._thumbSize))
@@ -254,7 +255,7 @@ namespace SignIn.Components.BaseControls
                 ThumbBarHeight = this._thumbSize;
             }
 
-            int validateHeight = _channelRectangle.Height - ThumbBarHeight;
+            int validateHeight = channelHeight - ThumbBarHeight;
 
             //控件拖动范围，为0时除数为0，出现死循环
             int controlRange = Maximum - Minimum - this.LargeChange;
@@ -262,7 +263,7 @@ namespace SignIn.Components.BaseControls
             float percentage = 0f;
             if (controlRange != 0)
             {
-                percentage = (float) (_value)/controlRange;
+                percentage = (float) (_value - Minimum)/controlRange;
             }
             float ThumbBarTop = percentage*validateHeight;
             _thumbLeftOrTop = (int) ThumbBarTop;
@@ -463,10 +464,16 @@ namespace SignIn.Components.BaseControls
             return base.GetScaledBounds(bounds, factor, specified);
         }
 
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            ReCalculationValue();
+        }
+
         /// <summary>
         /// The order matters. PaintChannelRectangle refreshes _channelRectangle, which the mouse
-        /// and Value code use. The thumb must follow the channel. The last arrow must come after
-        /// the channel, because the vertical channel extends under it.
+        /// code uses. The thumb must follow the channel. The last arrow must come after
+        /// the channel, because the vertical border extends under it.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -577,7 +584,7 @@ namespace SignIn.Components.BaseControls
             if (IsVerticalScroll)
             {
                 _channelRectangle = new Rectangle(_borderSize, (ArrowSize.Height), (this.Width - _borderSize*2),
-                    (this.Height - ArrowSize.Height));
+                    (this.Height - ArrowSize.Height - ArrowSize.Height));
                 e.Graphics.FillRectangle(channelColor, _channelRectangle);
             }
             else
@@ -716,12 +723,12 @@ namespace SignIn.Components.BaseControls
             {
                 if (IsVerticalScroll)
                 {
-                    _clickPoint = mousePoint.Y - _thumbLeftOrTop + ArrowSize.Height;
+                    _clickPoint = mousePoint.Y - _thumbLeftOrTop - ArrowSize.Height;
                 }
                 else
                 {
-                    //横滚动条需要加上按钮的宽
-                    _clickPoint = mousePoint.X - _thumbLeftOrTop + ArrowSize.Width;
+                    //横滚动条需要减去按钮的宽
+                    _clickPoint = mousePoint.X - _thumbLeftOrTop - ArrowSize.Width;
                 }
 
                 _scrollCanMove = true;
@@ -792,11 +799,11 @@ namespace SignIn.Components.BaseControls
                 {
                     _thumbLeftOrTop = top;
                 }
-                // Maps the thumb travel linearly onto 0..Maximum-LargeChange.
-                float percentage = (float) _thumbLeftOrTop/validateHeight*(this.Maximum - this.LargeChange);
+                // Maps the thumb travel linearly onto Minimum..Maximum-LargeChange.
+                float percentage = (float) _thumbLeftOrTop/validateHeight*(this.Maximum - this.Minimum - this.LargeChange);
                 // Written to the field, not through Value, so the thumb stays where it was dragged
                 // instead of being recomputed.
-                _value = (int) (percentage);
+                _value = Minimum + (int) (percentage);
 
                 // Pumps pending messages so the control and its listeners repaint while dragging.
                 Application.DoEvents();
@@ -844,8 +851,8 @@ namespace SignIn.Components.BaseControls
                 }
                 // Example: track 170, thumb 50 gives travel 120. An offset of 60 gives
                 // 0.5*(100-10) = 45.
-                float percentage = (float) _thumbLeftOrTop/validateWidth*(this.Maximum - this.LargeChange);
-                _value = (int) (percentage);
+                float percentage = (float) _thumbLeftOrTop/validateWidth*(this.Maximum - this.Minimum - this.LargeChange);
+                _value = Minimum + (int) (percentage);
                 Application.DoEvents();
                 this.Invalidate();
             }
