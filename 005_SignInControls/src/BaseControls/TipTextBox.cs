@@ -86,18 +86,22 @@ namespace SignIn.Components.BaseControls
                         break;
                 }
                 // Filled with BackColor behind the hint text.
-                TextRenderer.DrawText(Graphics.FromHwnd(this.Handle),
-                    _tipText, _tipFont, this.ClientRectangle, _tipColor, this.BackColor, flags | TextFormatFlags.VerticalCenter);
+                using (Graphics g = Graphics.FromHwnd(this.Handle))
+                    TextRenderer.DrawText(g,
+                        _tipText, _tipFont, this.ClientRectangle, _tipColor, this.BackColor, flags | TextFormatFlags.VerticalCenter);
             }
 
             // Unlike the hint, this block runs after every message, not only WM_PAINT.
             if (this._showBorder)
             {
                 // LightBlue marks focus. ActiveBorder is used otherwise.
-                Pen p = new Pen(this.Focused ? Color.FromKnownColor(KnownColor.LightBlue) : Color.FromKnownColor(KnownColor.ActiveBorder), 1);
-                // Width and height are reduced by 1 so the right and bottom lines fall inside the
-                // client area. For a 100x20 client, the rectangle spans 0..99 by 0..19.
-                Graphics.FromHwnd(this.Handle).DrawRectangle(p, new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1));
+                using (Pen p = new Pen(this.Focused ? Color.FromKnownColor(KnownColor.LightBlue) : Color.FromKnownColor(KnownColor.ActiveBorder), 1))
+                using (Graphics g = Graphics.FromHwnd(this.Handle))
+                {
+                    // Width and height are reduced by 1 so the right and bottom lines fall inside the
+                    // client area. For a 100x20 client, the rectangle spans 0..99 by 0..19.
+                    g.DrawRectangle(p, new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1));
+                }
             }
         }
     }
