@@ -45,7 +45,7 @@ namespace SignIn.Components.BaseControls
         /// <summary>
         /// 是否显示标题
         /// </summary>
-        [DefaultValue(false)]
+        [DefaultValue(true)]
         public bool ShowTitle
         {
             // Reflects the label's own visibility, so hiding the panel also reads as false here.
