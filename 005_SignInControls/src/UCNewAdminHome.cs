@@ -124,7 +124,9 @@ namespace SignIn.Controls
                     if (File.Exists(localBg))
                     {
                         var background = (Bitmap)Image.FromStream(new FileStream(localBg, FileMode.Open, FileAccess.Read));
-                        tableBgImg.BackgroundImage = background;
+                        // Built in the constructor: before the handle exists there is no UI thread to invoke on.
+                        if (InvokeRequired) UiInvoke.Invoke(new Action(() => { tableBgImg.BackgroundImage = background; }));
+                        else tableBgImg.BackgroundImage = background;
 
                     }
                     else
@@ -132,7 +134,8 @@ namespace SignIn.Controls
                         try
                         {
                             Image image = ReadURLImageToStream(skinData.BackgroundImage);
-                            tableBgImg.BackgroundImage = image;
+                            if (InvokeRequired) UiInvoke.Invoke(new Action(() => { tableBgImg.BackgroundImage = image; }));
+                            else tableBgImg.BackgroundImage = image;
                         }
                         catch (System.Exception ex)
                         {
@@ -401,8 +404,8 @@ namespace SignIn.Controls
             this.ThreadedExecuter.Process(() =>
             {
                 string wallId = ApplicationFramework.WallId;
-                CLWall wall = MainHelper.IWallModel.GetById(currentWallId);
                 MainHelper.IWallModel.GetRemoteWall(wallId);
+                CLWall wall = MainHelper.IWallModel.GetById(currentWallId);
 
                 // Prizes, skin settings and winners are pulled for the wall before the counts
                 // below are read, so the labels show the refreshed data.
@@ -447,12 +450,18 @@ namespace SignIn.Controls
                         if (File.Exists(localBg))
                         {
                             var background = (Bitmap)Image.FromStream(new FileStream(localBg, FileMode.Open, FileAccess.Read));
-                            tableBgImg.BackgroundImage = background;
+                            UiInvoke.Invoke(new Action(() => { tableBgImg.BackgroundImage = background; }));
                         }
                         else
                         {
-                            Image image = ReadURLImageToStream(skinData.BackgroundImage);
-                            tableBgImg.BackgroundImage = image;
+                            try
+                            {
+                                Image image = ReadURLImageToStream(skinData.BackgroundImage);
+                                UiInvoke.Invoke(new Action(() => { tableBgImg.BackgroundImage = image; }));
+                            }
+                            catch (System.Exception)
+                            {
+                            }
                         }
                     });
 
