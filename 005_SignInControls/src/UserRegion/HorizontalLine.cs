@@ -50,9 +50,9 @@ namespace SignIn.Controls.UserRegion
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
-            Rectangle rectangle = e.ClipRectangle;
-            // The line runs across the clip rectangle one pixel below its top, so a partial
-            // repaint draws it relative to the invalidated area only.
+            Rectangle rectangle = ClientRectangle;
+            // The line runs across the client area one pixel below its top, so a partial
+            // repaint draws it at the same fixed position.
             Point startPoint = new Point(rectangle.Location.X, rectangle.Location.Y + 1);
             Point endPoint = new Point(rectangle.Location.X + rectangle.Width, rectangle.Location.Y + 1);
             // The line color is fixed and reset on every paint, so it cannot be changed from
