@@ -11,12 +11,15 @@ namespace Wall.LocalService
 
         private ServiceHost _serviceHost;
 
+        private readonly Type _serviceType;
+
         /// <summary>
         /// 构造函数
         /// </summary>
         /// <param name="serviceType">wcf服务类型（需服务的实现类）</param>
         public LanServiceManager(Type serviceType)
         {
+            _serviceType = serviceType;
             _serviceHost = new WebServiceHost(serviceType);
             _serviceHost.Authorization.ServiceAuthorizationManager =  new OpenServiceAuthorizationManager();
         }
@@ -28,6 +31,13 @@ namespace Wall.LocalService
         {
             if (_serviceHost.State == CommunicationState.Opening || _serviceHost.State == CommunicationState.Opened)
                 return;
+
+            if (_serviceHost.State == CommunicationState.Closed || _serviceHost.State == CommunicationState.Faulted)
+            {
+                _serviceHost.Abort();
+                _serviceHost = new WebServiceHost(_serviceType);
+                _serviceHost.Authorization.ServiceAuthorizationManager = new OpenServiceAuthorizationManager();
+            }
 
             _serviceHost.Open();
         }
