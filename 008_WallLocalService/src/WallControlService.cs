@@ -289,7 +289,7 @@ namespace Wall.LocalService
             var webResponse = WebOperationContext.Current.OutgoingResponse;
             webResponse.ContentType = "text/html";
             webResponse.StatusCode = HttpStatusCode.OK;
-            errorString = errorString + "404! " + content;
+            errorString = "404! " + WebUtility.HtmlEncode(content);
             return new MemoryStream(Encoding.UTF8.GetBytes(errorString));
         }
 
@@ -384,13 +384,16 @@ namespace Wall.LocalService
                     var contentString = File.ReadAllText(phyPath, Encoding.UTF8);
                     if (content.Contains(".js"))
                     {
-                        if (FS.ContainsKey(phyPath))
+                        lock (FS)
                         {
-                            FS[phyPath] = contentString;
-                        }
-                        else
-                        {
-                            FS.Add(phyPath, contentString);
+                            if (FS.ContainsKey(phyPath))
+                            {
+                                FS[phyPath] = contentString;
+                            }
+                            else
+                            {
+                                FS.Add(phyPath, contentString);
+                            }
                         }
                     }
                     return new MemoryStream(Encoding.UTF8.GetBytes(contentString));
