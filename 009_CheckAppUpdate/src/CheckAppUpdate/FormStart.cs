@@ -141,7 +141,7 @@ namespace CheckAppUpdate
 
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
-            label2.Text = "正在解压更新文件,请稍候...";
+            label2.Invoke((MethodInvoker)(() => label2.Text = "正在解压更新文件,请稍候..."));
             string[] f = (string[])e.Argument;
             for (int i = 0; i < f.Length; i++)
             {
@@ -175,7 +175,12 @@ namespace CheckAppUpdate
                             {
                                 try
                                 {
-                                    filename = Path.Combine(basedir, filename);
+                                    filename = Path.GetFullPath(Path.Combine(basedir, filename));
+                                    if (!filename.StartsWith(Path.GetFullPath(basedir), StringComparison.OrdinalIgnoreCase))
+                                    {
+                                        FileError = true;
+                                        continue;
+                                    }
                                     SaveException(filename);
                                     if (File.Exists(filename))
                                     {
@@ -203,6 +208,7 @@ namespace CheckAppUpdate
                                 catch (Exception ex)
                                 {
                                     Console.WriteLine(ex.ToString());
+                                    FileError = true;
                                 }
                             }
                         }
