@@ -106,6 +106,9 @@ namespace SignIn.AppUpgrader
                 ZipEntry theEntry;
                 while ((theEntry = zipInputStream.GetNextEntry()) != null)
                 {
+                    string entryFullPath = Path.GetFullPath(unZipDir + theEntry.Name);
+                    if (!entryFullPath.StartsWith(Path.GetFullPath(unZipDir), StringComparison.OrdinalIgnoreCase))
+                        continue;
                     string directoryName = Path.GetDirectoryName(theEntry.Name);
                     string fileName = Path.GetFileName(theEntry.Name);
                     if (!string.IsNullOrEmpty(directoryName) && directoryName.Length > 0)
@@ -119,7 +122,7 @@ namespace SignIn.AppUpgrader
 
                     if (fileName != string.Empty)
                     {
-                        using (FileStream fileStream = File.Create(unZipDir + theEntry.Name))
+                        using (FileStream fileStream = File.Create(entryFullPath))
                         {
 
                             int num = 4096;
@@ -166,7 +169,7 @@ namespace SignIn.AppUpgrader
             if (end.StartsWith("http://") || end.StartsWith("https://"))
                 return end;
             if (end.StartsWith("/"))
-                return start.Substring(0, start.IndexOf("/", 8)) + end;
+                return (start.IndexOf("/", 8) >= 0 ? start.Substring(0, start.IndexOf("/", 8)) : start) + end;
             if (end.StartsWith("?"))
             {
                 if (start.IndexOf("?") >= 0)
