@@ -46,23 +46,28 @@ namespace SignIn.Presenters
             if (ApplicationFramework.CurrentDevice != null && message != null)
             {
                 IAddOrUpdateDeviceMessageView view = (IAddOrUpdateDeviceMessageView)this.CurrentView;
+                bool failed = false;
                 this.WorkExecuter.Process(() =>
                 {
                     // The exception is caught inside Process, so Completed still runs after a
-                    // failure. The view may therefore get SaveFailed followed by SaveSuccessed.
+                    // failure. A flag keeps SaveSuccessed from following SaveFailed.
                     try
                     {
                         ((IDeviceMessageModel)this.CurrentModel).SetRead(ApplicationFramework.CurrentDevice.DeviceCode, message);
                     }
                     catch (Exception e)
                     {
+                        failed = true;
                         view.SaveFailed(SR.GetResource("设置已读失败，错误：") + e.Message);
                     }
 
                 }).Completed(() =>
                 {
                     //保存成功
-                    view.SaveSuccessed();
+                    if (!failed)
+                    {
+                        view.SaveSuccessed();
+                    }
                 }).Run();
 
 
