@@ -439,7 +439,9 @@ namespace SignIn.Presenters
                     }
                     #endregion
                     #region 参会者人脸截取头像
-                    if (join.NeedUploadJoinSignImage() && JoinFaceCutImageIsExist(join))
+                    if (!string.IsNullOrEmpty(join.FaceCutImagePath)
+                        && !join.FaceCutImagePath.StartsWith(DefaultConstant.RemoteImageFileHeader, StringComparison.OrdinalIgnoreCase)
+                        && !join.FaceCutImagePath.IsWebFile() && JoinFaceCutImageIsExist(join))
                     {
                         EventUploadImageManager.Instance.AddNewUploadTask(join.GetFaceCutImageFullPath(), new UploadFileSuccessedHandler(UploadJoinFaceCutImageSuccessedSaveNewPath), null, join);
                     }
