@@ -87,7 +87,7 @@ namespace SignIn.Presenters
                     && ApplicationFramework.CurrentParameter.IsAllowSyncServerData)
                 {
                     ShowProgress(10, SR.GetResource("正在上传数据..."), true);
-                    NewEventDataSynchronizer.Default.SynchronizeEventData(ApplicationFramework.CurrentEvent.EventId, CurrentView, true);
+                    NewEventDataSynchronizer.Default.SynchronizeEventData(eid, CurrentView, true);
                 }
 
                 ShowProgress(20, SR.GetResource("正在刷新数据..."), true);
