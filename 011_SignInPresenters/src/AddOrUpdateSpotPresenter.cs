@@ -338,7 +338,7 @@ namespace SignIn.Presenters
                         // passed as the tag may be older than what was saved.
                         isSide = GetFullPath(cardStyleBackground) == sourcePath;
                     }
-                    else
+                    if (!isSide)
                     {
                         var sideCardBg = entInDb.GetCardStyleSideBackgroundImage();
                         if (!string.IsNullOrEmpty(sideCardBg))
@@ -348,9 +348,8 @@ namespace SignIn.Presenters
                         }
                     }
 
-                    // Only a path that matches the stored front image counts as a match here; a
-                    // side image is tested only when the stored record has no front image, so the
-                    // side path is updated just in that case.
+                    // A path that matches the stored front image updates the front path; otherwise
+                    // the stored side image is tested, and a match there updates the side path.
                     if (isSide)
                     {
                         var style = entInDb.ParseStyle();
@@ -445,7 +444,7 @@ namespace SignIn.Presenters
 
                 // For an exclusion list the excluded guests are subtracted from the event total,
                 // for example 200 guests minus 15 excluded gives 185.
-                if (spot.UsersType == SpotUsersType.AddHivanUserWithOutSelected && spot.UsersList.Any())
+                if (spot.UsersType == SpotUsersType.AddHivanUserWithOutSelected && spot.UsersList != null && spot.UsersList.Any())
                     eventJoinCount = eventJoinCount - spot.UsersList.Count;
 
                 return eventJoinCount;
