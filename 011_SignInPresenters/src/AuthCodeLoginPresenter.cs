@@ -30,8 +30,8 @@ namespace SignIn.Presenters
         protected ISpotModel SpotInterface { get; private set; }
 
         /// <summary>
-        /// Returns the authorization only when the check-in point had to be fetched and the point
-        /// login succeeded; every other path returns null, with errMessage set on failure.
+        /// Returns the authorization when the check-in point exists locally, or had to be fetched and
+        /// the point login succeeded; every other path returns null, with errMessage set on failure.
         /// </summary>
         public SelfMachineUseAuthorizationInfo LoginByAuthCode(string authCode, string machineCode,out string errMessage)
         {
@@ -68,6 +68,10 @@ namespace SignIn.Presenters
                         {
                             Logger.Error(ex);
                         }
+                    }
+                    if (spot != null)
+                    {
+                        return auth;
                     }
                 }
             }
