@@ -128,6 +128,10 @@ namespace SignIn.Presenters
                             }
                         }
                     }
+                    catch (Exception e)
+                    {
+                        HandleExecption(e);
+                    }
                     finally
                     {
                         // The indicator is hidden even if the result action throws, and a failure
