@@ -224,11 +224,14 @@ namespace SignIn.Presenters
                                 }
 
                                 //文件是否上传优图
-                                Image image = Image.FromFile(join.EventUserJoinImage);
-                                // A clone is passed to detection. The Image loaded from the file
-                                // is not disposed here, so the source file can stay locked until
-                                // it is collected.
-                                WarpedResult<List<FaceInfo>> result = FaceApiProxy.DetectFaceImg(join.EventId.ToString(), (Bitmap)image.Clone());
+                                // A clone is passed to detection. Both images are disposed once
+                                // detection returns, so the source file is released.
+                                WarpedResult<List<FaceInfo>> result;
+                                using (Image image = Image.FromFile(join.EventUserJoinImage))
+                                using (Bitmap faceImage = (Bitmap)image.Clone())
+                                {
+                                    result = FaceApiProxy.DetectFaceImg(join.EventId.ToString(), faceImage);
+                                }
                                 string msg = string.Empty;
                                 // With no face, several faces, or a failed call, the join is
                                 // flagged so its photo is not sent to the face service. k counts
@@ -266,10 +269,9 @@ namespace SignIn.Presenters
                                 {
                                     newJoin.FaceStatus = join.FaceStatus;
                                     newJoin.FaceMessage = join.FaceMessage;
-                                    // The PersonId cleared above is copied only for flagged joins.
-                                    // Otherwise the reloaded value stays.
-                                    newJoin.PersonId = join.PersonId;
                                 }
+                                // The PersonId cleared above is copied for every join.
+                                newJoin.PersonId = join.PersonId;
                                 
                                 newJoins.Add(newJoin);
                                 j++;
