@@ -42,6 +42,7 @@ namespace SignIn.Presenters.DataSynchronizer.DataDownloaders
         private int _maxPageCount;
         private int _nextPageIndex;
         private bool _clearOld;
+        private Exception _dispatchException;
 
         public bool ClearOld
         {
@@ -110,6 +111,10 @@ namespace SignIn.Presenters.DataSynchronizer.DataDownloaders
                 throw new InvalidOperationException(SR.GetResource("当前正在执行下载操作！"));
             }
             _downloadPagers.Clear();
+            _isCompleted = false;
+            _firstSuccessPager = null;
+            _nextPageIndex = 0;
+            _dispatchException = null;
             _dispatchThread.Enabled = true;
             while (!_isCompleted)
             {
@@ -118,6 +123,10 @@ namespace SignIn.Presenters.DataSynchronizer.DataDownloaders
             // Progress is reported as 100 before any page error is rethrown.
             OnProgressChanged(new ProgressChangedEventArgs(100, ""));
 
+            if (_dispatchException != null)
+            {
+                throw _dispatchException;
+            }
             if (_downloadPagers.Values.Any(t => t.LastException != null))
             {
                 throw _downloadPagers.Values.FirstOrDefault(t => t.LastException != null).LastException;
@@ -196,8 +205,9 @@ namespace SignIn.Presenters.DataSynchronizer.DataDownloaders
                         DoDispatch();
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    _dispatchException = ex;
                     _isCompleted = true;
                     throw;
                 }
@@ -258,6 +268,7 @@ namespace SignIn.Presenters.DataSynchronizer.DataDownloaders
                         }
                         // An empty or null page still counts as a success.
                         task.IsSuccessed = true;
+                        task.LastException = null;
                         task.IsCompleted = true;
                         break;
                     }
