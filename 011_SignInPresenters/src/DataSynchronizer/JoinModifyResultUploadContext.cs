@@ -248,9 +248,10 @@ namespace SignIn.Presenters.DataSynchronizer
             // The scope is released only after the final status is saved.
             _lockScope?.Dispose();
 
-            if (!_lockReleased)
+            if (!_lockReleased && Monitor.IsEntered(Locker))
             {
                 Monitor.Exit(Locker);
+                _lockReleased = true;
             }
         }
 
