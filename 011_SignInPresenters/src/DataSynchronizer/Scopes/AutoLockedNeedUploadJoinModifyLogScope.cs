@@ -34,6 +34,7 @@ namespace SignIn.Presenters.DataSynchronizer.Scopes
                 && !ApplicationFramework.ResourceLocker.TryLock("JoinModifyLog", _needLockLogIds, FromOperate,
                     out curOperation))
             {
+                _disposed = true;
                 throw new LockResourceFailedException("JoinModifyLog", String.Join(",", _needLockLogIds.ToArray()), curOperation);
             }
         }
