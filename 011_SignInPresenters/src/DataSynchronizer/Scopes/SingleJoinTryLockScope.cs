@@ -27,6 +27,7 @@ namespace SignIn.Presenters.DataSynchronizer.Scopes
             // holding this uid, and the exception carries it.
             if (!ResourceLocker.TryLock("Join", uid, fromOperate, out lockFromOperate))
             {
+                _disposed = true;
                 throw new LockResourceFailedException("Join", uid, lockFromOperate);
             }
         }
