@@ -746,12 +746,12 @@ namespace SignIn.Presenters
                         }
                         entity.__v = join.__v;
                         entity.NeedUpload = join.NeedUpload;
-                        if (changedVirtualRoomNo)
+                        if (changedVirtualRoomNo || newKeyValues.Any(t => t.Key.FieldName == "RealRoomNo"))
                         {
                             ShowProgress(0, SR.GetResource("正在修改合住人的实际房号..."), true);
                             // The roommate update runs after the join is saved and while the lock
                             // is still held.
-                            this.UpdatePartnerRealRoomNo(entity, oldVirtualRoomNo);
+                            this.UpdatePartnerRealRoomNo(entity, changedVirtualRoomNo ? oldVirtualRoomNo : entity.GetVirtualRoomNo());
                         }
                     }
                 }
