@@ -235,6 +235,40 @@ namespace SignIn.Tests.Components
         }
 
         [Fact]
+        public void OfTwoRowsOfOneNameTheRowWithAGoodMobileIsImported()
+        {
+            var evt = ChangeToSampleEvent();
+            WriteWorkbook(new[] { "姓名", "手机" }, new[] { "周八", "12345" }, new[] { "周八", "13800009217" });
+
+            using (var main = new FrmMain())
+            using (var view = new UcTempImportContainer())
+            {
+                main.Controls.Add(view);
+                Assert.NotEqual(IntPtr.Zero, view.Handle);
+                var presenter = new ImportEventJoinV1Presenter(view);
+                var read = false;
+                presenter.ReadAndValidateDataCompleted += (s, e) => read = true;
+                presenter.InitView();
+                view.CurrentEntity.SourceFileName = _file;
+                view.CurrentEntity.NeedValidMobileAndEmailData = true;
+
+                presenter.SelectImportFileCompleted();
+                WaitFor(() => view.CurrentEntity.FieldMatchInfos != null && view.CurrentEntity.FieldMatchInfos.Count == 2);
+                foreach (var info in view.CurrentEntity.FieldMatchInfos) info.MatchedField = evt.Fields.Single(f => f.DisplayName == info.ColTitle);
+                // the name tells existing joins, and the mobile must be unique
+                view.CurrentEntity.PrimaryKeyFields = evt.Fields.Where(f => f.FieldName == "RealName").ToList();
+                view.CurrentEntity.EnableUniqueKeyValidate = true;
+                view.CurrentEntity.UniqueKeyFields = evt.Fields.Where(f => f.FieldName == "Mobile").ToList();
+                presenter.ReadAndValidateData();
+                WaitFor(() => read);
+
+                Assert.Equal("13800009217", view.CurrentEntity.CanImportJoins.Keys.Single().Mobile);
+                var end = DateTime.Now.AddSeconds(1); // the worker hides the host's waiting layer last
+                while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
+            }
+        }
+
+        [Fact]
         public void HeadingsMatchedInTheDialogAreImportedAndTheListShowsThemAtOnce()
         {
             ChangeToSampleEvent();

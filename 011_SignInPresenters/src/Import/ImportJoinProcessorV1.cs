@@ -308,14 +308,13 @@ namespace SignIn.Presenters.Import
                 var primaryKeyValue = this.GetJoinPrimaryKeyValue(join);
                 if (!this._primaryKeyValidResults.ContainsKey(primaryKeyValue))
                 {
-                    // EventId is ANDed with a sub-group of ORed field matches, so an existing row
-                    // that matches any single key field in the event counts as a match, not only
-                    // one that matches all of them.
+                    // EventId is ANDed with a sub-group of ANDed field matches, so only an existing
+                    // row that matches every key field in the event counts as a match.
                     var filter = FilterCondition.CreateFilterCondition("EventId", this.Config.ObjectEvent.EventId, FilterCompareType.Equal, FilterLogicType.And);
                     foreach (var field in this.Config.PrimaryKeyFields)
                     {
                         var fieldValue = join.GetEventJoinFieldValue(field, true);
-                        var subFilter = FilterCondition.CreateFilterCondition(field.FieldName, fieldValue, FilterCompareType.Equal, FilterLogicType.Or);
+                        var subFilter = FilterCondition.CreateFilterCondition(field.FieldName, fieldValue, FilterCompareType.Equal, FilterLogicType.And);
                         filter.SubFilterConditions.Add(subFilter);
                     }
 
@@ -620,7 +619,7 @@ namespace SignIn.Presenters.Import
             foreach (var primaryKeyValidResult in canImportPrimaryKeyValidResults)
             {
                 //主键验证通过
-                var join = primaryKeyValidResult.Relation.SourceJoins[0];
+                var join = primaryKeyValidResult.Relation.SourceJoins.FirstOrDefault(t => t.Tag == null);
                 var joinUniqueKeyValidResult = canImportJoinUniqueKeysValidResults.FirstOrDefault(t => t.Join == join);
 
                 //如果主键验证后判断有问题，就不验证导入数据的唯一值了
