@@ -390,10 +390,9 @@ namespace SignIn.Presenters
             var sourceFileExtension = (Path.GetExtension(this.CurrentEntity.SourceFileName) ?? "").ToUpper();
             if (sourceFileExtension == Constants.FileType.CsvFileExtensionUpper)
             {
-                // This reader is opened as GBK, while the title reader detects the encoding
-                // through FileHelper. Headers and rows of the same CSV can therefore be decoded
-                // differently.
-                using (var reader = new CSVReader(new StreamReader(CurrentEntity.SourceFileName, Encoding.GetEncoding("gbk"))))
+                // This reader detects the encoding through FileHelper, the same way the title
+                // reader does, so headers and rows of the same CSV are decoded alike.
+                using (var reader = new CSVReader(new StreamReader(CurrentEntity.SourceFileName, FileHelper.GetFileEncodeType(CurrentEntity.SourceFileName))))
                 {
                     return this.ValidateCsvTicket(reader, validateCate);
                 }
@@ -535,9 +534,9 @@ namespace SignIn.Presenters
                     break;
                 }
 
-                // A row counts as empty when none of its imported, matched columns has a value.
-                // Unmatched columns are ignored here.
-                if (!this.IsEmptyRow(row, CurrentEntity.FieldMatchInfos))
+                // A row counts as empty when none of its cells has a value. Field matching has
+                // not happened yet at this step.
+                if (row.Any(c => c != null && !string.IsNullOrEmpty(c.ToString())))
                 {
                     emptyLineCount = 0;
                     Entity.HYJoinCate usedCate = null;
