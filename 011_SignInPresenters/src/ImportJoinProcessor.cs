@@ -323,7 +323,7 @@ namespace SignIn.Presenters
                         {
                             foreach (var title in CurrentView.CurrentEntity.SourceTitles)
                             {
-                                if (CurrentView.CurrentEntity.MatchResult[title] != null)
+                                if (CurrentView.CurrentEntity.MatchResult.ContainsKey(title) && CurrentView.CurrentEntity.MatchResult[title] != null)
                                 {
                                     existNewJoin.SetEventJoinFieldValue(CurrentView.CurrentEntity.MatchResult[title], join.GetEventJoinFieldValue(CurrentView.CurrentEntity.MatchResult[title], true));
                                 }
@@ -571,6 +571,15 @@ namespace SignIn.Presenters
                     }
                 // Only string cells are trimmed.
                 case CellType.String: return cell.StringCellValue.Trim();
+                case CellType.Formula:
+                    switch (cell.CachedFormulaResultType)
+                    {
+                        case CellType.Boolean: return cell.BooleanCellValue.ToString();
+                        case CellType.Numeric: return cell.NumericCellValue.ToString();
+                        case CellType.String: return cell.StringCellValue.Trim();
+                        case CellType.Blank: return "";
+                        default: return cell.ToString();
+                    }
                 default: return cell.ToString();
             }
         }

@@ -90,5 +90,25 @@ namespace SignIn.Tests.Presenters
 
             AssertRead(log, new ExcelDataTableReader(log));
         }
+
+        [Fact]
+        public void ExcelFormulaCellsAreReadAsTheirValues()
+        {
+            var file = Path.Combine(_dir, "formula.xlsx");
+            var book = new XSSFWorkbook();
+            var sheet = book.CreateSheet("参会者");
+            var rows = new[] { Titles, new[] { "张三", "13800000000" }, new[] { "李四", "13900000000", "" } };
+            for (int i = 0; i < rows.Length; i++)
+            {
+                var row = sheet.CreateRow(i);
+                for (int c = 0; c < rows[i].Length; c++) row.CreateCell(c).SetCellValue(rows[i][c]);
+            }
+            sheet.GetRow(1).CreateCell(2).SetCellFormula("\"华夏\"&\"公司\"");
+            book.GetCreationHelper().CreateFormulaEvaluator().EvaluateAll(); // the value Excel stores beside the formula
+            using (var stream = File.Create(file)) book.Write(stream);
+            var log = MatchTitles(file);
+
+            AssertRead(log, new ExcelDataTableReader(log));
+        }
     }
 }

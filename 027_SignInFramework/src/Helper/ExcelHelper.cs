@@ -65,8 +65,18 @@ namespace SignIn.Framework.Helper
                 case CellType.String:
                     // Surrounding whitespace is trimmed only for text cells.
                     return cell.StringCellValue.Trim();
+                case CellType.Formula:
+                    // A formula cell reads as its computed value, not as the formula text.
+                    switch (cell.CachedFormulaResultType)
+                    {
+                        case CellType.Boolean: return cell.BooleanCellValue.ToString();
+                        case CellType.Numeric: return cell.NumericCellValue.ToString();
+                        case CellType.String: return cell.StringCellValue.Trim();
+                        case CellType.Blank: return "";
+                        default: return cell.ToString();
+                    }
                 default:
-                    // Formula, blank and error cells fall back to NPOI's ToString.
+                    // Blank and error cells fall back to NPOI's ToString.
                     return cell.ToString();
             }
         }
