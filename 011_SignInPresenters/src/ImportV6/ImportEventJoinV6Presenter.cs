@@ -431,7 +431,7 @@ namespace SignIn.Presenters.ImportV6
 
             int emptyCount = 0;
 
-            // The encoding is taken from the file here. ValidateTicket opens the same file as GBK.
+            // The encoding is taken from the file here. ValidateTicket opens the same file the same way.
             using (var reader = new CSVReader(new StreamReader(fileName, FileHelper.GetFileEncodeType(fileName))))
             {
                 var row = reader.ReadRow();
@@ -529,7 +529,7 @@ namespace SignIn.Presenters.ImportV6
             //CSV文件
             if (extensonUpper == Constants.FileType.CsvFileExtensionUpper)
             {
-                using (var reader = new CSVReader(new StreamReader(fileName, Encoding.GetEncoding("gbk"))))
+                using (var reader = new CSVReader(new StreamReader(fileName, FileHelper.GetFileEncodeType(fileName))))
                 {
                     return this.ValidateCsvTicket(reader, validateCate);
                 }
@@ -1272,8 +1272,8 @@ namespace SignIn.Presenters.ImportV6
         }
 
         /// <summary>
-        /// The local list is cleared before the download. A failed download is only logged and
-        /// returns an empty list, so local data can end up empty. The count monitor is always
+        /// The local list is cleared before the download. A failed download is logged and
+        /// rethrown to the caller. The count monitor is always
         /// restarted.
         /// </summary>
         private List<CLEventUserJoin> RefreshEventJoins()
@@ -1302,6 +1302,7 @@ namespace SignIn.Presenters.ImportV6
             catch (Exception exp)
             {
                 Logger.Error(exp);
+                throw;
             }
             finally
             {
