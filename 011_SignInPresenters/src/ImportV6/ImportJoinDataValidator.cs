@@ -113,17 +113,19 @@ namespace SignIn.Presenters.ImportV6
                                     if (vaidator == null || vaidator.Validate(value) == false)
                                     {
                                         dataRow.SetColumnError(relation.ColTitle, vaidator == null ? string.Format(Resource.SR.GetResource("字段 [{0}] 对应的检测器不存在"), relation.ColTitle) : vaidator.Description);
+                                        isChanged = true;
                                     }
                                 }
                                 else
                                 {
                                     dataRow.SetColumnError(relation.ColTitle, string.Format(Resource.SR.GetResource("通道 [{0}] 下不存在带选项字段[{1}]"), selectCate.Name, relation.ColTitle));
+                                    isChanged = true;
                                 }
                             }
                         }
                     }
-                    // isChanged is never set in this loop, so the rows are not separated again
-                    // here.
+                    // isChanged is set when a row gets a column error in this loop, so the rows
+                    // are separated again here.
                     if (isChanged)
                     {
                         this.SeparateData();
@@ -156,9 +158,9 @@ namespace SignIn.Presenters.ImportV6
         private void ValidateData()
         {
             ShowProgress(0, Resource.SR.GetResource("正在检测数据..."));
-            // Results from an earlier run are reset here. _dataRowUkValidResults is not cleared,
-            // so entries from a previous run stay keyed by their rows.
+            // Results from an earlier run are reset here.
             _existJoins.Clear();
+            _dataRowUkValidResults.Clear();
             _primaryKeyValidResults.Clear();
             _uniqueKeyValidTempResults.Clear();
             if (Table != null && Table.Rows.Count > 0)
@@ -216,9 +218,9 @@ namespace SignIn.Presenters.ImportV6
                     foreach (var item in pkMatchInfos)
                     {
                         var val = this.GetFieldValue(dr, item);
-                        // Each key field is added as an Or sub-condition, so a registration
-                        // matching any one primary-key column is returned.
-                        var subFilter = FilterCondition.CreateFilterCondition(item.MatchedField.FieldName, val, FilterCompareType.Equal, FilterLogicType.Or);
+                        // Each key field is added as an And sub-condition, so only a registration
+                        // matching every primary-key column is returned.
+                        var subFilter = FilterCondition.CreateFilterCondition(item.MatchedField.FieldName, val, FilterCompareType.Equal, FilterLogicType.And);
                         filter.SubFilterConditions.Add(subFilter);
                     }
                     PrimarykeyValidResult table2EventJoinRelation = new PrimarykeyValidResult()
@@ -333,7 +335,7 @@ namespace SignIn.Presenters.ImportV6
                 {
                     if (t.IsNeedValidData.HasValue)
                     {
-                        return t.IsNeedValidData.Value;
+                        return t.IsNeedValidData.Value && t.MatchedField != null;
                     }
                 }
                 return false;
@@ -599,7 +601,7 @@ namespace SignIn.Presenters.ImportV6
             foreach (var item in pkValidResults)
             {
                 //主键合理的只能有一行数据
-                var row = item.Relation.SourceRows[0];
+                var row = item.Relation.SourceRows.FirstOrDefault(t => t.HasErrors == false);
                 var ukResult = ukValidResults.FirstOrDefault(t => t.DataRow == row);
                 bool fail = false;
                 if (ukResult != null)
