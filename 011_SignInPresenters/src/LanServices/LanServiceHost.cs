@@ -46,6 +46,11 @@ namespace SignIn.Presenters.LanServices
 			{
 				return;
 			}
+			if (this._serviceHost.State == CommunicationState.Faulted)
+			{
+				this._serviceHost.Abort();
+				return;
+			}
 			this._serviceHost.Close();
 		}
 
