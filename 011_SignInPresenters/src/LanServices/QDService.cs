@@ -1107,7 +1107,8 @@ namespace SignIn.Presenters.LanServices
                     result.msg = SR.GetResource("无效的字段！");
                     return result;
                 }
-                fields.Add(field);
+                // An entity property that is no event field is edited through a field of its name.
+                fields.Add(field ?? new CLEventUserJoinField() { FieldName = item.Key });
             }
             try
             {
@@ -2588,7 +2589,7 @@ namespace SignIn.Presenters.LanServices
                         var model = new SpotModel();
                         model.AddOrUpdate(spot);
                         var oldSpot = ApplicationFramework.ActivedSpot;
-                        if (oldSpot != null)
+                        if (oldSpot != null && oldSpot.SpotId != spot.SpotId)
                         {
                             //删除旧签到点
                             model.Delete(oldSpot);
