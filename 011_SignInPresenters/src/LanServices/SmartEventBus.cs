@@ -13,18 +13,14 @@ namespace SignIn.Presenters.LanServices
         {
 
             if (string.IsNullOrEmpty(page)) return;
-            if (!_NeedFixEvent.ContainsKey(page))
+            lock (_NeedFixEvent)
             {
-                lock (_NeedFixEvent)
+                if (!_NeedFixEvent.ContainsKey(page))
                 {
-                    if (!_NeedFixEvent.ContainsKey(page))
-                    {
-                        _NeedFixEvent.Add(page, new List<string>() { data });
-                    }
-                    else _NeedFixEvent[page].Add(data);
+                    _NeedFixEvent.Add(page, new List<string>() { data });
                 }
+                else _NeedFixEvent[page].Add(data);
             }
-            else _NeedFixEvent[page].Add(data);
 
 
         }
@@ -36,13 +32,13 @@ namespace SignIn.Presenters.LanServices
         public static List<string> UseOne(string page,int topn)
         {
             if (string.IsNullOrEmpty(page)) return null;
-            if (!_NeedFixEvent.ContainsKey(page)) return null;
-            var pageList = _NeedFixEvent[page];
             lock (_NeedFixEvent)
             {
+                if (!_NeedFixEvent.ContainsKey(page)) return null;
+                var pageList = _NeedFixEvent[page];
                 _NeedFixEvent.Remove(page);
+                return pageList;
             }
-            return pageList;
         }
     }
 }
