@@ -298,11 +298,12 @@ namespace SignIn.Presenters
                 return;
             }
             // Handle the oldest pending winner log, then look again and recurse while any remain.
-            // The recursion ends only when GetTop returns nothing, so each pass must mark its log
-            // done for the next one to surface.
-            处理单个中奖者日志(logs.First());
+            // The recursion ends when GetTop returns nothing or returns the same log again, so
+            // a log that could not be marked done waits for the next pass.
+            CLSynLog current = logs.First();
+            处理单个中奖者日志(current);
             logs = ISynLogModel.GetTop(EventLogName.Winner, 1);
-            if (logs == null || logs.Count < 1)
+            if (logs == null || logs.Count < 1 || Equals(logs.First().PKId, current.PKId))
             {
                 return;
             }
@@ -329,7 +330,7 @@ namespace SignIn.Presenters
                     done = true;
                 }
             }
-            if (EventLogName.DeleteOne.Equals(log.Key))
+            else if (EventLogName.DeleteOne.Equals(log.Key))
             {
                 long n = IWallModel.DeleteOneWinner(null, log.Var);
                 done = n > -1;
