@@ -16,6 +16,7 @@ namespace SignIn.Presenters.Network
                 var host = Dns.GetHostEntry(url);
                 foreach (var ip in host.AddressList)
                 {
+                    return true;
                 }
             }
             catch (System.Exception ex)
@@ -23,7 +24,7 @@ namespace SignIn.Presenters.Network
                 failedMessage = ex.Message;
             }
 
-            // The result is always false, whether or not resolution succeeds.
+            // Reached only when resolution fails or yields no addresses.
             return false;
         }
     }

@@ -14,7 +14,7 @@ namespace SignIn.Framework.Network
                 var addressList = Dns.GetHostEntry(url).AddressList;
                 foreach (var ipAddress in addressList)
                 {
-                    
+                    return true;
                 }
             }
             catch (System.Exception e)
