@@ -39,7 +39,7 @@ namespace SignIn.Presenters.Network
                 StartTime = start,
                 EndTime = end,
                 DiagnosticType = DiagnosticType.LocalConnection,
-                Result = isNetworkConnected ? DiagnosticResult.Ok : DiagnosticResult.Failed,
+                Result = isNetworkConnected ? DiagnosticResult.Ok : DiagnosticResult.Error,
                 DiagnosticMessage = checkResult
             };
             _defaultReport.LocalConnectionReport = result;
