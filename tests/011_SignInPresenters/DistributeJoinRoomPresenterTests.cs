@@ -74,6 +74,30 @@ namespace SignIn.Tests.Presenters
             }
         }
 
+        [Fact]
+        public void RoommatesPairedAgainBothKeepTheNewRoom()
+        {
+            var model = new EventJoinModel();
+            foreach (var pair in new[] { new[] { "Zhang", "r-zhang", "WANG" }, new[] { "Wang", "r-wang", "ZHANG" } })
+            {
+                var join = new CLEventUserJoin { EventId = EventId, RealName = pair[0], uuid = pair[1], PredistributePartnerNames = pair[2] };
+                join.SetVirtualRoomNo("a11");
+                model.AddOrUpdate(join);
+            }
+            var view = new FakeView();
+
+            new DistributeJoinRoomPresenter(view).UpdatePartner(model.GetEventJoinByUuid("r-zhang"), model.GetEventJoinByUuid("r-wang"), "a12");
+
+            var until = DateTime.Now.AddSeconds(20);
+            while (!view.Saved && view.Error == null && DateTime.Now < until) { Application.DoEvents(); Thread.Sleep(20); }
+            Assert.True(view.Saved);
+            foreach (var join in new SignIn.DataAccess.Sqlite.EventJoinDataAccess().GetAllByFilter(OfEvent()))
+            {
+                Assert.Equal("A12", join.GetVirtualRoomNo());
+                Assert.Equal(join.RealName == "Zhang" ? "WANG" : "ZHANG", join.PredistributePartnerNames);
+            }
+        }
+
         private class FakeView : ISignInEventJoinDetailView
         {
             public bool Saved;

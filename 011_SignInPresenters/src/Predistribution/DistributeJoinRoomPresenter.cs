@@ -74,13 +74,13 @@ namespace SignIn.Presenters.Predistribution
                 if (!string.IsNullOrEmpty(originVirtualRoomNo))   
                 {
                     // Everyone else in the operator's old virtual room loses the partner name.
-                    // Their virtual room number is kept, and because the lookup runs before
-                    // saving, the list can still include the partner.
+                    // Their virtual room number is kept. The lookup runs before saving, so it can
+                    // still return the partner, who is skipped.
                     var vindividuals = joinModel.GetPartnersByVirtualRoomNo(srcJoin.EventId, originVirtualRoomNo);
                     //移除额外的合住人，将其移除
                     if (vindividuals != null && vindividuals.Any())
                     {
-                        foreach (var j in vindividuals.Where(t=>t.uuid!=srcJoin.uuid))
+                        foreach (var j in vindividuals.Where(t=>t.uuid!=srcJoin.uuid && t.uuid!=partner.uuid))
                         {
                             j.PredistributePartnerNames = "";
                             joinList.Add(j);
@@ -97,7 +97,7 @@ namespace SignIn.Presenters.Predistribution
                     //移除额外的合住人，将其移除
                     if (partners != null && partners.Any())
                     {
-                        foreach (var j in partners.Where(t => t.uuid != partner.uuid))
+                        foreach (var j in partners.Where(t => t.uuid != partner.uuid && t.uuid != srcJoin.uuid))
                         {
                             j.PredistributePartnerNames = "";
                             joinList.Add(j);
@@ -167,8 +167,7 @@ namespace SignIn.Presenters.Predistribution
                     //将分房信息清除
                     foreach (var partner in partners)
                     {
-                        // Only VirtualRoomNo and the partner names are saved; the cleared hotel
-                        // value stays in memory and is not written.
+                        // VirtualRoomNo, the partner names and the hotel are cleared and saved.
                         partner.PredistributePartnerNames = "";
                         partner.PredistributeHotel = "";
                         partner.SetVirtualRoomNo("");
@@ -179,7 +178,8 @@ namespace SignIn.Presenters.Predistribution
                                                      new[]
                                                          {
                                                              new CLEventUserJoinField() {FieldName = "VirtualRoomNo"},
-                                                             new CLEventUserJoinField() {FieldName = "PredistributePartnerNames"}
+                                                             new CLEventUserJoinField() {FieldName = "PredistributePartnerNames"},
+                                                             new CLEventUserJoinField() {FieldName = "PredistributeHotel"}
                                                          }, true);
                 }
                 // Clears the object passed in as well, since it may not be the same instance the
@@ -264,6 +264,7 @@ namespace SignIn.Presenters.Predistribution
                 var fields = new List<CLEventUserJoinField>();                
                 var originRealRoomNo = join.GetRealRoomNo();
                 var originVirtualRoomNo = join.GetVirtualRoomNo();
+                var originHotel = rule.HasHotelField ? join.GetEventJoinFieldValue<string>(rule.FieldConfig.HotelFieldName) : null;
                 //酒店
                 if (rule.HasHotelField)
                 {
@@ -314,12 +315,12 @@ namespace SignIn.Presenters.Predistribution
                 if (!string.IsNullOrEmpty(originRealRoomNo))
                 {
                     // With a hotel field, the same room number in another hotel is a different
-                    // room, so the lookup is narrowed by the hotel value. That value is read after
-                    // the hotel field was updated above, so it is the new hotel name.
+                    // room, so the lookup is narrowed by the hotel value. That value is read before
+                    // the hotel field was updated above, so it is the old hotel name.
                     var rpartners= rule.HasHotelField 
                             ?joinModel.GetPartnersByRealRoomNo(join.EventId, originRealRoomNo,
                                                                  new CLEventUserJoinField() {FieldName = rule.FieldConfig.HotelFieldName},
-                                                                 join.GetEventJoinFieldValue<string>(rule.FieldConfig.HotelFieldName))
+                                                                 originHotel)
                             : joinModel.GetPartnersByRealRoomNo(join.EventId, originRealRoomNo);
                     if (rpartners != null)
                     {
