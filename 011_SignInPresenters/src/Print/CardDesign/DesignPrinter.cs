@@ -89,6 +89,7 @@ namespace SignIn.Presenters.Print.CardDesign
         {
             // Every job is given the same document name.
             PrintDocument.DocumentName = "1";
+            _printIndex = 1;
         }
         /// <summary>
         /// 判断需要打印的是不是背面。
