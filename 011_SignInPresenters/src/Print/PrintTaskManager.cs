@@ -329,7 +329,7 @@ namespace SignIn.Presenters.Print
                 }
             }
             var printModel = ApplicationFramework.CurrentParameter.IsOnline ||
-                             ApplicationFramework.CurrentParameter.IsOnline
+                             ApplicationFramework.CurrentParameter.IsLanClient
                 ? _remotePrintGroupModel
                 : _localPrintGroupModel;
             printModel.AddOrUpdate(task.Group);
@@ -417,7 +417,7 @@ namespace SignIn.Presenters.Print
                     }
                     group.PrintStatu = (int)PrintCardStatus.等待打印;
                     var printModel = ApplicationFramework.CurrentParameter.IsOnline ||
-                                     ApplicationFramework.CurrentParameter.IsOnline
+                                     ApplicationFramework.CurrentParameter.IsLanClient
                         ? _remotePrintGroupModel
                         : _localPrintGroupModel;
                     printModel.AddOrUpdate(group);
