@@ -136,21 +136,22 @@ namespace SignIn.Presenters
                     // Group tasks whose user is no longer Process, for example after
                     // StopPrintTaskGroup, are dropped without an update or notification. Single
                     // prints always go ahead.
+                    this._workingGroup = null;
                     return;
                 }
                 this.ShowProgress(10, string.Format("正在准备打印[{0}]...", task.User.User.RealName));
 
-                //将打印任务所属组的卡片样式取出
-                if (!this._groupCardStyles.ContainsKey(task.Group.UUId))
-                {
-                    this._groupCardStyles.Add(task.Group.UUId, task.Group.PrintSetting.ParseStyle());
-                }
-
-                //从相应队列获取打印任务的卡片样式
-                var chestStyle = this._groupCardStyles[task.Group.UUId];
-
                 try
                 {
+                    //将打印任务所属组的卡片样式取出
+                    if (!this._groupCardStyles.ContainsKey(task.Group.UUId))
+                    {
+                        this._groupCardStyles.Add(task.Group.UUId, task.Group.PrintSetting.ParseStyle());
+                    }
+
+                    //从相应队列获取打印任务的卡片样式
+                    var chestStyle = this._groupCardStyles[task.Group.UUId];
+
                     this.ShowProgress(60, string.Format("正在打印[{0}]...", task.User.User.RealName));
                     // PrintDocument.Print returns after the pages are produced, so the counters
                     // below change only when it does not throw.

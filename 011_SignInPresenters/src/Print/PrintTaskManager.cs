@@ -150,6 +150,7 @@ namespace SignIn.Presenters.Print
                 // skip this check.
                 if (!task.IsSinglePrint && task.User.PrintStatus != 2)
                 {
+                    _workingGroup = null;
                     return;
                 }
                 this.ShowProgress(10, string.Format(Resource.SR.GetResource("正在准备打印[{0}]..."), task.User.JoinName));
