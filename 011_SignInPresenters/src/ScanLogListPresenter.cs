@@ -363,10 +363,10 @@ namespace SignIn.Presenters
                 Dictionary<string, CLScanLog> d = new Dictionary<string, CLScanLog>();
                 foreach (var log in logs)
                 {
-                    // The key is JoinId plus SpotId, so records that share a JoinId (including 0)
-                    // at one spot collapse into a single row. For example, JoinId 12 scanned twice
-                    // at spot 5 gives key "12_5" once.
-                    string key = string.Format("{0}_{1}", log.JoinId, log.SpotId);
+                    // The key is JoinId plus SpotId, with UUId used in place of a zero JoinId, so
+                    // records of one attendee at one spot collapse into a single row. For example,
+                    // JoinId 12 scanned twice at spot 5 gives key "12_5" once.
+                    string key = string.Format("{0}_{1}", log.JoinId > 0 ? log.JoinId.ToString() : "u" + log.UUId, log.SpotId);
                     if (!d.ContainsKey(key))
                     {
                         d.Add(key, log);
