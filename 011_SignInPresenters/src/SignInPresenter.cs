@@ -332,6 +332,7 @@ namespace SignIn.Presenters
                                    }
                                    finally
                                    {
+                                       view.CanReciveExternalData = true;
                                        WriteLog(result, startTime, inputCode, @"c:\signin.log");
                                    }
                                }, false)
@@ -446,6 +447,19 @@ namespace SignIn.Presenters
             // for the usual case of checking in at the chosen point.
             CLSpot spot = (ApplicationFramework.ActivedSpot != null && ApplicationFramework.ActivedSpot.SpotId == sid) ? ApplicationFramework.ActivedSpot : spotBean.GetModelByBusinessId(sid);
             result = GetSignInResult(code, eid, spot,deviceCode, direction, inputFromType);
+            if (result == null)
+            {
+                result = new SignInWithCodeResult()
+                {
+                    IsSuccess = false,
+                    UserList = new List<CLEventUserJoin>(),
+                    Input = code,
+                    EventId = eid,
+                    SpotId = sid,
+                    DeviceCode = deviceCode,
+                    Direction = direction
+                };
+            }
             result.IsFromTouch = isFromExtScreen;
             result.InputFromType = inputFromType;
             // Local data is saved before other listeners are told and before the display is
