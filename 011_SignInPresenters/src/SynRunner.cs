@@ -32,7 +32,7 @@ namespace SignIn.Presenters
     public class SynRunner
     {
         /// <summary>
-        /// Static and without locks. Entries are added from M_OnNewFile and from OnNewFile callers,
+        /// Static and guarded by a lock on itself. Entries are added from M_OnNewFile and from OnNewFile callers,
         /// and they are removed on the download timer's thread.
         /// </summary>
         private static Dictionary<string, SynFile> DownLoadQueue = new Dictionary<string, SynFile>();
@@ -119,20 +119,24 @@ namespace SignIn.Presenters
         /// </summary>
         private void AutoCheckDownLoad()
         {
-            // Empty queue: nothing to do on this tick.
-            if (DownLoadQueue.Count < 1)
+            SynFile sf;
+            lock (DownLoadQueue)
             {
-                return;
+                // Empty queue: nothing to do on this tick.
+                if (DownLoadQueue.Count < 1)
+                {
+                    return;
+                }
+                string key = DownLoadQueue.Keys.FirstOrDefault();
+                if (string.IsNullOrEmpty(key))
+                {
+                    return;
+                }
+                sf = DownLoadQueue[key];
+                // The entry is removed before downloading. A failed download is only logged and never
+                // retried, unless OnNewFile queues it again.
+                DownLoadQueue.Remove(key);
             }
-            string key = DownLoadQueue.Keys.FirstOrDefault();
-            if (string.IsNullOrEmpty(key))
-            {
-                return;
-            }
-            SynFile sf = DownLoadQueue[key];
-            // The entry is removed before downloading. A failed download is only logged and never
-            // retried, unless OnNewFile queues it again.
-            DownLoadQueue.Remove(key);
             using (WebClient client = new WebClient())
             {
                 try
@@ -219,11 +223,14 @@ namespace SignIn.Presenters
                 return;
             }
             // Avoids a duplicate key exception from Add when the same path is reported twice.
-            if (DownLoadQueue.ContainsKey(sf.LocalPath))
+            lock (DownLoadQueue)
             {
-                return;
+                if (DownLoadQueue.ContainsKey(sf.LocalPath))
+                {
+                    return;
+                }
+                DownLoadQueue.Add(sf.LocalPath, sf);
             }
-            DownLoadQueue.Add(sf.LocalPath, sf);
         }
 
         private void global_work()
