@@ -168,8 +168,8 @@ namespace SignIn.DataAccess.NDatabase
         }
 
         /// <summary>
-        /// Entries are stored without removing old rows for this uuid, so updating a record adds a
-        /// second set of rows.
+        /// Old rows for this uuid are removed before the entries are stored, so updating a record
+        /// replaces its rows.
         /// </summary>
         public bool AddOrUpdate(CLEventUserJoin join)
         {
@@ -179,6 +179,12 @@ namespace SignIn.DataAccess.NDatabase
                 {
                     using (var odb = OdbFactory.Open(GetDbName(_currentEventId)))
                     {
+                        var oldQuery = odb.Query<ExtraQuickSearchIndex>();
+                        oldQuery.Descend("uuid").Constrain(join.uuid).Equal();
+                        foreach (var old in oldQuery.Execute<ExtraQuickSearchIndex>())
+                        {
+                            odb.Delete(old);
+                        }
                         foreach (var ext in join.ExtraFields)
                         {
                             odb.Store(new ExtraQuickSearchIndex
