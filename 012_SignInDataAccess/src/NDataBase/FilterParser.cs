@@ -130,7 +130,10 @@ namespace SignIn.DataAccess.NDataBase
                 {
                     var nullConstraint = ParseCompareType(query.Descend(filter.KeyName).Constrain(null), filter.CompareType);
                     var empStrConstraint = ParseCompareType(query.Descend(filter.KeyName).Constrain(string.Empty), filter.CompareType);
-                    current = nullConstraint.Or(empStrConstraint);
+                    if (filter.CompareType == FilterCompareType.NotEqual || filter.CompareType == FilterCompareType.NotContains)
+                        current = nullConstraint.And(empStrConstraint);
+                    else
+                        current = nullConstraint.Or(empStrConstraint);
                 }
                 else
                 {
