@@ -220,16 +220,21 @@ namespace SignIn.DataAccess.NDatabase
             {
                 try
                 {
+                    var ids = new List<long>();
                     foreach (T t in list)
                     {
                         if (action != null)
                         {
                             action(t);
                         }
-                        odb.Store(t);
+                        if (t.LocalId > 0)
+                            odb.DeleteObjectWithId(OIDFactory.BuildObjectOID(t.LocalId));
+                        ids.Add(odb.Store(t).ObjectId);
 
                     }
                     odb.Commit();
+                    for (int i = 0; i < list.Count; i++)
+                        list[i].LocalId = ids[i];
                     return true;
                 }
                 catch (Exception e)

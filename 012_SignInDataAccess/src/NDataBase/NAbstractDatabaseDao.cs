@@ -232,12 +232,17 @@ namespace SignIn.DataAccess.NDataBase
                 {
                     // The action runs before each Store, so the change it makes is persisted; any
                     // failure rolls back the whole list.
+                    var ids = new List<long>();
                     foreach (T obj in list)
                     {
                         if (action != null) action(obj);
-                        odb.Store(obj);
+                        if (obj.LocalId > 0)
+                            odb.DeleteObjectWithId(OIDFactory.BuildObjectOID(obj.LocalId));
+                        ids.Add(odb.Store(obj).ObjectId);
                     }
                     odb.Commit();
+                    for (int i = 0; i < list.Count; i++)
+                        list[i].LocalId = ids[i];
                     return true;
                 }
                 catch(Exception e)
