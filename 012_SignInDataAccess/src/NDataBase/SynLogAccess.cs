@@ -100,10 +100,14 @@ namespace SignIn.DataAccess.NDatabase
             if (page == null || page.Data == null || page.Data.Count < 1)
                 return null;
             IList<CLSynLog> result = new List<CLSynLog>();
-            // Any n other than 1 returns an empty list even when matches exist.
+            // With n of 1 only the oldest match is returned; otherwise all matches in AddTimeLong order.
             if (n==1)
             {
                 result.Add(page.Data.OrderBy(x=>x.AddTimeLong).First());
+            }
+            else
+            {
+                result = page.Data.OrderBy(x=>x.AddTimeLong).ToList();
             }
             return result;
         }
