@@ -29,9 +29,8 @@ namespace SignIn.DataAccess.NDatabase
             {
                 return base.GetPagerByFilters(filters, pageIndex, pageSize);
             }
-            // Only the first 1000 records are loaded, so rows beyond them never appear in any
-            // page.
-            int pageSize2 = 1000;
+            // All matching records are loaded so the newest-first window covers every row.
+            int pageSize2 = int.MaxValue;
             int pageIndex2 = 1;
             var dto = base.GetPagerByFilters(filters, pageIndex2, pageSize2);
             if (dto == null || dto.Data == null)
