@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -34,8 +35,8 @@ namespace SignIn.AOP.AutoDownload
         /// Keyed by method key; a method without the attribute is cached too, as a tag with a null
         /// attribute, so reflection runs once per method either way.
         /// </summary>
-        private static readonly IDictionary<string, AttributeTag> AutoDownMethodInfoCache = new Dictionary<string, AttributeTag>();
-        private static readonly IDictionary<Type, AutoSaveMethodInfo> AutoSaveMethodInfoCache = new Dictionary<Type, AutoSaveMethodInfo>();
+        private static readonly IDictionary<string, AttributeTag> AutoDownMethodInfoCache = new ConcurrentDictionary<string, AttributeTag>();
+        private static readonly IDictionary<Type, AutoSaveMethodInfo> AutoSaveMethodInfoCache = new ConcurrentDictionary<Type, AutoSaveMethodInfo>();
         private static readonly object LockHelper = new object();
         /// <summary>
         /// Instance state shared by every call through this advice, so concurrent calls on one

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using SignIn.AOP.Core;
 using SignIn.AOP.Core.UnityExtensions;
@@ -145,7 +146,7 @@ namespace SignIn.AOP.AutoUpload
         #region 缓存
 
         private static readonly IDictionary<string, AttributeTag> AutoUploadMethodInfoCache =
-            new Dictionary<string, AttributeTag>();
+            new ConcurrentDictionary<string, AttributeTag>();
 
         private static readonly object LockHelper = new object();
 
