@@ -48,6 +48,10 @@ namespace SignIn.AOP.AutoUpload
                 {
                     result = getNext()(input, getNext);
                 }
+                else
+                {
+                    result = input.CreateMethodReturn(null);
+                }
             }
             catch (Exception e)
             {
