@@ -131,7 +131,15 @@ namespace SignIn.AppUpgrader
                     Directory.CreateDirectory(backupDirPath);
                 }
                 //更新
-                DoUpgrade(result);
+                try
+                {
+                    DoUpgrade(result);
+                }
+                catch
+                {
+                    RestoreOldFiles(result);
+                    throw;
+                }
                 if (!result.IsSccessed)
                 {
                     RestoreOldFiles(result);

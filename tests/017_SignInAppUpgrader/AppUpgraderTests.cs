@@ -40,12 +40,12 @@ namespace SignIn.Tests.AppUpgrader
         }
 
         /// <summary>Serves version B's zip from the stand-in; returns its bytes.</summary>
-        byte[] PublishVersionB()
+        byte[] PublishVersionB(params string[] moreFiles)
         {
             var ms = new MemoryStream();
             using (var zip = new ZipOutputStream(ms) { IsStreamOwner = false })
             {
-                foreach (var e in new[] { Tuple.Create("readme.txt", "version B"), Tuple.Create("sub/data.txt", "new file") })
+                foreach (var e in new[] { Tuple.Create("readme.txt", "version B"), Tuple.Create("sub/data.txt", "new file") }.Concat(moreFiles.Select(f => Tuple.Create(f, "new file"))))
                 {
                     zip.PutNextEntry(new ZipEntry(e.Item1));
                     var b = Encoding.UTF8.GetBytes(e.Item2);
@@ -96,6 +96,17 @@ namespace SignIn.Tests.AppUpgrader
             Assert.False(File.Exists(Path.Combine(_app, "update_file.zip")));
             Assert.Equal("version A", File.ReadAllText(Path.Combine(_app, "readme.txt")));
             Assert.False(Directory.Exists(Path.Combine(_app, "sub")));
+        }
+
+        [Fact]
+        public void FileThatCannotBeWrittenRestoresTheFilesAlreadyReplaced()
+        {
+            // The package's last file cannot be written (a folder stands under its name), after readme.txt was replaced.
+            Directory.CreateDirectory(Path.Combine(_app, "locked.txt"));
+            File.WriteAllBytes(Path.Combine(_app, "update_file.zip"), PublishVersionB("locked.txt"));
+            RunUpgrader();
+            Assert.Equal("version A", File.ReadAllText(Path.Combine(_app, "readme.txt")));
+            Assert.False(File.Exists(Path.Combine(_app, "sub", "data.txt")));
         }
     }
 }
