@@ -28,9 +28,9 @@ namespace SignIn.Cef
                 return control.BeginInvoke(act);
             }
 
-            // Already on the UI thread, the delegate runs on a thread pool thread through delegate
-            // BeginInvoke instead, so it is still asynchronous and not on the UI thread.
-            return action.BeginInvoke(null, null);
+            // Already on the UI thread, the delegate is queued to it through the control's
+            // BeginInvoke as well, so it is still asynchronous and runs on the UI thread.
+            return control.BeginInvoke(new MethodInvoker(action));
         }
     }
 }
