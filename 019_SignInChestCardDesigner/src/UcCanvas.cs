@@ -354,7 +354,7 @@ namespace SignIn.ChestCardDesigner
             {
                 var point = new Point(e.X, e.Y);
                 LayerBase selectLayer = null;
-                foreach (var layer in _canvas.Layers)
+                foreach (var layer in Enumerable.Reverse(_canvas.Layers))
                 {
                     // This overwrites _hitTestResult set by the last left press. The layer found
                     // is kept in _positionLayer for the menu handlers.
