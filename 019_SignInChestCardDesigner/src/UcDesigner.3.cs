@@ -272,7 +272,7 @@ namespace SignIn.ChestCardDesigner {
 
         /// <summary>
         /// A None level means the clicked cell is not applied. Selection returns to the template
-        /// this design came from, which is then overlaid in full because mustRefresh is true.
+        /// this design came from, and the current design is left as it is.
         /// </summary>
         private void ucChestCardDesignSmallCellEmpty_Click(object sender, System.EventArgs e) {
             UcChestCardDesignSmallCell cell = sender as UcChestCardDesignSmallCell;
@@ -281,7 +281,8 @@ namespace SignIn.ChestCardDesigner {
                 if (level != OverlayStyleLevel.None) {
                     ApplySystemDesign(cell, level);
                 } else {
-                    RefreshSystemDesignSelectedState(true);
+                    UcChestCardDesignSmallCell fromCell = panelSystemDesigns.Controls.OfType<UcChestCardDesignSmallCell>().FirstOrDefault(c => _cardDesign.FromSystemDesignId > 0 && c != ucChestCardDesignSmallCellEmpty && c.Tag is ChestCardDesign && ((ChestCardDesign)c.Tag).DesignId == _cardDesign.FromSystemDesignId);
+                    (fromCell ?? ucChestCardDesignSmallCellEmpty).Selected = true;
                 }
             }
             panelSystemDesigns.Focus();
