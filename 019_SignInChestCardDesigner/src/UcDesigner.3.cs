@@ -221,7 +221,7 @@ namespace SignIn.ChestCardDesigner {
         /// </summary>
         private void RefreshSystemDesignSelectedState(bool mustRefresh = false) {
             UcChestCardDesignSmallCell selectCell = null;
-            if (_cardDesign.FromSystemDesignId > 0) {
+            if (_cardDesign != null && _cardDesign.FromSystemDesignId > 0) {
                 foreach (Control ctrl in panelSystemDesigns.Controls) {
                     if (ctrl is UcChestCardDesignSmallCell && ctrl != ucChestCardDesignSmallCellEmpty) {
                         var design = ctrl.Tag as ChestCardDesign;
@@ -234,7 +234,7 @@ namespace SignIn.ChestCardDesigner {
             }
             selectCell = selectCell ?? ucChestCardDesignSmallCellEmpty;
             selectCell.Selected = true;
-            if (mustRefresh || _cardDesign.DesignId <= 0) {
+            if (_cardDesign != null && (mustRefresh || _cardDesign.DesignId <= 0)) {
                 ApplySystemDesign(selectCell, OverlayStyleLevel.Full);
             }
         }

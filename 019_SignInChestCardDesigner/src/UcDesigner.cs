@@ -223,10 +223,9 @@ namespace SignIn.ChestCardDesigner
             InitEventFields();
             InitDesigner();
             InitSystemDesigns();
-            // This reads _cardDesign without a null check, so loading assumes a design was passed
-            // in. The handler is attached only after the text is set, so this first fill does not
-            // run it.
-            ntbCorrectPrintOffsetX.Text = _cardDesign.CorrectPrintOffsetX.ToString("F2");
+            // With no design, the offset is shown as zero. The handler is attached only after the
+            // text is set, so this first fill does not run it.
+            ntbCorrectPrintOffsetX.Text = (_cardDesign == null ? 0 : _cardDesign.CorrectPrintOffsetX).ToString("F2");
             ntbCorrectPrintOffsetX.TextChanged += ntbCorrectPrintOffsetX_TextChanged;
             base.OnLoad(e);
             
