@@ -64,7 +64,7 @@ namespace SignIn.Common
         private static readonly Regex regMobile = new Regex(@"^1(\d{10})$", RegexOptions.Compiled);
         public static bool IsMobile(string str)  { return regMobile.IsMatch(str); }
 
-        private static readonly Regex regIDnumber = new Regex(@"\d{18}|\d{17}[a-zA-Z]{1}|\d{15}", RegexOptions.Compiled);
+        private static readonly Regex regIDnumber = new Regex(@"^(\d{18}|\d{17}[a-zA-Z]{1}|\d{15})$", RegexOptions.Compiled);
         public static bool IsIdNumber(string str) { return !string.IsNullOrEmpty(str) && regIDnumber.IsMatch(str); }
 
      
