@@ -143,8 +143,7 @@ namespace SignIn.Common.Extensions
             }
 
             // Returns null when a control on another thread is disposed; exceptions are not caught
-            // here. On the owning thread, action.BeginInvoke runs the action on a thread-pool
-            // thread, not the UI thread, and its exceptions surface only through EndInvoke.
+            // here. On the owning thread, the action is queued to run later on the UI thread.
             if (control.InvokeRequired)
             {
                 if (!control.IsDisposed)
@@ -156,7 +155,8 @@ namespace SignIn.Common.Extensions
                 return null;
             }
             //直接执行委托方法
-            return action.BeginInvoke(null, null);
+            MethodInvoker ownInvoker = action.Invoke;
+            return control.BeginInvoke(ownInvoker);
 
         }
 
@@ -173,7 +173,7 @@ namespace SignIn.Common.Extensions
             {
                 // A property hidden with new appears twice under one name; the first one returned
                 // is kept.
-                if (!properties.ContainsKey(propertyInfo.Name))
+                if (propertyInfo.CanRead && propertyInfo.CanWrite && !properties.ContainsKey(propertyInfo.Name))
                 {
                     properties.Add(propertyInfo.Name, propertyInfo);
                 }
