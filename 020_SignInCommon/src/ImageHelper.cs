@@ -27,9 +27,11 @@ namespace SignIn.Common
                     g.CompositingQuality = CompositingQuality.HighQuality;
                     g.TextRenderingHint = TextRenderingHint.AntiAlias;
 
-                    g.CopyFromScreen(form.Location, new Point(0, 0), new Size(iWidth, iHeight));
+                    g.CopyFromScreen(form.PointToScreen(Point.Empty), new Point(0, 0), new Size(iWidth, iHeight));
                     g.Dispose();
-                    return PercentImage(bmpTemp, 800, 400);
+                    Bitmap bmpResult = PercentImage(bmpTemp, 800, 400);
+                    bmpTemp.Dispose();
+                    return bmpResult;
                 }
             }
             catch (Exception)
