@@ -34,6 +34,10 @@ namespace SignIn.Common
         /// </summary>
         private Process _process;
         private ProcessInfo _info;
+        /// <summary>
+        /// 进程对象是否已关联到系统进程
+        /// </summary>
+        private bool _associated;
 
         /// <summary>
         /// 进程的退出事件
@@ -70,6 +74,7 @@ namespace SignIn.Common
             }
             this._info = info;
             _process = FindProcess(info.ProcessName);
+            _associated = _process != null;
             //未启动时，创建一个进程对象
             if (_process == null)
             {
@@ -87,6 +92,27 @@ namespace SignIn.Common
             //先取消注册，防止反复注册
             _process.Exited -= new EventHandler(Process_Exited);
             _process.Exited += new EventHandler(Process_Exited);
+            _process.EnableRaisingEvents = true;
+        }
+
+        /// <summary>
+        /// 按启动参数创建一个新的进程对象
+        /// </summary>
+        /// <returns></returns>
+        private Process CreateProcess()
+        {
+            Process process = new Process()
+            {
+                StartInfo =
+                {
+                    UseShellExecute = false,
+                    FileName = _info.FileName,
+                    Arguments = _info.Arguments
+                },
+                EnableRaisingEvents = true
+            };
+            process.Exited += new EventHandler(Process_Exited);
+            return process;
         }
 
         /// <summary>
@@ -107,9 +133,15 @@ namespace SignIn.Common
         {
             try
             {
-                if (_process.HasExited)
+                if (!_associated || _process.HasExited)
                 {
+                    if (_associated)
+                    {
+                        _process.Exited -= new EventHandler(Process_Exited);
+                        _process = CreateProcess();
+                    }
                     _process.Start();
+                    _associated = true;
                 }
             }
             catch (Exception ex)
