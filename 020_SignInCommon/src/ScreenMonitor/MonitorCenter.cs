@@ -180,7 +180,7 @@ namespace SignIn.Common.ScreenMonitor
                             var device = deviceKey.OpenSubKey("Device Parameters");
                             if (device != null)
                             {
-                                return (byte[])device.GetValue("EDID");
+                                return device.GetValue("EDID") as byte[] ?? new byte[0];
                             }
                         }
                     }
