@@ -110,9 +110,8 @@ namespace SignIn.Components.BaseControls
 
         void DataGridViewVScrollBar_Scroll(object sender, EventArgs e)
         {
-            // Values of 1 or less are skipped, so setting Value to Minimum (1) leaves the grid's
-            // first row unchanged.
-            if (_targetDataGridView != null && _targetDataGridView.VerticalScrollingOffset != Value && Value > 1)
+            // Setting Value to Minimum (1) maps to row 0, so the grid returns to its first row.
+            if (_targetDataGridView != null && _targetDataGridView.VerticalScrollingOffset != Value)
             {
                 _targetDataGridView.FirstDisplayedScrollingRowIndex = GetFirstDisplayedScrollingRowIndex(Value);
                 Invalidate();
