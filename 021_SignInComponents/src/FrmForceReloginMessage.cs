@@ -99,7 +99,10 @@ namespace SignIn.Components
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            lblMessage.Text = _message;
+            if (!string.IsNullOrEmpty(_message))
+            {
+                lblMessage.Text = _message;
+            }
             // Centres the label across the form, e.g. (520 - 362) / 2 = 79.
             lblMessage.Location = new Point((Width - lblMessage.Width) / 2, lblMessage.Location.Y);
             lblNeedUploadData.Visible = _needUpload;
