@@ -67,6 +67,27 @@ namespace SignIn.Tests.Components
             }
         }
 
+        /// <summary>The ticket option 未发送 lists the joins no code was sent to.</summary>
+        [Fact]
+        public void TheNotSentOptionListsTheJoinsNoCodeWasSentTo()
+        {
+            new EventJoinModel().AddOrUpdate(new CLEventUserJoin { EventId = EventId, RealName = "赵六", uuid = "l-赵六", SendCodeTimes = 1 });
+            using (var main = ShowMain())
+            {
+                var list = new UcJoinList(EventId);
+                main.Show(list);
+                WaitFor(() => list.Total == 4);
+
+                Click(Find(list, "搜索"));
+                var builder = main.Controls.Find("UcSearchConditionBuilder", true).Single();
+                ((RadioButton)builder.Controls.Find("rbNotSend", true).Single()).Checked = true;
+                Click(builder.Controls.Find("btnSave", true).Single());
+
+                WaitFor(() => list.Total != 4);
+                Assert.Equal(new[] { "张三", "李四", "王五" }.OrderBy(n => n), list.Entites.Select(j => j.RealName).OrderBy(n => n)); // not 赵六, who was sent one
+            }
+        }
+
         [Fact]
         public void TheJoinEditorsRightHandInputIsAsWideAsTheLeft()
         {

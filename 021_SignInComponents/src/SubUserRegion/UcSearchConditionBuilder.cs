@@ -217,12 +217,13 @@ namespace SignIn.Components.SubUserRegion
                     else if (condition.KeyName == "SendCodeTimes")
                     {
                         // Restores the ticket choice from the compare type GetSearchCondition
-                        // writes: GreaterThan for rbSend, NotEquals for rbNotSend.
+                        // writes: GreaterThan for rbSend, Equal for rbNotSend (NotEquals in older
+                        // saved filters).
                         if (condition.CompareType == FilterCompareType.GreaterThan)
                         {
                             rbSend.Checked = true;
                         }
-                        else if (condition.CompareType == FilterCompareType.NotEquals)
+                        else if (condition.CompareType == FilterCompareType.NotEquals || condition.CompareType == FilterCompareType.Equal)
                         {
                             rbNotSend.Checked = true;
                         }
@@ -372,7 +373,7 @@ namespace SignIn.Components.SubUserRegion
                 }
                 else
                 {
-                    filter.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("SendCodeTimes", 0, FilterCompareType.NotEquals, FilterLogicType.AndAlso));
+                    filter.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("SendCodeTimes", 0, FilterCompareType.Equal, FilterLogicType.AndAlso));
                 }
             }
             // This includes the main row. Rows with no field chosen add nothing.
