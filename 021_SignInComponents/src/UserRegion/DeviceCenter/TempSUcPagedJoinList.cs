@@ -32,7 +32,7 @@ namespace SignIn.Components.UserRegion.DeviceCenter
 
         protected FilterCondition GetHideFilterCondition()
         {
-            var result = _hideCondition;
+            var result = FilterCondition.CreateFilterCondition(_hideCondition.KeyName, _hideCondition.Value);
             var autorziedFilter = ApplicationFramework.UserEventDataAuthorzier?.GetUserEventAuthorziedDataFilter();
             if (autorziedFilter != null && !autorziedFilter.IsEmpty) result.SubFilterConditions.Add(autorziedFilter);
             return result;
