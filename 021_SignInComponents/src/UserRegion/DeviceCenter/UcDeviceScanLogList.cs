@@ -252,6 +252,7 @@ namespace SignIn.Components.UserRegion.DeviceCenter
             if (entites != null && entites.Count > 0)
             {
                 var sign_join_union = new List<CLEventUserJoin>();
+                var matchedLogs = new List<CLScanLog>();
                 // A log is matched to an attendee by uuid first, then by JoinId > 0, then by
                 // LocalId against CLJoinId > 0. Logs with no match add no attendee.
                 for (int i = 0; i < entites.Count; i++)
@@ -264,7 +265,10 @@ namespace SignIn.Components.UserRegion.DeviceCenter
                         if (join == null && entites[i].CLJoinId > 0)
                             join = Joins.FirstOrDefault(t => t.LocalId == entites[i].CLJoinId);
                         if (join != null)
+                        {
                             sign_join_union.Add(join);
+                            matchedLogs.Add(entites[i]);
+                        }
                     }
                 }
                 var searchFields = ApplicationFramework.CurrentEvent.GetCurrentFields();
@@ -294,9 +298,9 @@ namespace SignIn.Components.UserRegion.DeviceCenter
                 builder.Bind(true);
 
 
-                for (int i = 0; i < entites.Count; i++)
+                for (int i = 0; i < matchedLogs.Count; i++)
                 {
-                    var log = entites[i];
+                    var log = matchedLogs[i];
 
                     var spot = _eventSpots.FirstOrDefault(t => t.SpotId == log.SpotId);
 
