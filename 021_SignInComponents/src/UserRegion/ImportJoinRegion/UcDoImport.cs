@@ -71,7 +71,7 @@ namespace SignIn.Components.UserRegion.ImportJoinRegion
             value = value > _allCount ? _allCount : value;
 
             lblProgressDetail.Text = string.Format(SR.GetResource(ProgressDetailTextFormater), _allCount, value);
-            progressBar.Value = (int)(((double)value / _allCount) * 100);
+            progressBar.Value = _allCount == 0 ? 100 : (int)(((double)value / _allCount) * 100);
             lblProgressValue.Text = string.Format("{0}%", progressBar.Value);
             // The final report has the index one past the last batch, so it is clamped to show
             // "3/3" rather than "4/3".
