@@ -136,7 +136,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion
             this.btnClose.FlatAppearance.MouseDownBackColor = Color.Gainsboro;
             this.btnClose.FlatAppearance.MouseOverBackColor = Color.WhiteSmoke;
             this.btnClose.FlatStyle = FlatStyle.Flat;
-            this.btnClose.Location = new Point(553, 8);
+            this.btnClose.Location = new Point(465, 8);
             this.btnClose.Name = "btnClose";
             this.btnClose.NotSupportBackgroundImage = null;
             this.btnClose.NotSupportFont = null;
