@@ -28,6 +28,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion.PrintChestCard
         private readonly string _suspenedKey;
         bool _running = false;
         bool _isPrintUnpaidJoin;
+        bool _monitorPrintUnpaidJoin;
 
         public UcWxSignInPrint()
         {
@@ -286,15 +287,16 @@ namespace SignIn.Components.UserRegion.JoinListRegion.PrintChestCard
             var spot = cbSpots.SelectedItem as CLSpot;
             if (spot != null)
             {
-                // The monitor is rebuilt only when the spot changes. Otherwise the existing one is
-                // reused with the spot's current print setting and design.
-                if (_monitor == null || _monitor.CurrentSpot.SpotId != spot.SpotId)
+                // The monitor is rebuilt only when the spot or the unpaid-print choice changes.
+                // Otherwise the existing one is reused with the spot's current print setting and design.
+                if (_monitor == null || _monitor.CurrentSpot.SpotId != spot.SpotId || _monitorPrintUnpaidJoin != _isPrintUnpaidJoin)
                 {
                     if (_monitor != null)
                     {
                         _monitor.Stop();
                     }
                     _monitor = new WxSignInPrintMonitor(spot,spot.Tag as DataSyncInfo,_isPrintUnpaidJoin);
+                    _monitorPrintUnpaidJoin = _isPrintUnpaidJoin;
                     // Removing before adding keeps the handler attached exactly once.
                     _monitor.NewGroupsPrinted -= _monitor_NewGroupsPrinted;
                     _monitor.NewGroupsPrinted += _monitor_NewGroupsPrinted;
