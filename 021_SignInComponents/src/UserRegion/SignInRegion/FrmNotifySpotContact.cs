@@ -78,7 +78,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
         {
             // The form passes itself to the presenter as its INoticeMessageDetailListView.
             var presenter = new NoticeMessageDetailListPresenter(this);
-            presenter.SendMessage(_mobile,_message);
+            presenter.SendMessage(_mobile,tbMessage.Text);
             presenter.SendMessageCompleted += presenter_SendMessageCompleted;
         }
 
