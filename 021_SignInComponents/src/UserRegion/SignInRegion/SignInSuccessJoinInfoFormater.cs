@@ -71,11 +71,15 @@ namespace SignIn.Components.UserRegion.SignInRegion
         }
         public string GetFormattedUseDefineMessageInfo()
         {
+            if (string.IsNullOrEmpty(_spot.UserDefineMessageTemplate))
+            {
+                return "";
+            }
+
             var cate = ApplicationFramework.CurrentEvent.JoinCates.FirstOrDefault(t => t.CateId == _join.JoinCateId);
             var fields = GetDisplayFields();
             Dictionary<string, CLEventUserJoinField> notEdit;
-            // Unlike the unpaid message, this has no empty-template check. A null
-            // UserDefineMessageTemplate would reach rst.Contains.
+            // Like the unpaid message, an empty template yields empty text above.
             return GetReplaceRealValueDisplayText(_spot.UserDefineMessageTemplate, cate, fields, false, out notEdit);
         }
 
