@@ -60,6 +60,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
         /// 摄像头画面图像
         /// </summary>
         private Bitmap _sourceBitmap;
+        private readonly object _frameLock = new object();
         private readonly SignInPresenter _presenter;
         private System.ComponentModel.BackgroundWorker backgroundWorker;
         #endregion
@@ -119,10 +120,14 @@ namespace SignIn.Components.UserRegion.SignInRegion
 
         /// <summary>
         /// Runs after every DoWork return, early or not: hides the result panel and starts the next
-        /// countdown.
+        /// countdown, unless the control is closing.
         /// </summary>
         private void BackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (this.IsDisposed || this.Disposing || backgroundWorker.CancellationPending)
+            {
+                return;
+            }
             this.panelResult.Visible = false;
             timerPhoto.Start();
         }
@@ -201,7 +206,12 @@ namespace SignIn.Components.UserRegion.SignInRegion
             // Runs on the camera thread for every frame; the clone is kept because the player
             // reuses or frees the frame it passes in. Only the latest frame is held, and the
             // worker reads whatever is here when it starts.
-            _sourceBitmap = (Bitmap)image.Clone();
+            var frame = (Bitmap)image.Clone();
+            lock (_frameLock)
+            {
+                _sourceBitmap?.Dispose();
+                _sourceBitmap = frame;
+            }
 
         }
 
@@ -277,7 +287,11 @@ namespace SignIn.Components.UserRegion.SignInRegion
             });
 
             //1、根据照片剪裁人脸
-            var faceBitmap = FaceCut(_sourceBitmap);
+            Bitmap faceBitmap;
+            lock (_frameLock)
+            {
+                faceBitmap = FaceCut(_sourceBitmap);
+            }
 
             // With no current event or no frame yet, the attempt is dropped; the next tick
             // retries.
