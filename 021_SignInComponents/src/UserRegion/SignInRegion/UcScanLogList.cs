@@ -298,6 +298,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             if (entites != null && entites.Count > 0)
             {
                 var joins = new List<CLEventUserJoin>();
+                var logs = new List<CLScanLog>();
                 for (int i = 0; i < entites.Count; i++)
                 {
                     if (Joins != null && Joins.Any())
@@ -317,6 +318,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
                         if (join != null)
                         {
                             joins.Add(join);
+                            logs.Add(entites[i]);
                         }
                     }
                 }
@@ -332,9 +334,9 @@ namespace SignIn.Components.UserRegion.SignInRegion
                 binder.AddSpecColumn(tmpCol++, DeviceName, "");
                 binder.AddSpecColumn(tmpCol, Remark, "");
                 binder.Bind(true);
-                for (int i = 0; i < entites.Count; i++)
+                for (int i = 0; i < logs.Count; i++)
                 {
-                    var log = entites[i];
+                    var log = logs[i];
                     var spot = _eventSpots.FirstOrDefault(t => t.SpotId == log.SpotId);
                     // Rows are filled by position, and a log beyond the last bound row is only
                     // logged.
