@@ -169,7 +169,8 @@ namespace SignIn.Components.UserRegion.SignInRegion
         // Input Search KEY
         private void tbSearchInput_KeyPress(object sender, KeyPressEventArgs e)
         {
-            RefreshDisplaySpots();
+            // Deferred so the filter reads the text after the key has been applied.
+            BeginInvoke((MethodInvoker)RefreshDisplaySpots);
         }
 
         private void lblSearch_Click(object sender, EventArgs e)
