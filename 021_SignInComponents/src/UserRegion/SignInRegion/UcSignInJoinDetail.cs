@@ -31,6 +31,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
         private readonly EventJoinSignInResultDetailPresenter _presenter;
         private readonly UcSignInFailedView _resultContainer;
         private CLEventUserJoin _join;
+        private bool _matchCardShifted;
 
         private readonly IDictionary<EventJoinEditor, CLEventUserJoinField> _editors
             = new Dictionary<EventJoinEditor, CLEventUserJoinField>();
@@ -334,11 +335,15 @@ namespace SignIn.Components.UserRegion.SignInRegion
                 || _spot.SpotAction == 2)
             {
                 //首次匹配胸牌
-                int halfHeight = panelMatchCard.Height / 2;
-                panelMain.Location = new Point(panelMain.Location.X,
-                    panelMain.Location.Y - halfHeight);
-                panelMatchCard.Location = new Point(panelMatchCard.Location.X,
-                    panelMatchCard.Location.Y - halfHeight);
+                if (!_matchCardShifted)
+                {
+                    _matchCardShifted = true;
+                    int halfHeight = panelMatchCard.Height / 2;
+                    panelMain.Location = new Point(panelMain.Location.X,
+                        panelMain.Location.Y - halfHeight);
+                    panelMatchCard.Location = new Point(panelMatchCard.Location.X,
+                        panelMatchCard.Location.Y - halfHeight);
+                }
                 panelMatchCard.Visible = true;
 
                 if (!ApplicationFramework.CurrentParameter.IsPartialClient)
