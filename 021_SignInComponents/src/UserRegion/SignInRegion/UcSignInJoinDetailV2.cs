@@ -30,6 +30,8 @@ namespace SignIn.Components.UserRegion.SignInRegion
 
         private readonly IDictionary<EventJoinEditor, CLEventUserJoinField> _editors = new Dictionary<EventJoinEditor, CLEventUserJoinField>();
 
+        private bool _matchCardShifted;
+
         #region 构造函数
 
         /// <summary> 初始化参加者签到结果详细控件 </summary>
@@ -321,9 +323,13 @@ namespace SignIn.Components.UserRegion.SignInRegion
             // bar move up by half the bar height, which is 45 / 2 = 22 px with the designer size.
             if (_spot.SpotAction == 6 || _spot.SpotAction == 2)
             {
-                int height = panelMatchCard.Height / 2;
-                panelMain.Location = new Point(panelMain.Location.X, panelMain.Location.Y - height);
-                panelMatchCard.Location = new Point(panelMatchCard.Location.X, panelMatchCard.Location.Y - height);
+                if (!_matchCardShifted)
+                {
+                    int height = panelMatchCard.Height / 2;
+                    panelMain.Location = new Point(panelMain.Location.X, panelMain.Location.Y - height);
+                    panelMatchCard.Location = new Point(panelMatchCard.Location.X, panelMatchCard.Location.Y - height);
+                    _matchCardShifted = true;
+                }
 
                 this.panelMatchCard.Visible = true;
 
