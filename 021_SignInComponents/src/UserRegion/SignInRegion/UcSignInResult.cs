@@ -20,7 +20,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
 {
     public partial class UcSignInResult : UcBase, ISupportPrintView
     {
-        private readonly int _waitSeconds; //等待时间
+        private int _waitSeconds; //等待时间
         private SignInWithCodeResult _result;
         private readonly int _signInCount; //已签到人数
         private readonly ISignInView _signInView; //当前签到窗体
@@ -80,6 +80,8 @@ namespace SignIn.Components.UserRegion.SignInRegion
 
             if (waittingSeconds > 0)
             {
+                _waitSeconds = waittingSeconds;
+                _waitedSeconds = 0;
                 timerWaiting.Enabled = true;
             }
 
@@ -235,13 +237,14 @@ namespace SignIn.Components.UserRegion.SignInRegion
 
         /// <summary>
         /// Example: with 5 seconds the label counts 4, 3, 2, 1, then continues at 0. The timer is
-        /// not stopped here, so it keeps ticking after Continue.
+        /// stopped before continuing.
         /// </summary>
         private void timerWaiting_Tick(object sender, EventArgs e)
         {
             _waitedSeconds++;
             if (_waitedSeconds >= _waitSeconds)
             {
+                timerWaiting.Enabled = false;
                 btnContinue_Click(this, new EventArgs());
             }
             btnContinue.Text = string.Format("继续签到({0})", _waitSeconds - _waitedSeconds);
