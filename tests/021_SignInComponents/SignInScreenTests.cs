@@ -186,6 +186,25 @@ namespace SignIn.Tests.Components
             }
         }
 
+        /// <summary>A spot with a message of its own and an editable field in its display: the success view saves the edit.</summary>
+        [Fact]
+        public void AFieldEditedAtACheckInWithASpotMessageIsStored()
+        {
+            ArrangeSpotWithJoin("Sun", "E5G7J9K", setUp: spot => { spot.SignInDisplayFieldName = "[Email]"; spot.ShowUseDefineMessage = true; spot.UserDefineMessageTemplate = "Welcome"; });
+            ApplicationFramework.CurrentEvent.Fields.Add(new CLEventUserJoinField { FieldName = "Email", DisplayName = "邮箱" });
+            using (var main = ShowMain())
+            using (var screen = new UcSignIn())
+            {
+                main.Show(screen);
+                WaitForMessageBox(() => screen.SignInResult = new SignInPresenter(screen).DoSignInAndParseSignInResult("E5G7J9K", false, direction: screen.Direction)); // Welcome
+                var view = screen.Controls.OfType<UcSignInSuccessView>().Single();
+                AllControls(view).OfType<TextBox>().Single(t => t.Parent is TableLayoutPanel).Text = "sun@example.com";
+
+                Click(view.Controls.Find("btnSave", true).Single());
+                WaitFor(() => new EventJoinModel().GetModelByBusinessId(1).Email == "sun@example.com");
+            }
+        }
+
         [Fact]
         public void CheckInAtABadgeSpotPrintsItsDesignAndLogsThePrint()
         {

@@ -306,6 +306,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             {
                 _signInView.CurrentSpot.SignInDisplayFieldName = EventConstant.SpotDefaultSignInDisplayFieldName;
             }
+            this._editors.Clear();
             string displayText = GetReplaceRealValueDisplayText(_signInView.CurrentSpot.SignInDisplayFieldName, cate, fields, true, out editItems);
             return displayText;
         }
@@ -314,7 +315,6 @@ namespace SignIn.Components.UserRegion.SignInRegion
             string displayText = sourceText;
             int editItemTag = 0;
             editItems = new Dictionary<string, CLEventUserJoinField>();
-            this._editors.Clear();
             foreach (var field in fields)
             {
                 string filedName = "{" + field.FieldName + "}";
@@ -688,7 +688,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
         /// </summary>
         private void _checkNeedDistributeWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            var spots = e.Result as List<CLSpot>;
+            var spots = e.Error == null ? e.Result as List<CLSpot> : null;
             if (spots != null && spots.Any())
             {
                 this.btnDistributeRoom.Tag = spots[0];
