@@ -501,6 +501,7 @@ namespace SignIn.Components.UserRegion.SpotGroup
             this.tabControl.Size = new Size(744, 556);
             this.tabControl.SizeMode = TabSizeMode.Fixed;
             this.tabControl.TabIndex = 1;
+            this.tabControl.SelectedIndexChanged += new EventHandler(this.tabControl_SelectedIndexChanged);
             // 
             // tabPageDate
             // 
