@@ -100,9 +100,9 @@ namespace SignIn.Components.UserRegion
 
                 if (!string.IsNullOrEmpty(_currentEvent.Contact) && _currentEvent.Contact.Contains(SR.GetResource(MobileName)))
                 {
-                    // Split treats every character of the label as a separator. datas[0] is the
+                    // Split uses the whole label as one separator. datas[0] is the
                     // name with its trailing '|' and datas[1] is the phone.
-                    var datas = _currentEvent.Contact.Split(SR.GetResource(MobileName).ToCharArray(),
+                    var datas = _currentEvent.Contact.Split(new[] { SR.GetResource(MobileName) },
                         StringSplitOptions.RemoveEmptyEntries);
                     if (datas.Length > 0)
                     {
