@@ -937,6 +937,7 @@ namespace SignIn.Components.UserRegion
 
         private void btnSaveAndSignIn_Click(object sender, EventArgs e)
         {
+            CheckUserEventAuthorzier();
             _needSignIn = true;
             _continue = false;
             _presenter.Save();
