@@ -218,6 +218,8 @@ namespace SignIn.Components.UserRegion
             lblLeftPic.Image = Properties.Resources.Selectsession_icon_recentmeeting_active;
             lblRightPic.Image = Properties.Resources.Selectsession_icon_allmeeting;
             #endregion
+            panelRecentlyEvents.Selected = true;
+            panelAllEvents.Selected = false;
         }
 
         /// <summary>
