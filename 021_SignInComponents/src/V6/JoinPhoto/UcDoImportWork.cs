@@ -158,6 +158,12 @@ namespace SignIn.Components.V6.JoinPhoto
             {
                 CancelBindWorkerCompleted();
             }
+            else if (!_canToNextStep && !this.IsDisposed
+                     && this._importLog.CompletedTaskCount == this._needUploadFiles.Count - this._importLog.BindFailedFiles.Count)
+            {
+                this.timerBind.Enabled = false;
+                GotoNextStep();
+            }
         }
 
         private void SuspendOn()
@@ -226,9 +232,10 @@ namespace SignIn.Components.V6.JoinPhoto
                         return;
                     }
                     int completedCount = this._importLog.CompletedTaskCount;
-                    // Completion is measured against the file count fixed in the constructor.
-                    // Reaching it stops the timer and moves on instead of drawing 100%.
-                    if (completedCount == this._needUploadFiles.Count)
+                    // Completion is measured against the file count fixed in the constructor,
+                    // less the files that failed to copy. Reaching it stops the timer and moves on
+                    // instead of drawing 100%.
+                    if (completedCount == this._needUploadFiles.Count - this._importLog.BindFailedFiles.Count)
                     {
                         this.timerBind.Enabled = false;
                         GotoNextStep();
