@@ -59,6 +59,13 @@ namespace SignIn.Components.V6.Print
             SignIn.Framework.ChestCardCoverGenerator.DefaultGenerator.GenerateSuccessed += DefaultGenerator_GenerateSuccessed;
             SignIn.Framework.ChestCardCoverGenerator.DefaultGenerator.Generating += DefaultGenerator_Generating;
             SignIn.Framework.ChestCardCoverGenerator.DefaultGenerator.GenerateFailed += DefaultGenerator_GenerateFailed;
+
+            this.Disposed += (s, ev) =>
+            {
+                SignIn.Framework.ChestCardCoverGenerator.DefaultGenerator.GenerateSuccessed -= DefaultGenerator_GenerateSuccessed;
+                SignIn.Framework.ChestCardCoverGenerator.DefaultGenerator.Generating -= DefaultGenerator_Generating;
+                SignIn.Framework.ChestCardCoverGenerator.DefaultGenerator.GenerateFailed -= DefaultGenerator_GenerateFailed;
+            };
         }
 
         private void DefaultGenerator_GenerateFailed(object sender, SignIn.Framework.ChestCardCoverGenerator.GenerateCoverImageFailedEventArgs e)
