@@ -343,6 +343,13 @@ namespace SignIn.Components.V6.Print
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                DefaultGenerator.GenerateSuccessed -= this.DefaultGenerator_GenerateSuccessed;
+                DefaultGenerator.Generating -= this.DefaultGenerator_Generating;
+                DefaultGenerator.GenerateFailed -= this.DefaultGenerator_GenerateFailed;
+            }
+
             if (disposing && this.components != null)
             {
                 this.components.Dispose();
