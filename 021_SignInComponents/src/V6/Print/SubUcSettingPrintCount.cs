@@ -91,6 +91,7 @@ namespace SignIn.Components.V6.Print
                 //读取签到点集合
                 long totalSpotCount = 0;
                 List<CLSpot> spots = new List<CLSpot>();
+                List<long> spotCounts = new List<long>();
                 // EndEdit above commits any cell still being edited, so this loop reads what was
                 // typed.
                 for (int i = 0; i < tableJoinList.Rows.Count; i++)
@@ -101,12 +102,12 @@ namespace SignIn.Components.V6.Print
                     long trueSpotData = long.Parse(tableJoinList.Rows[i].Cells[PrintCount.Index].Value == null
                                           ? "0" : tableJoinList.Rows[i].Cells[PrintCount.Index].Value.ToString());
                     totalSpotCount += trueSpotData;  //计算会议总数
-                    // The bound entity is updated in place, and only spots whose count differs are
-                    // collected for saving.
+                    // Only spots whose count differs are collected for saving; the bound entity is
+                    // updated once validation passes.
                     if (trueSpotData != spot.JoinMaxSignInPrintCount)
                     {
                         //签到点打印次数发生变化
-                        spot.JoinMaxSignInPrintCount = trueSpotData;
+                        spotCounts.Add(trueSpotData);
                          spots.Add(spot);
                     }
                 }
@@ -118,6 +119,11 @@ namespace SignIn.Components.V6.Print
                 {
                     ShowError(SR.GetResource("签到点设置的可打印次数总和大于会议设置的最大可打印次数！"), "错误");
                     return;  	
+                }
+
+                for (int j = 0; j < spots.Count; j++)
+                {
+                    spots[j].JoinMaxSignInPrintCount = spotCounts[j];
                 }
 
                 // When the event limit changed, it is saved even if the spot list is empty.
