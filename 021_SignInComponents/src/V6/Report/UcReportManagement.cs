@@ -102,6 +102,10 @@ namespace SignIn.Components.V6.Report
 
         public void Clear()
         {
+            foreach (Control control in this.panelContainer.Controls.Cast<Control>().ToList())
+            {
+                control.Dispose();
+            }
             this.panelContainer.Controls.Clear();
         }
 
