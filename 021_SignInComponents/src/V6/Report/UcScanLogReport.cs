@@ -760,7 +760,7 @@ namespace SignIn.Components.V6.Report
 
         private void _refreshUnsignInJoinCountWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            SpotSignInCountInfo info = e.Result as SpotSignInCountInfo;
+            SpotSignInCountInfo info = e.Error == null ? e.Result as SpotSignInCountInfo : null;
             if (info == null)
             {
                 panelUnsignin.Visible = false;

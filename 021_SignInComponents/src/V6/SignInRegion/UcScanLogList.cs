@@ -679,7 +679,7 @@ namespace SignIn.Components.V6.SignInRegion
         /// </summary>
         void _refreshUnsignInJoinCountWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            var result = e.Result as SpotSignInCountInfo;
+            var result = e.Error == null ? e.Result as SpotSignInCountInfo : null;
             if (result != null)
             {
                 lblUnsignInJoinCount.Text = result.UnsignInJoinCount < 0 ? SR.GetResource("刷新中") : result.UnsignInJoinCount.ToString();
