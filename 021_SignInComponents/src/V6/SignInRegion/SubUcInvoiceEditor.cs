@@ -250,8 +250,11 @@ namespace SignIn.Components.V6.SignInRegion
 
         private void DgvEnterprises_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Double-clicking a header has a RowIndex of -1, which this line passes straight to
-            // Rows.
+            // Double-clicking a header has a RowIndex of -1, which is ignored.
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             var info = DgvEnterprises.Rows[e.RowIndex].Tag as EnterpriseInfo;
             DoSearchEnterpriseTicket(info);
         }
@@ -288,16 +291,22 @@ namespace SignIn.Components.V6.SignInRegion
                 TbTitle.Text = enterprise.EntName;
                 TbTitle.TextChanged += TbTitle_TextChanged;
 
-                // If a number lookup is still running, the new selection starts no lookup. The
-                // name is still updated, but the number stays as the earlier lookup leaves it.
+                // If a number lookup is still running, the new selection is kept and looked up
+                // once the running lookup completes; the earlier result is then discarded.
                 if (!_getTicketWorker.IsBusy)
                 {
                     _getTicketWorker.RunWorkerAsync(enterprise);
+                }
+                else
+                {
+                    _pendingEnterprise = enterprise;
                 }
             }
         }
 
         private readonly BackgroundWorker _getTicketWorker = new BackgroundWorker();
+
+        private EnterpriseInfo _pendingEnterprise;
 
         private void _getTicketWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -317,6 +326,13 @@ namespace SignIn.Components.V6.SignInRegion
 
         private void _getTicketWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            var pending = _pendingEnterprise;
+            if (pending != null)
+            {
+                _pendingEnterprise = null;
+                _getTicketWorker.RunWorkerAsync(pending);
+                return;
+            }
             var ticket = e.Result as EnterpriseTicketInfo;
             if (ticket != null)
             {
