@@ -295,7 +295,7 @@ namespace SignIn.Components.V6.Spot
                         // The probe point is 50 pixels in and 10 below the top of the view, and
                         // picks the section under it. Its child index maps straight to a menu
                         // index.
-                        var ctrl = _editorContainerPanel.GetChildAtPoint(new System.Drawing.Point(50, curHeight + DefaultEmptyBottom));
+                        var ctrl = _editorContainerPanel.GetChildAtPoint(new System.Drawing.Point(50, DefaultEmptyBottom));
                         if (ctrl != null)
                         {
                             var index = _editorContainerPanel.Controls.GetChildIndex(ctrl);
