@@ -59,7 +59,14 @@ namespace SignIn.Components.BaseControls
         {
             lock (_locker)
             {
-                _inputCache.Append(e.KeyChar);
+                if (e.KeyChar != '\b')
+                {
+                    _inputCache.Append(e.KeyChar);
+                }
+                else if (_inputCache.Length > 0)
+                {
+                    _inputCache.Length--;
+                }
             }
 
             base.OnKeyPress(e);
@@ -108,7 +115,14 @@ namespace SignIn.Components.BaseControls
                     {
                         // Raised on the worker thread, so handlers must marshal to the UI thread
                         // before touching controls.
-                        OnSubmit(new SubmitEventArgs(strSubmits));
+                        try
+                        {
+                            OnSubmit(new SubmitEventArgs(strSubmits));
+                        }
+                        catch (Exception ex)
+                        {
+                            Logger.Error(ex);
+                        }
                         continue;
                     }
                 }
