@@ -56,6 +56,7 @@ namespace SignIn.Core
                 return keepIn.ToArray();
             }
             int current = 0;
+            int distinctIds = keepIn.Select(p => p.UserId).Distinct().Count();
             Dictionary<string, int> allreadyCache = new Dictionary<string, int>();
             //目标是不可以中奖的
             if (keepOutList != null)
@@ -71,7 +72,7 @@ namespace SignIn.Core
             List<CLPerson> pickList = new List<CLPerson>();
             // Each pick is unique by UserId; loop ends once topn are chosen or 50000 picks are
             // made.
-            while (current < topn && current < 50000)
+            while (current < topn && current < distinctIds && current < 50000)
             {
                 // Upper bound is inclusive, so any index in keepIn can be drawn.
                 int next = GetRandomNumber(0, source_c - 1);

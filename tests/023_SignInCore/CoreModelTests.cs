@@ -153,5 +153,17 @@ namespace SignIn.Tests.Core
             Assert.False(SpotModel.CheckCanScanBySpotConditionInMemory(spot, new CLEventUserJoin { RealName = "Han Meimei", Company = "Other" }));
             Assert.True(SpotModel.CheckCanScanBySpotConditionInMemory(new CLSpot(), new CLEventUserJoin { Company = "Other" }));
         }
+
+        [Fact]
+        public void AGuessDrawOverRepeatedPersonRowsEndsWithEachPersonOnce()
+        {
+            var rows = new[] { "a", "a", "a", "b" }.Select(u => new CLPerson { UserId = u }).ToList();
+
+            var draw = System.Threading.Tasks.Task.Run(() => new GuessUserModel().GetRandomList(rows, null, 3));
+
+            Assert.True(draw.Wait(10000), "the draw never ends");
+            Assert.Equal(new[] { "a", "b" }, draw.Result.Select(p => p.UserId).OrderBy(u => u).ToArray());
+        }
+
     }
 }
