@@ -24,7 +24,7 @@ namespace SignIn.Core
             {
                 loginLog = new CLLoginLog {UserName = loginId};
             }
-            loginLog.Password = password;
+            loginLog.Password = string.Empty;
             loginLog.LastLoginTime = DateTime.Now;
             loginLog.LoginCount += 1;
             loginLog.LastLoginResult = loginSuccessed;
