@@ -71,18 +71,18 @@ namespace SignIn.Core
         public long GetUnloadLuckyCount(string wallId)
         {
             List<FilterCondition> fs = new List<FilterCondition>();
-            // Both conditions use Or, so this counts rows matching the wall or NeedUpload, not
-            // only both.
-            fs.Add(FilterCondition.CreateFilterCondition("WallId", wallId,SignIn.Common.Enums.FilterCompareType.Equal,SignIn.Common.Enums.FilterLogicType.Or));
-            fs.Add(FilterCondition.CreateFilterCondition("NeedUpload", true, SignIn.Common.Enums.FilterCompareType.Equal, SignIn.Common.Enums.FilterLogicType.Or));
+            // Both conditions must match, so this counts rows of the wall that still need
+            // upload.
+            fs.Add(FilterCondition.CreateFilterCondition("WallId", wallId, SignIn.Common.Enums.FilterLogicType.And));
+            fs.Add(FilterCondition.CreateFilterCondition("NeedUpload", true, SignIn.Common.Enums.FilterLogicType.And));
             return GetListCountByFilters(fs);
         }
 
         public long MarkUpload(string wallId, bool upload)
         {
             List<FilterCondition> fs = new List<FilterCondition>();
-            fs.Add(FilterCondition.CreateFilterCondition("WallId", wallId));
-            fs.Add(FilterCondition.CreateFilterCondition("NeedUpload", true));
+            fs.Add(FilterCondition.CreateFilterCondition("WallId", wallId, SignIn.Common.Enums.FilterLogicType.And));
+            fs.Add(FilterCondition.CreateFilterCondition("NeedUpload", true, SignIn.Common.Enums.FilterLogicType.And));
 
             // Sets NeedUpload on every pending winner of the wall; returns the updated row count.
             return this.UpdateByFilters(fs, x => x.NeedUpload = upload);

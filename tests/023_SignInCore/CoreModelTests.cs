@@ -165,5 +165,18 @@ namespace SignIn.Tests.Core
             Assert.Equal(new[] { "a", "b" }, draw.Result.Select(p => p.UserId).OrderBy(u => u).ToArray());
         }
 
+        [Fact]
+        public void MarkingOneWallsWinnersUploadedLeavesAnotherWallsWinnersPending()
+        {
+            var model = new LuckyWinnerModel();
+            var walls = new[] { "w-" + Guid.NewGuid().ToString("N"), "w-" + Guid.NewGuid().ToString("N") };
+            foreach (var wall in walls) model.AddOrUpdate(new CLLuckyWinner { PKId = Guid.NewGuid().ToString("N"), WallId = wall, UserId = "u-" + wall, NeedUpload = true });
+
+            model.MarkUpload(walls[0], false);
+
+            Assert.Equal(0, model.GetUnloadLuckyCount(walls[0]));
+            Assert.True(model.GetAllByFilter(FilterCondition.CreateFilterCondition("WallId", walls[1])).Single().NeedUpload);
+            foreach (var wall in walls) model.DeleteByFilter(FilterCondition.CreateFilterCondition("WallId", wall));
+        }
     }
 }
