@@ -63,6 +63,7 @@ namespace SignIn.Core
             }
 
             List<CLPerson> keepIn = new List<CLPerson>();
+            HashSet<string> keepInIds = new HashSet<string>();
 
             if (keepOutList == null)
             {
@@ -73,6 +74,10 @@ namespace SignIn.Core
             {
                 // Exact, case-sensitive UserId match, unlike the guessing game draw.
                 if (keepOutList.Any(yi => yi.UserId.Equals(x.UserId)))
+                {
+                    continue;
+                }
+                if (!keepInIds.Add(x.UserId))
                 {
                     continue;
                 }
@@ -98,8 +103,8 @@ namespace SignIn.Core
                 }
             }
             List<CLPerson> pickList = new List<CLPerson>();
-            // The 50000 cap bounds picks, not attempts; repeated hits on picked users spin without
-            // advancing.
+            // The 50000 cap bounds picks, not attempts; keepIn holds each UserId once, so every
+            // user not yet picked can still be drawn.
             while (current < topn && current < 50000)
             {
                 int next = GetRandomNumber(0, source_c - 1);
@@ -108,8 +113,6 @@ namespace SignIn.Core
                 {
                     continue;
                 }
-                // Duplicate UserIds in keepIn would throw here only if reached twice; the
-                // ContainsKey check skips them first.
                 allreadyCache.Add(user.UserId, next);
                 pickList.Add(user);
                 current++;
