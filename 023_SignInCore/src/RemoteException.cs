@@ -17,19 +17,19 @@ namespace SignIn.Core
         }
 
         /// <summary>
-        /// Falls back to the status-code text only if reading or parsing the body throws.
+        /// Falls back to the status-code text if reading or parsing the body throws, or the body
+        /// has no error message.
         /// </summary>
         public async Task<string> GetRemoteException()
         {
             string msg = string.Format("网络请求出错，状态码：{0}({1})", (int)_ex.StatusCode, (_ex.StatusCode));
             try
             {
-                // Overwrites the fallback, so a body that parses but lacks Error.Message yields
-                // null.
-                msg = await _ex.ResponseMessage.Content.ReadAsStringAsync();
-                var error = JsonConvert.DeserializeObject<RemoteServiceErrorResponse>(msg);
+                // A body that parses but lacks Error.Message keeps the fallback.
+                var body = await _ex.ResponseMessage.Content.ReadAsStringAsync();
+                var error = JsonConvert.DeserializeObject<RemoteServiceErrorResponse>(body);
 
-                msg = error?.Error?.Message;
+                msg = error?.Error?.Message ?? msg;
             }
             catch (Exception exx)
             {
