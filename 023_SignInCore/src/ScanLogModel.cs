@@ -290,14 +290,14 @@ namespace SignIn.Core
 
         public void DeleteLogByJoins(long eventId, IList<string> uuids)
         {
-            if (uuids != null)
+            if (uuids != null && uuids.Count > 0)
             {
                 FilterCondition f1 = FilterCondition.CreateFilterCondition(CLScanLog.PropertyName.EventId, eventId, FilterLogicType.And);
                 foreach (string uuid in uuids)
                 {
                     // Each UUId is added as an Or sub-condition under the event filter, so any
-                    // listed attendee's logs in this event are deleted; an empty list leaves only
-                    // the event filter.
+                    // listed attendee's logs in this event are deleted; an empty list deletes
+                    // nothing.
                     f1.SubFilterConditions.Add(FilterCondition.CreateFilterCondition(CLScanLog.PropertyName.UUId, uuid, FilterLogicType.Or));
                 }
                 this.DeleteByFilter(f1);
