@@ -29,7 +29,7 @@ namespace SignIn.Core
             conditions.Add(FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.EqualTo, FilterLogicType.And, false, null));
             if (spotType.HasValue)
             {
-                conditions.Add(FilterCondition.CreateFilterCondition("SpotType", spotType, FilterCompareType.EqualTo, FilterLogicType.Or, false, null));
+                conditions.Add(FilterCondition.CreateFilterCondition("SpotType", spotType, FilterCompareType.EqualTo, FilterLogicType.And, false, null));
             }
             return this.GetAllByFilters(conditions);
         }
