@@ -59,8 +59,7 @@ namespace SignIn.Entity
         /// This starts from the default constructor, so a null clone yields a default object with a
         /// fresh uuid. Reference members such as ExtraFields, OrderIdList, DiscountCode and the
         /// ticket list are shared with the source, not copied, so editing one object's collections
-        /// changes the other's. ContactName, ContactMobilePhone, ContactEmail, RealPayMoney,
-        /// RealPayRemark, FaceCutImagePath, NotRecordToModifyLog and TicketInfoList are not copied
+        /// changes the other's. FaceCutImagePath and NotRecordToModifyLog are not copied
         /// and keep their defaults.
         /// </summary>
         public CLEventUserJoin(CLEventUserJoin clone)
@@ -165,6 +164,12 @@ namespace SignIn.Entity
                 this.DiscountCode = clone.DiscountCode;
 
                 this.FaceFeatureBase64String = clone.FaceFeatureBase64String;
+                this.TicketInfoList = clone.TicketInfoList;
+                this.ContactName = clone.ContactName;
+                this.ContactMobilePhone = clone.ContactMobilePhone;
+                this.ContactEmail = clone.ContactEmail;
+                this.RealPayMoney = clone.RealPayMoney;
+                this.RealPayRemark = clone.RealPayRemark;
             }
         }
 

@@ -7,6 +7,7 @@ using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.Entity;
 using SignIn.Framework;
+using SignIn.Framework.Extensions;
 using SignIn.Framework.FilterParsers.Linq;
 using SignIn.Framework.Helper;
 using Xunit;
@@ -39,6 +40,21 @@ namespace SignIn.Tests.Framework
             // The sign-in code is compared upper-cased.
             var byCode = new Filter2LinqParser<CLEventUserJoin>(true).Parse(new List<FilterCondition> { FilterConditionHelper.BuildQuickSearchFilterCondition("cd3") });
             Assert.Equal(new[] { "李四" }, Joins().AsQueryable().ExpressionWhere(byCode).Select(t => t.RealName).ToArray());
+        }
+
+        [Fact]
+        public void ImportMergeKeepsTheStoredJoinsTicketsContactAndPaymentBesideTheImportedField()
+        {
+            var stored = new CLEventUserJoin { EventId = 1, RealName = "张三", ContactName = "李经理", RealPayMoney = 99.5,
+                TicketInfoList = new List<TicketInfo> { new TicketInfo { TicketName = "VIP" } } };
+            var imported = new CLEventUserJoin { EventId = 1, Company = "华夏公司" };
+
+            var merged = imported.MergeJoin(stored, new List<CLEventUserJoinField> { new CLEventUserJoinField { FieldName = "Company" } });
+
+            Assert.Equal("华夏公司", merged.Company);
+            Assert.Equal("李经理", merged.ContactName);
+            Assert.Equal(99.5, merged.RealPayMoney);
+            Assert.Equal("VIP", merged.SysTicketNames);
         }
 
         [Fact]
