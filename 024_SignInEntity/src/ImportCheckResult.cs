@@ -247,19 +247,19 @@ namespace SignIn.Entity
         }
 
         /// <summary>
-        /// Rows are matched by RowError text, not by reference: every source row whose RowError
-        /// equals that of any excluded row is dropped. With nothing excluded the source table
-        /// itself is returned.
+        /// Rows are matched by non-empty RowError text or by reference: every source row whose
+        /// RowError equals the non-empty RowError of any excluded row, or that is itself excluded,
+        /// is dropped. With nothing excluded the source table itself is returned.
         /// </summary>
         public DataTable GetCheckedData()
         {
-            var flags = _excludeRows.Select(t => t.RowError).ToList();
-            if (flags.Any())
+            var flags = _excludeRows.Select(t => t.RowError).Where(f => !string.IsNullOrEmpty(f)).ToList();
+            if (_excludeRows.Any())
             {
                 var dt = SourceDataTable.Clone();
                 foreach (DataRow dataRow in SourceDataTable.Rows)
                 {
-                    if (!flags.Contains(dataRow.RowError))
+                    if (!flags.Contains(dataRow.RowError) && !_excludeRows.Contains(dataRow))
                     {
                         dt.ImportRow(dataRow);
                     }
