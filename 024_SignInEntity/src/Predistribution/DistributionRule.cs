@@ -445,7 +445,7 @@ namespace SignIn.Entity.Predistribution
         /// <summary>
         /// 默认规则的明细项数。
         /// </summary>
-        public static readonly int DefaultSystemItemCount = DefaultRuleItems.Length - 9;
+        public static readonly int DefaultSystemItemCount = DefaultRuleItems.Length - 1;
 
         /// <summary>
         /// 生成一个默认规则
@@ -454,15 +454,22 @@ namespace SignIn.Entity.Predistribution
         /// <returns></returns>
         public static DistributionRule CreateNewDefaultRule(long eventId)
         {
-            // ToList makes a new list, but its elements are the same static DefaultRuleItems
-            // objects. Changes made to items through the returned rule are therefore visible in
-            // every later default rule. No FieldName is set, so every Has...Field is false until
-            // fields are assigned.
+            // Each item is copied from the static DefaultRuleItems, so changes made to items
+            // through the returned rule stay in that rule. No FieldName is set, so every
+            // Has...Field is false until fields are assigned.
             var rule = new DistributionRule
             {
                 EventId = eventId,
                 CreateTime = DateTime.Now,
-                Items = DefaultRuleItems.ToList(),
+                Items = DefaultRuleItems.Select(t => new DistributionRuleItem
+                {
+                    Name = t.Name,
+                    FieldName = t.FieldName,
+                    Used = t.Used,
+                    GroupName = t.GroupName,
+                    Priority = t.Priority,
+                    Weight = t.Weight
+                }).ToList(),
             };
 
             foreach (var item in rule.Items)
