@@ -1380,7 +1380,7 @@ namespace SignIn.ExternalScreen
                     }
                 }
                 var qrPath = GetRelativePath(currFilePath);
-                _ownerCefWebScreen.WebView.ExecScript(string.Format("engine.displayercodeshow('{0}','{1}','{2}');", qrPath, join.RealName, _currentEvent.Title));
+                _ownerCefWebScreen.WebView.ExecScript(string.Format("engine.displayercodeshow({0},{1},{2});", JsonConvert.SerializeObject(qrPath), JsonConvert.SerializeObject(join.RealName), JsonConvert.SerializeObject(_currentEvent.Title)));
             }
             catch (Exception ex)
             {
@@ -1434,7 +1434,7 @@ namespace SignIn.ExternalScreen
 
         public void ShowSignInResultToCardView(string json)
         {
-            _ownerCefWebScreen.WebView.ExecScript(string.Format("engine.addSignInData('{0}')", json));
+            _ownerCefWebScreen.WebView.ExecScript(string.Format("engine.addSignInData({0})", JsonConvert.SerializeObject(json)));
         }
 
         public void ShowSignInCountIsEmpty()
@@ -1473,6 +1473,20 @@ namespace SignIn.ExternalScreen
         /// 默认多人脸识别引擎也用单例模式就行
         /// </summary>
         private static readonly object _engineLocker = new object();
+
+        private void ReleaseDefaultFaceIdentityEngine()
+        {
+            lock (_engineLocker)
+            {
+                var engine = _defaultFaceIdentityEngine;
+                if (engine == null)
+                    return;
+                _defaultFaceIdentityEngine = null;
+                engine.FaceIdentifying -= _defaultFaceIdentityEngine_FaceIdentifying;
+                engine.FaceIdentityCompleted -= _defaultFaceIdentityEngine_FaceIdentityCompleted;
+                engine.Stop();
+            }
+        }
 
         private void _defaultFaceIdentityEngine_FaceIdentifying(object sender, EventArgs e)
         {
@@ -1708,7 +1722,7 @@ namespace SignIn.ExternalScreen
                 {
                     ShowCabinetsSingleFaceSignFailResultToWebView();
                 }
-                PlaySound(isSucced, result.IsRepeat);
+                PlaySound(isSucced, result != null && result.IsRepeat);
             }
         }
 
@@ -2295,6 +2309,7 @@ namespace SignIn.ExternalScreen
             var screenInfo = TemplateScreenConstants.Templates.FirstOrDefault(t => (int)t.ScreenType == screenType);
             if (screenInfo == null)
                 return;
+            var wasSinglePersonFaceIdentify = IsSinglePersonFaceIdentify;
             if (screenInfo.ScreenType == ScreenType.CabinetsMultiFace)
             {
                 IsSinglePersonFaceIdentify = false;
@@ -2302,6 +2317,10 @@ namespace SignIn.ExternalScreen
             else
             {
                 IsSinglePersonFaceIdentify = true;
+            }
+            if (wasSinglePersonFaceIdentify != IsSinglePersonFaceIdentify)
+            {
+                ReleaseDefaultFaceIdentityEngine();
             }
             if (_templateManager.IsEidtMode() != isEditMode)
             {
