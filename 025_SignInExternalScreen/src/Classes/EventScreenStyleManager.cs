@@ -71,7 +71,7 @@ namespace SignIn.ExternalScreen.Classes
             // Always sends StyleVersion, whatever style.Version holds, so saved styles pass the
             // filter in GetEventScreenStyles.
             var uri = OAuthBase.BuildUri(
-                $"/EventV5/ExternalScreen/SaveEventExternalScreenStyleConfigHandler.ashx?eid={style.EventId}&name={style.FileConfigName}&id={style.FileConfigId}&path={style.FileConfigPath}&version={StyleVersion}");
+                $"/EventV5/ExternalScreen/SaveEventExternalScreenStyleConfigHandler.ashx?eid={style.EventId}&name={Uri.EscapeDataString(style.FileConfigName ?? string.Empty)}&id={style.FileConfigId}&path={Uri.EscapeDataString(style.FileConfigPath ?? string.Empty)}&version={StyleVersion}");
             // Only the model is sent; the SystemSetting string on the style is not used here.
             var formamrser = JsonConvert.SerializeObject(style.SystemSettingModel);
             var parameters = new[] { new KeyValuePair<string, string>("setting", formamrser) };
