@@ -18,11 +18,11 @@ namespace SignIn.ExternalScreen.Classes
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            // Works from existingValue; empty or missing values give Color.Empty.
-            if (existingValue == null || string.IsNullOrEmpty(existingValue.ToString())) return Color.Empty;
+            // Works from the reader's current value; empty or missing values give Color.Empty.
+            if (reader.Value == null || string.IsNullOrEmpty(reader.Value.ToString())) return Color.Empty;
 
             // Any value that does not parse as an int also gives Color.Empty.
-            if (int.TryParse(existingValue.ToString(),out var r))
+            if (int.TryParse(reader.Value.ToString(),out var r))
             {
                 return Color.FromArgb(r);
             }
