@@ -375,11 +375,15 @@ namespace SignIn.ExternalScreen
                         _doSaveWorker.ReportProgress(0, SignIn.Framework.Resource.SR.GetResource("正在切换签到点..."));
                         // This changes the CLSpot instance held in _spots and bound to cbSpots,
                         // not a copy.
+                        var oldEnableWxSignIn = bindInfo.Spot.IsOpenConnectWxSingIn;
+                        var oldConnectWxSingInId = bindInfo.Spot.ConnectWxSingInId;
                         bindInfo.Spot.IsOpenConnectWxSingIn = bindInfo.EnableWxSignIn;
                         bindInfo.Spot.ConnectWxSingInId = bindInfo.EnableWxSignIn ? bindInfo.WxSignInId : 0;
                         var actionResult = Framework.Helper.LanService.QDServiceHelper.ChangeActivedSpot(bindInfo.Spot);
                         if (!actionResult.success)
                         {
+                            bindInfo.Spot.IsOpenConnectWxSingIn = oldEnableWxSignIn;
+                            bindInfo.Spot.ConnectWxSingInId = oldConnectWxSingInId;
                             // Throwing here skips the binding save. The completion handler shows
                             // the message.
                             throw new Exception(SignIn.Framework.Resource.SR.GetResource("切换签到点失败：") + actionResult.msg);
