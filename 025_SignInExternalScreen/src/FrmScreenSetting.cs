@@ -29,9 +29,22 @@ namespace SignIn.ExternalScreen
         void LoadConfigToEditor()
         {
             ExternalScreenSystemSetting defaultSS = ExternalScreenSystemSetting.GetDefaultNewSystemSetting();
-            // With no parsed model, the editor shows the defaults, even if a serialized
-            // SystemSetting string exists. SaveConfig parses that string before writing.
-            ExternalScreenSystemSetting ss = this._currentStyle.SystemSettingModel ?? defaultSS;
+            // With no parsed model, the serialized SystemSetting string is parsed for display.
+            // If that is missing or fails, the editor shows the defaults.
+            ExternalScreenSystemSetting ss = this._currentStyle.SystemSettingModel;
+            if (ss == null && !System.String.IsNullOrEmpty(_currentStyle.SystemSetting))
+            {
+                try
+                {
+                    ss = Newtonsoft.Json.JsonConvert
+                        .DeserializeObject<ExternalScreenSystemSetting>(_currentStyle.SystemSetting);
+                } catch (System.Exception ex1)
+                {
+                    Common.Logger.Error<FrmScreenSetting>("尝试加载当前系统配置样式信息时出错", ex1);
+                }
+            }
+            if (ss == null)
+                ss = defaultSS;
 
             if (ss.IsAsyncCommunication)
                 this.rbAsynch.Checked = true;
