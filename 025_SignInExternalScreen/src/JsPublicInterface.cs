@@ -134,6 +134,15 @@ namespace SignIn.ExternalScreen
         /// </summary>
         public string uploadBgImage()
         {
+            if (this._currentEvent == null)
+            {
+                this.refreshEvent();
+            }
+            if (this._currentEvent == null)
+            {
+                return ExtScreen.BgImageFileName;
+            }
+
             // The dialog title builds the minimum resolution from the browser control's size at
             // the moment of the call.
             var dialog = new OpenFileDialog
@@ -244,7 +253,7 @@ namespace SignIn.ExternalScreen
 
             _signinFullPath = Path.Combine(_showDirPath, ExtScreen.SingleSignInHtmlFileName);
 
-            _configBgImageFullPath = Path.Combine(this._showDirPath, ExtScreen.BgImageFileName);
+            _configBgImageFullPath = Path.Combine(this._configDirPath, ExtScreen.BgImageFileName);
             _showBgImageFullPath = Path.Combine(this._showDirPath, ExtScreen.BgImageFileName);
 
             ExternalScreenStyle style = null;
@@ -428,6 +437,14 @@ namespace SignIn.ExternalScreen
         /// </summary>
         public void syncStyle()
         {
+            if (this._currentEvent == null)
+            {
+                this.refreshEvent();
+            }
+            if (this._currentEvent == null)
+            {
+                return;
+            }
             FrmSyncStyle sync = new FrmSyncStyle(this._currentEvent.EventId, this._configDirPath,
                 this._showStyleConfigBinFullPath);
             sync.ShowDialog(this._ownerWebBrowser);
@@ -438,6 +455,14 @@ namespace SignIn.ExternalScreen
         /// </summary>
         public void uploadStyle()
         {
+            if (this._currentEvent == null)
+            {
+                this.refreshEvent();
+            }
+            if (this._currentEvent == null)
+            {
+                return;
+            }
             // The style is read fresh from disk rather than taken from _currentStyle. The default
             // style is used when the file is missing or unreadable.
             ExternalScreenStyle style = null;
@@ -590,7 +615,7 @@ namespace SignIn.ExternalScreen
 
             frm.ShowDialog(_ownerWebBrowser);
 
-            return "{\"Align\":\"" + GetHtmlAlignment(frm.Alignment) + "\",\"CustomText\":\"" + frm.Content + "\"}";
+            return "{\"Align\":\"" + GetHtmlAlignment(frm.Alignment) + "\",\"CustomText\":\"" + (frm.Content ?? "").Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}";
         }
 
         private ContentAlignment GetContentAlignment(string align)
