@@ -15,11 +15,11 @@ namespace SignIn.ExternalScreen.Services
     {
         /// <summary>
         /// The single shared host for the process; the constructor is private, so every start and
-        /// stop acts on this one ServiceHost.
+        /// stop acts on this instance's ServiceHost.
         /// </summary>
         public static readonly CardServiceHost Instance = new CardServiceHost();
 
-        private readonly ServiceHost _serviceHost;
+        private ServiceHost _serviceHost;
 
         private CardServiceHost()
         {
@@ -39,6 +39,12 @@ namespace SignIn.ExternalScreen.Services
                 if (_serviceHost.State == CommunicationState.Opening ||
                         _serviceHost.State == CommunicationState.Opened)
                     return;
+                if (_serviceHost.State == CommunicationState.Closed ||
+                        _serviceHost.State == CommunicationState.Faulted)
+                {
+                    _serviceHost.Abort();
+                    _serviceHost = new ServiceHost(typeof(CardScreenServices));
+                }
                 var baseAddress = string.Empty;
                 if (_serviceHost.BaseAddresses.Count > 0)
                     baseAddress = _serviceHost.BaseAddresses[0].AbsolutePath;
@@ -56,6 +62,11 @@ namespace SignIn.ExternalScreen.Services
         {
             if (_serviceHost.State == CommunicationState.Closing || _serviceHost.State == CommunicationState.Closed)
                 return;
+            if (_serviceHost.State == CommunicationState.Faulted)
+            {
+                _serviceHost.Abort();
+                return;
+            }
             _serviceHost.Close();
         }
 
