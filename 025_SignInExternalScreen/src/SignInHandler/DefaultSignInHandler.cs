@@ -117,22 +117,25 @@ namespace SignIn.ExternalScreen.SignInHandler
                 && result.UserList != null && result.UserList.Count == 1
                 && result.ScanLogs != null && result.ScanLogs.Any())
             {
-                //更新人员集合
-                CLEventUserJoin oldJoin = Joins.FirstOrDefault(t => t.uuid == result.UserList[0].uuid);
-                // Replaced by uuid, and the log by LogGUID below, so a result delivered twice does
-                // not duplicate entries.
-                if (oldJoin != null)
-                    Joins.Remove(oldJoin);
+                lock (LockHelper)
+                {
+                    //更新人员集合
+                    CLEventUserJoin oldJoin = Joins.FirstOrDefault(t => t.uuid == result.UserList[0].uuid);
+                    // Replaced by uuid, and the log by LogGUID below, so a result delivered twice does
+                    // not duplicate entries.
+                    if (oldJoin != null)
+                        Joins.Remove(oldJoin);
 
-                Joins.Add(result.UserList[0]);
+                    Joins.Add(result.UserList[0]);
 
-                //更新签到记录
-                var oldLog = Logs.FirstOrDefault(t => t.LogGUID == result.ScanLogs[0].LogGUID);
+                    //更新签到记录
+                    var oldLog = Logs.FirstOrDefault(t => t.LogGUID == result.ScanLogs[0].LogGUID);
 
-                if (oldLog != null)
-                    Logs.Remove(oldLog);
+                    if (oldLog != null)
+                        Logs.Remove(oldLog);
 
-                Logs.Add(result.ScanLogs[0]);
+                    Logs.Add(result.ScanLogs[0]);
+                }
 
                 //计算人员是否需要展示
                 if (CheckJoinNeedDisplay(result.UserList[0], result.ScanLogs[0]))
@@ -313,8 +316,13 @@ namespace SignIn.ExternalScreen.SignInHandler
             // first.
             if (LastActiveSpotId > 0 && lastN > 0)
             {
-                foreach (SignInData data in _signInDatas.Values.Where(t => t.HasSpotScanLog(LastActiveSpotId))
-                    .OrderByDescending(t => t.GetSpotLastSignInTime(LastActiveSpotId)).Take(lastN).ToList())
+                List<SignInData> lastDatas;
+                lock (LockHelper)
+                {
+                    lastDatas = _signInDatas.Values.Where(t => t.HasSpotScanLog(LastActiveSpotId))
+                        .OrderByDescending(t => t.GetSpotLastSignInTime(LastActiveSpotId)).Take(lastN).ToList();
+                }
+                foreach (SignInData data in lastDatas)
                 {
                     joins.Add(ConvertToCardViewJoin(data.Join));
                 }
@@ -348,7 +356,7 @@ namespace SignIn.ExternalScreen.SignInHandler
                     foreach (var data in _signInDatas.Where(t => delUids.Contains(t.Key)).ToList())
                         _signInDatas.Remove(data);
 
-                    if (need)
+                    if (need && _screenProxy != null)
                     {
                         // The view is asked to refresh only when a deleted attendee was among
                         // those nine.
