@@ -76,7 +76,7 @@ namespace SignIn.ExternalScreen.SignInHandler
 
                 // True only for a log later than every earlier log. The first log of an empty
                 // entry passes, since the baseline is 1970.
-                if (lastSignTime < log.AddTime.ToLocalTime())
+                if (lastSignTime < log.AddTime)
                 {
                     return true;
                 }
