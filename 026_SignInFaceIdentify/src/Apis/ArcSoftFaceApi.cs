@@ -50,9 +50,17 @@ namespace SignIn.FaceIdentify.Apis
                 // load the image.
                 if (url.IsWebFile())
                 {
-                    var bitmap = GetImageFromUrl(eventId, url);
-                    // The Bitmap overload does the registration; any exception thrown while
-                    // loading the image is not caught in this overload.
+                    Bitmap bitmap;
+                    try
+                    {
+                        bitmap = GetImageFromUrl(eventId, url);
+                    }
+                    catch (Exception ex)
+                    {
+                        return new WarpedResult<Model.Person> { IsSuccessed = false, ErrorCode = ErrorCode.Exception, ErrorMessage = ex.Message };
+                    }
+                    // The Bitmap overload does the registration; an exception thrown while
+                    // loading the image is returned as a failed result.
                     return CreatePerson(groupId, name, bitmap, userData);
                 }
                 else
@@ -94,11 +102,14 @@ namespace SignIn.FaceIdentify.Apis
             // of GetImageFromUrl.
             using (WebClient webClient = new WebClient())
             {
-                // Bitmap(Stream) expects its stream to stay open for the bitmap's lifetime; here
-                // the stream is disposed when this block exits.
+                // Bitmap(Stream) expects its stream to stay open for the bitmap's lifetime, so the
+                // decoded image is copied before the stream is disposed when this block exits.
                 using (MemoryStream stream = new MemoryStream(webClient.DownloadData(url)))
                 {
-                    return new Bitmap(stream);
+                    using (Bitmap decoded = new Bitmap(stream))
+                    {
+                        return new Bitmap(decoded);
+                    }
                 }
             }
         }
@@ -185,7 +196,15 @@ namespace SignIn.FaceIdentify.Apis
             // accept zero or negative ids.
             if (long.TryParse(groupId,out long eid)&&eid>0)
             {
-                var img = GetImageFromUrl(eid, url);
+                Bitmap img;
+                try
+                {
+                    img = GetImageFromUrl(eid, url);
+                }
+                catch (Exception ex)
+                {
+                    return new WarpedResult<List<FaceInfo>> { Data = new List<FaceInfo>(), IsSuccessed = false, ErrorCode = ErrorCode.Exception, ErrorMessage = ex.Message };
+                }
                 return FaceDetect(groupId, img);
             }
             else
@@ -245,7 +264,15 @@ namespace SignIn.FaceIdentify.Apis
             // check.
             if (long.TryParse(groupId,out long eventId))
             {
-                var img = GetImageFromUrl(eventId, url);
+                Bitmap img;
+                try
+                {
+                    img = GetImageFromUrl(eventId, url);
+                }
+                catch (Exception ex)
+                {
+                    return new WarpedResult<List<PersonFaceIdentifyResult>> { Data = new List<PersonFaceIdentifyResult>(), IsSuccessed = false, ErrorCode = ErrorCode.Exception, ErrorMessage = ex.Message };
+                }
                 return FaceIdentify(img, groupId, confidenceThreshold, maxNumOfCandidatesReturned);
             }
             else

@@ -126,7 +126,16 @@ namespace SignIn.FaceIdentify.Apis
             }
             // The image is resolved first, and enrolment is then delegated to the bitmap overload,
             // so both overloads share the same error handling.
-            var faceimage = this.GetImageFromUrl(eid, url);
+            Bitmap faceimage;
+            try
+            {
+                faceimage = this.GetImageFromUrl(eid, url);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+                return new WarpedResult<Person> { IsSuccessed = false, ErrorCode = ErrorCode.Exception, ErrorMessage = ex.Message };
+            }
             return CreatePerson(groupId, name, faceimage, userData);
         }
 
@@ -163,18 +172,23 @@ namespace SignIn.FaceIdentify.Apis
             #region 从图像URL中获取人脸数据
             // This check is repeated here because the FaceDetect and FaceIdentify URL overloads
             // reach this method without validating the URL. A URL that is not a web file and is
-            // not cached throws instead of returning a failed result.
+            // not cached throws; the URL overloads return that as a failed result.
             if (!url.IsWebFile())
             {
                 throw new ArgumentException(SR.GetResource("无效的图片url"), "url");
             }
-            // Download failures from WebClient are not caught here. They propagate out of the
-            // URL-based CreatePerson, FaceDetect and FaceIdentify overloads as exceptions.
+            // Download failures from WebClient are not caught here. The URL-based CreatePerson,
+            // FaceDetect and FaceIdentify overloads return them as failed results.
             using (var wc = new WebClient())
             {
                 using (System.IO.Stream stream = new System.IO.MemoryStream(wc.DownloadData(url)))
                 {
-                    return new Bitmap(stream);
+                    // Bitmap(Stream) needs its stream for the bitmap's lifetime, so the decoded
+                    // image is copied before the stream is disposed.
+                    using (Bitmap decoded = new Bitmap(stream))
+                    {
+                        return new Bitmap(decoded);
+                    }
                 }
             }
             #endregion            
@@ -296,7 +310,16 @@ namespace SignIn.FaceIdentify.Apis
             // or a negative value is rejected here but would be accepted by FaceIdentify.
             if (long.TryParse(groupId, out eid) && eid > 0)
             {
-                var faceimage = this.GetImageFromUrl(eid,url);
+                Bitmap faceimage;
+                try
+                {
+                    faceimage = this.GetImageFromUrl(eid, url);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex);
+                    return new WarpedResult<List<FaceInfo>> { IsSuccessed = false, ErrorCode = ErrorCode.Exception, ErrorMessage = ex.Message };
+                }
                 return FaceDetect(groupId, faceimage);
             }
             // This message is returned as a literal rather than through SR.GetResource, unlike the
@@ -367,7 +390,16 @@ namespace SignIn.FaceIdentify.Apis
             // Unlike FaceDetect, any long is accepted here, including zero and negative values.
             if (long.TryParse(groupId, out eid))
             {
-                var faceimage = this.GetImageFromUrl(eid, url);
+                Bitmap faceimage;
+                try
+                {
+                    faceimage = this.GetImageFromUrl(eid, url);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex);
+                    return new WarpedResult<List<PersonFaceIdentifyResult>> { IsSuccessed = false, ErrorCode = ErrorCode.Exception, ErrorMessage = ex.Message };
+                }
                 return this.FaceIdentify(faceimage, groupId, confidenceThreshold, maxNumOfCandidatesReturned);
             }
             return new WarpedResult<List<PersonFaceIdentifyResult>>
