@@ -506,6 +506,7 @@ namespace SignIn.FaceIdentify.Apis
                     UserData = lfp.Tag,
                     PersistedFaceIds =  new List<string>() { lfp.Face.FaceId }
                 };
+                result.IsSuccessed = true;
             }
             catch (Exception ex)
             {
