@@ -217,7 +217,10 @@ namespace SignIn.FaceIdentify.Engines
                 {
                     using (var ms = new global::System.IO.MemoryStream(global::System.Convert.FromBase64String(base64ImageData)))
                     {
-                        bitmap = new System.Drawing.Bitmap(ms);
+                        using (var decoded = new System.Drawing.Bitmap(ms))
+                        {
+                            bitmap = new System.Drawing.Bitmap(decoded);
+                        }
                         //压缩图像
                         if (AutoCompressImage)
                         {
