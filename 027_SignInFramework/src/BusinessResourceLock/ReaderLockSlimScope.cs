@@ -17,13 +17,15 @@ namespace SignIn.Framework.BusinessResourceLock
 
         public ReaderLockSlimScope(ReaderWriterLockSlim locker, int millisecondsTimeout) : this(locker)
         {
-            _locker.TryEnterReadLock(millisecondsTimeout);
+            if (!_locker.TryEnterReadLock(millisecondsTimeout))
+                throw new TimeoutException("Timed out waiting for the read lock.");
         }
 
         public ReaderLockSlimScope(ReaderWriterLockSlim locker, TimeSpan timeout)
             : this(locker)
         {
-            _locker.TryEnterReadLock(timeout);
+            if (!_locker.TryEnterReadLock(timeout))
+                throw new TimeoutException("Timed out waiting for the read lock.");
         }
 
         public void Dispose()
