@@ -274,7 +274,7 @@ namespace SignIn.Framework.BusinessResourceLock
             return _lockedResources.ContainsKey(key);
         }
 
-        private readonly object _syncRoot = new object();
+        private static readonly object _syncRoot = new object();
         /// <summary>
         /// The table is static, so every instance shares it.
         /// </summary>
