@@ -18,13 +18,15 @@ namespace SignIn.Framework.BusinessResourceLock
 
         public UpgradeableReaderLockSlimScope(ReaderWriterLockSlim locker, int millisecondsTimeout) : this(locker)
         {
-            _locker.TryEnterUpgradeableReadLock(millisecondsTimeout);
+            if (!_locker.TryEnterUpgradeableReadLock(millisecondsTimeout))
+                throw new TimeoutException("Timed out waiting for the upgradeable read lock.");
         }
 
         public UpgradeableReaderLockSlimScope(ReaderWriterLockSlim locker, TimeSpan timeout)
             : this(locker)
         {
-            _locker.TryEnterUpgradeableReadLock(timeout);
+            if (!_locker.TryEnterUpgradeableReadLock(timeout))
+                throw new TimeoutException("Timed out waiting for the upgradeable read lock.");
         }
 
         public void Dispose()
