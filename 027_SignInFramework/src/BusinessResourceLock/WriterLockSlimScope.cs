@@ -19,13 +19,15 @@ namespace SignIn.Framework.BusinessResourceLock
             : this(locker)
         {
             // -1 waits without limit, and 0 makes a single attempt.
-            this._locker.TryEnterWriteLock(millisecondsTimeout);
+            if (!this._locker.TryEnterWriteLock(millisecondsTimeout))
+                throw new TimeoutException("Could not enter the write lock within the timeout.");
         }
 
         public WriterLockSlimScope(ReaderWriterLockSlim locker, TimeSpan timeout)
             : this(locker)
         {
-            this._locker.TryEnterWriteLock(timeout);
+            if (!this._locker.TryEnterWriteLock(timeout))
+                throw new TimeoutException("Could not enter the write lock within the timeout.");
         }
         public void Dispose()
         {
