@@ -104,7 +104,7 @@ namespace SignIn.Framework
                     // When the exception is thrown before a design is taken from the queue, design
                     // is null in the failure arguments. The loop then goes on with the next
                     // design.
-                    this.OnGenerateFailed(new GenerateCoverImageFailedEventArgs(design, ex.Message));
+                    _worker.ReportProgress(StartGenerateProgress, new GenerateCoverImageFailedEventArgs(design, ex.Message));
                     Logger.Error(ex);
                 }
                 finally
@@ -144,9 +144,12 @@ namespace SignIn.Framework
 
             //生成封面图
             Image coverImage = design.GetDesignCoverImage(true);
-            // The cache is written outside the queue lock, while GenerateCoverImage reads it under
-            // that lock.
-            _cachedImages[GetCacheKey(design)] = coverImage;
+            // The cache is written under the queue lock, the same lock GenerateCoverImage reads it
+            // under.
+            lock (_queue)
+            {
+                _cachedImages[GetCacheKey(design)] = coverImage;
+            }
             // Progress 100 carries the success arguments, so _worker_ProgressChanged casts the
             // state to GenerateCoverImageSuccessedEventArgs.
             _worker.ReportProgress(GenerateComplateProgress, new GenerateCoverImageSuccessedEventArgs(design, coverImage));
@@ -299,6 +302,12 @@ namespace SignIn.Framework
         /// </summary>
         private void _worker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            GenerateCoverImageFailedEventArgs failedArgs = e.UserState as GenerateCoverImageFailedEventArgs;
+            if (failedArgs != null)
+            {
+                this.OnGenerateFailed(failedArgs);
+                return;
+            }
             // When the state is not GeneratingCoverImageEventArgs, the cast gives null and the
             // handlers receive null.
             if (e.ProgressPercentage < GenerateComplateProgress)
