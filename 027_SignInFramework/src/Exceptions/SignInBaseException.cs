@@ -10,9 +10,8 @@ namespace SignIn.Framework.Exceptions
     public class SignInBaseException:Exception
     {
         public SignInBaseException(string message, Exception innerException = null)
-            : base(message, innerException)
+            : base(SR.GetResource(message), innerException)
         {
-            message = SR.GetResource(message);
             // GetEntryAssembly returns null when called from unmanaged hosts, so Version stays
             // null there.
             if (System.Reflection.Assembly.GetEntryAssembly() != null)
