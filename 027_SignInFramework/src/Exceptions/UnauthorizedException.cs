@@ -15,7 +15,6 @@ namespace SignIn.Framework.Exceptions
         public UnauthorizedException(long userId, string actionName, string actionDescribtion, string message = "未经授权的操作", Exception innerException = null)
             : base(message, innerException)
         {
-            message = SR.GetResource(message);
             // actionName is required because handlers identify the denied action by it; null or
             // empty throws ArgumentNullException.
             if (string.IsNullOrEmpty(actionName))
