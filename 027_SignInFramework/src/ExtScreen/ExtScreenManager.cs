@@ -152,9 +152,12 @@ namespace SignIn.Framework.ExtScreen
             /// </summary>
             public void Restart()
             {
-                // Stop does not wait for the process to exit, so Start may run while the old
-                // process is still closing.
+                // Stop does not wait for the process to exit, so Restart waits for the old
+                // process and its Exited event before starting again.
+                var wasRunning = Running;
                 Stop();
+                if (wasRunning)
+                    Process.WaitForExit();
                 Start();
             }
 
