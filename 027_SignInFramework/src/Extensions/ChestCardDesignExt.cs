@@ -327,15 +327,14 @@ namespace SignIn.Framework.Extensions
                 {
                     RectangleF rectF1 = new RectangleF((float)drawLayerLeft, (float)drawLayerTop, (float)drawLayerWidth, (float)drawLayerHeight);
                     // Only positive angles rotate, and the angle is truncated to whole degrees.
-                    // The rotation matrix replaces the current transform rather than combining
-                    // with it.
+                    // The rotation is combined with the current transform.
                     if (field.Rotate > 0)
                     {
                         PointF center = new PointF(rectF1.X + rectF1.Width / 2f, rectF1.Y + rectF1.Height / 2f);
                         System.Drawing.Drawing2D.Matrix mt =
-                            new System.Drawing.Drawing2D.Matrix();
+                            g.Transform;
                         mt.RotateAt((int)field.Rotate, center,
-                            System.Drawing.Drawing2D.MatrixOrder.Append);
+                            System.Drawing.Drawing2D.MatrixOrder.Prepend);
                         g.Transform = mt;
                     }
                     // The image is inset by one unit on the left and top while the width and
