@@ -99,7 +99,7 @@ namespace SignIn.Framework.Extensions
                     }
 
                     //增加短路模式
-                    if (!result) { return false; }
+                    if (!result && !condition.SubFilterConditions.Skip(i + 1).Any(t => t.LogicType == FilterLogicType.OR)) { return false; }
                 }
 
                 if (!result) { return false; }
