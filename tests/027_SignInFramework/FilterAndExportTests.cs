@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Newtonsoft.Json;
 using NPOI.HSSF.UserModel;
 using SignIn.Common.Enums;
 using SignIn.Common.Filters;
@@ -55,6 +56,36 @@ namespace SignIn.Tests.Framework
             Assert.Equal("李经理", merged.ContactName);
             Assert.Equal(99.5, merged.RealPayMoney);
             Assert.Equal("VIP", merged.SysTicketNames);
+        }
+
+        [Fact]
+        public void NotContainingAnEmptyValueKeepsTheJoinsWhoseFieldIsFilled()
+        {
+            var joins = new List<CLEventUserJoin>
+            {
+                new CLEventUserJoin { RealName = "张三", Company = "ACME" },
+                new CLEventUserJoin { RealName = "李四", Company = "" },
+                new CLEventUserJoin { RealName = "王五" },
+            };
+            var where = new Filter2LinqParser<CLEventUserJoin>(true).Parse(new List<FilterCondition>
+            {
+                FilterCondition.CreateFilterCondition("Company", "", FilterCompareType.NotLike, FilterLogicType.And),
+            });
+            Assert.Equal(new[] { "张三" }, joins.AsQueryable().ExpressionWhere(where).Select(t => t.RealName).ToArray());
+        }
+
+        [Fact]
+        public void StatusConditionStoredAsANumberFindsTheJoinsWithThatStatus()
+        {
+            var joins = new List<CLEventUserJoin>
+            {
+                new CLEventUserJoin { RealName = "张三", Status = HYEnum.JoinStatus.Normal },
+                new CLEventUserJoin { RealName = "李四", Status = HYEnum.JoinStatus.Wait },
+            };
+            // A spot's condition as it is stored: JSON text, whose number comes back as a long.
+            var condition = JsonConvert.DeserializeObject<FilterCondition>("{\"KeyName\":\"Status\",\"Value\":1}");
+            var where = new Filter2LinqParser<CLEventUserJoin>(true).Parse(new List<FilterCondition> { condition });
+            Assert.Equal(new[] { "李四" }, joins.AsQueryable().ExpressionWhere(where).Select(t => t.RealName).ToArray());
         }
 
         [Fact]

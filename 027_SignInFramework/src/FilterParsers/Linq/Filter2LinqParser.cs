@@ -147,8 +147,11 @@ namespace SignIn.Framework.FilterParsers.Linq
                     {
                         // An empty string matches both null and "": Equal becomes (x == null || x
                         // == ""), and NotEqual or NotLike become (x != null && x != "").
-                        var exp2 = ParseCompareType(filter.CompareType, filter.KeyName, string.Empty);
-                        var exp3 = ParseCompareType(filter.CompareType, filter.KeyName, null);
+                        var emptyCompareType = filter.CompareType == FilterCompareType.NotLike
+                                                   ? FilterCompareType.NotEqual
+                                                   : filter.CompareType;
+                        var exp2 = ParseCompareType(emptyCompareType, filter.KeyName, string.Empty);
+                        var exp3 = ParseCompareType(emptyCompareType, filter.KeyName, null);
                         exp = Combine(exp3, exp2, filter.CompareType == FilterCompareType.NotEqual
                                                       || filter.CompareType == FilterCompareType.NotLike
                                                       ? FilterLogicType.And
@@ -398,10 +401,10 @@ namespace SignIn.Framework.FilterParsers.Linq
             object realValue = value;
             if (valueType.IsEnum)
             {
-                // An int is turned into the enum member with that number; an empty string gives
-                // the enum's zero value.
-                if (value is int)
-                    realValue = Convert.ChangeType(value, valueType);
+                // An int or long (stored JSON gives a long) is turned into the enum member with that
+                // number; an empty string gives the enum's zero value.
+                if (value is int || value is long)
+                    realValue = Enum.ToObject(valueType, value);
                 else if (value is string)
                 {
                     if (!string.IsNullOrEmpty(value.ToString()))
@@ -419,7 +422,12 @@ namespace SignIn.Framework.FilterParsers.Linq
                     if (valueType.IsGenericType)
                     {
                         var type = valueType.GetGenericArguments()[0];
-                        realValue = Convert.ChangeType(value, type);
+                        if (type.IsEnum)
+                            realValue = value is string
+                                            ? Enum.Parse(type, value.ToString())
+                                            : Enum.ToObject(type, value);
+                        else
+                            realValue = Convert.ChangeType(value, type);
                     }
                     else
                         realValue = Convert.ChangeType(value, valueType);
