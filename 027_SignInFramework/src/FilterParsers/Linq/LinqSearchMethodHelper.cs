@@ -49,9 +49,9 @@ namespace SignIn.Framework.FilterParsers.Linq
         {
             var origin = a == null ? "" : a.ToString();
             var contain = b == null ? "" : b.ToString();
-            // Unlike Like, an empty value on either side makes StartsWith and EndsWith true, so an
+            // Unlike Like, an empty search value makes StartsWith and EndsWith true, so an
             // empty search matches everything.
-            if (string.IsNullOrEmpty(origin) || string.IsNullOrEmpty(contain))
+            if (string.IsNullOrEmpty(contain))
             {
                 return true;
             }
@@ -62,7 +62,7 @@ namespace SignIn.Framework.FilterParsers.Linq
         {
             var origin = a == null ? "" : a.ToString();
             var contain = b == null ? "" : b.ToString();
-            if (string.IsNullOrEmpty(origin) || string.IsNullOrEmpty(contain))
+            if (string.IsNullOrEmpty(contain))
             {
                 return true;
             }
