@@ -28,10 +28,12 @@ namespace SignIn.Framework.Helper {
             var memoryStream = new System.IO.MemoryStream();
 
             using (var gzipOutputStream = new GZipOutputStream(memoryStream)) {
+                gzipOutputStream.IsStreamOwner = false;
                 byte[] bytes = encoding.GetBytes(str);
                 gzipOutputStream.Write(bytes, 0, bytes.Length);
             }
 
+            memoryStream.Position = 0;
             return memoryStream;
         }
 
