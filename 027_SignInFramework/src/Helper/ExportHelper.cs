@@ -79,9 +79,23 @@ namespace SignIn.Framework.Helper
                 header.CreateCell(i).SetCellValue(dtSource.Columns[i].ColumnName);
             }
 
+            int fileIndex = 0;
             for (int i = 0; i < dtSource.Rows.Count; i++)
             {
-                IRow row = sheet.CreateRow(i + 1);
+                // Rows past one sheet's 65535 data rows go on to name(1).xls, name(2).xls and so
+                // on, as in the join export.
+                if (i > 0 && i % 65535 == 0)
+                {
+                    SaveExcel(book, GetPartFileName(fileName, fileIndex++));
+                    book = new HSSFWorkbook();
+                    sheet = book.CreateSheet(sheetName);
+                    header = sheet.CreateRow(0);
+                    for (int k = 0; k < dtSource.Columns.Count; k++)
+                    {
+                        header.CreateCell(k).SetCellValue(dtSource.Columns[k].ColumnName);
+                    }
+                }
+                IRow row = sheet.CreateRow(i % 65535 + 1);
                 for (int j = 0; j < dtSource.Columns.Count; j++)
                 {
                     // DBNull is written as an empty string.
@@ -89,7 +103,12 @@ namespace SignIn.Framework.Helper
                     row.CreateCell(j).SetCellValue(value);
                 }
             }
-            SaveExcel(book, fileName);
+            SaveExcel(book, GetPartFileName(fileName, fileIndex));
+        }
+
+        private static string GetPartFileName(string fileName, int index)
+        {
+            return index == 0 ? fileName : Path.Combine(Path.GetDirectoryName(fileName), string.Format("{0}({1}){2}", Path.GetFileNameWithoutExtension(fileName), index, Path.GetExtension(fileName)));
         }
 
         public static void ExportDataGridViewToExcel(DataGridView dgv, string fileName)
