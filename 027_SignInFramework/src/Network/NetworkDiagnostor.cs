@@ -43,7 +43,7 @@ namespace SignIn.Framework.Network
                 StartTime = startTime,
                 EndTime = endTime,
                 DiagnosticType = DiagnosticType.LocalConnection,
-                Result = result ? DiagnosticResult.Ok : DiagnosticResult.Failed,
+                Result = result ? DiagnosticResult.Ok : DiagnosticResult.Error,
                 DiagnosticMessage = msg
             };
             _defaultReport.LocalConnectionReport = item;
