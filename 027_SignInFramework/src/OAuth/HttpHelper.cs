@@ -80,14 +80,15 @@ namespace SignIn.Framework.OAuth
                             var bufferTemp = Builtin.DefaultEncoding.GetBytes(strMaster + HttpUtility.UrlEncode(pair.Key) + @"=");
                             reqstream.Write(bufferTemp, 0, bufferTemp.Length);
                             flag = true;
+                            strMaster = "&";
                         }
                         if (!string.IsNullOrEmpty(pair.Value))
                         {
                             var buffer =
                                 Builtin.DefaultEncoding.GetBytes(flag ? HttpUtility.UrlEncode(pair.Value) : pair.Value);
                             reqstream.Write(buffer, 0, buffer.Length);
-                            // The separator is only set after the first value is written, so a
-                            // pair with an empty value never adds "&" before the next key. With
+                            // The separator is set once a key or value is written, so a pair
+                            // with an empty value still adds "&" before the next key. With
                             // pairs a=1 and b=2 the body is "a=1&b=2".
                             if (strMaster == "")
                             {
@@ -210,7 +211,8 @@ namespace SignIn.Framework.OAuth
             }
             if (end.StartsWith("/"))
             {
-                return start.Substring(0, start.IndexOf("/", 8)) + end;
+                var hostEnd = start.IndexOf("/", 8);
+                return (hostEnd >= 0 ? start.Substring(0, hostEnd) : start) + end;
             }
             if (end.StartsWith("?"))
             {
