@@ -156,7 +156,7 @@ namespace SignIn.Framework.OAuth
                 if (isExtra)
                 {
                     // Unlike the other self-hosted addresses, this one has no trailing slash;
-                    // CheckVersionUrl adds the path straight after it.
+                    // CheckVersionUrl joins its path with a single slash.
                     return $"http://newapi.{ getHostDomain() }";
                 }
                 return ResourceVisitor.GetString("ApiServerBaseUri");
@@ -249,15 +249,14 @@ namespace SignIn.Framework.OAuth
 
         public string CheckVersionUrl()
         {
-            // ApiServerBaseUri must end with a slash for this path to join correctly.
-            return $"{ApiServerBaseUri}EventV5/common/GetUpdateUrlByFileUrl.ashx?name=wallpc_lite";
+            // ApiServerBaseUri may or may not end with a slash; exactly one is used to join the path.
+            return $"{ApiServerBaseUri.TrimEnd('/')}/EventV5/common/GetUpdateUrlByFileUrl.ashx?name=wallpc_lite";
         }
 
         public string W5WebUrl(string wallId,string fromappdata)
         {
-            // The id is followed by a second "?", so everything after it is part of the query text
-            // that starts with id.
-            return $"{RemoteWallBaseUrl}?id={wallId}?bar=1&app=evos3&_fromappdata={fromappdata}";
+            // The id is followed by the remaining query parameters, each joined with "&".
+            return $"{RemoteWallBaseUrl}?id={wallId}&bar=1&app=evos3&_fromappdata={fromappdata}";
         }
     }
 }
