@@ -571,15 +571,8 @@ namespace SignIn.Presenters
                     }
                 // Only string cells are trimmed.
                 case CellType.String: return cell.StringCellValue.Trim();
-                case CellType.Formula:
-                    switch (cell.CachedFormulaResultType)
-                    {
-                        case CellType.Boolean: return cell.BooleanCellValue.ToString();
-                        case CellType.Numeric: return cell.NumericCellValue.ToString();
-                        case CellType.String: return cell.StringCellValue.Trim();
-                        case CellType.Blank: return "";
-                        default: return cell.ToString();
-                    }
+                // A formula cell reads as its computed value, as the shared Excel reader gives it.
+                case CellType.Formula: return ExcelHelper.GetCellStringValue(cell);
                 default: return cell.ToString();
             }
         }

@@ -188,6 +188,23 @@ namespace SignIn.Tests.Components
             return evt;
         }
 
+        /// <summary>The V1 import of the workbook up to its field matching step: each title matched to the event's field of that name.</summary>
+        private ImportEventJoinV1Presenter MatchTitles(FrmMain main, UcTempImportContainer view, CLEvent evt, Action read)
+        {
+            main.Controls.Add(view); // the presenter reports progress and errors through the host
+            Assert.NotEqual(IntPtr.Zero, view.Handle);
+            var presenter = new ImportEventJoinV1Presenter(view);
+            presenter.ReadAndValidateDataCompleted += (s, e) => read();
+            presenter.InitView();
+            view.CurrentEntity.SourceFileName = _file;
+            view.CurrentEntity.NeedValidMobileAndEmailData = true;
+
+            presenter.SelectImportFileCompleted();
+            WaitFor(() => view.CurrentEntity.FieldMatchInfos != null && view.CurrentEntity.FieldMatchInfos.Count == 2);
+            foreach (var info in view.CurrentEntity.FieldMatchInfos) info.MatchedField = evt.Fields.Single(f => f.DisplayName == info.ColTitle);
+            return presenter;
+        }
+
         [Fact]
         public void ThreeJoinsWithOneBadMobileImportTwo()
         {
@@ -197,19 +214,9 @@ namespace SignIn.Tests.Components
             using (var main = new FrmMain())
             using (var view = new UcTempImportContainer())
             {
-                main.Controls.Add(view); // the presenter reports progress and errors through the host
-                Assert.NotEqual(IntPtr.Zero, view.Handle);
-                var presenter = new ImportEventJoinV1Presenter(view);
                 var read = false;
-                presenter.ReadAndValidateDataCompleted += (s, e) => read = true;
-                presenter.InitView();
-                view.CurrentEntity.SourceFileName = _file;
-                view.CurrentEntity.NeedValidMobileAndEmailData = true;
-
-                presenter.SelectImportFileCompleted();
-                WaitFor(() => view.CurrentEntity.FieldMatchInfos != null && view.CurrentEntity.FieldMatchInfos.Count == 2);
-                // the field matching step: titles to the event's fields, mobile tells existing joins
-                foreach (var info in view.CurrentEntity.FieldMatchInfos) info.MatchedField = evt.Fields.Single(f => f.DisplayName == info.ColTitle);
+                var presenter = MatchTitles(main, view, evt, () => read = true);
+                // mobile tells existing joins
                 view.CurrentEntity.PrimaryKeyFields = evt.Fields.Where(f => f.FieldName == "Mobile").ToList();
                 presenter.ReadAndValidateData();
                 WaitFor(() => read);
@@ -243,18 +250,8 @@ namespace SignIn.Tests.Components
             using (var main = new FrmMain())
             using (var view = new UcTempImportContainer())
             {
-                main.Controls.Add(view);
-                Assert.NotEqual(IntPtr.Zero, view.Handle);
-                var presenter = new ImportEventJoinV1Presenter(view);
                 var read = false;
-                presenter.ReadAndValidateDataCompleted += (s, e) => read = true;
-                presenter.InitView();
-                view.CurrentEntity.SourceFileName = _file;
-                view.CurrentEntity.NeedValidMobileAndEmailData = true;
-
-                presenter.SelectImportFileCompleted();
-                WaitFor(() => view.CurrentEntity.FieldMatchInfos != null && view.CurrentEntity.FieldMatchInfos.Count == 2);
-                foreach (var info in view.CurrentEntity.FieldMatchInfos) info.MatchedField = evt.Fields.Single(f => f.DisplayName == info.ColTitle);
+                var presenter = MatchTitles(main, view, evt, () => read = true);
                 // the name tells existing joins, and the mobile must be unique
                 view.CurrentEntity.PrimaryKeyFields = evt.Fields.Where(f => f.FieldName == "RealName").ToList();
                 view.CurrentEntity.EnableUniqueKeyValidate = true;
