@@ -8,7 +8,7 @@ namespace SignIn.Framework.Win32
     /// </summary>
     public struct RECT2
     {
-        [MarshalAs(UnmanagedType.LPStr)]
+        [MarshalAs(UnmanagedType.SysInt)]
         public IntPtr Data;
     }
 }
