@@ -67,8 +67,13 @@ namespace SignIn.Lan
             // Paging is done client-side over the full list. The skip uses
             // DefaultDiffMaxDownloadSize and the take uses DefaultMaxDownloadSize.
             // startBigPageIndex 1 skips nothing, and 2 skips one DefaultDiffMaxDownloadSize. A
-            // null result from InnerGetEventAllJoins makes Skip throw.
-            return InnerGetEventAllJoins(eventId).Skip((startBigPageIndex - 1) * Builtin.DefaultDiffMaxDownloadSize).Take(Builtin.DefaultMaxDownloadSize).ToList();
+            // null result from InnerGetEventAllJoins throws SignInBaseException.
+            IList<CLEventUserJoin> joins = InnerGetEventAllJoins(eventId);
+            if (joins == null)
+            {
+                throw new SignInBaseException(SR.GetResource("无效的返回数据！"));
+            }
+            return joins.Skip((startBigPageIndex - 1) * Builtin.DefaultDiffMaxDownloadSize).Take(Builtin.DefaultMaxDownloadSize).ToList();
         }
 
         public void AddOrUpdate(CLEventUserJoin join)

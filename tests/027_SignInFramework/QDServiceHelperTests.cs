@@ -5,7 +5,9 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using SignIn.Framework.Constants;
+using SignIn.Framework.Exceptions;
 using SignIn.Framework.Helper.LanService;
+using SignIn.Lan;
 using Xunit;
 
 namespace SignIn.Tests.Framework
@@ -74,6 +76,13 @@ namespace SignIn.Tests.Framework
         {
             _listener.Stop();
             Assert.Null(QDServiceHelper.PushPrintJoin(1, 2, "uuid", "test"));
+        }
+
+        [Fact]
+        public void LanModelsReportAnUnreachableHostAsABusinessError()
+        {
+            _listener.Stop();
+            Assert.Throws<SignInBaseException>(() => new EventJoinLanModel().RefreshEventJoins(1));
         }
 
         public void Dispose()
