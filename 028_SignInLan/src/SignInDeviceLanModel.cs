@@ -13,10 +13,9 @@ namespace SignIn.Lan
     {
         public void AddOrUpdate(CLSignInDevice device)
         {
-            // With a null response the device keeps its current DeviceId; otherwise response.data
-            // is read without a null check.
+            // With a null response or no data the device keeps its current DeviceId.
             var response = QDServiceHelper.SaveDevice(device);
-            if (response != null)
+            if (response != null && response.data != null)
             {
                 device.DeviceId = response.data.DeviceId;
             }
