@@ -52,7 +52,8 @@ namespace SignIn.Lan
         public void CancelJoinSignInLog(long eventId, long spotId, long joinId)
         {
             var result = QDServiceHelper.CancelSignIn(eventId, spotId, joinId);
-            // Only an unsuccessful reply throws; the result is used without a null check.
+            // A missing or unsuccessful reply throws.
+            if (result == null) throw new SignInBaseException(SR.GetResource("请检查局域网主机状态是否在线，或者主机是否已经进入当前会议中！"));
             if (result.success == false) throw new SignInBaseException(result.msg);
         }
 

@@ -83,6 +83,7 @@ namespace SignIn.Tests.Framework
         {
             _listener.Stop();
             Assert.Throws<SignInBaseException>(() => new EventJoinLanModel().RefreshEventJoins(1));
+            Assert.Throws<SignInBaseException>(() => new SpotLanModel().CancelJoinSignInLog(1, 2, 3));
         }
 
         public void Dispose()
