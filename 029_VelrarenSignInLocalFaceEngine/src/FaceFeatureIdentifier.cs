@@ -149,7 +149,7 @@ namespace Velraren.SignIn.LocalFaceEngine
                  });
                 // OrderByDescending is a stable sort, so equal scores keep the order they had in
                 // the dictionary snapshot.
-                var intermediateCandidates = features.OrderByDescending(t => t.Confidence).Take(maxNumOfCandidatesReturned);
+                var intermediateCandidates = features.Where(t => t.Confidence >= confidenceThreshold).OrderByDescending(t => t.Confidence).Take(maxNumOfCandidatesReturned);
                 // 匹配成功的人脸需要返回候选人
                 faceIdentifyResult.Candidates = intermediateCandidates.Select(t => new Candidate { FaceId = t.Person.Face != null ? t.Person.Face.FaceId : "", PersonId = t.Person.PersonId, Confidence = t.Confidence }).ToList();
                 sw.Stop();
