@@ -11,7 +11,7 @@ namespace Velraren.SignIn.LocalFaceEngine.Services
     {
         public readonly static FaceServiceHost Sington = new FaceServiceHost();
 
-        private readonly ServiceHost _serviceHost;
+        private ServiceHost _serviceHost;
 
         private FaceServiceHost()
         {
@@ -29,6 +29,11 @@ namespace Velraren.SignIn.LocalFaceEngine.Services
                     || _serviceHost.State == CommunicationState.Opened)
                 {
                     return;
+                }
+
+                if (_serviceHost.State == CommunicationState.Closed)
+                {
+                    _serviceHost = new ServiceHost(typeof(FaceService));
                 }
 
                 _serviceHost.Open();
