@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using Emgu.CV;
 using Emgu.CV.CvEnum;
@@ -67,8 +68,8 @@ namespace SignIn.OpenCV
         }
 
         /// <summary>
-        /// The image is re-encoded in its own format so it can go through the same decode path as
-        /// raw bytes.
+        /// The image is re-encoded in its own format, or as PNG when that format has no encoder,
+        /// so it can go through the same decode path as raw bytes.
         /// </summary>
         public List<Rectangle> Detect(Image img)
         {
@@ -77,8 +78,11 @@ namespace SignIn.OpenCV
             {
                 using (var stream = new MemoryStream())
                 {
-                    // RawFormat must be an encoder the image can be saved with, or Save throws.
-                    img.Save(stream, img.RawFormat);
+                    // Formats with no encoder, such as in-memory bitmaps, are saved as PNG instead.
+                    ImageFormat format = Array.Exists(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == img.RawFormat.Guid)
+                        ? img.RawFormat
+                        : ImageFormat.Png;
+                    img.Save(stream, format);
                     var buffer = new byte[stream.Length];
                     // Saving leaves the position at the end, so rewind before reading back.
                     stream.Seek(0, SeekOrigin.Begin);
