@@ -66,8 +66,9 @@ namespace SignIn.Remote
         }
 
         /// <summary>
-        /// On a parse failure or success=false, the raw response is logged and an empty list is
-        /// returned. The paging loop reads that as the end of the data, not as an error.
+        /// On a parse failure or success=false, the raw response is logged and an exception is
+        /// thrown with the server's error (or the raw body), so the paging loop does not read it
+        /// as the end of the data.
         /// </summary>
         IList<CLEvent> GetUserEventsByPage(int pageIndex, int pageSize, long minEventId = 0L)
         {
@@ -93,7 +94,7 @@ namespace SignIn.Remote
             else
             {
                 Logger.Info(response);
-                return new List<CLEvent>();
+                throw new SignInBaseException((string)responseResult?.SelectToken("data.error") ?? response, null);
             }
         }
 
@@ -167,9 +168,9 @@ namespace SignIn.Remote
             // JObject.Parse throws on a non-JSON body before the failure check below can run.
             JObject respObj = JObject.Parse(response);
 
-            // Failure is detected by substring, so any occurrence of "failure" anywhere in the
-            // body counts, including inside field values.
-            if (response.Contains("failure"))
+            // Failure is detected by substring, and only counts when the body also carries an
+            // error entry under "data".
+            if (response.Contains("failure") && respObj.SelectToken("data.error") != null)
             {
                 throw new Exception((string)respObj["data"]["error"]);
             }

@@ -126,6 +126,32 @@ namespace SignIn.Tests.Remote
             Assert.Equal("rule locked", ex.Message);
         }
 
+        [Fact]
+        public void EventSave_SucceedsWhenAFieldSaysFailureAndThrowsTheServersError()
+        {
+            SignInAs("at", "ats");
+            _api.Handler = r => "{\"success\":true,\"data\":{\"EventId\":7,\"Title\":\"failure drill\",\"EnableModules\":[0]}}";
+            var e = new CLEvent { EventId = 7, Title = "failure drill" };
+
+            new EventRemoteModel().AddOrUpdate(e);
+
+            Assert.Equal(SignIn.Common.Enums.HYEnum.PackageChildsType.Face, Assert.Single(e.EnableModules));
+            _api.Handler = r => "{\"success\":false,\"result\":\"failure\",\"data\":{\"error\":\"no event\"}}";
+            Assert.Equal("no event", Assert.ThrowsAny<Exception>(() => new EventRemoteModel().AddOrUpdate(e)).Message);
+        }
+
+        [Fact]
+        public void EventList_AFailedPageThrowsInsteadOfEndingTheList()
+        {
+            SignInAs("at", "ats");
+            var full = "{\"success\":true,\"data\":[" + string.Join(",", Enumerable.Range(1, 100).Select(i => "{\"EventId\":" + i + "}")) + "]}";
+            _api.Handler = r => r.Query["page"] == "1" ? full : "{\"success\":false,\"data\":{\"error\":\"token expired\"}}";
+
+            var ex = Assert.Throws<SignInBaseException>(() => new EventRemoteModel().GetUserAllEvents(42));
+
+            Assert.Equal("token expired", ex.Message);
+        }
+
         /// <summary>
         /// A local HTTP server that records each request and answers with Handler's text.
         /// </summary>
