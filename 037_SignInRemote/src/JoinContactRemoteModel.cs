@@ -99,8 +99,8 @@ namespace SignIn.Remote
             {
                 pageIndex++;
                 joinContacts = GetJoinContactsByPage(eventId, pageIndex, DefaultDownloadPageSize);
-                // An empty or failed page stops the loop; a failed page returns an empty list, so
-                // a network or parse error ends the download early without throwing.
+                // An empty page stops the loop; a failed page throws, so a network or parse error
+                // does not end the download early with a partial list.
                 if (joinContacts == null || !joinContacts.Any())
                 {
                     break;
@@ -148,7 +148,7 @@ namespace SignIn.Remote
                 return JsonConvert.DeserializeObject<List<CLJoinContact>>(((JArray)jobj["data"]).ToString());
             }
 
-            return new List<CLJoinContact>();
+            throw new SignInBaseException((string)jobj?.SelectToken("data.error") ?? response);
         }
 
 
@@ -215,7 +215,7 @@ namespace SignIn.Remote
                     JsonConvert.DeserializeObject<List<CLJoinContact>>(((JArray)respObj["data"]["list"]).ToString());
             }
 
-            return new List<CLJoinContact>();
+            throw new SignInBaseException((string)respObj?.SelectToken("data.error") ?? responseStr);
         }
 
         #endregion
