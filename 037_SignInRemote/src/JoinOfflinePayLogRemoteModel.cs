@@ -25,8 +25,7 @@ namespace SignIn.Remote
         #region Basic
         protected override string SaveUrl
         {
-            // No query string here, yet the spot paths append with &, so the first appended
-            // parameter follows no ?.
+            // No query string here; the spot paths add their own, starting with ?.
             get { return "/EventV6/JoinOfflinePayLog/SaveJoinOfflinePayLogHandler.ashx"; }
         }
         #endregion
@@ -47,7 +46,7 @@ namespace SignIn.Remote
                 // The spot path signs with the current event's id, not log.EventId, while the form
                 // still carries log.EventId.
                 var eid = ApplicationFramework.CurrentEvent.EventId;
-                uri = OAuthBase.BuildUri($"{this.SaveUrl}&sid={spotId}&eid={eid}&enc={Common.Security.GetMd5(eid + spotId + Application.SmsPriKey)}");
+                uri = OAuthBase.BuildUri($"{this.SaveUrl}?source={SignIn.Framework.Builtin.Application.AppKey}&sid={spotId}&eid={eid}&enc={Common.Security.GetMd5(eid + spotId + Application.SmsPriKey)}");
             }
             else
             {
@@ -154,7 +153,7 @@ namespace SignIn.Remote
                 {
                     var spotId = ApplicationFramework.ActivedSpot.SpotId;
                     // Uploads go to the same save handler with the plural models parameter.
-                    uri = OAuthBase.BuildUri($"{this.SaveUrl}&sid={spotId}&eid={eventId}&gzip=true&enc={Common.Security.GetMd5(eventId + spotId + Application.SmsPriKey)}");
+                    uri = OAuthBase.BuildUri($"{this.SaveUrl}?source={SignIn.Framework.Builtin.Application.AppKey}&sid={spotId}&eid={eventId}&gzip=true&enc={Common.Security.GetMd5(eventId + spotId + Application.SmsPriKey)}");
                 }
                 else
                 {
