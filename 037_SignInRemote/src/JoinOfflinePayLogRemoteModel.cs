@@ -114,12 +114,16 @@ namespace SignIn.Remote
 
                 JObject jobj;
                 var currentCount = 0;
-                // A failed or unparsable page counts as zero rows, which ends the loop below.
+                // A failed or unparsable page throws, so it does not end the download as if complete.
                 if (responseStr.TryParse(out jobj) && jobj[RemoteResultSuccessKey].Value<bool>())
                 {
                     var pageData = JsonConvert.DeserializeObject<List<JoinOfflinePayLog>>(((JArray)jobj[RemoteResultDataKey]).ToString());
                     dateList.AddRange(pageData);
                     currentCount = pageData.Count;
+                }
+                else
+                {
+                    throw new SignInBaseException(SR.GetResource("服务器返回无效的数据，请检查网络连接是否正常！"));
                 }
 
                 this.ShowProgress(0,

@@ -131,6 +131,14 @@ namespace SignIn.Remote
 
                         addingPageSize = logs.Count;
                     }
+                    else
+                    {
+                        throw new SignInBaseException(SR.GetResource("服务器返回无效的数据，请检查网络连接是否正常！"));
+                    }
+                }
+                else
+                {
+                    throw new SignInBaseException(SR.GetResource("服务器返回无效的数据，请检查网络连接是否正常！"));
                 }
 
                 ShowProgress(0, string.Format(SR.GetResource("成功下载{0}条打印记录数据..."), result.Count));
