@@ -4,6 +4,7 @@ using SignIn.Framework.OAuth;
 using SignIn.Remote.Interface;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace SignIn.Remote
@@ -108,7 +109,7 @@ namespace SignIn.Remote
                 new KeyValuePair<string, string>("page",page.ToString()),
                 new KeyValuePair<string, string>("pagesize",pageSize.ToString()),
                 new KeyValuePair<string, string>("userid",ApplicationFramework.CurrentUser.UserId.ToString()),
-                new KeyValuePair<string,string>("updateTime",updateTime.ToString()),
+                new KeyValuePair<string,string>("updateTime",updateTime.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture)),
                 RequestJson
             };
             var uri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildWUri("/api/user/appuserlist"),
