@@ -139,7 +139,7 @@ namespace SignIn.SelfService.Core.Business
             var serProv = new BinaryServerFormatterSinkProvider();
             var clientProv = new BinaryClientFormatterSinkProvider();
 
-            serProv.TypeFilterLevel = TypeFilterLevel.Full;
+            serProv.TypeFilterLevel = TypeFilterLevel.Low;
             //System.Collections.IDictionary([必须][string] [port=0])定义：定义通信端口
             var props = new Dictionary<string, object> {{"port", 0}, {"rejectRemoteRequests", true} };
             return new TcpChannel(props, clientProv, serProv);
