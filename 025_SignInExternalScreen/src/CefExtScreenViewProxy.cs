@@ -655,9 +655,9 @@ namespace SignIn.ExternalScreen
             var dialog = new FrmContentStyle(content, malign);
             if (dialog.ShowDialog(_ownerCefWebScreen) == DialogResult.OK)
             {
-                return "{\"Align\":\"" + (int)dialog.Alignment + "\",\"AlignName\":\"" + dialog.Alignment + "\",\"CustomText\":\"" + dialog.Content + "\"}";
+                return "{\"Align\":\"" + (int)dialog.Alignment + "\",\"AlignName\":\"" + dialog.Alignment + "\",\"CustomText\":" + JsonConvert.ToString(dialog.Content) + "}";
             }
-            return "{\"Align\":\"" + align + "\",\"AlignName\":\"" + align + "\",\"CustomText\":\"" + content + "\"}";
+            return "{\"Align\":\"" + align + "\",\"AlignName\":\"" + align + "\",\"CustomText\":" + JsonConvert.ToString(content) + "}";
         }
 
         private ContentAlignment GetContentAlignment(string align)

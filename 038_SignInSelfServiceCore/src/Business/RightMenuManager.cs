@@ -142,10 +142,35 @@ namespace SignIn.SelfService.Core.Business
             FrmContentStyle frm = new FrmContentStyle(content, oldAlign);
             if (frm.ShowDialog(_ownerCefWebScreen) == DialogResult.OK)
             {
-                return "{\"Align\":\"" + (int)frm.Alignment + "\",\"AlignName\":\"" + frm.Alignment + "\",\"CustomText\":\"" + frm.Content + "\"}";
+                return "{\"Align\":\"" + (int)frm.Alignment + "\",\"AlignName\":\"" + frm.Alignment + "\",\"CustomText\":\"" + EscapeJson(frm.Content) + "\"}";
             }
             //返回
-            return "{\"Align\":\"" + align + "\",\"AlignName\":\"" + align + "\",\"CustomText\":\"" + content + "\"}";
+            return "{\"Align\":\"" + align + "\",\"AlignName\":\"" + align + "\",\"CustomText\":\"" + EscapeJson(content) + "\"}";
+        }
+
+        /// <summary>
+        /// 转义json字符串内容
+        /// </summary>
+        /// <param name="text">文本</param>
+        private static string EscapeJson(string text)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in text ?? "")
+            {
+                if (c == '"' || c == '\\')
+                {
+                    sb.Append('\\').Append(c);
+                }
+                else if (c < ' ')
+                {
+                    sb.Append("\\u").Append(((int)c).ToString("x4"));
+                }
+                else
+                {
+                    sb.Append(c);
+                }
+            }
+            return sb.ToString();
         }
 
         /// <summary>
