@@ -103,6 +103,28 @@ namespace SignIn.Tests.SelfService
         }
 
         [Fact]
+        public void AFailedTemplateRefreshKeepsTheTemplateInUseAndItsLocalCopy()
+        {
+            // The event's template, saved locally when the kiosk last applied it.
+            var dir = Path.Combine(Path.GetTempPath(), "sst-" + Guid.NewGuid().ToString("N"));
+            TemplateLocalFilesHelper.SaveConfigToXml(new ScreenViewTemplateInfo { EventTemplateId = 7, EventId = 20001, TemplateTitle = "年会模板" }, dir);
+            App.RunFrameworkManager.Clear();
+            try
+            {
+                // The refresh fails (here: no authorisation to send with it).
+                var template = new TemplateRemoteMangager(new SignIn.Entity.CLEvent { EventId = 20001 }).GetCurrentEventTemplate("C1", dir, true);
+
+                Assert.Equal(7, template.EventTemplateId);
+                Assert.Equal(7, TemplateLocalFilesHelper.LoadConfigFromXml(dir).EventTemplateId);
+            }
+            finally
+            {
+                App.RunFrameworkManager.Clear();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void StartArgumentsRefuseAnOwnerThatIsNoLiveProcess()
         {
             Assert.Throws<ArgumentException>(() => new StartArguments("http://127.0.0.1:1/qd/", 4));

@@ -71,7 +71,23 @@ namespace SignIn.SelfService.Core.Business
             if (App.RunFrameworkManager.CurrentTemplateInfo == null || refresh)
             {
                 //重新加载
-                var template = GetCurrentRemoteEventTemplate(code);
+                ScreenViewTemplateInfo template = null;
+                try
+                {
+                    var resTemplate = _eventTemplateRemoteModel.GetEventTemplate(code);
+                    if (resTemplate != null)
+                    {
+                        template = resTemplate.Template;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error(ex);
+                    if (App.RunFrameworkManager.CurrentTemplateInfo != null)
+                    {
+                        return App.RunFrameworkManager.CurrentTemplateInfo;
+                    }
+                }
                 if (template != null && !template.IsDefault)
                 {
                     App.RunFrameworkManager.ChangeCurrentTemplateInfo(template);
