@@ -474,10 +474,10 @@ namespace SignIn.SelfService.Core
             {
                 string str = result as string;
                 // engine.init runs only for a non-empty config. It is embedded in single quotes,
-                // like the pop.* arguments.
+                // its backslashes and quotes escaped.
                 if (!string.IsNullOrEmpty(str))
                 {
-                    ExecScript("engine.init('" + str + "')");
+                    ExecScript("engine.init('" + str.Replace("\\", "\\\\").Replace("'", "\\'") + "')");
                     HideMessageLayer();
                 }
             };
