@@ -52,6 +52,28 @@ namespace SignIn.Tests.SelfService
             }
         }
 
+        [Fact]
+        public void APageWrittenOnACommaDecimalMachineKeepsAValidZoom()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "sss-" + Guid.NewGuid().ToString("N"));
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                App.WorkingScreen = System.Windows.Forms.Screen.PrimaryScreen;
+                var screen = new ScreenView { Template = TemplateType.WelcomeScreen, Width = App.WorkingScreen.WorkingArea.Width * 2, Height = 1080 };
+
+                TemplateLocalFilesHelper.ReleaseScreenHtml(screen, dir);
+
+                Assert.Contains("zoom:0.5;", File.ReadAllText(Path.Combine(dir, TemplateType.WelcomeScreen + ".html")));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+        }
+
         /// <summary>A listener on a free loopback port standing for the owner program's LAN service (/qd/).</summary>
         private static HttpListener StartOwnerService(out int port)
         {

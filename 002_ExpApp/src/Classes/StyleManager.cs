@@ -213,7 +213,7 @@ namespace ExpApp.Classes
             // scales that width to the main form, e.g. a form 1280 wide gives 1280 / 1920 ≈ 0.667.
             var width = style.Width <= 0 ? 1920 : style.Width;
             var zoom = FrmMain.Current.Width / (double)width;
-            sb.Append(string.Format("<body onselectstart='return false;' style=\"width: 100%; height: 100%; background-image: url('{0}'); background-color: rgba({1}, {2}, {3}, {4});overflow: hidden;zoom:{5};\">", style.BackgroundImageName, bg.R, bg.G, bg.B, bg.A, zoom));
+            sb.Append(string.Format("<body onselectstart='return false;' style=\"width: 100%; height: 100%; background-image: url('{0}'); background-color: rgba({1}, {2}, {3}, {4});overflow: hidden;zoom:{5};\">", style.BackgroundImageName, bg.R, bg.G, bg.B, bg.A, zoom.ToString(System.Globalization.CultureInfo.InvariantCulture)));
             if (style.StyleItems != null && style.StyleItems.Any())
             {
                 foreach (var item in style.StyleItems)

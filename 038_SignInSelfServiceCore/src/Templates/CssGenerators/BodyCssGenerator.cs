@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text;
 using SignIn.Entity.SelfServiceMachine;
 using SignIn.SelfService.Core.Templates.HtmlElements;
@@ -32,9 +33,9 @@ namespace SignIn.SelfService.Core.Templates.CssGenerators
                 if (width != App.WorkingScreen.WorkingArea.Width)
                 {
                     var zoom = 1.0*App.WorkingScreen.WorkingArea.Width/width;
-                    // zoom is interpolated with the current culture, so a comma decimal separator
-                    // would write an invalid value.
-                    sbuilder.Append($"zoom:{zoom};");
+                    // zoom is written with the invariant culture, so a comma decimal separator
+                    // in the current culture does not change the value.
+                    sbuilder.Append($"zoom:{zoom.ToString(CultureInfo.InvariantCulture)};");
                 }
             }
             return sbuilder.ToString();
