@@ -29,7 +29,7 @@ namespace SignIn.SelfService.Core.Templates
                 if(width != App.WorkingScreen.WorkingArea.Width)
                 {
                     double scaleRate = (double)App.WorkingScreen.WorkingArea.Width / width;
-                    style.Append($"zoom:{scaleRate};");
+                    style.Append($"zoom:{scaleRate.ToString(System.Globalization.CultureInfo.InvariantCulture)};");
                 }
             }
             return style.ToString();
