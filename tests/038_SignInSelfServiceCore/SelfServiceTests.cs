@@ -74,6 +74,15 @@ namespace SignIn.Tests.SelfService
             }
         }
 
+        [Fact]
+        public void AFieldNameWithAnApostropheStaysInItsAttribute()
+        {
+            var html = SignIn.SelfService.Core.Templates.HtmlElements.HtmlElementFactory.GetHtmlItemElement(
+                new ScreenViewPart { ItemType = "FieldSystem", FieldName = "Company", EditDisplayName = "{Guest's company}" }).GetHtml();
+
+            Assert.Contains("EditDisplayName='{Guest&#39;s company}'", html);
+        }
+
         /// <summary>A listener on a free loopback port standing for the owner program's LAN service (/qd/).</summary>
         private static HttpListener StartOwnerService(out int port)
         {

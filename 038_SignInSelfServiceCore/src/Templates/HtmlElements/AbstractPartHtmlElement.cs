@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 
 using SignIn.Entity.SelfServiceMachine;
 using SignIn.SelfService.Core.Templates.Generators;
@@ -25,7 +26,7 @@ namespace SignIn.SelfService.Core.Templates.HtmlElements
             _part = part;
             // Built once in the constructor with single-quoted values. Later changes to the part
             // do not update these attributes.
-            _attributes = $" PartType='{_part.ItemType}' FieldName='{_part.FieldName}' EditDisplayName='{_part.EditDisplayName}'";
+            _attributes = $" PartType='{_part.ItemType}' FieldName='{WebUtility.HtmlEncode(_part.FieldName)}' EditDisplayName='{WebUtility.HtmlEncode(_part.EditDisplayName)}'";
         }
 
         #region IHtmlElement 实现

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using SignIn.Entity.SelfServiceMachine;
 using SignIn.SelfService.Core.Constants;
 using SignIn.SelfService.Core.Templates.DefaultTemplates.Parts;
@@ -236,7 +237,7 @@ namespace SignIn.SelfService.Core.Templates.HtmlElements
                 throw new InvalidOperationException(string.Format(SR.GetResource("不支持生成[{0}]类型的元素！"), item.ItemType));
             }
             _attributes = string.Format(" PartType='{0}' FieldName='{1}' EditDisplayName='{2}' class = '{3}'", item.ItemType,
-                item.FieldName, item.EditDisplayName, "signinField move-box eachmodel ");
+                WebUtility.HtmlEncode(item.FieldName), WebUtility.HtmlEncode(item.EditDisplayName), "signinField move-box eachmodel ");
         }
 
         public override string ElementTagName
@@ -271,7 +272,7 @@ namespace SignIn.SelfService.Core.Templates.HtmlElements
             {
                 Template = SignIn.SelfService.Core.Business.TemplateFilePathManager.GetLocalPartSystemTemplate(item.TemplatePath);
             }
-            _attributes = string.Format(" PartType='{0}'  FieldName='{1}' EditDisplayName='{2}' ItemName='{3}'", item.ItemType, item.FieldName, item.EditDisplayName, item.ItemName);
+            _attributes = string.Format(" PartType='{0}'  FieldName='{1}' EditDisplayName='{2}' ItemName='{3}'", item.ItemType, WebUtility.HtmlEncode(item.FieldName), WebUtility.HtmlEncode(item.EditDisplayName), item.ItemName);
         }
 
         public string Template { get; private set; }
@@ -392,7 +393,7 @@ namespace SignIn.SelfService.Core.Templates.HtmlElements
             // ItemName.
             _attributes = string.Format(" PartType='{0}' FieldName='{1}' EditDisplayName='{2}' class = '{3}' ItemName = '{4}'",
                 item.ItemType,
-                item.FieldName, item.EditDisplayName, "GadgetCountdown move-box eachmodel ", item.ItemName);
+                WebUtility.HtmlEncode(item.FieldName), WebUtility.HtmlEncode(item.EditDisplayName), "GadgetCountdown move-box eachmodel ", item.ItemName);
         }
 
         public override string Attributes
