@@ -30,7 +30,7 @@ namespace SignIn.SelfService.LocalServices
                 var res = WebOperationContext.Current.OutgoingResponse;
                 res.ContentType = "text/html";
                 res.StatusCode = HttpStatusCode.OK;
-                exc = exc + "404! " + content;
+                exc = "404! " + WebUtility.HtmlEncode(content);
                 return new MemoryStream(Encoding.UTF8.GetBytes(exc));
             }
 

@@ -2744,7 +2744,7 @@ namespace SignIn.Presenters.LanServices
             var response = WebOperationContext.Current.OutgoingResponse;
             response.ContentType = "text/html";
             response.StatusCode = System.Net.HttpStatusCode.OK;
-            debugMessage += ("404! " + content);
+            debugMessage += ("404! " + System.Net.WebUtility.HtmlEncode(content));
             var stream = (Stream)new MemoryStream(Encoding.UTF8.GetBytes(debugMessage));
             return stream;
         }
