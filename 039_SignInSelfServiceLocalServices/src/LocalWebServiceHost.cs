@@ -7,7 +7,7 @@ namespace SignIn.SelfService.LocalServices
     {
         public static readonly LocalWebServiceHost Instance = new LocalWebServiceHost();
 
-        private readonly ServiceHost _serviceHost;
+        private ServiceHost _serviceHost;
 
         private LocalWebServiceHost()
         {
@@ -24,11 +24,19 @@ namespace SignIn.SelfService.LocalServices
                     return;
                 }
 
+                if (_serviceHost.State == CommunicationState.Closed ||
+                    _serviceHost.State == CommunicationState.Faulted)
+                {
+                    _serviceHost.Abort();
+                    _serviceHost = new ServiceHost(typeof(DataServices));
+                }
+
                 _serviceHost.Open();
             }
             catch (Exception ex)
             {
                 Common.Logger.Error<LocalWebServiceHost>(ex);
+                throw;
             }
         }
 

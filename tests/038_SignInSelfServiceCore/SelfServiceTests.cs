@@ -134,6 +134,45 @@ namespace SignIn.Tests.SelfService
         }
 
         [Fact]
+        public void AKioskWhosePortIsTakenStillGoesOnToLogIn()
+        {
+            // Another program holds the kiosk's own port: its service cannot open, yet it must not hang before its login.
+            var taken = new TcpListener(IPAddress.Any, 51886);
+            taken.Start();
+            var http = StartOwnerService(out var port);
+            var login = Task.Run(() =>
+            {
+                while (true)
+                {
+                    var ctx = http.GetContext();
+                    var body = Encoding.UTF8.GetBytes("{\"success\":false}");
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                    if (ctx.Request.Url.AbsolutePath == "/qd/signmachinelogin") return ctx.Request.QueryString["authAccessCode"];
+                }
+            });
+            var kiosk = new SignIn.Framework.ExtScreen.ExtScreenInfo
+            {
+                ScreenType = SignIn.Framework.ExtScreen.ExtScreenType.SignMachine,
+                ScreenAppFullPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, SignIn.Framework.Builtin.ExtScreen.SignInSelfServiceName),
+                StartArguments = "\"http://127.0.0.1:" + port + "/qd/\" " + Process.GetCurrentProcess().Id + " C1"
+            };
+            try
+            {
+                SignIn.Framework.ExtScreen.ExtScreenManager.Instance.RegistExtScreen(kiosk);
+                Assert.True(login.Wait(60000), "the kiosk did not log in");
+                Assert.Equal("C1", login.Result);
+            }
+            finally
+            {
+                SignIn.Framework.ExtScreen.ExtScreenManager.Instance.UnRegistExtScreen(kiosk);
+                http.Close();
+                taken.Stop();
+            }
+        }
+
+        [Fact]
         public void AFailedTemplateRefreshKeepsTheTemplateInUseAndItsLocalCopy()
         {
             // The event's template, saved locally when the kiosk last applied it.
