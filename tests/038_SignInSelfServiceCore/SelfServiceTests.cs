@@ -96,24 +96,30 @@ namespace SignIn.Tests.SelfService
             return http;
         }
 
+        /// <summary>Answers each request with the given success until one comes for <paramref name="path"/>; gives its <paramref name="key"/> query value.</summary>
+        private static Task<string> AnswerUntil(HttpListener http, string success, string path, string key)
+        {
+            return Task.Run(() =>
+            {
+                while (true)
+                {
+                    var ctx = http.GetContext();
+                    var body = Encoding.UTF8.GetBytes("{\"success\":" + success + "}");
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                    if (ctx.Request.Url.AbsolutePath == path) return ctx.Request.QueryString[key];
+                }
+            });
+        }
+
         [Fact]
         public void TheMainProgramStartsTheKioskWhichTakesItsArgumentsAndReportsItsService()
         {
             // This process is the owner; its LAN service is a listener that notes what the kiosk asks for.
             var http = StartOwnerService(out var port);
             var oldBaseUrl = QDServiceHelper.GetServiceBaseUrl;
-            var reported = Task.Run(() =>
-            {
-                while (true)
-                {
-                    var ctx = http.GetContext();
-                    var body = Encoding.UTF8.GetBytes("{\"success\":true}");
-                    ctx.Response.ContentType = "application/json";
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                    ctx.Response.Close();
-                    if (ctx.Request.Url.AbsolutePath == "/qd/signmachineurl") return ctx.Request.QueryString["url"];
-                }
-            });
+            var reported = AnswerUntil(http, "true", "/qd/signmachineurl", "url");
             SignIn.Framework.ExtScreen.ExtScreenInfo kiosk = null;
             try
             {
@@ -140,18 +146,7 @@ namespace SignIn.Tests.SelfService
             var taken = new TcpListener(IPAddress.Any, 51886);
             taken.Start();
             var http = StartOwnerService(out var port);
-            var login = Task.Run(() =>
-            {
-                while (true)
-                {
-                    var ctx = http.GetContext();
-                    var body = Encoding.UTF8.GetBytes("{\"success\":false}");
-                    ctx.Response.ContentType = "application/json";
-                    ctx.Response.OutputStream.Write(body, 0, body.Length);
-                    ctx.Response.Close();
-                    if (ctx.Request.Url.AbsolutePath == "/qd/signmachinelogin") return ctx.Request.QueryString["authAccessCode"];
-                }
-            });
+            var login = AnswerUntil(http, "false", "/qd/signmachinelogin", "authAccessCode");
             var kiosk = new SignIn.Framework.ExtScreen.ExtScreenInfo
             {
                 ScreenType = SignIn.Framework.ExtScreen.ExtScreenType.SignMachine,

@@ -126,6 +126,14 @@ namespace SignIn.FaceIdentify.Apis
             }
             // The image is resolved first, and enrolment is then delegated to the bitmap overload,
             // so both overloads share the same error handling.
+            return WithImageFromUrl(eid, url, faceimage => CreatePerson(groupId, name, faceimage, userData));
+        }
+
+        /// <summary>
+        /// 获取URL图像后交给位图方法处理；获取失败时返回失败结果。
+        /// </summary>
+        private WarpedResult<T> WithImageFromUrl<T>(long eid, string url, Func<Bitmap, WarpedResult<T>> action)
+        {
             Bitmap faceimage;
             try
             {
@@ -134,9 +142,9 @@ namespace SignIn.FaceIdentify.Apis
             catch (Exception ex)
             {
                 Logger.Error(ex);
-                return new WarpedResult<Person> { IsSuccessed = false, ErrorCode = ErrorCode.Exception, ErrorMessage = ex.Message };
+                return new WarpedResult<T> { IsSuccessed = false, ErrorCode = ErrorCode.Exception, ErrorMessage = ex.Message };
             }
-            return CreatePerson(groupId, name, faceimage, userData);
+            return action(faceimage);
         }
 
         /// <summary>
@@ -310,17 +318,7 @@ namespace SignIn.FaceIdentify.Apis
             // or a negative value is rejected here but would be accepted by FaceIdentify.
             if (long.TryParse(groupId, out eid) && eid > 0)
             {
-                Bitmap faceimage;
-                try
-                {
-                    faceimage = this.GetImageFromUrl(eid, url);
-                }
-                catch (Exception ex)
-                {
-                    Logger.Error(ex);
-                    return new WarpedResult<List<FaceInfo>> { IsSuccessed = false, ErrorCode = ErrorCode.Exception, ErrorMessage = ex.Message };
-                }
-                return FaceDetect(groupId, faceimage);
+                return WithImageFromUrl(eid, url, faceimage => FaceDetect(groupId, faceimage));
             }
             // This message is returned as a literal rather than through SR.GetResource, unlike the
             // other group id errors.
@@ -390,17 +388,7 @@ namespace SignIn.FaceIdentify.Apis
             // Unlike FaceDetect, any long is accepted here, including zero and negative values.
             if (long.TryParse(groupId, out eid))
             {
-                Bitmap faceimage;
-                try
-                {
-                    faceimage = this.GetImageFromUrl(eid, url);
-                }
-                catch (Exception ex)
-                {
-                    Logger.Error(ex);
-                    return new WarpedResult<List<PersonFaceIdentifyResult>> { IsSuccessed = false, ErrorCode = ErrorCode.Exception, ErrorMessage = ex.Message };
-                }
-                return this.FaceIdentify(faceimage, groupId, confidenceThreshold, maxNumOfCandidatesReturned);
+                return WithImageFromUrl(eid, url, faceimage => this.FaceIdentify(faceimage, groupId, confidenceThreshold, maxNumOfCandidatesReturned));
             }
             return new WarpedResult<List<PersonFaceIdentifyResult>>
             {
