@@ -1,5 +1,5 @@
 // Stand-in for the ArcSoft ArcFace native SDK wrapper (a face-recognition device SDK that cannot be
-// had here). Compiled into Velraren.SignIn.LocalFaceEngine (029). It does simple work instead of
+// had here). Compiled into Velraren.SignIn.LocalFaceEngine. It does simple work instead of
 // the SDK: the whole image counts as one face, the feature is a 16x16 grey thumbnail, and two
 // features compare by correlation (1 = same picture).
 using System;

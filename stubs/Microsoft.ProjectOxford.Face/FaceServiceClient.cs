@@ -1,4 +1,4 @@
-// Stand-in for Microsoft.ProjectOxford.Face (the Cognitive Services Face client): the members 026's MicrosoftFaceApi
+// Stand-in for Microsoft.ProjectOxford.Face (the Cognitive Services Face client): the members SignIn.FaceIdentify's MicrosoftFaceApi
 // calls. Person groups live in FaceStore (a file beside the program); faces found by DetectAsync are kept in memory for
 // IdentifyAsync, as the service keeps them for a while. Errors come as FaceAPIException with the service's error code.
 using FaceCloudStandIn;

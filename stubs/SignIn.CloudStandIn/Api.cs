@@ -1,5 +1,5 @@
 // Stand-in for the vendor's cloud API (the real server cannot be had): route table and handlers.
-// Only the endpoints the clients call (037 SignIn.Remote, 011 presenters, 017 upgrader, 025/038 uploads), with the
+// Only the endpoints the clients call (SignIn.Remote, SignIn.Presenters, SignIn.AppUpgrader upgrader, SignIn.ExternalScreen and SignIn.SelfService.Core uploads), with the
 // envelopes they parse: {success,data} (failure data.error), {code,message,data,total}, oauth_token=… bodies.
 // OAuth signatures and spot "enc" checksums are accepted unchecked. Billing answers unpaid unless a test calls
 // SetBillingForTest (the data file grants nothing); the kiosk's machine authorisation (a licence check) is always refused.

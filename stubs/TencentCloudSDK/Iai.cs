@@ -1,4 +1,4 @@
-// Stand-in for the Tencent Cloud SDK (TencentCloud.Common, .Profile, .Iai.V20180301): the members 026's TencentFaceApi
+// Stand-in for the Tencent Cloud SDK (TencentCloud.Common, .Profile, .Iai.V20180301): the members SignIn.FaceIdentify's TencentFaceApi
 // calls. IaiClient answers from the request itself through FaceStore (person groups in a file beside the program);
 // errors come as TencentCloudSDKException whose message starts with the service's error code.
 using FaceCloudStandIn;

@@ -1,5 +1,5 @@
-// Stand-in for the YoutuYun face SDK (not served): the settings holder that 026's FaceApiFactory fills at its first
-// use, and the result models of 026's TencentFaceApiExtensions. Nothing in the product calls the Youtu service itself.
+// Stand-in for the YoutuYun face SDK (not served): the settings holder that SignIn.FaceIdentify's FaceApiFactory fills at its first
+// use, and the result models of SignIn.FaceIdentify's TencentFaceApiExtensions. Nothing in the product calls the Youtu service itself.
 using System.Collections.Generic;
 
 namespace YoutuYun.SDK

@@ -19,7 +19,7 @@ using Xunit;
 namespace SignIn.Tests.Plugins
 {
     /// <summary>
-    /// Plug-ins as the program runs them: dlls in Plugins/ beside the program (the test build copies 033 and 034
+    /// Plug-ins as the program runs them: dlls in Plugins/ beside the program (the test build copies SignIn.Plugin.DbStorageEventImages and SignIn.Plugin.OperationLogRecorder
     /// there), found by ExtendDispatcherManager and called through ApplicationFramework.Notify.
     /// </summary>
     public class PluginTests

@@ -1,5 +1,5 @@
 // Stand-in for SkinForm.SkinMain of the third-party SkinForm skin library (not served by any registry).
-// Its callers (021 FrmMain, 017 FrmDoUpgrade) set only standard Form members, so a plain Form does the work.
+// Its callers (SignIn.Components FrmMain, SignIn.AppUpgrader FrmDoUpgrade) set only standard Form members, so a plain Form does the work.
 using System.Windows.Forms;
 
 namespace SkinForm

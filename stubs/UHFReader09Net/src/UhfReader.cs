@@ -1,5 +1,5 @@
 // Stand-in for the UHFReader09 UHF RFID reader SDK (vendor library, a device). Members are those
-// 003 UhfRfidReader calls. No reader can be attached to this machine, so opening always fails
+// ExternalDeviceManager UhfRfidReader calls. No reader can be attached to this machine, so opening always fails
 // with NoReaderFound and nothing is ever inventoried.
 namespace UHFReader09Net
 {

@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using MongoDB.Bson.Serialization;
+using MongoDB.Driver;
+using SignIn.Common.Enums;
+using SignIn.Common.Filters;
+using SignIn.DataAccess.FilterParsers.Linq;
+using SignIn.DataAccess.Interface;
+using SignIn.Entity;
+using SignIn.Entity.JoinModifyLogs;
+using Xunit;
+
+namespace SignIn.Tests.DataAccess
+{
+    /// <summary>
+    /// Joins kept by the DAOs the program registers for IEventJoinDataAccess. The files land in the
+    /// Db folder of the test output, cleared before and after each test.
+    /// </summary>
+    public class EventJoinDataAccessTests
+    {
+        private const long EventId = 9012;
+
+        private static List<FilterCondition> LiOfEvent()
+        {
+            return new List<FilterCondition>
+            {
+                FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal, FilterLogicType.And),
+                FilterCondition.CreateFilterCondition("RealName", "Li", FilterCompareType.Like, FilterLogicType.And),
+            };
+        }
+
+        private static void SaveJoins(IEventJoinDataAccess dao)
+        {
+            dao.Clear();
+            foreach (var j in new[] { new CLEventUserJoin { EventId = EventId, RealName = "Li Lei" }, new CLEventUserJoin { EventId = EventId, RealName = "Han Meimei" },
+                new CLEventUserJoin { EventId = EventId, RealName = "Li Ming" }, new CLEventUserJoin { EventId = EventId + 1, RealName = "Li Hua" } })
+            {
+                dao.AddOrUpdate(j);
+                Assert.True(j.LocalId > 0);
+            }
+        }
+
+        private static void AssertPagedByFilter(IEventJoinDataAccess dao)
+        {
+            var page = dao.GetPagerByFilters(LiOfEvent(), 2, 1);
+            Assert.Equal(2, page.Total);
+            Assert.Equal(new[] { "Li Ming" }, page.Data.Select(j => j.RealName).ToArray());
+        }
+
+        [Fact]
+        public void SqliteJoinIsSavedPagedUpdatedAndDeleted()
+        {
+            var dao = new SignIn.DataAccess.Sqlite.EventJoinDataAccess();
+            try
+            {
+                SaveJoins(dao);
+                AssertPagedByFilter(dao);
+
+                Assert.Equal(2, dao.UpdateByFilters(LiOfEvent(), j => j.Mobile = "13800000000"));
+                Assert.Equal(2, dao.GetListCountByFilter(FilterCondition.CreateFilterCondition("Mobile", "13800000000")));
+
+                Assert.Equal(2, dao.DeleteByFilters(LiOfEvent()));
+                Assert.Equal(0, dao.GetListCountByFilters(LiOfEvent()));
+                Assert.Equal(2, dao.GetAllByFilter(null).Count);
+            }
+            finally
+            {
+                dao.Clear();
+            }
+        }
+
+        [Fact]
+        public void SqliteBatchSaveAddsNewJoinsAndReplacesSavedOnes()
+        {
+            var dao = new SignIn.DataAccess.Sqlite.EventJoinDataAccess();
+            try
+            {
+                dao.Clear();
+                var joins = new List<CLEventUserJoin> { new CLEventUserJoin { EventId = EventId, RealName = "A" }, new CLEventUserJoin { EventId = EventId, RealName = "B" } };
+                Assert.Equal(2, dao.AddOrUpdateBatch(joins));
+                var saved = dao.GetAllByFilter(FilterCondition.CreateFilterCondition("EventId", EventId));
+                Assert.Equal(new[] { "A", "B" }, saved.Select(j => j.RealName).ToArray());
+
+                saved[0].RealName = "A2";
+                dao.AddOrUpdateBatch(new List<CLEventUserJoin> { saved[0] });
+                Assert.Equal(new[] { "A2", "B" }, dao.GetAllByFilter(null).Select(j => j.RealName).ToArray());
+            }
+            finally
+            {
+                dao.Clear();
+            }
+        }
+
+        [Fact]
+        public void SqliteModifyLogUploadStatusChanges()
+        {
+            var dao = new SignIn.DataAccess.Sqlite.JoinModifyLogDataAccess();
+            try
+            {
+                var log = new JoinModifyLog();
+                dao.AddOrUpdate(log);
+                dao.ChangeUploadStatus(log.LocalId, UploadStatus.UploadSuccessed);
+                Assert.Equal(UploadStatus.UploadSuccessed, dao.GetModelById(log.LocalId).Status);
+            }
+            finally
+            {
+                dao.Clear();
+            }
+        }
+
+        [Fact]
+        public void MongodbParserGivesACustomFieldFilterTheDriverTranslates()
+        {
+            // The room spot's roommate lookup (SignIn.Core GetPartnersByVirtualRoomNo), as the MongoDB join DAO parses it.
+            var filters = new List<FilterCondition>
+            {
+                FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal, FilterLogicType.And),
+                FilterCondition.CreateFilterCondition("VirtualRoomNo", "A101", FilterCompareType.Equal, FilterLogicType.And, true),
+            };
+            var where = (Expression<Func<CLEventUserJoin, bool>>)new EventJoinFilter2LinqParser(true).Parse(filters);
+            var registry = BsonSerializer.SerializerRegistry;
+            var query = Builders<CLEventUserJoin>.Filter.Where(where).Render(registry.GetSerializer<CLEventUserJoin>(), registry);
+            Assert.Equal("{ \"EventId\" : NumberLong(9012), \"ExtraFields.VirtualRoomNo\" : \"A101\" }", query.ToString());
+        }
+
+        [Fact]
+        public void NDatabaseAnswersTheSameFilter()
+        {
+            // Both back ends name their files alike: the events file (read on each join save) is
+            // dropped before and after, so no SQLite file is met and none is left in LiteDB's format.
+            var events = new SignIn.DataAccess.NDatabase.EventDataAccess();
+            var dao = new SignIn.DataAccess.NDatabase.EventJoinDataAccess();
+            try
+            {
+                events.Clear();
+                SaveJoins(dao);
+                AssertPagedByFilter(dao);
+            }
+            finally
+            {
+                dao.Clear();
+                events.Clear();
+            }
+        }
+    }
+}
