@@ -49,59 +49,59 @@ namespace RALRIVEL
         /// The int and byte arguments pass through to the handler unchanged; this class gives them
         /// no meaning.
         /// </summary>
-        public void OnSYACSConnect(int a, byte b)
+        public void OnSYACSConnect(int cSock, byte eventInfo)
         {
             if (m_OnSYACSConnectDelegate != null)
             {
-                m_OnSYACSConnectDelegate(a, b);
+                m_OnSYACSConnectDelegate(cSock, eventInfo);
             }
         }
 
-        public void OnSYACSDisConnect(int a, byte b)
+        public void OnSYACSDisConnect(int cSock, byte eventInfo)
         {
             if (m_OnSYACSDisConnectDelegate != null)
             {
-                m_OnSYACSDisConnectDelegate(a, b);
+                m_OnSYACSDisConnectDelegate(cSock, eventInfo);
             }
         }
 
-        public void OnSYACSUpRecord(int a, byte b)
+        public void OnSYACSUpRecord(int cSock, byte eventInfo)
         {
             if (m_OnSYACSUpRecordDelegate != null)
             {
-                m_OnSYACSUpRecordDelegate(a, b);
+                m_OnSYACSUpRecordDelegate(cSock, eventInfo);
             }
         }
 
-        public void OnSYACSUpCom(int a, byte b)
+        public void OnSYACSUpCom(int cSock, byte eventInfo)
         {
             if (m_OnSYACSUpComDelegate != null)
             {
-                m_OnSYACSUpComDelegate(a, b);
+                m_OnSYACSUpComDelegate(cSock, eventInfo);
             }
         }
 
-        public void OnSYACSOtherCMD(int a, byte b)
+        public void OnSYACSOtherCMD(int cSock, byte eventInfo)
         {
             if (m_OnSYACSOtherCMDDelegate != null)
             {
-                m_OnSYACSOtherCMDDelegate(a, b);
+                m_OnSYACSOtherCMDDelegate(cSock, eventInfo);
             }
         }
 
-        public void OnSYACSUpSign(int a, byte b)
+        public void OnSYACSUpSign(int cSock, byte eventInfo)
         {
             if (m_OnSYACSUpSignDelegate != null)
             {
-                m_OnSYACSUpSignDelegate(a, b);
+                m_OnSYACSUpSignDelegate(cSock, eventInfo);
             }
         }
 
-        public void OnSYACSWriteSec(int a, byte b)
+        public void OnSYACSWriteSec(int cSock, byte eventInfo)
         {
             if (m_OnSYACSWriteSecDelegate != null)
             {
-                m_OnSYACSWriteSecDelegate(a, b);
+                m_OnSYACSWriteSecDelegate(cSock, eventInfo);
             }
         }
 
