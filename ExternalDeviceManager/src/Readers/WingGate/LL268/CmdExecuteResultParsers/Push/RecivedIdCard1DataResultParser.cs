@@ -52,8 +52,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
                     RelayIndex = cmd % 12510,
                     Source = JsonConvert.SerializeObject(carddata)
                 };
-                ParseResult pr = new ParseResult(m, cmd, tag, devid, dataLenght, carddata, logbd.ToString(), b);
-                result = pr;
+                result = new ParseResult(m, cmd, tag, devid, dataLenght, carddata, logbd.ToString(), b);
                 return true;
             }
             result = null;

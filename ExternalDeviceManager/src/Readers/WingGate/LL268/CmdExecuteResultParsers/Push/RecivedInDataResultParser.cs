@@ -55,8 +55,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
                     logbd.AppendLine(string.Format(SR.GetResource("{0,-20}{1} 信号状态:{2}"), SR.GetResource("输入信号断开") + indata.index.ToString(), " ", intata_status));
                 }
                 // Signal changes produce a log only, with no access record.
-                ParseResult pr = new ParseResult(m, cmd, tag, devid, dataLenght, indata, logbd.ToString());
-                result = pr;
+                result = new ParseResult(m, cmd, tag, devid, dataLenght, indata, logbd.ToString());
                 return true;
             }
             result = null;

@@ -37,8 +37,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
                     Source= strCardID
                 };
                 // Result is the raw byte buffer, including the trailing zero.
-                ParseResult pr = new ParseResult(m, cmd, tag, devid, dataLenght, cardid, logbd.ToString(), b);
-                result = pr;
+                result = new ParseResult(m, cmd, tag, devid, dataLenght, cardid, logbd.ToString(), b);
                 return true;
             }
             result = null;

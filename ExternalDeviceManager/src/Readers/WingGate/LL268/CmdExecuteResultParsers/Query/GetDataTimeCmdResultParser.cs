@@ -24,8 +24,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
             {
                 logbd.AppendLine(string.Format("{0,-20}{1}{2}-{3}-{4} {5}:{6}:{7}", "LL_GetDateTime", " ", time.wYear, time.wMonth,
                     time.wDay, time.wHour, time.wMinute, time.wSecond));
-                ParseResult pr = new ParseResult(m, SupportCmds[0], tag, devid, dataLenght, time, logbd.ToString());
-                result = pr;
+                result = new ParseResult(m, SupportCmds[0], tag, devid, dataLenght, time, logbd.ToString());
                 return true;
             }
             result = null;

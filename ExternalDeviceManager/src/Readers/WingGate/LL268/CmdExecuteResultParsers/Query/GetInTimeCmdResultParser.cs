@@ -25,8 +25,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
                 // reports.
                 logbd.AppendLine(string.Format("{0,-20}{1}IN1:{2} IN2:{3} IN3:{4} IN4:{5} IN5:{6} IN6:{7}", "LL_GetInActiveTime", " ", intime.in1,
                     intime.in2, intime.in3, intime.in4, intime.in5, intime.in6));
-                ParseResult pr = new ParseResult(m, SupportCmds[0], tag, devid, dataLenght, intime, logbd.ToString());
-                result = pr;
+                result = new ParseResult(m, SupportCmds[0], tag, devid, dataLenght, intime, logbd.ToString());
                 return true;
             }
             result = null;

@@ -58,8 +58,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
 
                 // The result holds the whole 40-slot array; only the first strc entries are filled
                 // and the rest are default structs.
-                ParseResult pr = new ParseResult(m, cmd, tag, devid, dataLenght, records, logbd.ToString());
-                result = pr;
+                result = new ParseResult(m, cmd, tag, devid, dataLenght, records, logbd.ToString());
                 flag = true;
             }
             Marshal.FreeHGlobal(intPtr);

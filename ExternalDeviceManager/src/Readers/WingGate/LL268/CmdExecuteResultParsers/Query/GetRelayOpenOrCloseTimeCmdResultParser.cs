@@ -24,8 +24,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
                 // Logs the raw relay open and close times without unit conversion.
                 logbd.AppendLine(string.Format(SR.GetResource("{0,-20}{1} 开时间:{2} 关时间:{3}"), "LL_GetRlyOCTime", " ", rlytime.opentime,
                     rlytime.closetime));
-                ParseResult pr = new ParseResult(m, SupportCmds[0], tag, devid, dataLenght, rlytime, logbd.ToString());
-                result = pr;
+                result = new ParseResult(m, SupportCmds[0], tag, devid, dataLenght, rlytime, logbd.ToString());
                 return true;
             }
             result = null;

@@ -92,8 +92,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
                 {
                     logbd.AppendLine(SignIn.Framework.Resource.SR.GetResource("设备：身份证+IC(中控)"));
                 }
-                ParseResult pr = new ParseResult(m, cmd, tag, devid, dataLenght, env, logbd.ToString());
-                result = pr;
+                result = new ParseResult(m, cmd, tag, devid, dataLenght, env, logbd.ToString());
                 return true;
             }
             result = null;

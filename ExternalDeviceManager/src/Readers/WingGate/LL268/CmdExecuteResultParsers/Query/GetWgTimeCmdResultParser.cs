@@ -30,8 +30,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
                     wgtime.tmtype == 0 ? SR.GetResource("直接上传") : SR.GetResource("作门禁刷条码")));
                 logbd.AppendLine(string.Format(SR.GetResource("{0,-20}{1} 身份证重读延时:{2} 身份证数据:{3}"), "LL_GetWGTime", " ", wgtime.sfzcd,
                     wgtime.sfztype == 0 ? SR.GetResource("直接上传") : SR.GetResource("作门禁刷身份证")));
-                ParseResult pr = new ParseResult(m, SupportCmds[0], tag, devid, dataLenght, wgtime, logbd.ToString());
-                result = pr;
+                result = new ParseResult(m, SupportCmds[0], tag, devid, dataLenght, wgtime, logbd.ToString());
                 return true;
             }
             result = null;
