@@ -57,7 +57,7 @@ namespace ExternalDeviceManager
             // Only blank text is rejected here. The address format is not parsed.
             if (string.IsNullOrEmpty(this.tbReaderIp.Text) || this.tbReaderIp.Text.Trim() == "")
             {
-                int num = (int)MessageBox.Show((IWin32Window)this, SR.GetResource("请填写一个有效的设备IP地址！"), SR.GetResource("错误"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, SR.GetResource("请填写一个有效的设备IP地址！"), SR.GetResource("错误"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 this.tbReaderIp.Focus();
             }
             else
@@ -67,7 +67,7 @@ namespace ExternalDeviceManager
                 // so the user can accept it or type over it.
                 if (string.IsNullOrEmpty(this.tbReaderPort.Text) || this.tbReaderPort.Text.Trim() == "" || !int.TryParse(this.tbReaderPort.Text, out result) || result <= 0)
                 {
-                    int num = (int)MessageBox.Show((IWin32Window)this, SR.GetResource("请填写一个有效的端口号，默认端口号是8000！"), SR.GetResource("错误"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(this, SR.GetResource("请填写一个有效的端口号，默认端口号是8000！"), SR.GetResource("错误"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     this.tbReaderPort.Text = "8000";
                     this.tbReaderPort.Focus();
                     this.tbReaderPort.SelectAll();
@@ -76,7 +76,7 @@ namespace ExternalDeviceManager
                 {
                     if (this.cbLocalIp.SelectedItem == null || string.IsNullOrEmpty(this.cbLocalIp.SelectedItem.ToString()))
                     {
-                        int num = (int)MessageBox.Show((IWin32Window)this, SR.GetResource("本地IP地址无效！"), SR.GetResource("错误"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(this, SR.GetResource("本地IP地址无效！"), SR.GetResource("错误"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         this.cbLocalIp.Focus();
                     }
                     else
