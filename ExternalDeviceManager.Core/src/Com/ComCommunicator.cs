@@ -163,8 +163,8 @@ namespace ExternalDeviceManager.Core.Com
                 sb.Append("\r\n");
             }
 
-            byte[] array = Encoding.ASCII.GetBytes(sb.ToString());
-            _serial.Write(array, 0, array.Length);
+            byte[] bytes = Encoding.ASCII.GetBytes(sb.ToString());
+            _serial.Write(bytes, 0, bytes.Length);
         }
 
         public void SendBytes(byte[] hexs)
