@@ -146,15 +146,15 @@ namespace ExternalDeviceManager
         {
             cbCommType.Items.Clear();
 
-            uint flag = _readerDriverInfoList[cbDeviceType.SelectedIndex].m_commTypeSupported;
-            if ((flag & 0x1) > 0)
+            uint commTypeSupported = _readerDriverInfoList[cbDeviceType.SelectedIndex].m_commTypeSupported;
+            if ((commTypeSupported & 0x1) > 0)
             {
                 cbCommType.Items.Add("COM");
             }
 
             bool bInetSelected = false;
 
-            if ((flag & 0x4) > 0)
+            if ((commTypeSupported & 0x4) > 0)
             {
                 cbCommType.Items.Add("TCP/IP");
                 bInetSelected = true;

@@ -1740,8 +1740,8 @@ namespace ExternalDeviceManager
                         // Test sign-ins always use InDirection. If the service throws, msg stays
                         // empty and the exception text is shown instead.
                         var result = QDServiceHelper.SignInWithCode(0, 0, recordId, "", SignInDirection.InDirection, false, SR.GetResource("外接设备测试签到"));
-                        var flag = result.LogId > 0;
-                        msg = string.Format(SR.GetResource("测试数据[{3}]进行签到，签到号码：[{0}]，签到结果：[{1}]，签到返回信息：{2}"), recordId, flag ? SR.GetResource("成功") : SR.GetResource("失败"), result.Message, recordId);
+                        var signedIn = result.LogId > 0;
+                        msg = string.Format(SR.GetResource("测试数据[{3}]进行签到，签到号码：[{0}]，签到结果：[{1}]，签到返回信息：{2}"), recordId, signedIn ? SR.GetResource("成功") : SR.GetResource("失败"), result.Message, recordId);
                     }
                     catch (Exception ex0)
                     {
@@ -1811,12 +1811,12 @@ namespace ExternalDeviceManager
                         return false;
                     }
                 }
-                var val = reader.OpenInDoor(uuid);
+                var returnCode = reader.OpenInDoor(uuid);
                 // The door call returns 0 on success. Any other value is reported to the caller
                 // with that code.
-                if (val != 0)
+                if (returnCode != 0)
                 {
-                    errMessage = SR.GetResource("开门失败，返回码：") + val.ToString();
+                    errMessage = SR.GetResource("开门失败，返回码：") + returnCode.ToString();
                     return false;
                 }
             }

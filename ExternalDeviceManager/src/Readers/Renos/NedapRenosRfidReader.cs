@@ -84,27 +84,27 @@ namespace ExternalDeviceManager.Readers.Renos
         private bool Connect()
         {
             var request = new RestRequest("/api/v2/info", Method.GET);
-            var t = _restClient.Execute(request);
-            if (t.ResponseStatus != ResponseStatus.Completed)
+            var infoResponse = _restClient.Execute(request);
+            if (infoResponse.ResponseStatus != ResponseStatus.Completed)
             {
                 return false;
             }
-            var responseDictionary = JsonConvert.DeserializeObject<Dictionary<string, string>>(t.Content);
+            var responseDictionary = JsonConvert.DeserializeObject<Dictionary<string, string>>(infoResponse.Content);
             SystemID = responseDictionary["system_id"];
             SystemVersion = responseDictionary["system_version"];
             SystemRole = responseDictionary["system_role"];
 
             var statusRequest = new RestRequest("/api/v2/status", Method.GET);
-            var t2 = _restClient.Execute(statusRequest);
-            if (t2.ResponseStatus != ResponseStatus.Completed)
+            var statusResponse = _restClient.Execute(statusRequest);
+            if (statusResponse.ResponseStatus != ResponseStatus.Completed)
             {
                 return false;
             }
-            var responseDictionary2 = JsonConvert.DeserializeObject<Dictionary<string, string>>(t2.Content);
-            UnreachableUnits = responseDictionary2["unreachable_units"];
-            BlockedIRBeamSensors = responseDictionary2["blocked_ir_beam_sensors"];
-            RFIDErrors = responseDictionary2["rfid_errors"];
-            DeviceManagementConnectionErrror = responseDictionary2["device_management_connection_error"];
+            var statusDictionary = JsonConvert.DeserializeObject<Dictionary<string, string>>(statusResponse.Content);
+            UnreachableUnits = statusDictionary["unreachable_units"];
+            BlockedIRBeamSensors = statusDictionary["blocked_ir_beam_sensors"];
+            RFIDErrors = statusDictionary["rfid_errors"];
+            DeviceManagementConnectionErrror = statusDictionary["device_management_connection_error"];
             return true;
         }
 

@@ -9,17 +9,17 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268
     {
         public bool Handle(Message m, out CmdExecuteResultParsers.ParseResult result)
         {			
-			UInt16 flag = 0, mjr = 0, mnr = 0;
-			UInt32 ret = 0;
+			UInt16 cmd = 0, tag = 0, devid = 0;
+			UInt32 dalen = 0;
 			result = null;
-			// Peek keeps draining queued events while it returns 0. Events whose flag has no
+			// Peek keeps draining queued events while it returns 0. Events whose cmd has no
 			// parser are skipped, and the method returns on the first event that has a parser.
-			while (ReaderInterface.Peek(m.WParam, 0, ref flag, ref mjr, ref mnr, ref ret) == 0)
+			while (ReaderInterface.Peek(m.WParam, 0, ref cmd, ref tag, ref devid, ref dalen) == 0)
 			{				
-				AbstractCmdExecuteResultParser parser = CmdExecuteResultParserFactory.GetCmdExecuteResultParser(flag);
+				AbstractCmdExecuteResultParser parser = CmdExecuteResultParserFactory.GetCmdExecuteResultParser(cmd);
 				if (parser != null)
                 {
-                    return parser.TryParse(m, flag, ref mjr, ref mnr, ref ret, out result);
+                    return parser.TryParse(m, cmd, ref tag, ref devid, ref dalen, out result);
                 }
 			}
 			// Reached when the queue empties before any event matched a parser.

@@ -45,14 +45,14 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
                 logbd.AppendLine(Environment.NewLine);
                 // RecordId here is the hex card ID, not the ID number; the whole struct is saved
                 // as JSON in Source.
-                RelayRecordData b = new RelayRecordData()
+                RelayRecordData record = new RelayRecordData()
                 {
                     RecordDateTime = DateTime.Now,
                     RecordId = strCardID.ToString().Trim(),
                     RelayIndex = cmd % 12510,
                     Source = JsonConvert.SerializeObject(carddata)
                 };
-                result = new ParseResult(m, cmd, tag, devid, dataLenght, carddata, logbd.ToString(), b);
+                result = new ParseResult(m, cmd, tag, devid, dataLenght, carddata, logbd.ToString(), record);
                 return true;
             }
             result = null;

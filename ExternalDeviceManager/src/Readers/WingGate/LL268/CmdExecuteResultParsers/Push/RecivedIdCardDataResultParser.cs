@@ -38,14 +38,14 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
                 logbd.AppendLine("有效期开始：" + Encoding.Unicode.GetString(carddata.UserLifeBegin));
                 logbd.AppendLine("有效期结束：" + Encoding.Unicode.GetString(carddata.UserLifeEnd));
                 logbd.AppendLine("发证机关：" + Encoding.Unicode.GetString(carddata.GrantDept));
-                RelayRecordData b = new RelayRecordData()
+                RelayRecordData record = new RelayRecordData()
                 {
                     RecordDateTime = DateTime.Now,
                     RecordId = IDCardNo,
                     RelayIndex = cmd % 12500,
                     Source = JsonConvert.SerializeObject(carddata)
                 };
-                result = new ParseResult(m, cmd, tag, devid, dataLenght, carddata, logbd.ToString(), b);
+                result = new ParseResult(m, cmd, tag, devid, dataLenght, carddata, logbd.ToString(), record);
                 return true;
             }
             result = null;

@@ -29,7 +29,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
                 // Whitespace and NUL padding are trimmed so that RecordId holds only the code.
                 var strCardID = Encoding.ASCII.GetString(cardid).TrimEnd('\0').Trim();
                 logbd.AppendLine(string.Format(SR.GetResource("{0,-20}{1} 卡号:{2}"), SR.GetResource("串口数据"), " ", strCardID));
-                var b = new RelayRecordData()
+                var record = new RelayRecordData()
                 {
                     RecordDateTime = DateTime.Now,
                     RecordId = strCardID,
@@ -37,7 +37,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
                     Source= strCardID
                 };
                 // Result is the raw byte buffer, including the trailing zero.
-                result = new ParseResult(m, cmd, tag, devid, dataLenght, cardid, logbd.ToString(), b);
+                result = new ParseResult(m, cmd, tag, devid, dataLenght, cardid, logbd.ToString(), record);
                 return true;
             }
             result = null;

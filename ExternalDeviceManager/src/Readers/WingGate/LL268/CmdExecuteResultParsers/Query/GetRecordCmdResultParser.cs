@@ -20,7 +20,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
         }
         public override bool TryParse(Message m, ushort cmd, ref ushort tag, ref ushort devid, ref uint dataLenght, out ParseResult result)
         {
-            bool flag = false;
+            bool parsed = false;
             result = null;
             StringBuilder logbd = new StringBuilder();
             MessageDefine.ll_iorec[] records = new MessageDefine.ll_iorec[40];
@@ -59,10 +59,10 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
                 // The result holds the whole 40-slot array; only the first strc entries are filled
                 // and the rest are default structs.
                 result = new ParseResult(m, cmd, tag, devid, dataLenght, records, logbd.ToString());
-                flag = true;
+                parsed = true;
             }
             Marshal.FreeHGlobal(intPtr);
-            return flag;
+            return parsed;
         }
     }
 }
