@@ -1725,11 +1725,11 @@ namespace ExternalDeviceManager
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnTestSignIn_Click(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(textBox1.Text))
+            if (!string.IsNullOrEmpty(tbTestRecordId.Text))
             {
-                var recordId = textBox1.Text.Trim();
+                var recordId = tbTestRecordId.Text.Trim();
                 var backWorker = new BackgroundWorker();
                 backWorker.DoWork += (s, args) =>
                 {
@@ -1762,11 +1762,11 @@ namespace ExternalDeviceManager
                 };
                 backWorker.RunWorkerCompleted += (s, args) =>
                 {
-                    button1.Enabled = true;
+                    btnTestSignIn.Enabled = true;
                 };
                 // The button stays disabled until the worker completes, so test sign-ins never
                 // overlap.
-                button1.Enabled = false;
+                btnTestSignIn.Enabled = false;
                 backWorker.RunWorkerAsync();
             }
         }
@@ -1930,8 +1930,8 @@ namespace ExternalDeviceManager
         private Button btnOpenOut;
         private ToolStripMenuItem wingGate268ToolStripMenuItem;
         private ToolStripMenuItem startOrStop268WingGateMonitorToolStripMenuItem;
-        private Button button1;
-        private TextBox textBox1;
+        private Button btnTestSignIn;
+        private TextBox tbTestRecordId;
         private ToolStripMenuItem santiRfIdChannelToolStripMenuItem;
         private ToolStripMenuItem toolStripMenuItem1356Rfid;
         private ToolStripMenuItem toolStripMenuItemUhfRfid;
@@ -1981,8 +1981,8 @@ namespace ExternalDeviceManager
             this.santiRfIdChannelToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.btnOpenIn = new System.Windows.Forms.Button();
             this.btnOpenOut = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
-            this.textBox1 = new System.Windows.Forms.TextBox();
+            this.btnTestSignIn = new System.Windows.Forms.Button();
+            this.tbTestRecordId = new System.Windows.Forms.TextBox();
             ((System.ComponentModel.ISupportInitialize)(this.axVELMEVAN32X)).BeginInit();
             this.menuStripConfiguration.SuspendLayout();
             this.SuspendLayout();
@@ -2233,24 +2233,24 @@ namespace ExternalDeviceManager
             this.btnOpenOut.Visible = false;
             this.btnOpenOut.Click += new System.EventHandler(this.btnOpenOut_Click);
             // 
-            // button1
+            // btnTestSignIn
             // 
-            this.button1.Location = new System.Drawing.Point(232, 28);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(75, 23);
-            this.button1.TabIndex = 8;
-            this.button1.Text = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnTestSignIn.Location = new System.Drawing.Point(232, 28);
+            this.btnTestSignIn.Name = "btnTestSignIn";
+            this.btnTestSignIn.Size = new System.Drawing.Size(75, 23);
+            this.btnTestSignIn.TabIndex = 8;
+            this.btnTestSignIn.Text = "button1";
+            this.btnTestSignIn.UseVisualStyleBackColor = true;
+            this.btnTestSignIn.Visible = false;
+            this.btnTestSignIn.Click += new System.EventHandler(this.btnTestSignIn_Click);
             // 
-            // textBox1
+            // tbTestRecordId
             // 
-            this.textBox1.Location = new System.Drawing.Point(126, 28);
-            this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(100, 21);
-            this.textBox1.TabIndex = 9;
-            this.textBox1.Visible = false;
+            this.tbTestRecordId.Location = new System.Drawing.Point(126, 28);
+            this.tbTestRecordId.Name = "tbTestRecordId";
+            this.tbTestRecordId.Size = new System.Drawing.Size(100, 21);
+            this.tbTestRecordId.TabIndex = 9;
+            this.tbTestRecordId.Visible = false;
             // 
             // toolStripMenuItem1356Rfid
             // 
@@ -2264,8 +2264,8 @@ namespace ExternalDeviceManager
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(784, 562);
-            this.Controls.Add(this.textBox1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.tbTestRecordId);
+            this.Controls.Add(this.btnTestSignIn);
             this.Controls.Add(this.btnOpenOut);
             this.Controls.Add(this.btnOpenIn);
             this.Controls.Add(this.menuStripConfiguration);
