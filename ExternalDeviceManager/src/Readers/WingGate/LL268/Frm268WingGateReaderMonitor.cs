@@ -39,7 +39,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268
             lblSdkVersion.Text = ReaderInterface.GetSDKVer().ToString("x");
             // The SDK posts its notifications to this form's handle using message id 1124, which
             // DefWndProc filters on. A result of 0 means success.
-            var result = ReaderInterface.LoadSDK(Handle, 1124, (int)ntbControllerPort.Value);
+            var result = ReaderInterface.LoadSDK(Handle, Cmds.LL_MSG, (int)ntbControllerPort.Value);
             if (result == 0)
             {
                 btnStopMonitor.Enabled = true;
@@ -140,7 +140,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268
         {
             // Must equal the message id passed to LoadSDK; SDK notifications arrive with this id
             // and all other messages fall through to default handling.
-            if (m.Msg == 1124)
+            if (m.Msg == Cmds.LL_MSG)
             {
                 _processor.Process(m);
             }

@@ -50,7 +50,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268
         {
             // Only message number 1124 comes from the controller library; every other message
             // returns at once.
-            if (m.Msg != 1124)
+            if (m.Msg != Cmds.LL_MSG)
             {
                 return;
             }
