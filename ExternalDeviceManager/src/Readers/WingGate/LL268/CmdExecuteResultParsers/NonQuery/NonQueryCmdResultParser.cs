@@ -11,44 +11,44 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.N
     /// </summary>
     public class DeleteCmdResultParser : NonQueryCmdResultParser
     {
-        public DeleteCmdResultParser() : base("LL_DeleteAll/DeleteFile/W", new ushort[] { 0x2EE0, 0x2EEA, 0x2EF4 })
+        public DeleteCmdResultParser() : base("LL_DeleteAll/DeleteFile/W", new ushort[] { Cmds.CMD_DELETEALL, Cmds.CMD_DELETEFILE, Cmds.CMD_DELETEFILEW })
         {
         }
     }
     public class DeleteRecordCmdResultParser : NonQueryCmdResultParser
     {
-        public DeleteRecordCmdResultParser() : base("LL_DeleteReco", new ushort[] { 0x3AB6 })
+        public DeleteRecordCmdResultParser() : base("LL_DeleteReco", new ushort[] { Cmds.CMD_DELRECO })
         {
         }
     }
     public class GetEnterRecordCountCmdResultParser : NonQueryCmdResultParser
     {
-        public GetEnterRecordCountCmdResultParser() : base("LL_EnterReco", new ushort[] { 0x3AA2 })
+        public GetEnterRecordCountCmdResultParser() : base("LL_EnterReco", new ushort[] { Cmds.CMD_ENTRECO })
         {
         }
     }
     public class SetIpCmdResultParser : NonQueryCmdResultParser
     {
-        public SetIpCmdResultParser() : base("LL_SetIPW", new ushort[] { 0x377A })
+        public SetIpCmdResultParser() : base("LL_SetIPW", new ushort[] { Cmds.CMD_SETIPW })
         {
         }
     }
     public class WriteSerialCmdResultParser : NonQueryCmdResultParser
     {
-        public WriteSerialCmdResultParser() : base("LL_WriteSerial", new ushort[] { 0x3138 })
+        public WriteSerialCmdResultParser() : base("LL_WriteSerial", new ushort[] { Cmds.CMD_WRITESERIAL })
         {
         }
     }
 
     public class GetMaxRecordCountCmdResultParser : NonQueryCmdResultParser
     {
-        public GetMaxRecordCountCmdResultParser() : base("LL_GetMaxRecoCount", new ushort[] { 0x3ADE })
+        public GetMaxRecordCountCmdResultParser() : base("LL_GetMaxRecoCount", new ushort[] { Cmds.CMD_GETMAXRECO })
         {
         }
     }
     public class GetRecordCountCmdResultParser : NonQueryCmdResultParser
     {
-        public GetRecordCountCmdResultParser() : base("LL_GetRecoCount", new ushort[] { 0x3AC0 })
+        public GetRecordCountCmdResultParser() : base("LL_GetRecoCount", new ushort[] { Cmds.CMD_GETRECOCOU })
         {
         }
     }
@@ -95,38 +95,38 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.N
         /// This label goes through the resource lookup, unlike the fixed command names of the other
         /// parsers, so it may appear translated in the log.
         /// </summary>
-        public OpenRelayCmdResultParser() : base(SR.GetResource("继电器函数返回"), new ushort[] { 0x2AF8, 0x2B02, 0x2B0C, 0x2B16, 0x2B20 })
+        public OpenRelayCmdResultParser() : base(SR.GetResource("继电器函数返回"), new ushort[] { Cmds.CMD_OPENRLY, Cmds.CMD_OPENRLYCNT, Cmds.CMD_CLOSERLY, Cmds.CMD_OPENRLY2, Cmds.CMD_OPENRLY_CNT })
         {
         }
     }
     public class PlaySoundCmdResultParser : NonQueryCmdResultParser
     {
-        public PlaySoundCmdResultParser() : base("LL_PlaySound", new ushort[] { 0x2FA8, 0x2FB2 })
+        public PlaySoundCmdResultParser() : base("LL_PlaySound", new ushort[] { Cmds.CMD_PLAYSOUND, Cmds.CMD_PLAYSOUNDW })
         {
         }
     }
     public class ShowXmlCmdResultParser : NonQueryCmdResultParser
     {
-        public ShowXmlCmdResultParser() : base("LL_ShowXml", new ushort[] { 0x32C8, 0x32D2 })
+        public ShowXmlCmdResultParser() : base("LL_ShowXml", new ushort[] { Cmds.CMD_SHOWXML, Cmds.CMD_SHOWXMLW })
         {
         }
     }
     public class UpdateXmlFileCmdResultParser : NonQueryCmdResultParser
     {
-        public UpdateXmlFileCmdResultParser() : base("LL_UpdateXmlFile", new ushort[] { 0x332C })
+        public UpdateXmlFileCmdResultParser() : base("LL_UpdateXmlFile", new ushort[] { Cmds.CMD_UPDATEXMLFILE })
         {
         }
     }
 
     public class SetDateTimeCmdResultParser : NonQueryCmdResultParser
     {
-        public SetDateTimeCmdResultParser() : base("LL_SetDateTime", new ushort[] { 0x2738 })
+        public SetDateTimeCmdResultParser() : base("LL_SetDateTime", new ushort[] { Cmds.CMD_SETDATETIME })
         {
         }
     }
     public class SetWgTimeCmdResultParser : NonQueryCmdResultParser
     {
-        public SetWgTimeCmdResultParser() : base("LL_SetWGTime", new ushort[] { 0x3746 })
+        public SetWgTimeCmdResultParser() : base("LL_SetWGTime", new ushort[] { Cmds.CMD_SETWGTIME })
         {
         }
     }
@@ -136,7 +136,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.N
     /// </summary>
     public class PingCmdResultParser : AbstractCmdExecuteResultParser
     {
-        public PingCmdResultParser() : base(new ushort[] { 0x2710 })
+        public PingCmdResultParser() : base(new ushort[] { Cmds.CMD_PING })
         {
         }
 

@@ -15,7 +15,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
         /// <summary>
         /// Registers four commands; 12510 to 12513 map to relay indexes 0 to 3 through cmd % 12510.
         /// </summary>
-        public RecivedIdCard1DataResultParser():base(new ushort[] { 12510, 12511, 12512, 12513 })
+        public RecivedIdCard1DataResultParser():base(new ushort[] { Cmds.CMD_S1SFZ_ID, Cmds.CMD_S2SFZ_ID, Cmds.CMD_S3SFZ_ID, Cmds.CMD_S4SFZ_ID })
         {
             
         }
@@ -49,7 +49,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
                 {
                     RecordDateTime = DateTime.Now,
                     RecordId = strCardID.ToString().Trim(),
-                    RelayIndex = cmd % 12510,
+                    RelayIndex = cmd % Cmds.CMD_S1SFZ_ID,
                     Source = JsonConvert.SerializeObject(carddata)
                 };
                 result = new ParseResult(m, cmd, tag, devid, dataLenght, carddata, logbd.ToString(), record);

@@ -16,7 +16,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
         /// Handles commands 12500 to 12503; the record's relay index is cmd % 12500, so 0 to 3.
         /// </summary>
         public RecivedIdCardDataResultParser()
-            : base(new ushort[] { 12500, 12501, 12502, 12503 })
+            : base(new ushort[] { Cmds.CMD_S1SFZ, Cmds.CMD_S2SFZ, Cmds.CMD_S3SFZ, Cmds.CMD_S4SFZ })
         {
             
         }
@@ -42,7 +42,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
                 {
                     RecordDateTime = DateTime.Now,
                     RecordId = IDCardNo,
-                    RelayIndex = cmd % 12500,
+                    RelayIndex = cmd % Cmds.CMD_S1SFZ,
                     Source = JsonConvert.SerializeObject(carddata)
                 };
                 result = new ParseResult(m, cmd, tag, devid, dataLenght, carddata, logbd.ToString(), record);

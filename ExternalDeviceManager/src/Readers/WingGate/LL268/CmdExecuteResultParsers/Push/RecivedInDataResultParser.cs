@@ -12,7 +12,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
     /// </summary>
     public class RecivedInDataResultParser : AbstractCmdExecuteResultParser
     {
-        public RecivedInDataResultParser():base(new ushort[]{12300})
+        public RecivedInDataResultParser():base(new ushort[]{Cmds.CMD_INDATA})
         {
             
         }

@@ -13,7 +13,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
     /// </summary>
     public class RecivedSerialPortDataResultParser : AbstractCmdExecuteResultParser
     {
-        public RecivedSerialPortDataResultParser():base(new ushort[] { 12400, 12401, 12402, 12403 })
+        public RecivedSerialPortDataResultParser():base(new ushort[] { Cmds.CMD_S1DATA, Cmds.CMD_S2DATA, Cmds.CMD_S3DATA, Cmds.CMD_S4DATA })
         {
             
         }
@@ -33,7 +33,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
                 {
                     RecordDateTime = DateTime.Now,
                     RecordId = strCardID,
-                    RelayIndex = cmd % 12400,
+                    RelayIndex = cmd % Cmds.CMD_S1DATA,
                     Source= strCardID
                 };
                 // Result is the raw byte buffer, including the trailing zero.

@@ -13,7 +13,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.P
     /// </summary>
     public class RecivedWiegandDataResultParser : AbstractCmdExecuteResultParser
     {
-        public RecivedWiegandDataResultParser() : base(new ushort[] { 0x3048 })
+        public RecivedWiegandDataResultParser() : base(new ushort[] { Cmds.CMD_WGDATA })
         {
         }
 

@@ -9,7 +9,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
     public class GetDataTimeCmdResultParser : AbstractCmdExecuteResultParser
     {
         public GetDataTimeCmdResultParser()
-            : base(new[] {(ushort) 10030})
+            : base(new[] {Cmds.CMD_GETDATETIME})
         {
 
         }

@@ -9,7 +9,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
     public class GetInTimeCmdResultParser : AbstractCmdExecuteResultParser
     {
         public GetInTimeCmdResultParser()
-            : base(new[] {(ushort) 14002})
+            : base(new[] {Cmds.CMD_GETINTIME})
         {
 
         }

@@ -14,7 +14,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
         /// <summary>
         /// Reads stored access records: at most 40 per reply, copied out of unmanaged memory.
         /// </summary>
-        public GetRecordCmdResultParser():base(new []{(ushort)15000})
+        public GetRecordCmdResultParser():base(new []{Cmds.CMD_GETRECO})
         {
             
         }
@@ -23,10 +23,10 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
             bool parsed = false;
             result = null;
             StringBuilder logbd = new StringBuilder();
-            MessageDefine.ll_iorec[] records = new MessageDefine.ll_iorec[40];
+            MessageDefine.ll_iorec[] records = new MessageDefine.ll_iorec[Cmds.UPMAXRECO];
             // The buffer holds 40 native records. It is freed at the end of the method whether or
             // not GetData succeeds.
-            IntPtr intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(MessageDefine.ll_iorec)) * 40);
+            IntPtr intPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(MessageDefine.ll_iorec)) * Cmds.UPMAXRECO);
             if (ReaderInterface.GetData(m.WParam, cmd, ref tag, ref devid, ref dataLenght, intPtr) == 0)
             {
                 // The count comes from the returned byte length and is capped at 40, so a larger

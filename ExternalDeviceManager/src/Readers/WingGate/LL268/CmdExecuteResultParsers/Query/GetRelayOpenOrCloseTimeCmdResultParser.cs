@@ -9,7 +9,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
     public class GetRelayOpenOrCloseTimeCmdResultParser : AbstractCmdExecuteResultParser
     {
         public GetRelayOpenOrCloseTimeCmdResultParser()
-            : base(new[] {(ushort) 14102})
+            : base(new[] {Cmds.CMD_GETRLYTIME})
         {
             
         }

@@ -13,7 +13,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
         /// <summary>
         /// Decodes the reader's serial-port configuration into a readable summary.
         /// </summary>
-        public GetSerialConfigCmdResultParser():base(new []{(ushort)12710})
+        public GetSerialConfigCmdResultParser():base(new []{Cmds.CMD_GETSERIALENV})
         {
             
         }

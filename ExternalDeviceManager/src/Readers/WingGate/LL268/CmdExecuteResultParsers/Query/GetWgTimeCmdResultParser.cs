@@ -9,7 +9,7 @@ namespace ExternalDeviceManager.Readers.WingGate.LL268.CmdExecuteResultParsers.Q
     public class GetWgTimeCmdResultParser : AbstractCmdExecuteResultParser
     {
         public GetWgTimeCmdResultParser()
-            : base(new[] {(ushort) 14152})
+            : base(new[] {Cmds.CMD_GETWGTIME})
         {
         }
 
