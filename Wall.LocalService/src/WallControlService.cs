@@ -204,12 +204,11 @@ namespace Wall.LocalService
         /// <returns></returns>
         public WarpedResponse<CLControlItemCmd> GetLatestCmd()
         {
-            var response = new WarpedResponse<CLControlItemCmd>()
+            return new WarpedResponse<CLControlItemCmd>()
             {
                 success = true,
                 data = ApplicationFramework.LatestCmd
             };
-            return response;
         }
 
         /// <summary>
@@ -221,12 +220,11 @@ namespace Wall.LocalService
         {
             var latestCmd = MainHelper.IControlItemCmdModel.GetLastByCmdType(ApplicationFramework.WallId, SendClientType.BigScreen, commandType);
 
-            var response = new WarpedResponse<CLControlItemCmd>()
+            return new WarpedResponse<CLControlItemCmd>()
             {
                 success = true,
                 data = latestCmd
             };
-            return response;
         }
 
         /// <summary>
@@ -245,8 +243,7 @@ namespace Wall.LocalService
                 image.Dispose();
                 imgBase64 = Convert.ToBase64String(ms.GetBuffer());
             }
-            var response = new WarpedResponse<string> { data = imgBase64, success = true };
-            return response;
+            return new WarpedResponse<string> { data = imgBase64, success = true };
         }
 
         /// <summary>
@@ -261,12 +258,11 @@ namespace Wall.LocalService
             {
                 isOpened = HttpHelper.OpenUrl(url);
             }
-            var response = new WarpedResponse<bool>
+            return new WarpedResponse<bool>
             {
                 success = true,
                 data = isOpened
             };
-            return response;
         }
 
         /// <summary>
