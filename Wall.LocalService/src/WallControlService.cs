@@ -32,7 +32,7 @@ namespace Wall.LocalService
     {
         static string[] noItemsModuleNames = new string[] { "team", "picture", "topic", "wish" };
         static string[] winnerModuleNames = new string[] { "rolling", "bandit", "rolling3d" };
-        static Dictionary<string, string> FS = new Dictionary<string, string>();
+        static Dictionary<string, string> servedScripts = new Dictionary<string, string>();
         #region IWallControlService 成员
         /// <summary>
         /// 获取控制端首页
@@ -380,15 +380,15 @@ namespace Wall.LocalService
                     var contentString = File.ReadAllText(phyPath, Encoding.UTF8);
                     if (content.Contains(".js"))
                     {
-                        lock (FS)
+                        lock (servedScripts)
                         {
-                            if (FS.ContainsKey(phyPath))
+                            if (servedScripts.ContainsKey(phyPath))
                             {
-                                FS[phyPath] = contentString;
+                                servedScripts[phyPath] = contentString;
                             }
                             else
                             {
-                                FS.Add(phyPath, contentString);
+                                servedScripts.Add(phyPath, contentString);
                             }
                         }
                     }
