@@ -45,16 +45,16 @@ namespace CheckAppUpdate
 
         private string exeFileName = "";
 
-        private string[] filename;
+        private string[] downloadedFiles;
 
         public FormStart()
         {
             InitializeComponent();
-            FormStart.UpdateEntry BtnUpdate = new FormStart.UpdateEntry
+            FormStart.UpdateEntry updateEntry = new FormStart.UpdateEntry
             {
                 BatUpdateUrl = ConfigurationManager.AppSettings["BatUpdateUrl"] ?? "http://files.example/Uploads/Files/2018/09/19/6367297372863020776322.zip"
             };
-            DownLoadFile(BtnUpdate);
+            DownLoadFile(updateEntry);
         }
 
         public void DownLoadFile(FormStart.UpdateEntry model)
@@ -63,7 +63,7 @@ namespace CheckAppUpdate
             string DownloadUrl = model.BatUpdateUrl;
             string LocalPath = Application.StartupPath + "\\AutoUpdate";
             BaseDirPath = LocalPath;
-            filename = new string[] { Path.Combine(BaseDirPath, "update.zip") };
+            downloadedFiles = new string[] { Path.Combine(BaseDirPath, "update.zip") };
             if (!Directory.Exists(LocalPath))
             {
                 Directory.CreateDirectory(LocalPath);
@@ -92,7 +92,7 @@ namespace CheckAppUpdate
             BackgroundWorker bgWorker = new BackgroundWorker();
             bgWorker.DoWork += new DoWorkEventHandler(worker_DoWork);
             bgWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
-            bgWorker.RunWorkerAsync(filename);
+            bgWorker.RunWorkerAsync(downloadedFiles);
         }
 
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -122,13 +122,13 @@ namespace CheckAppUpdate
         {
             try
             {
-                string[] f = filename;
-                for (int i = 0; i < f.Length; i++)
+                string[] files = downloadedFiles;
+                for (int i = 0; i < files.Length; i++)
                 {
-                    string s = f[i];
-                    if (File.Exists(s))
+                    string file = files[i];
+                    if (File.Exists(file))
                     {
-                        File.Delete(s);
+                        File.Delete(file);
                     }
                 }
             }
@@ -142,13 +142,13 @@ namespace CheckAppUpdate
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             label2.Invoke((MethodInvoker)(() => label2.Text = "正在解压更新文件,请稍候..."));
-            string[] f = (string[])e.Argument;
-            for (int i = 0; i < f.Length; i++)
+            string[] files = (string[])e.Argument;
+            for (int i = 0; i < files.Length; i++)
             {
-                string s = f[i];
-                if (File.Exists(s))
+                string file = files[i];
+                if (File.Exists(file))
                 {
-                    Unzipfile(s);
+                    Unzipfile(file);
                 }
             }
         }
@@ -233,9 +233,9 @@ namespace CheckAppUpdate
 
         public FormStart.UpdateEntry GetUpdateFile()
         {
-            string str = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/common/GetEventFileListHandler.ashx?eid=46236869&name=wallpc"), HttpMethod.Get, new KeyValuePair<string, string>[0]);
+            string json = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/common/GetEventFileListHandler.ashx?eid=46236869&name=wallpc"), HttpMethod.Get, new KeyValuePair<string, string>[0]);
 
-            FormStart.UpdateEntry LastVersion = JsonConvert.DeserializeObject<FormStart.UpdateEntry>(str);
+            FormStart.UpdateEntry LastVersion = JsonConvert.DeserializeObject<FormStart.UpdateEntry>(json);
             return LastVersion;
         }
 
