@@ -235,8 +235,7 @@ namespace CheckAppUpdate
         {
             string json = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/common/GetEventFileListHandler.ashx?eid=46236869&name=wallpc"), HttpMethod.Get, new KeyValuePair<string, string>[0]);
 
-            FormStart.UpdateEntry LastVersion = JsonConvert.DeserializeObject<FormStart.UpdateEntry>(json);
-            return LastVersion;
+            return JsonConvert.DeserializeObject<FormStart.UpdateEntry>(json);
         }
 
         /// <summary>
