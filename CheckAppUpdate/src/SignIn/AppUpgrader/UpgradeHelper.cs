@@ -125,18 +125,18 @@ namespace SignIn.AppUpgrader
                         using (FileStream fileStream = File.Create(entryFullPath))
                         {
 
-                            int num = 4096;
-                            byte[] buffer = new byte[num];
+                            int size = 4096;
+                            byte[] buffer = new byte[size];
                             while (true)
                             {
-                                num = zipInputStream.Read(buffer, 0, buffer.Length);
+                                size = zipInputStream.Read(buffer, 0, buffer.Length);
 
-                                if (num <= 0)
+                                if (size <= 0)
                                 {
                                     break;
                                 }
 
-                                fileStream.Write(buffer, 0, num);
+                                fileStream.Write(buffer, 0, size);
                             }
                         }
                     }
