@@ -354,7 +354,7 @@ namespace SignIn.AppUpgrader
         {
             bool result = false;
 
-            var fileLength = GetFileCRC();
+            var fileLength = GetUpgradeFileSize();
             FileStream fs = File.Open(filename, FileMode.Open);
             result = string.Equals((fs.Length).ToString(), fileLength);
 
@@ -379,7 +379,7 @@ namespace SignIn.AppUpgrader
         /// 获取最新版本更新包的文件大小
         /// </summary>
         /// <returns></returns>
-        private string GetFileCRC()
+        private string GetUpgradeFileSize()
         {
             string result = "error";
 
