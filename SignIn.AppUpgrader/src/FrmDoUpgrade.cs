@@ -388,7 +388,7 @@ namespace SignIn.AppUpgrader
                 //获取版本号
                 FileVersionInfo fileInfo = FileVersionInfo.GetVersionInfo(GetAppFullPath());
                 //获取最新版本信息
-                string contrl =
+                string lastVersionInfo =
                     UpgradeHelper.GetUrlContent(
                         new Uri(string.Format("{0}/Json/GetLastVersionHandler.ashx?from={1}&version={2}",
                             GetApiServerUrl(),
@@ -397,16 +397,16 @@ namespace SignIn.AppUpgrader
                         HttpMethod.GET);
 
                 Regex regex = new Regex(@"filesize\"":\""(\d+)\""", RegexOptions.IgnoreCase);
-                if (regex.IsMatch(contrl))
+                if (regex.IsMatch(lastVersionInfo))
                 {
-                    result = regex.Match(contrl).Groups[1].Value;
+                    result = regex.Match(lastVersionInfo).Groups[1].Value;
                 }
 
                 //是否强制更新
                 regex = new Regex(@"must\"":\""(\d+)\""", RegexOptions.IgnoreCase);
-                if (regex.IsMatch(contrl))
+                if (regex.IsMatch(lastVersionInfo))
                 {
-                    Match match = regex.Match(contrl);
+                    Match match = regex.Match(lastVersionInfo);
                     _mustUpgrade = result == match.Groups[1].Value;
                 }
                 ThreadSafeRun(() =>
