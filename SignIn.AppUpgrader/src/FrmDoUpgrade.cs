@@ -524,9 +524,9 @@ namespace SignIn.AppUpgrader
                 }
                 if (lblMessage.Image != null)
                 {
-                    var message = lblMessage.Width;//此时Width为实际显示文本的宽度
+                    var textWidth = lblMessage.Width;//此时Width为实际显示文本的宽度
                     lblMessage.AutoSize = false;
-                    lblMessage.Width = lblMessage.Image != null ? message + 40 : message;
+                    lblMessage.Width = lblMessage.Image != null ? textWidth + 40 : textWidth;
                 }
                 lblMessage.Location = new Point((panelMain.Width - lblMessage.Width) / 2, lblMessage.Location.Y);
                 if (string.IsNullOrEmpty(msg))
