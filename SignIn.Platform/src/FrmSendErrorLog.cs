@@ -78,9 +78,9 @@ namespace SignIn.Platform
                 tableLayoutPanelMain.ColumnStyles[0].Width = 0;
                 tableLayoutPanelMain.ColumnStyles[1].Width = 100;
                 string remark = tbRemark.Text;
-                string remake = "";
+                string errorMessage = "";
 
-                _presenter.SendSignInErrorLog(remark, remake);
+                _presenter.SendSignInErrorLog(remark, errorMessage);
             }
             else
             {
