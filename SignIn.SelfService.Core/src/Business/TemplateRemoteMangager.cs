@@ -155,8 +155,7 @@ namespace SignIn.SelfService.Core.Business
 
         public long SaveEventTemplate(ScreenViewTemplateInfo templateInfo)
         {
-            var dataId = _eventTemplateRemoteModel.SaveEventTemplate(templateInfo);
-            return dataId;
+            return _eventTemplateRemoteModel.SaveEventTemplate(templateInfo);
         }
 
         public ScreenViewTemplateInfo GetEventTemplate(long templateId, bool refresh = false)

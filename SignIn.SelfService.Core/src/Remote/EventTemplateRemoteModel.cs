@@ -20,8 +20,7 @@ namespace SignIn.SelfService.Core.Remote
                 new KeyValuePair<string, string>("code",code)
             };
             var authParms = RemoteHelper.GetAuthUrlParms();
-            var result = RemoteHelper.GetUrlContentData<ResTemplate>(OAuthBase.BuildUri("/EventV5/SignMachine/GetEventTemplate.ashx?" + authParms), HttpMethod.Post, parms.ToArray());
-            return result;
+            return RemoteHelper.GetUrlContentData<ResTemplate>(OAuthBase.BuildUri("/EventV5/SignMachine/GetEventTemplate.ashx?" + authParms), HttpMethod.Post, parms.ToArray());
         }
 
         public List<ResEventTemplateDto> GetEventTemplateList(string code)
@@ -48,8 +47,7 @@ namespace SignIn.SelfService.Core.Remote
             };
             // The same parameters go into the signed URL and into the POST body.
             var authParms=RemoteHelper.BuildServiceCallUri("/EventV5/SignMachine/SaveEventTemplate.ashx", HttpMethod.Post, parms.ToArray());
-            var result = RemoteHelper.GetUrlContentData<long>(authParms, HttpMethod.Post, parms.ToArray());
-            return result;
+            return RemoteHelper.GetUrlContentData<long>(authParms, HttpMethod.Post, parms.ToArray());
         }
 
         public List<ScreenViewTemplateInfo> GetEventTemplateAllList(long eid)
