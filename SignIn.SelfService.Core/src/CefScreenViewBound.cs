@@ -142,13 +142,13 @@ namespace SignIn.SelfService.Core
         /// 显示成功信息
         /// </summary>
         /// <param name="message"></param>
-        /// <param name="tile"></param>
+        /// <param name="title"></param>
         /// <param name="autoCloseAndResetTimer"></param>
-        public void ShowSuccess(string message, string tile, bool autoCloseAndResetTimer = true)
+        public void ShowSuccess(string message, string title, bool autoCloseAndResetTimer = true)
         {
             // The bool is passed as the JS string 'true' or 'false', not as a JS boolean.
             ExecScript(string.Format("pop.success('{0}','{1}','{2}')",
-                FormatJsStringArgs(message), FormatJsStringArgs(tile), autoCloseAndResetTimer.ToString().ToLower()));
+                FormatJsStringArgs(message), FormatJsStringArgs(title), autoCloseAndResetTimer.ToString().ToLower()));
         }
 
         /// <summary>
@@ -156,25 +156,25 @@ namespace SignIn.SelfService.Core
         /// </summary>
         /// <param name="message"></param>
         /// <param name="autoCloseAndResetTimer">自动关闭并且重置闲置模式</param>
-        public void ShowFail(string message, string tile = "", bool autoCloseAndResetTimer = true, string callEvent = "")
+        public void ShowFail(string message, string title = "", bool autoCloseAndResetTimer = true, string callEvent = "")
         {
             // callEvent is not escaped. It is meant to carry a script call such as
             // "signin.GotoLastPage()".
             ExecScript(string.Format("pop.error('{0}','{1}','{2}','{3}');",
-                FormatJsStringArgs(message), FormatJsStringArgs(tile), autoCloseAndResetTimer.ToString().ToLower(), callEvent));
+                FormatJsStringArgs(message), FormatJsStringArgs(title), autoCloseAndResetTimer.ToString().ToLower(), callEvent));
         }
         /// <summary>
         /// 气泡提示
         /// </summary>
         /// <param name="message"></param>
-        public void ShowBar(string message, string tile = "")
+        public void ShowBar(string message, string title = "")
         {
-            ExecScript("pop.bar('" + FormatJsStringArgs(message) + "','" + FormatJsStringArgs(tile) + "')");
+            ExecScript("pop.bar('" + FormatJsStringArgs(message) + "','" + FormatJsStringArgs(title) + "')");
         }
 
-        public void ShowLoading(string message, string tile = "")
+        public void ShowLoading(string message, string title = "")
         {
-            ExecScript("pop.loading('" + FormatJsStringArgs(message) + "','" + FormatJsStringArgs(tile) + "')");
+            ExecScript("pop.loading('" + FormatJsStringArgs(message) + "','" + FormatJsStringArgs(title) + "')");
         }
 
 
@@ -596,8 +596,8 @@ namespace SignIn.SelfService.Core
         {
             return ViewHelper.RunExFun<string>(() =>
             {
-                var mum = (MachineUseModeType)machineUseMode;
-                var result = EventSpotManager.Default.GetEventSpotsPage(pageIndex, mum, refresh);
+                var useMode = (MachineUseModeType)machineUseMode;
+                var result = EventSpotManager.Default.GetEventSpotsPage(pageIndex, useMode, refresh);
                 return JsonConvert.SerializeObject(result);
             }, "");
 

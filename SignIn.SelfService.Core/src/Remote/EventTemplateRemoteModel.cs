@@ -46,8 +46,8 @@ namespace SignIn.SelfService.Core.Remote
                 new KeyValuePair<string, string>("HYMEventTemplate", templateJson)
             };
             // The same parameters go into the signed URL and into the POST body.
-            var authParms=RemoteHelper.BuildServiceCallUri("/EventV5/SignMachine/SaveEventTemplate.ashx", HttpMethod.Post, parms.ToArray());
-            return RemoteHelper.GetUrlContentData<long>(authParms, HttpMethod.Post, parms.ToArray());
+            var url=RemoteHelper.BuildServiceCallUri("/EventV5/SignMachine/SaveEventTemplate.ashx", HttpMethod.Post, parms.ToArray());
+            return RemoteHelper.GetUrlContentData<long>(url, HttpMethod.Post, parms.ToArray());
         }
 
         public List<ScreenViewTemplateInfo> GetEventTemplateAllList(long eid)

@@ -280,9 +280,9 @@ namespace SignIn.SelfService.Core.Templates
             // Screens without items or without a positive size are left as they are.
             if (defaultScreenTemplate.ItemList != null && defaultScreenTemplate.ItemList.Count > 0 && defaultScreenTemplate.Width > 0 && defaultScreenTemplate.Height > 0)
             {
-                double wW = App.WorkingScreen.Bounds.Width;
-                double wH = App.WorkingScreen.Bounds.Height;
-                double workingRate = wH / wW;
+                double screenWidth = App.WorkingScreen.Bounds.Width;
+                double screenHeight = App.WorkingScreen.Bounds.Height;
+                double workingRate = screenHeight / screenWidth;
                 double templateRate = (double)defaultScreenTemplate.Height / (double)defaultScreenTemplate.Width;
                 // This is an exact floating-point comparison, so any difference in ratio triggers
                 // the footer fix.
@@ -297,9 +297,9 @@ namespace SignIn.SelfService.Core.Templates
                         //调整APP运行界面底部
                         var boxPartList = defaultScreenTemplate.ItemList.Where(t => t.LocationY > footer.LocationY && (t.LocationY + t.Height) <= footBottom);
                         //整体缩放纵坐标比例
-                        double zoomRate = wW / defaultScreenTemplate.Width;
+                        double zoomRate = screenWidth / defaultScreenTemplate.Width;
                         //调整footer的LocationY值（相对可缩放区域偏移量）
-                        double footTopZoom = (wH - footer.Height * zoomRate) / zoomRate;
+                        double footTopZoom = (screenHeight - footer.Height * zoomRate) / zoomRate;
                         //缩放区域纵坐标调整量
                         double offsetZoom = footer.LocationY - footTopZoom;
                         // Worked example: working area 1280x1024, template 1920x1080, footer Y 960
@@ -314,7 +314,7 @@ namespace SignIn.SelfService.Core.Templates
                         footer.LocationY = footTopZoom;
                         // Widens the footer to the working width in template units, which is 1280
                         // / 0.667 = 1920 in the example above.
-                        footer.Width = wW / zoomRate;
+                        footer.Width = screenWidth / zoomRate;
                     }
                 }
             }

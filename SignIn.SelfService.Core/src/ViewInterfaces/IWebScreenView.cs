@@ -18,13 +18,13 @@ namespace SignIn.SelfService.Core.ViewInterfaces {
         /// </summary>
         void ViewSafeRunMethod(Action action);
 
-        void ShowSuccess(string message, string tile = "", bool autoCloseAndResetTimer = true);
+        void ShowSuccess(string message, string title = "", bool autoCloseAndResetTimer = true);
 
-        void ShowFail(string message, string tile = "", bool autoCloseAndResetTimer = false, string callEvent = "");
+        void ShowFail(string message, string title = "", bool autoCloseAndResetTimer = false, string callEvent = "");
 
-        void ShowBar(string message, string tile = "");
+        void ShowBar(string message, string title = "");
 
-        void ShowLoading(string message, string tile = "");
+        void ShowLoading(string message, string title = "");
 
         void HideMessageLayer();
 

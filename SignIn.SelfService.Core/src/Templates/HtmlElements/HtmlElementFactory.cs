@@ -323,16 +323,16 @@ namespace SignIn.SelfService.Core.Templates.HtmlElements
                         var element = HtmlElementFactory.GetHtmlItemElement(item);
                         if (element != null)
                         {
-                            var vl = element.GetHtml();
+                            var partHtml = element.GetHtml();
                             // In edit mode the placeholder comment is swapped for the editor
                             // label, so the designer sees readable text in place of hidden
                             // markers.
                             if (_isEdit)
                             {
-                                var rpstag = string.Format("<!--{0}-->", item.FieldName);
-                                vl = vl.Replace(rpstag, item.EditDisplayName);
+                                var placeholder = string.Format("<!--{0}-->", item.FieldName);
+                                partHtml = partHtml.Replace(placeholder, item.EditDisplayName);
                             }
-                            html.AppendLine(vl);
+                            html.AppendLine(partHtml);
                         }
                     }
                     var tabs = screen.ItemList.Where(t => HtmlElementTypes.TabParts.Contains(t.ItemType)).ToList();
