@@ -283,7 +283,7 @@ namespace SignIn.SelfService.Core.Templates
                 double screenWidth = App.WorkingScreen.Bounds.Width;
                 double screenHeight = App.WorkingScreen.Bounds.Height;
                 double workingRate = screenHeight / screenWidth;
-                double templateRate = (double)defaultScreenTemplate.Height / (double)defaultScreenTemplate.Width;
+                double templateRate = (double)defaultScreenTemplate.Height / defaultScreenTemplate.Width;
                 // This is an exact floating-point comparison, so any difference in ratio triggers
                 // the footer fix.
                 if (workingRate != templateRate)  //图片大小高宽比不等时修正footer样式
