@@ -12,7 +12,7 @@ namespace SignIn.SelfService
     static class Program
     {
         /// <summary>
-        /// 自助签到机，由签到程序启动（021 FrmMain.OpenSignMachine）。参数："签到服务地址" 所属进程ID [授权码]
+        /// 自助签到机，由签到程序启动（SignIn.Components FrmMain.OpenSignMachine）。参数："签到服务地址" 所属进程ID [授权码]
         /// （所属进程是启动它的签到程序，其退出时自助机也退出；带授权码时启动后自动登录）
         /// </summary>
         [STAThread]
