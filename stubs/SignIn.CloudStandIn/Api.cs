@@ -18,7 +18,7 @@ namespace SignIn.CloudStandIn
         class Token { public string Secret; public long UserId; public string Verifier; public bool Access; }
         class Route { public bool Signed; public Func<Req, object> Run; }
 
-        readonly Store _s;
+        readonly Store _store;
         readonly Dictionary<string, Token> _tokens = new Dictionary<string, Token>();
         readonly Dictionary<string, Route> _routes = new Dictionary<string, Route>();
         decimal? _charge; bool? _vip; long? _remaining;
@@ -26,15 +26,15 @@ namespace SignIn.CloudStandIn
 
         public Api(Store store)
         {
-            _s = store;
+            _store = store;
             // OAuth and user
             Add("/oauth/authorize.aspx", false, Authorize);
             Add("/oauth/authorizenew.aspx", false, AuthorizeNew);
             Add("/user/refreshuserinfohandler.ashx", true, r => UserOf(r) == null ? Fail("未授权") : Ok(UserInfo(UserOf(r))));
             // events
             Add("/eventv5/event/getusereventlisthandler.ashx", true, r => Ok(Page(Events(UserOf(r)), r.Int("page", 1), r.Int("count", 100))));
-            Add("/eventv5/event/getneweventdetail.ashx", true, r => OkOrFail(_s.Find("events", "EventId", r.Long("EventId")), "会议不存在"));
-            Add("/event/public/getsingleeventhandler.ashx", false, r => OkOrFail(_s.Find("events", "EventId", r.Long("eid")), "会议不存在"));
+            Add("/eventv5/event/getneweventdetail.ashx", true, r => OkOrFail(_store.Find("events", "EventId", r.Long("EventId")), "会议不存在"));
+            Add("/event/public/getsingleeventhandler.ashx", false, r => OkOrFail(_store.Find("events", "EventId", r.Long("eid")), "会议不存在"));
             Add("/event/createeventhandler.ashx", true, SaveEvent);
             Add("/event/saveeventuserjoinfieldhandler.ashx", true, AddField);
             Add("/event/updateeventinfohandler.ashx", true, SaveEvent);
@@ -43,19 +43,19 @@ namespace SignIn.CloudStandIn
             Add("/event/signin/savescanspothandler.ashx", false, SaveSpot);
             Add("/event/scanspotidloginhandler.ashx", false, r => OkOrFail(Spots(0).FirstOrDefault(s => (string)s["LoginId"] == r["username"] && (string)s["Password"] == r["password"] && !(bool)(s["IsRecycled"] ?? false)), "签到点账号或密码错误"));
             // A stopped spot is a recycled one: the client lists it under 还原 and offers it no more for check-in.
-            Add("/eventv5/spot/stopeventallspots.ashx", true, r => { foreach (var s in Spots(r.Long("eid"))) s["IsRecycled"] = true; _s.Save(); return Ok(Spots(r.Long("eid"))); });
+            Add("/eventv5/spot/stopeventallspots.ashx", true, r => { foreach (var s in Spots(r.Long("eid"))) s["IsRecycled"] = true; _store.Save(); return Ok(Spots(r.Long("eid"))); });
             // joins
             Add("/eventv6/eventjoin/getpagedeventalljoinshandler.ashx", true, PagedJoins);
             Add("/eventv5/eventjoin/getchangeeventjoins.ashx", true, r => Ok(Page(Changed(Joins(r.Long("eid"), true), r.Long("updatetime")), r.Int("pageid", 1), r.Int("pagesize", 500))));
             Add("/event/addeventuserjoinshandler.ashx", true, AddJoin);
-            Add("/event/uploadclientnewusershandler.ashx", true, r => { var n = JArray.Parse(r.Body).OfType<JObject>().Count(j => SaveJoin(j, r.Long("eid")) is JObject); _s.Save(); return Ok(n); });
+            Add("/event/uploadclientnewusershandler.ashx", true, r => { var n = JArray.Parse(r.Body).OfType<JObject>().Count(j => SaveJoin(j, r.Long("eid")) is JObject); _store.Save(); return Ok(n); });
             Add("/event/deleteeventuserjoinhandler.ashx", true, DeleteJoins);
             Add("/eventv5/eventjoin/quicksearcheventjoins.ashx", true, QuickSearch);
             Add("/eventv6/eventjoin/eventjoinupload.ashx", false, UploadModifyLogs);
             // import logs (the v6 import): a submitted import is run at once
             Add("/eventv6/importjoinlog/getlist.ashx", true, r => { var all = Entities("importjoinlogs", r.Long("eid")).ToList(); return Code(new JObject { { "List", new JArray(Page(all, r.Int("pageindex", 1), r.Int("pagesize", 10))) }, { "Total", all.Count } }, all.Count); });
             Add("/eventv6/importjoinlog/save.ashx", true, r => { var d = SaveEntities(r, "importjoinlogs", "LogId", r["model"]); return (bool)d["success"] ? Code(d["data"], 1) : d; });
-            Add("/eventv6/importjoinlog/getasyncimportstateresult.ashx", true, r => { var l = _s.Find("importjoinlogs", "LogId", r.Long("logid")); return l == null ? Fail("导入记录不存在") : Code(ImportState(l), 1); });
+            Add("/eventv6/importjoinlog/getasyncimportstateresult.ashx", true, r => { var l = _store.Find("importjoinlogs", "LogId", r.Long("logid")); return l == null ? Fail("导入记录不存在") : Code(ImportState(l), 1); });
             Add("/eventv6/importjoinlog/importjoinandsavelogasync.ashx", true, ImportLog);
             // check-in and scan logs
             Add("/eventv5/spot/signinhandler.ashx", true, r => Ok(SignIn(r, r.Long("eid"), r.Long("spot"), r["code"], new[] { "SignInCode", "Mobile", "TrackingCode", "IdCardNo" })));
@@ -67,7 +67,7 @@ namespace SignIn.CloudStandIn
             Add("/event/signin/getscanloglisthandler.ashx", false, r => Ok(Page(Logs(r.Long("eid"), false).Where(l => (long)l["LogId"] > r.Long("logid")), r.Int("pageIndex", 1), r.Int("pageSize", 5000))));
             Add("/neweventmodel/spot/getnewchangescanlog.ashx", false, r => Ok(new JObject { { "list", new JArray(Page(Changed(Logs(r.Long("eid"), true), r.Long("updatetime")), r.Int("pageid", 1), r.Int("pageSize", 5000))) } }));
             Add("/eventv6/scanlog/getpagedeventscanlogshandler.ashx", false, r => { var all = Logs(r.Long("eid"), false).ToList(); return Code(Page(all, r.Int("pageIndex", 1), r.Int("pageSize", 1000)), all.Count); });
-            Add("/eventv6/scanlog/uploadscanlogshandler.ashx", false, r => { var n = JArray.Parse(r.Body).OfType<JObject>().Count(l => AddLog(l, r.Long("eid"))); _s.Save(); return Code(n, n); });
+            Add("/eventv6/scanlog/uploadscanlogshandler.ashx", false, r => { var n = JArray.Parse(r.Body).OfType<JObject>().Count(l => AddLog(l, r.Long("eid"))); _store.Save(); return Code(n, n); });
             Add("/event/signin/uploadclientscanloghandler.ashx", false, UploadClientScanLogs);
             Add("/eventv5/signin/deletesigninbylogid.ashx", false, DeleteLog);
             // billing (unpaid unless granted), kiosk licence (always refused)
@@ -79,7 +79,7 @@ namespace SignIn.CloudStandIn
             Add("/eventv5/signmachine/getscanspotbycode.ashx", false, r => Fail("签到机未授权"));
             // uploads, error logs, upgrade
             Add("/common/fileuploadhandler.ashx", false, Upload);
-            Add("/eventv6/signinerrorlog/savesigninerrorlog.ashx", false, r => { _s.Col("errorlogs").Add(new JObject { { "eid", r.Long("eid") }, { "fromclient", r["fromclient"] }, { "remark", r["remark"] }, { "errormessage", r["errormessage"] }, { "filezippath", r["filezippath"] }, { "AddTime", Now() } }); _s.Save(); return Ok(true); });
+            Add("/eventv6/signinerrorlog/savesigninerrorlog.ashx", false, r => { _store.Col("errorlogs").Add(new JObject { { "eid", r.Long("eid") }, { "fromclient", r["fromclient"] }, { "remark", r["remark"] }, { "errormessage", r["errormessage"] }, { "filezippath", r["filezippath"] }, { "AddTime", Now() } }); _store.Save(); return Ok(true); });
             Add("/json/getlastversionhandler.ashx", false, LastVersion);
             // other event data kept per event: print logs, card designs, operation / failed-scan logs, contacts, screen styles
             Add("/eventv5/printcardlog/saveprintcardloghandler.ashx", true, r => SaveEntities(r, "printcardlogs", "LogId", r["model"] ?? r["models"]));
@@ -87,7 +87,7 @@ namespace SignIn.CloudStandIn
             Add("/eventv5/printcardlog/geteventjoinallprintcardlogshandler.ashx", true, r => Ok(Entities("printcardlogs", r.Long("eid")).Where(l => (string)l["JoinUid"] == r["uid"] && (r.Long("sid") == 0 || (long)l["SpotId"] == r.Long("sid"))).ToList()));
             Add("/eventv5/chestcarddesign/saveeventchestcarddesign.ashx", true, r => { var d = SaveEntities(r, "chestcarddesigns", "DesignId", r["Card"]); return d["success"].Value<bool>() ? Ok(d["data"]["DesignId"]) : d; });
             Add("/eventv5/chestcarddesign/geteventchestcarddesign.ashx", true, r => Ok(Entities("chestcarddesigns", r.Long("eid")).Where(d => r.Long("designId") == 0 || (long)d["DesignId"] == r.Long("designId")).ToList()));
-            Add("/eventv5/chestcarddesign/deleteeventchestcarddesign.ashx", true, r => { var d = _s.Find("chestcarddesigns", "DesignId", r.Long("DesignId")); if (d == null) return Fail("设计不存在"); d.Remove(); _s.Save(); return Ok(true); });
+            Add("/eventv5/chestcarddesign/deleteeventchestcarddesign.ashx", true, r => { var d = _store.Find("chestcarddesigns", "DesignId", r.Long("DesignId")); if (d == null) return Fail("设计不存在"); d.Remove(); _store.Save(); return Ok(true); });
             Add("/eventv6/chestcarddesign/batchsaveeventchestcarddesign.ashx", true, r => { var d = SaveEntities(r, "chestcarddesigns", "DesignId", r["cardlist"]); return (bool)d["success"] ? Code(d["data"], 0) : d; });
             Add("/eventv6/operationlog/saveoperationlogshandler.ashx", true, r => { var d = SaveEntities(r, "operationlogs", "OperationLogId", r.Body); return (bool)d["success"] ? Code(d["data"], 0) : d; });
             Add("/eventv6/scanfailedlog/save.ashx", true, r => SaveEntities(r, "scanfailedlogs", "LogId", r["model"] ?? r["models"]));
@@ -98,15 +98,15 @@ namespace SignIn.CloudStandIn
             Add("/eventv5/predistribute/geteventpredistributerulehandler.ashx", true, r => Ok(Entities("distributionrules", r.Long("eid")).LastOrDefault()));
             Add("/eventv5/spot/savespotgrouplist.ashx", true, r => SaveEntities(r, "spotgroups", "GroupId", r["spotgroup"]));
             Add("/eventv5/spot/getspotgrouplist.ashx", true, r => Ok(Entities("spotgroups", r.Long("eid")).ToList()));
-            Add("/eventv5/spot/deletespotgroupbygroupid.ashx", true, r => { var g = _s.Find("spotgroups", "GroupId", r.Long("groupid")); if (g == null) return Fail("分组不存在"); g.Remove(); _s.Save(); return Ok(true); });
+            Add("/eventv5/spot/deletespotgroupbygroupid.ashx", true, r => { var g = _store.Find("spotgroups", "GroupId", r.Long("groupid")); if (g == null) return Fail("分组不存在"); g.Remove(); _store.Save(); return Ok(true); });
             Add("/eventv6/invoice/savejoininvoicehandler.ashx", true, r => { var d = SaveEntities(r, "invoices", "InvoiceId", r["model"]); return (bool)d["success"] ? Code(d["data"], 1) : d; });
             Add("/eventv6/invoice/getjoininvoicehandler.ashx", true, r => { var i = Entities("invoices", r.Long("eid")).FirstOrDefault(o => (long?)o["JoinId"] == r.Long("jid")); return i == null ? new JObject { { "code", 3 }, { "message", "发票不存在" } } : Code(i, 1); });
             Add("/eventv5/customsearchfield/savecustomsearchfield.ashx", true, SaveCustomSearch);
             Add("/eventv5/customsearchfield/getcustomsearchfield.ashx", true, r => Ok(CustomSearch(r)));
-            Add("/event/getsmstemplatelisthandler.ashx", true, r => Ok(_s.Col("smstemplates").OfType<JObject>().Where(t => (long?)t["UserID"] == r.Long("uid")).ToList()));
-            Add("/event/savesmstemplatehandler.ashx", true, r => { var d = SaveEntities(r, "smstemplates", "SMSTemplateId", r["model"]); if ((bool)d["success"]) d["data"]["UserID"] = UserOf(r)?["UserId"]; _s.Save(); return d; });
+            Add("/event/getsmstemplatelisthandler.ashx", true, r => Ok(_store.Col("smstemplates").OfType<JObject>().Where(t => (long?)t["UserID"] == r.Long("uid")).ToList()));
+            Add("/event/savesmstemplatehandler.ashx", true, r => { var d = SaveEntities(r, "smstemplates", "SMSTemplateId", r["model"]); if ((bool)d["success"]) d["data"]["UserID"] = UserOf(r)?["UserId"]; _store.Save(); return d; });
             Add("/event/signin/savesignindevicehandler.ashx", true, SaveDevice);
-            Add("/eventv5/operationlog/saveoperationlog.ashx", false, r => { _s.Col("deviceoperationlogs").Add(new JObject { { "LogId", _s.NextId("deviceoperationlogs", "LogId") }, { "EventId", r.Long("eid") }, { "SpotId", r.Long("SpotId") }, { "EventDeviceCode", r["EventDeviceCode"] }, { "EventDeviceName", r["EventDeviceName"] }, { "DeviceType", r.Int("DeviceType", 0) }, { "Status", r.Int("Status", 0) }, { "LoginName", r["LoginName"] }, { "AccountId", r["AccountId"] }, { "IsAdmin", r["isAdmin"] == "1" }, { "CreateTime", Now() } }); _s.Save(); return Ok(true); });
+            Add("/eventv5/operationlog/saveoperationlog.ashx", false, r => { _store.Col("deviceoperationlogs").Add(new JObject { { "LogId", _store.NextId("deviceoperationlogs", "LogId") }, { "EventId", r.Long("eid") }, { "SpotId", r.Long("SpotId") }, { "EventDeviceCode", r["EventDeviceCode"] }, { "EventDeviceName", r["EventDeviceName"] }, { "DeviceType", r.Int("DeviceType", 0) }, { "Status", r.Int("Status", 0) }, { "LoginName", r["LoginName"] }, { "AccountId", r["AccountId"] }, { "IsAdmin", r["isAdmin"] == "1" }, { "CreateTime", Now() } }); _store.Save(); return Ok(true); });
             Add("/eventv5/operationlog/geteventdevicelist.ashx", true, r =>
             {
                 var all = EventDevices(r.Long("eid")).ToList();
@@ -137,7 +137,7 @@ namespace SignIn.CloudStandIn
 
         public object Dispatch(Req r)
         {
-            lock (_s.Sync)
+            lock (_store.Sync)
             {
                 if (r.Path.StartsWith("/oauth/") && r.Path.Contains("request")) return RequestToken();
                 if (r.Path.StartsWith("/oauth/") && r.Path.Contains("access")) return AccessToken(r);
@@ -180,7 +180,7 @@ namespace SignIn.CloudStandIn
         string Verify(Req r)
         {
             Token t;
-            var user = _s.Col("users").OfType<JObject>().FirstOrDefault(u => (string)u["LoginId"] == r["username"] && (string)u["Password"] == r["password"]);
+            var user = _store.Col("users").OfType<JObject>().FirstOrDefault(u => (string)u["LoginId"] == r["username"] && (string)u["Password"] == r["password"]);
             if (user == null || r["oauth_token"] == null || !_tokens.TryGetValue(r["oauth_token"], out t) || t.Access) return null;
             t.UserId = (long)user["UserId"];
             return t.Verifier = NewKey();
@@ -212,11 +212,11 @@ namespace SignIn.CloudStandIn
         JObject UserOf(Req r)
         {
             Token t;
-            return r["oauth_token"] != null && _tokens.TryGetValue(r["oauth_token"], out t) && t.Access ? _s.Find("users", "UserId", t.UserId) : null;
+            return r["oauth_token"] != null && _tokens.TryGetValue(r["oauth_token"], out t) && t.Access ? _store.Find("users", "UserId", t.UserId) : null;
         }
 
         /// <summary>Spot login (no token): sid plus an enc checksum, accepted unchecked when the spot exists.</summary>
-        JObject SpotOf(Req r) { return r["enc"] != null ? _s.Find("spots", "SpotId", r.Long("sid")) : null; }
+        JObject SpotOf(Req r) { return r["enc"] != null ? _store.Find("spots", "SpotId", r.Long("sid")) : null; }
 
         JObject UserInfo(JObject u)
         {
@@ -234,21 +234,21 @@ namespace SignIn.CloudStandIn
         #endregion
 
         #region events and spots
-        IEnumerable<JObject> Events(JObject user) { return _s.Col("events").OfType<JObject>().Where(e => user != null && (long)e["UserId"] == (long)user["UserId"]).OrderByDescending(e => (long)e["EventId"]); }
-        IEnumerable<JObject> Spots(long eid) { return _s.Col("spots").OfType<JObject>().Where(s => eid == 0 || (long)s["EventId"] == eid); }
+        IEnumerable<JObject> Events(JObject user) { return _store.Col("events").OfType<JObject>().Where(e => user != null && (long)e["UserId"] == (long)user["UserId"]).OrderByDescending(e => (long)e["EventId"]); }
+        IEnumerable<JObject> Spots(long eid) { return _store.Col("spots").OfType<JObject>().Where(s => eid == 0 || (long)s["EventId"] == eid); }
 
         object SaveEvent(Req r)
         {
             var user = UserOf(r);
             if (user == null) return Fail("未授权");
-            var e = r.Long("eid") > 0 ? _s.Find("events", "EventId", r.Long("eid")) : null;
+            var e = r.Long("eid") > 0 ? _store.Find("events", "EventId", r.Long("eid")) : null;
             if (r.Long("eid") > 0 && (e == null || (long)e["UserId"] != (long)user["UserId"])) return Fail("会议不存在");
             if (e == null)
             {
-                e = new JObject { { "EventId", _s.NextId("events", "EventId") }, { "UserId", user["UserId"] }, { "CLUserId", user["UserId"] }, { "Fields", BaseFields() }, { "CreateTime", Now() } };
+                e = new JObject { { "EventId", _store.NextId("events", "EventId") }, { "UserId", user["UserId"] }, { "CLUserId", user["UserId"] }, { "Fields", BaseFields() }, { "CreateTime", Now() } };
                 // A new event starts with the base join fields and one category, which the join editor needs.
                 e["JoinCates"] = new JArray(new JObject { { "CateId", 1 }, { "Name", "来宾" }, { "SortId", 1 }, { "IsDefault", true }, { "Tickets", new JArray(new JObject { { "TicketId", 1 }, { "Title", "免费票" }, { "Price", 0 } }) }, { "JoinFields", BaseFields() } });
-                _s.Col("events").Add(e);
+                _store.Col("events").Add(e);
             }
             foreach (var key in new[] { "Title", "Address", "Summary", "Contact", "Mobile", "Phone", "Company" }) e[key] = r[key] ?? "";
             e["Industries"] = r["ExIndustries"] ?? "";
@@ -261,14 +261,14 @@ namespace SignIn.CloudStandIn
             if (DateTime.TryParse(r["DateFrom"], out d)) e["DateFrom"] = d;
             if (DateTime.TryParse(r["DateTo"], out d)) e["DateTo"] = d;
             e["UpdateTime"] = Now();
-            _s.Save();
+            _store.Save();
             return Ok(e);
         }
 
         /// <summary>Adds a join field to the event (and to the category cateid, when given) unless it has one of that name.</summary>
         object AddField(Req r)
         {
-            var e = _s.Find("events", "EventId", r.Long("eid"));
+            var e = _store.Find("events", "EventId", r.Long("eid"));
             if (e == null) return Fail("会议不存在");
             var cate = (e["JoinCates"] as JArray)?.OfType<JObject>().FirstOrDefault(c => (long?)c["CateId"] == r.Long("cateid"));
             foreach (var fields in new[] { e["Fields"] as JArray, cate?["JoinFields"] as JArray })
@@ -278,7 +278,7 @@ namespace SignIn.CloudStandIn
                     { "DisplayName", r["displayName"] }, { "FieldType", r.Int("fieldType", 0) }, { "SortId", fields.Count + 1 }, { "IsOnlyAdmin", r["isOnlyAdmin"] == "1" } });
             }
             e["UpdateTime"] = Now();
-            _s.Save();
+            _store.Save();
             return Ok(e);
         }
 
@@ -288,24 +288,24 @@ namespace SignIn.CloudStandIn
             if (string.IsNullOrEmpty(json)) return Fail("缺少签到点数据");
             var input = JObject.Parse(json);
             if (r.Long("eid") > 0) input["EventId"] = r.Long("eid");
-            if (_s.Find("events", "EventId", (long?)input["EventId"] ?? 0) == null) return Fail("会议不存在");
-            var spot = _s.Find("spots", "SpotId", (long?)input["SpotId"] ?? 0);
+            if (_store.Find("events", "EventId", (long?)input["EventId"] ?? 0) == null) return Fail("会议不存在");
+            var spot = _store.Find("spots", "SpotId", (long?)input["SpotId"] ?? 0);
             if (spot == null)
             {
-                spot = new JObject { { "SpotId", _s.NextId("spots", "SpotId") }, { "ScanCount", 0 }, { "EnableSign", true } };
-                _s.Col("spots").Add(spot);
+                spot = new JObject { { "SpotId", _store.NextId("spots", "SpotId") }, { "ScanCount", 0 }, { "EnableSign", true } };
+                _store.Col("spots").Add(spot);
             }
             foreach (var p in input.Properties().Where(p => p.Name != "SpotId" && p.Name != "ScanCount")) spot[p.Name] = p.Value;
             if (string.IsNullOrEmpty((string)spot["LoginId"])) spot["LoginId"] = "spot" + spot["SpotId"];
             if (string.IsNullOrEmpty((string)spot["Password"])) spot["Password"] = new Random().Next(100000, 999999).ToString();
             spot["UpdateTime"] = Now();
-            _s.Save();
+            _store.Save();
             return Ok(spot);
         }
         #endregion
 
         #region joins
-        IEnumerable<JObject> Joins(long eid, bool withDeleted) { return _s.Col("joins").OfType<JObject>().Where(j => (long)j["EventId"] == eid && (withDeleted || !(bool)(j["IsDeleted"] ?? false))); }
+        IEnumerable<JObject> Joins(long eid, bool withDeleted) { return _store.Col("joins").OfType<JObject>().Where(j => (long)j["EventId"] == eid && (withDeleted || !(bool)(j["IsDeleted"] ?? false))); }
 
         object PagedJoins(Req r)
         {
@@ -318,8 +318,8 @@ namespace SignIn.CloudStandIn
         object SaveJoin(JObject input, long eid)
         {
             if (eid > 0) input["EventId"] = eid;
-            if (_s.Find("events", "EventId", (long?)input["EventId"] ?? 0) == null) return "会议不存在";
-            var join = ((long?)input["JoinId"] ?? 0) > 0 ? _s.Find("joins", "JoinId", (long)input["JoinId"]) : null;
+            if (_store.Find("events", "EventId", (long?)input["EventId"] ?? 0) == null) return "会议不存在";
+            var join = ((long?)input["JoinId"] ?? 0) > 0 ? _store.Find("joins", "JoinId", (long)input["JoinId"]) : null;
             var others = Joins((long)input["EventId"], false).Where(j => j != join).ToList();
             foreach (var dup in new[] { new[] { "Mobile", "true" }, new[] { "SignInCode", "91" }, new[] { "TrackingCode", "92" }, new[] { "IdCardNo", "93" } })
             {
@@ -328,8 +328,8 @@ namespace SignIn.CloudStandIn
             }
             if (join == null)
             {
-                join = new JObject { { "JoinId", _s.NextId("joins", "JoinId") }, { "CreateTime", Now() } };
-                _s.Col("joins").Add(join);
+                join = new JObject { { "JoinId", _store.NextId("joins", "JoinId") }, { "CreateTime", Now() } };
+                _store.Col("joins").Add(join);
             }
             // Extra fields are merged key by key; a top-level value of an extra field the join already holds goes there too.
             var extra = join["ExtraFields"] as JObject ?? new JObject();
@@ -355,7 +355,7 @@ namespace SignIn.CloudStandIn
         {
             if (string.IsNullOrEmpty(r["JoinUser"])) return Fail("缺少参会者数据");
             var saved = SaveJoin(JObject.Parse(r["JoinUser"]), r.Long("eid"));
-            if (saved is JObject) { _s.Save(); return Ok(saved); }
+            if (saved is JObject) { _store.Save(); return Ok(saved); }
             return (string)saved == "会议不存在" ? Fail((string)saved) : Ok(saved);
         }
 
@@ -363,7 +363,7 @@ namespace SignIn.CloudStandIn
         {
             var ids = (r["sids"] ?? "").Split(',');
             foreach (var j in Joins(r.Long("eid"), false).Where(j => ids.Contains((string)j["JoinId"])).ToList()) { j["IsDeleted"] = true; j["UpdateTime"] = Now(); }
-            _s.Save();
+            _store.Save();
             return Ok(ids.Length);
         }
 
@@ -379,7 +379,7 @@ namespace SignIn.CloudStandIn
         object UploadModifyLogs(Req r)
         {
             long eid = r.Long("eventid");
-            if (_s.Find("events", "EventId", eid) == null) return new JObject { { "code", 3 }, { "message", "会议不存在" }, { "data", false } };
+            if (_store.Find("events", "EventId", eid) == null) return new JObject { { "code", 3 }, { "message", "会议不存在" }, { "data", false } };
             foreach (var log in JArray.Parse(string.IsNullOrEmpty(r.Body) ? "[]" : r.Body).OfType<JObject>())
             {
                 var join = Joins(eid, true).FirstOrDefault(j => (string)j["uuid"] == (string)log["JoinUuid"]);
@@ -398,7 +398,7 @@ namespace SignIn.CloudStandIn
                 var saved = SaveJoin(input, eid);
                 if (!(saved is JObject)) return new JObject { { "code", 7 }, { "message", "参会者的手机、签到码、标识卡号或身份证号与他人重复：" + log["JoinUuid"] }, { "data", false } };
             }
-            _s.Save();
+            _store.Save();
             return Code(true, 0);
         }
 
@@ -410,7 +410,7 @@ namespace SignIn.CloudStandIn
         {
             var saved = r.Long("logid") > 0 ? null : SaveEntities(r, "importjoinlogs", "LogId", r.Body);
             if (saved != null && !(bool)saved["success"]) return saved;
-            var log = _s.Find("importjoinlogs", "LogId", saved != null ? (long)saved["data"]["LogId"] : r.Long("logid"));
+            var log = _store.Find("importjoinlogs", "LogId", saved != null ? (long)saved["data"]["LogId"] : r.Long("logid"));
             if (log == null) return Fail("导入记录不存在");
             var type = r.Int("saveType", (int?)log["SaveChangeType"] ?? 0);
             log["ImportStartTime"] = Now();
@@ -420,13 +420,13 @@ namespace SignIn.CloudStandIn
             log["SaveChangeType"] = type;
             log["State"] = 2;
             log["ImportEndTime"] = Now();
-            _s.Save();
+            _store.Save();
             return Code(ImportState(log), 1);
         }
         #endregion
 
         #region check-in and scan logs
-        IEnumerable<JObject> Logs(long eid, bool withDeleted) { return _s.Col("scanlogs").OfType<JObject>().Where(l => (long)l["EventId"] == eid && (withDeleted || !(bool)(l["IsDeleted"] ?? false))).OrderBy(l => (long)l["LogId"]); }
+        IEnumerable<JObject> Logs(long eid, bool withDeleted) { return _store.Col("scanlogs").OfType<JObject>().Where(l => (long)l["EventId"] == eid && (withDeleted || !(bool)(l["IsDeleted"] ?? false))).OrderBy(l => (long)l["LogId"]); }
         IEnumerable<long> SignedJoinIds(long eid, long sid) { return Logs(eid, false).Where(l => sid == 0 || (long)l["SpotId"] == sid).Select(l => (long)l["JoinId"]).Distinct(); }
 
         /// <summary>Stores one log (a log whose LogGUID is known is not stored twice) and marks its join signed in.</summary>
@@ -434,13 +434,13 @@ namespace SignIn.CloudStandIn
         {
             if (eid > 0) log["EventId"] = eid;
             var guid = (string)log["LogGUID"];
-            if (!string.IsNullOrEmpty(guid) && _s.Col("scanlogs").OfType<JObject>().Any(l => (string)l["LogGUID"] == guid)) return false;
-            var join = _s.Col("joins").OfType<JObject>().FirstOrDefault(j => (long?)j["JoinId"] == ((long?)log["JoinId"] ?? -1) || (string)j["uuid"] == (string)log["UUId"]);
+            if (!string.IsNullOrEmpty(guid) && _store.Col("scanlogs").OfType<JObject>().Any(l => (string)l["LogGUID"] == guid)) return false;
+            var join = _store.Col("joins").OfType<JObject>().FirstOrDefault(j => (long?)j["JoinId"] == ((long?)log["JoinId"] ?? -1) || (string)j["uuid"] == (string)log["UUId"]);
             if (join != null) { log["JoinId"] = join["JoinId"]; log["UUId"] = join["uuid"]; join["IsSignIn"] = true; join["UpdateTime"] = Now(); }
-            log["LogId"] = _s.NextId("scanlogs", "LogId");
+            log["LogId"] = _store.NextId("scanlogs", "LogId");
             if (string.IsNullOrEmpty(guid)) log["LogGUID"] = Guid.NewGuid().ToString();
             log["UpdateTime"] = Now();
-            _s.Col("scanlogs").Add(log);
+            _store.Col("scanlogs").Add(log);
             return true;
         }
 
@@ -449,7 +449,7 @@ namespace SignIn.CloudStandIn
         {
             var result = new JObject { { "Code", code }, { "Input", code }, { "EventId", eid }, { "SpotId", sid }, { "DeviceCode", r["deviceCode"] }, { "Direction", r.Int("direction", 0) },
                 { "InputFromType", r["inputFromType"] }, { "ScanCounting", r.Long("counting") }, { "CanScan", true }, { "CanPrint", true }, { "IsSuccess", false }, { "IsRepeat", false } };
-            var spot = _s.Find("spots", "SpotId", sid);
+            var spot = _store.Find("spots", "SpotId", sid);
             var joins = Joins(eid, false).Where(j => !string.IsNullOrEmpty(code) && fields.Any(f => string.Equals((string)j[f], code, StringComparison.OrdinalIgnoreCase))).ToList();
             result["UserList"] = new JArray(joins);
             if (spot == null || (long)spot["EventId"] != eid || (bool)(spot["IsRecycled"] ?? false)) { result["CanScan"] = false; result["Message"] = "签到点不存在或已停止签到"; return result; }
@@ -468,7 +468,7 @@ namespace SignIn.CloudStandIn
                 { "InputFromType", r["inputFromType"] }, { "AddTime", Now() }, { "CreateTime", Now() }, { "IsDeleted", false } };
             AddLog(log, eid);
             spot["ScanCount"] = ((int?)spot["ScanCount"] ?? 0) + 1;
-            _s.Save();
+            _store.Save();
             result["LogId"] = log["LogId"]; result["Message"] = "签到成功"; result["ScanLogs"] = new JArray(log);
             result["UserList"] = new JArray(join);
             return result;
@@ -482,7 +482,7 @@ namespace SignIn.CloudStandIn
             var spotLogs = Logs(eid, false).Where(l => sid == 0 || (long)l["SpotId"] == sid).ToList();
             var inRange = spotLogs.Where(l => (!DateTime.TryParse(r["startdatetime"], out from) || ((DateTime?)l["AddTime"] ?? DateTime.MinValue) >= from) && (!DateTime.TryParse(r["enddatetime"], out to) || ((DateTime?)l["AddTime"] ?? DateTime.MinValue) <= to));
             var joins = Joins(eid, false).ToList();
-            return Ok(new JObject { { "SpotId", sid }, { "SpotName", _s.Find("spots", "SpotId", sid)?["Title"] ?? "" }, { "ShouldSignInUserCount", joins.Count }, { "SignInUserCount", spotLogs.Select(l => (long)l["JoinId"]).Distinct().Count() },
+            return Ok(new JObject { { "SpotId", sid }, { "SpotName", _store.Find("spots", "SpotId", sid)?["Title"] ?? "" }, { "ShouldSignInUserCount", joins.Count }, { "SignInUserCount", spotLogs.Select(l => (long)l["JoinId"]).Distinct().Count() },
                 { "ScanLogCount", spotLogs.Count }, { "EventSignInUserCount", joins.Count(j => (bool)(j["IsSignIn"] ?? false)) }, { "EventJoinUserCount", joins.Count }, { "EventJoinReceiveCount", 0 },
                 { "DateTimeSignInUserCount", inRange.Select(l => (long)l["JoinId"]).Distinct().Count() } });
         }
@@ -492,10 +492,10 @@ namespace SignIn.CloudStandIn
             foreach (var l in logs.ToList())
             {
                 l["IsDeleted"] = true; l["UpdateTime"] = Now();
-                var join = _s.Find("joins", "JoinId", (long)l["JoinId"]);
+                var join = _store.Find("joins", "JoinId", (long)l["JoinId"]);
                 if (join != null && !Logs((long)l["EventId"], false).Any(o => (long)o["JoinId"] == (long)join["JoinId"])) { join["IsSignIn"] = false; join["UpdateTime"] = Now(); }
             }
-            _s.Save();
+            _store.Save();
         }
 
         object CancelSignIn(Req r)
@@ -525,12 +525,12 @@ namespace SignIn.CloudStandIn
         object UploadClientScanLogs(Req r)
         {
             long eid = r.Long("eid");
-            if (_s.Find("events", "EventId", eid) == null) return Fail("会议不存在");
+            if (_store.Find("events", "EventId", eid) == null) return Fail("会议不存在");
             foreach (var j in JArray.Parse(r["joins"] ?? "[]").OfType<JObject>()) SaveJoin(j, eid);
             var n = JArray.Parse(r["scanlogs"] ?? "[]").OfType<JObject>().Count(l => AddLog(l, eid));
             var contacts = r["contacts"] ?? "[]";
             if (contacts != "[]") SaveEntities(r, "joincontacts", "JoinContactId", contacts);
-            _s.Save();
+            _store.Save();
             return Ok(n);
         }
         #endregion
@@ -565,7 +565,7 @@ namespace SignIn.CloudStandIn
         #endregion
 
         #region other event data
-        IEnumerable<JObject> Entities(string col, long eid) { return _s.Col(col).OfType<JObject>().Where(o => (long?)o["EventId"] == eid); }
+        IEnumerable<JObject> Entities(string col, long eid) { return _store.Col(col).OfType<JObject>().Where(o => (long?)o["EventId"] == eid); }
 
         /// <summary>Saves one entity (a JSON object) or many (a JSON array) under the request's event; a new one gets the next id.
         /// Returns the saved entity, or the count for many.</summary>
@@ -578,19 +578,19 @@ namespace SignIn.CloudStandIn
             foreach (var item in items)
             {
                 if (r.Long("eid") > 0 || item["EventId"] == null) item["EventId"] = r.Long("eid");
-                var old = ((long?)item[idField] ?? 0) > 0 ? _s.Find(col, idField, (long)item[idField]) : null;
-                if (old == null) { old = new JObject { { idField, _s.NextId(col, idField) } }; _s.Col(col).Add(old); }
+                var old = ((long?)item[idField] ?? 0) > 0 ? _store.Find(col, idField, (long)item[idField]) : null;
+                if (old == null) { old = new JObject { { idField, _store.NextId(col, idField) } }; _store.Col(col).Add(old); }
                 foreach (var p in item.Properties().Where(p => p.Name != idField)) old[p.Name] = p.Value;
                 old["UpdateTime"] = Now();
                 saved.Add(old);
             }
-            _s.Save();
+            _store.Save();
             return token is JArray ? Ok(saved.Count) : Ok(saved[0]);
         }
 
         JObject CustomSearch(Req r)
         {
-            return _s.Col("customsearchfields").OfType<JObject>().FirstOrDefault(o => (long?)o["BusinessId"] == r.Long("businessId") && (long?)o["UserId"] == r.Long("userId") && (int?)o["SearchBusinessType"] == r.Int("SearchBusinessType", 0));
+            return _store.Col("customsearchfields").OfType<JObject>().FirstOrDefault(o => (long?)o["BusinessId"] == r.Long("businessId") && (long?)o["UserId"] == r.Long("userId") && (int?)o["SearchBusinessType"] == r.Int("SearchBusinessType", 0));
         }
 
         object SaveCustomSearch(Req r)
@@ -598,12 +598,12 @@ namespace SignIn.CloudStandIn
             var o = CustomSearch(r);
             if (o == null)
             {
-                o = new JObject { { "CustomSearchId", _s.NextId("customsearchfields", "CustomSearchId") }, { "BusinessId", r.Long("businessId") }, { "UserId", r.Long("userId") }, { "SearchBusinessType", r.Int("SearchBusinessType", 0) } };
-                _s.Col("customsearchfields").Add(o);
+                o = new JObject { { "CustomSearchId", _store.NextId("customsearchfields", "CustomSearchId") }, { "BusinessId", r.Long("businessId") }, { "UserId", r.Long("userId") }, { "SearchBusinessType", r.Int("SearchBusinessType", 0) } };
+                _store.Col("customsearchfields").Add(o);
             }
             o["TableFields"] = JToken.Parse(r["tableFields"] ?? "[]");
             o["UpdateTime"] = Now();
-            _s.Save();
+            _store.Save();
             return Ok(o);
         }
 
@@ -613,7 +613,7 @@ namespace SignIn.CloudStandIn
             if (string.IsNullOrEmpty(r["field"])) return Fail("缺少字段");
             var joins = Joins(r.Long("eid"), false).Where(j => ids.Contains((string)j["JoinId"]) || ids.Contains((string)j["uuid"])).ToList();
             foreach (var j in joins) { j[r["field"]] = r["value"]; j["UpdateTime"] = Now(); }
-            _s.Save();
+            _store.Save();
             return Ok(joins.Count);
         }
 
@@ -622,20 +622,20 @@ namespace SignIn.CloudStandIn
         {
             if (string.IsNullOrEmpty(r["model"])) return Fail("缺少设备数据");
             var input = JObject.Parse(r["model"]);
-            var device = _s.Col("devices").OfType<JObject>().FirstOrDefault(d => (string)d["DeviceCode"] == (string)input["DeviceCode"]);
-            if (device == null) { device = new JObject { { "DeviceId", _s.NextId("devices", "DeviceId") } }; _s.Col("devices").Add(device); }
+            var device = _store.Col("devices").OfType<JObject>().FirstOrDefault(d => (string)d["DeviceCode"] == (string)input["DeviceCode"]);
+            if (device == null) { device = new JObject { { "DeviceId", _store.NextId("devices", "DeviceId") } }; _store.Col("devices").Add(device); }
             foreach (var p in input.Properties().Where(p => p.Name != "DeviceId")) device[p.Name] = p.Value;
             device["UpdateTime"] = Now();
-            _s.Save();
+            _store.Save();
             return Ok(device);
         }
 
         object SaveScreenStyle(Req r)
         {
             var style = Entities("screenstyles", r.Long("eid")).FirstOrDefault(o => (string)o["FileConfigId"] == r["id"] && !string.IsNullOrEmpty(r["id"]));
-            if (style == null) { style = new JObject { { "EventId", r.Long("eid") }, { "FileConfigId", Guid.NewGuid().ToString("N") } }; _s.Col("screenstyles").Add(style); }
+            if (style == null) { style = new JObject { { "EventId", r.Long("eid") }, { "FileConfigId", Guid.NewGuid().ToString("N") } }; _store.Col("screenstyles").Add(style); }
             style["FileConfigName"] = r["name"]; style["FileConfigPath"] = r["path"]; style["Version"] = r.Int("version", 0); style["SystemSetting"] = r["setting"];
-            _s.Save();
+            _store.Save();
             return Ok(style);
         }
         #endregion
@@ -652,12 +652,12 @@ namespace SignIn.CloudStandIn
 
         static JObject Listed(List<JObject> all, Req r, string page, string size) { var o = Ok(Page(all, r.Int(page, 1), r.Int(size, 500))); o["total"] = all.Count; return o; }
 
-        JObject Device(string code) { return _s.Col("devices").OfType<JObject>().FirstOrDefault(d => (string)d["DeviceCode"] == code); }
+        JObject Device(string code) { return _store.Col("devices").OfType<JObject>().FirstOrDefault(d => (string)d["DeviceCode"] == code); }
 
         /// <summary>The event's devices (last in the event, or with an operation log there) in the client's event-device shape.</summary>
         IEnumerable<JObject> EventDevices(long eid)
         {
-            return _s.Col("devices").OfType<JObject>().Where(d => (long?)d["LastOwnerEventId"] == eid || Entities("deviceoperationlogs", eid).Any(l => (string)l["EventDeviceCode"] == (string)d["DeviceCode"])).Select(d =>
+            return _store.Col("devices").OfType<JObject>().Where(d => (long?)d["LastOwnerEventId"] == eid || Entities("deviceoperationlogs", eid).Any(l => (string)l["EventDeviceCode"] == (string)d["DeviceCode"])).Select(d =>
             {
                 var o = (JObject)d.DeepClone();
                 o["EventDeviceId"] = d["DeviceId"]; o["EventDeviceCode"] = d["DeviceCode"]; o["EventDeviceName"] = d["DeviceName"]; o["LastSpotId"] = d["LastOwnerSpotId"] ?? 0; o["EventId"] = eid;
@@ -688,7 +688,7 @@ namespace SignIn.CloudStandIn
             {
                 var o = (JObject)l.DeepClone();
                 o["EventDeviceId"] = Device((string)l["EventDeviceCode"])?["DeviceId"] ?? 0;
-                o["SpotName"] = _s.Find("spots", "SpotId", (long?)l["SpotId"] ?? 0)?["Title"] ?? "";
+                o["SpotName"] = _store.Find("spots", "SpotId", (long?)l["SpotId"] ?? 0)?["Title"] ?? "";
                 o["OperationStartTime"] = l["CreateTime"]; o["OperationEndTime"] = LogEnd(l);
                 o["SignInCount"] = LogJoins((long)l["EventId"], (long)l["LogId"]).Count;
                 return o;
@@ -700,7 +700,7 @@ namespace SignIn.CloudStandIn
         /// <summary>A received message: its body with the receiving device's read state.</summary>
         JObject Detail(JObject relation)
         {
-            var d = (JObject)_s.Find("devicemessages", "MessageBodyId", (long)relation["MessageBodyId"]).DeepClone();
+            var d = (JObject)_store.Find("devicemessages", "MessageBodyId", (long)relation["MessageBodyId"]).DeepClone();
             d["IsRead"] = relation["IsRead"]; d["ReadTime"] = relation["ReadTime"];
             d["ReciveDeviceId"] = relation["ReceiveEventDeviceId"]; d["ReciveDeviceCode"] = relation["ReceiveEventDeviceCode"]; d["ReciveDeviceName"] = relation["ReceiveEventDeviceName"];
             return d;
@@ -718,20 +718,20 @@ namespace SignIn.CloudStandIn
         object SaveMessage(Req r)
         {
             long eid = r.Long("eid");
-            if (_s.Find("events", "EventId", eid) == null) return Fail("会议不存在");
+            if (_store.Find("events", "EventId", eid) == null) return Fail("会议不存在");
             var codes = (r["toUsers"] ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Distinct().ToList();
             if (codes.Count == 0) return Fail("请选择接收消息的设备");
             var sender = Device(r["EventDeviceCode"]);
-            var body = new JObject { { "MessageBodyId", _s.NextId("devicemessages", "MessageBodyId") }, { "EventId", eid }, { "UserId", UserOf(r)?["UserId"] ?? 0 }, { "MessageContent", r["MessageContent"] },
+            var body = new JObject { { "MessageBodyId", _store.NextId("devicemessages", "MessageBodyId") }, { "EventId", eid }, { "UserId", UserOf(r)?["UserId"] ?? 0 }, { "MessageContent", r["MessageContent"] },
                 { "SendTime", Now() }, { "EventDeviceId", sender?["DeviceId"] ?? 0 }, { "EventDeviceCode", r["EventDeviceCode"] }, { "SendEventDeviceName", sender?["DeviceName"] ?? r["EventDeviceCode"] },
                 { "AccountName", r["AccountName"] }, { "SendToUsers", r["toUsers"] }, { "AllReciveDeviceName", string.Join(",", codes.Select(c => (string)Device(c)?["DeviceName"] ?? c)) } };
-            _s.Col("devicemessages").Add(body);
+            _store.Col("devicemessages").Add(body);
             foreach (var code in codes)
-                _s.Col("messagerelations").Add(new JObject { { "MessageRelationId", _s.NextId("messagerelations", "MessageRelationId") }, { "MessageBodyId", body["MessageBodyId"] }, { "EventId", eid }, { "UserId", body["UserId"] },
+                _store.Col("messagerelations").Add(new JObject { { "MessageRelationId", _store.NextId("messagerelations", "MessageRelationId") }, { "MessageBodyId", body["MessageBodyId"] }, { "EventId", eid }, { "UserId", body["UserId"] },
                     { "IsRead", false }, { "ReadTime", null }, { "ReceiveEventDeviceId", Device(code)?["DeviceId"] ?? 0 }, { "ReceiveEventDeviceCode", code }, { "ReceiveEventDeviceName", Device(code)?["DeviceName"] ?? code },
                     { "SendEventDeviceId", body["EventDeviceId"] }, { "SendEventDeviceCode", body["EventDeviceCode"] }, { "SendEventDeviceName", body["SendEventDeviceName"] }, { "SendDeviceLoginAccount", body["AccountName"] },
                     { "SendTime", body["SendTime"] }, { "MessageContent", body["MessageContent"] } });
-            _s.Save();
+            _store.Save();
             return Ok(body);
         }
 
@@ -739,9 +739,9 @@ namespace SignIn.CloudStandIn
         object SetMessagesRead(Req r)
         {
             var ids = (r["ids"] ?? r["MessageBodyId"] ?? "").Split(',');
-            var unread = _s.Col("messagerelations").OfType<JObject>().Where(m => (string)m["ReceiveEventDeviceCode"] == r["EventDeviceCode"] && ids.Contains((string)m["MessageBodyId"]) && !(bool)m["IsRead"]).ToList();
+            var unread = _store.Col("messagerelations").OfType<JObject>().Where(m => (string)m["ReceiveEventDeviceCode"] == r["EventDeviceCode"] && ids.Contains((string)m["MessageBodyId"]) && !(bool)m["IsRead"]).ToList();
             foreach (var m in unread) { m["IsRead"] = true; m["ReadTime"] = Now(); }
-            _s.Save();
+            _store.Save();
             return Ok(unread.Count);
         }
         #endregion
@@ -754,21 +754,21 @@ namespace SignIn.CloudStandIn
             foreach (var f in r.Files)
             {
                 var rel = DateTime.Now.ToString("yyyyMMdd") + "/" + Guid.NewGuid().ToString("N") + Path.GetExtension(f.Key).ToLowerInvariant();
-                var full = Path.Combine(_s.FilesDir, rel);
+                var full = Path.Combine(_store.FilesDir, rel);
                 Directory.CreateDirectory(Path.GetDirectoryName(full));
                 File.WriteAllBytes(full, f.Value);
                 var item = new JObject { { "Name", Path.GetFileName(f.Key) }, { "FileName", Path.GetFileName(f.Key) }, { "Path", "/Uploads/" + rel }, { "Size", f.Value.Length }, { "AddTime", Now() } };
-                _s.Col("files").Add(item);
+                _store.Col("files").Add(item);
                 list.Add(item);
             }
-            _s.Save();
+            _store.Save();
             return new JObject { { "success", true }, { "code", 0 }, { "message", "" }, { "data", list } };
         }
 
         object ServeFile(string rel)
         {
-            var root = Path.GetFullPath(_s.FilesDir) + Path.DirectorySeparatorChar;
-            var full = Path.GetFullPath(Path.Combine(_s.FilesDir, Uri.UnescapeDataString(rel)));
+            var root = Path.GetFullPath(_store.FilesDir) + Path.DirectorySeparatorChar;
+            var full = Path.GetFullPath(Path.Combine(_store.FilesDir, Uri.UnescapeDataString(rel)));
             if (!full.StartsWith(root) || !File.Exists(full)) return Raw.Text("file not found", 404);
             return new Raw { ContentType = "application/octet-stream", Bytes = File.ReadAllBytes(full) };
         }
@@ -776,8 +776,8 @@ namespace SignIn.CloudStandIn
         /// <summary>Latest version for a product key: the "upgrades" entry of the data file whose zip lies in the files folder; else the caller's own version.</summary>
         object LastVersion(Req r)
         {
-            var entry = _s.Obj("upgrades")[r["from"] ?? ""] as JObject;
-            var file = entry == null ? null : Path.Combine(_s.FilesDir, (string)entry["file"] ?? "");
+            var entry = _store.Obj("upgrades")[r["from"] ?? ""] as JObject;
+            var file = entry == null ? null : Path.Combine(_store.FilesDir, (string)entry["file"] ?? "");
             if (file == null || !File.Exists(file))
                 return new JObject { { "version", r["version"] ?? "" }, { "filesize", "0" }, { "url", "" }, { "must", "0" } };
             return new JObject { { "version", entry["version"] }, { "filesize", new FileInfo(file).Length.ToString() },
