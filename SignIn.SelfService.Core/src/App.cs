@@ -194,9 +194,9 @@ namespace SignIn.SelfService.Core
         {
             if (ActivedState != state)
             {
-                WorkState tmp = ActivedState;
+                WorkState previousState = ActivedState;
                 ActivedState = state;
-                WorkStateChanged?.Invoke(null, new WorkStateChangedEventArgs(tmp, state));
+                WorkStateChanged?.Invoke(null, new WorkStateChangedEventArgs(previousState, state));
             }
         }
 

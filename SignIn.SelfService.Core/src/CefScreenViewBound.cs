@@ -1416,11 +1416,11 @@ namespace SignIn.SelfService.Core
                 _wxSignInManager.WxSignInUrlRefreshed -= _wxSignInQrCodeManager_WxSignInUrlRefreshed;
             }
 
-            ScreenViewTemplateInfo temp = this._templateManager.GetCurrentEventTemplate(App.AuthStateMananger.AuthorizationInfo.Code, false);
+            ScreenViewTemplateInfo template = this._templateManager.GetCurrentEventTemplate(App.AuthStateMananger.AuthorizationInfo.Code, false);
 
             // A QR manager exists only when the current template enables the WeChat tab. Otherwise
             // _wxSignInManager is null.
-            if (temp != null && TemplateEnabledWxSignIn(temp))
+            if (template != null && TemplateEnabledWxSignIn(template))
             {
                 this._wxSignInManager = new WxSignInQrCodeImageManager(App.AuthStateMananger.AuthorizationInfo, path);
                 _wxSignInManager.WxSignInUrlRefreshed += _wxSignInQrCodeManager_WxSignInUrlRefreshed;
@@ -1460,11 +1460,11 @@ namespace SignIn.SelfService.Core
         /// <summary>
         /// 当前模板是否启用了微信签到
         /// </summary>
-        /// <param name="temp"></param>
+        /// <param name="template"></param>
         /// <returns></returns>
-        private bool TemplateEnabledWxSignIn(ScreenViewTemplateInfo temp)
+        private bool TemplateEnabledWxSignIn(ScreenViewTemplateInfo template)
         {
-            if (temp != null && temp.TemplateDetailList != null)
+            if (template != null && template.TemplateDetailList != null)
             {
                 //1：首页模板 2签到页模板 3:未签到退场模板 4：已签到退场模板 5：签到成功模板  6：签到失败模板
 
@@ -1475,7 +1475,7 @@ namespace SignIn.SelfService.Core
                     // Print-only mode checks the signed-out template for the WeChat tab.
                     // SignInPrint mode checks the unsigned-out template instead, since that mode
                     // has no unsigned-out template of the other kind.
-                    if (temp.TemplateDetailList.Any(t => t.Template == TemplateType.SignedOutViewTemplate &&
+                    if (template.TemplateDetailList.Any(t => t.Template == TemplateType.SignedOutViewTemplate &&
                         t.ItemList != null && t.ItemList.Any(i => i.ItemType == "TabWeChat")))
                     {
                         return true;
@@ -1485,7 +1485,7 @@ namespace SignIn.SelfService.Core
 
                 if (App.WorkModeType == MachineUseModeType.SignInPrint)
                 {
-                    if (temp.TemplateDetailList.Any(t => t.Template == TemplateType.UnSignedOutViewTemplate &&
+                    if (template.TemplateDetailList.Any(t => t.Template == TemplateType.UnSignedOutViewTemplate &&
                         t.ItemList != null && t.ItemList.Any(i => i.ItemType == "TabWeChat")))
                     {
                        return true;

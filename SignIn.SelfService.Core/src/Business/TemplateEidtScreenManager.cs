@@ -78,19 +78,19 @@ namespace SignIn.SelfService.Core.Business {
         public IList<FieldElementItem> GetFields() {
             // The print confirm and sign-in success screens offer the event's own fields. Every
             // other screen gets the shared EventSpecFields list.
-            IList<FieldElementItem> temp = new List<FieldElementItem>(); 
+            IList<FieldElementItem> fields = new List<FieldElementItem>(); 
             switch (_screenView.Template) { 
                 case TemplateType.PrintConfirmScreen:
-                    temp = GetPrintConfirmFields();
+                    fields = GetPrintConfirmFields();
                     break;               
                 case TemplateType.SignInSuccessScreen:
-                    temp = GetSignInSuccessFields();
+                    fields = GetSignInSuccessFields();
                     break;               
                 default:
-                    temp = TemplateElements.EventSpecFields;
+                    fields = TemplateElements.EventSpecFields;
                     break;
             }
-            return temp;
+            return fields;
         }
         
         private IList<FieldElementItem> GetPrintConfirmFields() {
