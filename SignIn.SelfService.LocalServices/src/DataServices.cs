@@ -25,12 +25,11 @@ namespace SignIn.SelfService.LocalServices
             }
             catch (Exception ex)
             {
-                string exc = ex.ToString();
                 Console.WriteLine(ex);
                 var res = WebOperationContext.Current.OutgoingResponse;
                 res.ContentType = "text/html";
                 res.StatusCode = HttpStatusCode.OK;
-                exc = "404! " + WebUtility.HtmlEncode(content);
+                string exc = "404! " + WebUtility.HtmlEncode(content);
                 return new MemoryStream(Encoding.UTF8.GetBytes(exc));
             }
 
