@@ -1,32 +1,35 @@
+using NDatabase;
+using NDatabase.Api;
+using NDatabase.Api.Query;
+using SignIn.Common;
+using SignIn.Common.Enums;
+using SignIn.Common.Filters;
+using SignIn.DataAccess.FilterParsers.NDatabase;
+using SignIn.DataAccess.Interface;
+using SignIn.Entity;
+using SignIn.Framework;
+using SignIn.Framework.FilterParsers.NDatabase;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NDatabase.Api.Query;
-using SignIn.Common;
-using SignIn.Common.Filters;
-using SignIn.Entity;
-using SignIn.DataAccess.FilterParsers.NDatabase;
-using SignIn.Framework;
-using NDatabase.Api;
-using NDatabase;
-namespace SignIn.DataAccess.NDataBase
+namespace SignIn.DataAccess.NDatabase
 {
     /// <summary>
-    /// NDatebase对象存取抽象基类，ndatabase数据库持久化存储在独立的文件中，数据库名称=数据库存储目录
+    /// Factory for a fresh filter parser; called once per query so no parser state is shared
+    /// between calls.
     /// </summary>
-    /// <typeparam name="T"></typeparam>
-    public abstract class AbstractNDatabaseDao<T> : Interface.IDataAccess<T>, Interface.IDataAccess where T : EntityObjectBase, new()
-    {
-        public Type CurrentEntityType
-        {
-            get
-            {
-                return typeof(T);
-            }
-        }
+    public delegate Filter2NDatabaseParser<T> FilterParserCreator<T>() where T : EntityObjectBase;
 
+    /// <summary>
+    /// Base data access over the embedded object database; every operation runs inside
+    /// NDatabaseHelper.Odb.Execute for entity type T.
+    /// </summary>
+    public abstract class AbstractNDatabaseDao<T> : IDataAccess<T> where T : EntityObjectBase, new()
+    {
+        public Type CurrentEntityType { get { return typeof(T); } }
         /// <summary>
-        /// 每次在执行CRUD时必须提供一份Filter解析实现，用于解析各种查询条件，比如like、equals、gt、store，以及事务统一在此进行
+        /// Override to supply a parser with type-specific filter handling; the default parses
+        /// filters generically.
         /// </summary>
         protected virtual FilterParserCreator<T> ParserCreator
         {
@@ -36,55 +39,62 @@ namespace SignIn.DataAccess.NDataBase
             }
         }
 
+        #region IDataAccess<T> Members
+
+        /// <summary>
+        /// Updates by deleting the stored object and storing the entity again, so LocalId changes
+        /// on every save.
+        /// </summary>
         public virtual void AddOrUpdate(T entity)
         {
-            // The returned object id is written back to LocalId; LocalId is also set inside, so
-            // the entity carries the new id either way.
             entity.LocalId = NDatabaseHelper.Odb.Execute<long, T>(odb =>
+            {
+
+                // The store in finally runs even if the delete throws, so the entity is still
+                // written; the delete's exception then propagates after the commit.
+                try
                 {
-                    try
+                    // A LocalId of zero or less means the entity was never stored, so there is
+                    // nothing to delete.
+                    if (entity.LocalId > 0)
                     {
-                        // An update is done as delete plus store, so the record gets a new object
-                        // id; a LocalId of zero or below means a new record.
-                        if (entity.LocalId > 0)
-                        {
-                            odb.DeleteObjectWithId(OIDFactory.BuildObjectOID(entity.LocalId));
-                           
-                        }
+                        odb.DeleteObjectWithId(OIDFactory.BuildObjectOID(entity.LocalId));
                     }
-                    finally
-                    {
-                        // Stored in finally so the entity is still written even if deleting the
-                        // old id throws; that exception still propagates after the commit.
-                        entity.LocalId = odb.Store(entity).ObjectId;
-                        odb.Commit();
-                    }
-                    return entity.LocalId;
-                });
+                }
+                finally
+                {
+                    entity.LocalId = odb.Store(entity).ObjectId;
+                    odb.Commit();
+                }
+                return entity.LocalId;
+            });
         }
 
+        /// <summary>
+        /// Saves in pages, committing once per page; returns the number stored, or 0 for a null or
+        /// empty list.
+        /// </summary>
         public virtual int AddOrUpdateBatch(IList<T> entities)
         {
             if (entities == null || entities.Count <= 0) return 0;
-            return NDatabaseHelper.Odb.Execute<int, T>( odb =>
+            return NDatabaseHelper.Odb.Execute<int, T>(odb =>
             {
-                var count = 0;
-                // Number of 100-item chunks, rounded up: 250 entities give 2 + 1 = 3 chunks.
-                var batch = entities.Count / 100 + (entities.Count % 100 > 0 ? 1 : 0);    //批量递交
-                for (var cursor = 0; cursor < batch; cursor++)
+                int eachSaveCount = 0;
+                int oneSaveMaxCount = Builtin.DefaultWriteLocalDataPageSize;
+                // Ceiling division: 25 entities with a page size of 10 gives 2 + 1 = 3 pages.
+                int pageTotal = entities.Count / oneSaveMaxCount + ((entities.Count % oneSaveMaxCount) > 0 ? 1 : 0);
+                for (int pageIndex = 0; pageIndex < pageTotal; pageIndex++)
                 {
-                    var currentEntities = entities.Skip(cursor * 100).Take(100).ToList();
-                    foreach (var entity in currentEntities)
+                    foreach (T entity in entities.Skip(pageIndex * oneSaveMaxCount).Take(oneSaveMaxCount).ToList())
                     {
-
-                        // A failed delete is only logged, and the entity is still stored, so one
-                        // bad id does not stop the batch.
+                        // Unlike AddOrUpdate, a failed delete is logged and swallowed so the rest
+                        // of the batch continues.
                         try
                         {
+
                             if (entity.LocalId > 0)
                             {
                                 odb.DeleteObjectWithId(OIDFactory.BuildObjectOID(entity.LocalId));
-                              
                             }
                         }
                         catch (Exception ex)
@@ -93,26 +103,31 @@ namespace SignIn.DataAccess.NDataBase
                         }
                         finally
                         {
-                            entity.LocalId = odb.Store(entity).ObjectId;
 
+                            entity.LocalId = odb.Store(entity).ObjectId;
                         }
-                        count++;
-                        // Reports progress every 10 records and once more at the last one, e.g. 25
-                        // records report at 10, 20 and 25.
-                        if (count % 10 == 0 || count == entities.Count)
+                        eachSaveCount++;
+                        // Reports every tenth save plus the final one; 25 entities report at 10,
+                        // 20 and 25.
+                        if (eachSaveCount % 10 == 0 || eachSaveCount == entities.Count)
                         {
-                            ShowProgress(0, string.Format("成功保存{0}条数据...", count));
+                            ShowProgress(0, string.Format(Framework.Resource.SR.GetResource("成功保存{0}条数据..."), eachSaveCount));
                         }
                     }
-                    // One commit per chunk, so chunks already committed stay saved if a later
-                    // chunk throws.
+                    // Each page is committed on its own, so an exception midway leaves earlier
+                    // pages saved.
                     odb.Commit();
+
                 }
-                ShowProgress(100);
-                return count;
+                ShowProgress(100, "");
+                return eachSaveCount;
             });
         }
 
+
+        /// <summary>
+        /// Deletes by LocalId only; other fields of the entity are ignored.
+        /// </summary>
         public virtual bool Delete(T entity)
         {
             return Delete(entity.LocalId);
@@ -120,37 +135,32 @@ namespace SignIn.DataAccess.NDataBase
 
         public bool Delete(long id)
         {
-            // Unlike the other writes, this runs no commit of its own and always returns true.
-            return NDatabaseHelper.Odb.Execute<bool, T>(delegate(IOdb odb)
+            return NDatabaseHelper.Odb.Execute<bool, T>(odb =>
             {
                 odb.DeleteObjectWithId(OIDFactory.BuildObjectOID(id));
                 return true;
             });
         }
-
         public virtual T GetModelById(long id)
         {
-            return NDatabaseHelper.Odb.Execute<T, T>(delegate(IOdb odb)
-                {
-                    return (T)odb.GetObjectFromId(OIDFactory.BuildObjectOID(id));
-                });
+            return NDatabaseHelper.Odb.Execute<T, T>(odb => (T)odb.GetObjectFromId(OIDFactory.BuildObjectOID(id)));
         }
-
 
         public virtual long GetListCountByFilters(IList<FilterCondition> filters)
         {
-            return NDatabaseHelper.Odb.Execute<long, T>(delegate(IOdb odb)
-                {
-                    IQuery query = odb.Query<T>();
-                    var parser = ParserCreator();
-                    parser.Parse(query, filters);
-                    return query.Count();
-                });
+            return NDatabaseHelper.Odb.Execute<long, T>(odb =>
+            {
+                var query = odb.Query<T>();
+                ParserCreator().Parse(query, filters);
+                return query.Count();
+            });
         }
 
+        /// <summary>
+        /// pageIndex is 1-based; pageIndex 3 with pageSize 20 reads rows 40 to 60.
+        /// </summary>
         public virtual PagerDto<T> GetPagerByFilters(IList<FilterCondition> filters, int pageIndex, int pageSize)
         {
-            // Pages are 1-based; a page index of zero would give a negative skip below.
             if (pageIndex < 1)
             {
                 throw new ArgumentOutOfRangeException("pageIndex");
@@ -159,118 +169,117 @@ namespace SignIn.DataAccess.NDataBase
             {
                 throw new ArgumentNullException("pageSize");
             }
-            return NDatabaseHelper.Odb.Execute<PagerDto<T>, T>(delegate(IOdb odb)
+            return NDatabaseHelper.Odb.Execute<PagerDto<T>, T>(odb =>
             {
-                IQuery query = odb.Query<T>();
-                var parser = ParserCreator();
-                parser.Parse(query, filters);
-                // startIndex is the end (exclusive) of the page and endIndex its start: page 3 of
-                // size 20 reads objects 40 to 60.
-                var startIndex = pageIndex * pageSize;
-                var endIndex = startIndex - pageSize;
-                // The total is counted from the filtered query before paging, so it covers all
-                // matches, not just this page.
-                long totalCount = query.Count();
-                IObjectSet<T> objectSet = query.Execute<T>(true, endIndex, startIndex);
+                var query = odb.Query<T>();
+                ParserCreator().Parse(query, filters);
+                int end = (pageIndex) * pageSize;
+                int start = end - pageSize;
+                // Count covers all matches of the filters, not just the returned page.
+                long count = query.Count();
+                var os = query.Execute<T>(true, start, end);
                 List<T> list = new List<T>();
-                // With any ordering filter the set is copied by enumeration instead of ToList;
-                // both give a list in the query's order.
-                if (filters.Count(t=>t.OrderBy!=null)>0 )
+
+                // With an ordering filter the results are copied one by one instead of through
+                // ToList.
+                if (filters.Count(t => t.OrderBy != null) > 0)
                 {
-                    foreach (T item in objectSet)
+                    foreach (T t in os)
                     {
-                        list.Add(item);
+                        list.Add(t);
                     }
                 }
                 else
                 {
-                    list = objectSet.ToList();
+                    list = os.ToList();
                 }
-                return new PagerDto<T>(list, pageIndex, pageSize, totalCount);
+                return new PagerDto<T>(list, pageIndex, pageSize, count);
             });
         }
-
+        /// <summary>
+        /// 获取某筛选条件下的第一条数据对象
+        /// </summary>
         public virtual T GetFirstByFilters(IList<FilterCondition> filters)
         {
-            return NDatabaseHelper.Odb.Execute<T, T>(delegate(IOdb odb)
-                {
-                    IQuery query = odb.Query<T>();
-                    var parser =  ParserCreator();
-                    parser.Parse(query, filters);
-                    // Returns the first match of the query; with no filters this is the first
-                    // stored object of the type.
-                    return query.Execute<T>().GetFirst();
-                });
+            return NDatabaseHelper.Odb.Execute<T, T>(odb =>
+            {
+                var query = odb.Query<T>();
+                ParserCreator().Parse(query, filters);
+                return query.Execute<T>().GetFirst();
+            });
+
         }
 
         /// <summary>
-        /// All stores share one commit; any exception rolls back the whole list, is logged, and
-        /// gives false.
+        /// Stores every item in one transaction; any exception rolls all of them back and returns
+        /// false. The action, if given, runs on each item before it is stored.
         /// </summary>
         public bool SaveAll(IList<T> list, Action<T> action)
         {
-            return NDatabaseHelper.Odb.Execute<bool, T>(delegate(IOdb odb)
+            return NDatabaseHelper.Odb.Execute<bool, T>(odb =>
+            {
+                try
                 {
-                    try
+                    var ids = new List<long>();
+                    foreach (T t in list)
                     {
-                        foreach (T entity in list)
+                        if (action != null)
                         {
-                            if (action != null)
-                            {
-                                // The optional action runs before each store, so it can change the
-                                // entity before it is written.
-                                action(entity);
-                            }
-                            odb.Store(entity);
+                            action(t);
                         }
-                        odb.Commit();
-                        return true;
+                        if (t.LocalId > 0)
+                            odb.DeleteObjectWithId(OIDFactory.BuildObjectOID(t.LocalId));
+                        ids.Add(odb.Store(t).ObjectId);
+
                     }
-                    catch (Exception exception)
-                    {
-                        Logger.Error(exception);
-                        odb.Rollback();
-                        return false;
-                    }
-                });
+                    odb.Commit();
+                    for (int i = 0; i < list.Count; i++)
+                        list[i].LocalId = ids[i];
+                    return true;
+                }
+                catch (Exception e)
+                {
+                    Logger.Error(e);
+                    odb.Rollback();
+                    return false;
+                }
+            });
+
         }
 
         /// <summary>
-        /// Returns the number deleted, or -1 after a logged failure and rollback.
+        /// Returns the number deleted, or -1 after rolling back on failure.
         /// </summary>
         public virtual int DeleteByFilters(IList<FilterCondition> filters)
         {
-            return NDatabaseHelper.Odb.Execute<int, T>(delegate(IOdb odb)
+            return NDatabaseHelper.Odb.Execute<int, T>(odb =>
+            {
+                try
                 {
-                    int count;
-                    try
+                    var query = odb.Query<T>();
+                    ParserCreator().Parse(query, filters);
+                    var objects = query.Execute<T>();
+                    foreach (var item in objects)
                     {
-                        IQuery query = odb.Query<T>();
-                        var parser = ParserCreator();
-                        parser.Parse(query, filters);
-                        IObjectSet<T> objectSet = query.Execute<T>();
-                        foreach (T local in objectSet)
-                        {
-                            odb.Delete(local);
-                        }
-                        odb.Commit();
-                        // Count is read after the deletes; it is the size of the result set taken
-                        // before deleting.
-                        count = objectSet.Count;
+                        odb.Delete(item);
                     }
-                    catch (Exception exception)
-                    {
-                        Logger.Error(exception);
-                        odb.Rollback();
-                        count = -1;
-                    }
-                    return count;
-                });
+                    odb.Commit();
+                    return objects.Count;
+                }
+                catch (Exception e)
+                {
+                    Logger.Error(e);
+                    odb.Rollback();
+                    return -1;
+                }
+            });
+
         }
 
+
         /// <summary>
-        /// Returns the number updated, or -1 after a logged failure and rollback; a null update
-        /// throws before the database is touched.
+        /// Applies update to each match and stores it in one transaction; returns the match count
+        /// or -1 after rollback.
         /// </summary>
         public virtual int UpdateByFilters(IList<FilterCondition> filters, Action<T> update)
         {
@@ -278,151 +287,143 @@ namespace SignIn.DataAccess.NDataBase
             {
                 throw new ArgumentNullException("update");
             }
-            return NDatabaseHelper.Odb.Execute<int, T>(delegate(IOdb odb)
+            return NDatabaseHelper.Odb.Execute<int, T>(odb =>
+            {
+                try
                 {
-                    int count;
-                    try
+                    var query = odb.Query<T>();
+                    ParserCreator().Parse(query, filters);
+                    var list = query.Execute<T>();
+                    foreach (T model in list)
                     {
-                        IQuery query = odb.Query<T>();
-                        var parser = ParserCreator();
-                        parser.Parse(query, filters);
-                        IObjectSet<T> objectSet = query.Execute<T>();
-                        foreach (T entity in objectSet)
-                        {
-                            // Each entity is changed in place and stored again under the same
-                            // object, so ids are kept, unlike AddOrUpdate.
-                            update(entity);
-                            odb.Store(entity);
-                        }
-                        odb.Commit();
-                        count = objectSet.Count;
+                        update(model);
+                        odb.Store(model);
                     }
-                    catch (Exception exception)
-                    {
-                        Logger.Error(exception);
-                        odb.Rollback();
-                        count = -1;
-                    }
-                    return count;
-                });
+                    odb.Commit();
+                    return list.Count;
+                }
+                catch (Exception e)
+                {
+                    Logger.Error(e);
+                    odb.Rollback();
+                    return -1;
+                }
+            });
+
         }
 
+        #endregion
+
         /// <summary>
-        /// A null filter becomes an empty list, so the query matches every object of the type.
+        /// The single-filter overloads below wrap one filter in a list; a null filter means no
+        /// filtering.
         /// </summary>
         public long GetListCountByFilter(FilterCondition filter)
         {
             List<FilterCondition> filters = new List<FilterCondition>();
-            if (filter != null)
-            {
-                filters.Add(filter);
-            }
+            if (filter != null) { filters.Add(filter); }
             return GetListCountByFilters(filters);
         }
 
         public PagerDto<T> GetPagerByFilter(FilterCondition filter, int pageIndex, int pageSize)
         {
             List<FilterCondition> filters = new List<FilterCondition>();
-            if (filter != null)
-            {
-                filters.Add(filter);
-            }
+            if (filter != null) { filters.Add(filter); }
             return GetPagerByFilters(filters, pageIndex, pageSize);
         }
 
         public T GetFirstByFilter(FilterCondition filter)
         {
             List<FilterCondition> filters = new List<FilterCondition>();
-            if (filter != null)
-            {
-                filters.Add(filter);
-            }
+            if (filter != null) { filters.Add(filter); }
             return GetFirstByFilters(filters);
         }
-
 
         public int DeleteByFilter(FilterCondition filter)
         {
             List<FilterCondition> filters = new List<FilterCondition>();
-            if (filter != null)
-            {
-                filters.Add(filter);
-            }
+            if (filter != null) { filters.Add(filter); }
             return DeleteByFilters(filters);
         }
 
         public int UpdateByFilter(FilterCondition filter, Action<T> update)
         {
             List<FilterCondition> filters = new List<FilterCondition>();
-            if (filter != null)
-            {
-                filters.Add(filter);
-            }
+            if (filter != null) { filters.Add(filter); }
             return UpdateByFilters(filters, update);
         }
 
-        /// <summary>
-        /// 清空删除数据
-        /// </summary>
         public virtual void Clear()
         {
-            // Removes every stored object of this type at once, not through the filter path.
             NDatabaseHelper.DeleteTable<T>();
         }
 
         /// <summary>
-        /// 显示进度
+        /// Progress reporting must never break a save, so reporter errors are only logged.
         /// </summary>
-        /// <param name="progress"></param>
-        /// <param name="msg"></param>
-        /// <param name="showInWaitingLayer"></param>
         protected virtual void ShowProgress(int progress, string msg = "", bool showInWaitingLayer = true)
         {
-            // Progress reporting must never break a save, so any reporter error is only logged.
             try
             {
-                if (ApplicationFramework.ProgressReporter != null)
+                var reporter = ApplicationFramework.ProgressReporter;
+                if (reporter != null)
                 {
-                    ApplicationFramework.ProgressReporter(progress, msg, showInWaitingLayer);
+                    reporter(progress, msg, showInWaitingLayer);
                 }
             }
-            catch (Exception ex)
+            catch (Exception e)
             {
-                Logger.Error<T>(ex);
+                Logger.Error<T>(e);
             }
         }
 
         public virtual IList<T> GetAllByFilters(IList<FilterCondition> filters)
         {
-            return NDatabaseHelper.Odb.Execute<List<T>, T>(delegate(IOdb odb)
+            return NDatabaseHelper.Odb.Execute<List<T>, T>(odb =>
             {
-                IQuery query = odb.Query<T>();
-                var parser = ParserCreator();
-                parser.Parse(query, filters);
-                // The count result is discarded; only the query itself is used after it.
-                query.Count();
-                IObjectSet<T> objectSet = query.Execute<T>(true);
+                var query = odb.Query<T>();
+                ParserCreator().Parse(query, filters);
+                var count = query.Count();
+                var os = query.Execute<T>(true);
                 List<T> list = new List<T>();
+
                 if (filters.Count(t => t.OrderBy != null) > 0)
                 {
-                    foreach (T item in objectSet)
+                    foreach (T t in os)
                     {
-                        list.Add(item);
+                        list.Add(t);
                     }
                 }
                 else
                 {
-                    list = objectSet.ToList();
+                    list = os.ToList();
                 }
                 return list;
             });
         }
 
+        /// <summary>
+        /// A null filter is replaced by the default empty condition rather than dropped.
+        /// </summary>
         public IList<T> GetAllByFilter(FilterCondition filter)
         {
-            // A null filter is replaced by the default empty condition so the filter list is never
-            // null inside the query.
-            return GetAllByFilters(new[] { filter ?? FilterCondition.DefaultEmptyCondition});
+            return GetAllByFilters(new[] { filter ?? FilterCondition.DefaultEmptyCondition });
+        }
+
+        /// <summary>
+        /// 获取最新(最后更新)的会议流水
+        /// </summary>
+        public T GetLastUpdateEntity(long eventId)
+        {
+            List<FilterCondition> filters = new List<FilterCondition>
+            {
+                FilterCondition.CreateFilterCondition("EventId", eventId, FilterCompareType.Equal,
+                    FilterLogicType.And, false, null)
+            };
+            // Loads every record of the event and sorts in memory; returns null when the event has
+            // none.
+            T model = GetAllByFilters(filters).OrderByDescending(t => t.UpdateTime).FirstOrDefault();
+            return model;
         }
     }
 }
