@@ -46,8 +46,7 @@ namespace SignIn.Remote
                 // instead.
                 if (obj[RemoteResultSuccessKey].Value<bool>())
                 {
-                    var result = JsonConvert.DeserializeObject<TResult>(((object)obj[RemoteResultDataKey]).ToString());
-                    return result;
+                    return JsonConvert.DeserializeObject<TResult>(((object)obj[RemoteResultDataKey]).ToString());
                 }
                 else
                 {

@@ -224,8 +224,7 @@ namespace SignIn.Remote
                     // properties, so a subclass that renames them does not affect saving.
                     if (json["success"].Value<bool>())
                     {
-                        var newModel = JsonConvert.DeserializeObject<TEntity>(json["data"].ToString());
-                        return newModel;
+                        return JsonConvert.DeserializeObject<TEntity>(json["data"].ToString());
                     }
                     else
                     {

@@ -150,8 +150,7 @@ namespace SignIn.Remote
                 Application.AppKey, eid, logId)), HttpMethod.GET,
                 ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, parameters);
 
-            var responseObj = ResponeHelper.GetResponseData<AsyncImportStateResult>(HttpHelper.GetUrlContent(uri, HttpMethod.GET, parameters));
-            return responseObj;
+            return ResponeHelper.GetResponseData<AsyncImportStateResult>(HttpHelper.GetUrlContent(uri, HttpMethod.GET, parameters));
         }
     }
 }

@@ -92,8 +92,7 @@ namespace SignIn.Remote
                 //无发票信息
                 return null;
             }
-            var result = ResponeHelper.GetResponseData<JoinInvoice>(response);
-            return result;
+            return ResponeHelper.GetResponseData<JoinInvoice>(response);
         }
         #endregion
     }

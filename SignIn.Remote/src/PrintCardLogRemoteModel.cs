@@ -180,9 +180,7 @@ namespace SignIn.Remote
             {
                 if (dataObj[RemoteResultSuccessKey].Value<bool>())
                 {
-                    var logs = JsonConvert.DeserializeObject<List<PrintCardLog>>((dataObj[RemoteResultDataKey] as JArray).ToString());
-
-                    return logs;
+                    return JsonConvert.DeserializeObject<List<PrintCardLog>>((dataObj[RemoteResultDataKey] as JArray).ToString());
                 }
             }
 

@@ -300,8 +300,7 @@ namespace SignIn.Remote
                 if (jobj[RemoteResultSuccessKey].Value<bool>())
                 {
                     // Unlike GetPagedScanLogs, the records sit under data.list here.
-                    var logs = JsonConvert.DeserializeObject<List<CLScanLog>>(((JArray)jobj[RemoteResultDataKey]["list"]).ToString());
-                    return logs;
+                    return JsonConvert.DeserializeObject<List<CLScanLog>>(((JArray)jobj[RemoteResultDataKey]["list"]).ToString());
                 }
                 else
                 {
@@ -358,8 +357,7 @@ namespace SignIn.Remote
             {
                 if (jobj[RemoteResultSuccessKey].Value<bool>())
                 {
-                    var logs = JsonConvert.DeserializeObject<List<CLScanLog>>(((JArray)jobj[RemoteResultDataKey]).ToString());
-                    return logs;
+                    return JsonConvert.DeserializeObject<List<CLScanLog>>(((JArray)jobj[RemoteResultDataKey]).ToString());
                 }
                 else
                 {

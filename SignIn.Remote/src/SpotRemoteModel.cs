@@ -254,8 +254,7 @@ namespace SignIn.Remote
             {
                 var spot = ApplicationFramework.ActivedSpot;
                 var errMsg = "";
-                var result = LoginBySpot(spot.LoginId, spot.Password, out errMsg);
-                return result;
+                return LoginBySpot(spot.LoginId, spot.Password, out errMsg);
             }
             // Returns null when the id is not in the list. The list call itself may also return
             // null, which this line does not check.
@@ -287,8 +286,7 @@ namespace SignIn.Remote
 
                 if (jsonObj[RemoteResultSuccessKey].Value<bool>())
                 {
-                    var eventUserJoins = JsonConvert.DeserializeObject<SignInWithCodeResult>(jsonObj[RemoteResultDataKey].ToString());
-                    return eventUserJoins;
+                    return JsonConvert.DeserializeObject<SignInWithCodeResult>(jsonObj[RemoteResultDataKey].ToString());
                 }
             }
             // An empty response gets a localized generic message. A parsed failure uses the
@@ -330,8 +328,7 @@ namespace SignIn.Remote
 
                 if (jsonObj[RemoteResultSuccessKey].Value<bool>())
                 {
-                    var eventUserJoins = JsonConvert.DeserializeObject<List<SignInWithCodeResult>>(jsonObj[RemoteResultDataKey].ToString());
-                    return eventUserJoins;
+                    return JsonConvert.DeserializeObject<List<SignInWithCodeResult>>(jsonObj[RemoteResultDataKey].ToString());
                 }
             }
             return new List<SignInWithCodeResult>();

@@ -406,8 +406,7 @@ namespace SignIn.Remote
         public ShakeState ShakeStart(string wallId, long itemId)
         {
             var url = ExtsWebApi + string.Format("/Shake/Start?wallId={0}&itemId={1}", wallId, itemId);
-            var result = GetDataFromRemote<ShakeState>(url,SignIn.Common.Enums.HttpMethod.GET, null,10);
-            return result;
+            return GetDataFromRemote<ShakeState>(url,SignIn.Common.Enums.HttpMethod.GET, null,10);
         }
 
 
@@ -432,8 +431,7 @@ namespace SignIn.Remote
           
             };
 
-            var response = PostContent<SOAResponse<string>>(apiUrl, pairs, JsonConvert.SerializeObject(room));
-            return response;
+            return PostContent<SOAResponse<string>>(apiUrl, pairs, JsonConvert.SerializeObject(room));
         }
     }
 
