@@ -46,11 +46,11 @@ namespace SignIn.Remote
                 // instead.
                 if (obj[RemoteResultSuccessKey].Value<bool>())
                 {
-                    return JsonConvert.DeserializeObject<TResult>(((object)obj[RemoteResultDataKey]).ToString());
+                    return JsonConvert.DeserializeObject<TResult>(obj[RemoteResultDataKey].ToString());
                 }
                 else
                 {
-                    errMessage = ((object)obj[RemoteResultDataKey][RemoteResultErrorKey]).ToString();
+                    errMessage = obj[RemoteResultDataKey][RemoteResultErrorKey].ToString();
                     Common.Logger.Error(new Exception(errMessage));
                 }
             }
