@@ -422,8 +422,7 @@ namespace SignIn.DataAccess.NDatabase
             };
             // Loads every record of the event and sorts in memory; returns null when the event has
             // none.
-            T model = GetAllByFilters(filters).OrderByDescending(t => t.UpdateTime).FirstOrDefault();
-            return model;
+            return GetAllByFilters(filters).OrderByDescending(t => t.UpdateTime).FirstOrDefault();
         }
     }
 }

@@ -284,7 +284,7 @@ namespace SignIn.DataAccess.NDatabase
 
         public override int DeleteByFilters(IList<FilterCondition> filters)
         {
-            int result = NDatabaseHelper.Odb.Execute<int, CLEventUserJoin>(odb =>
+            return NDatabaseHelper.Odb.Execute<int, CLEventUserJoin>(odb =>
             {
                 try
                 {
@@ -329,7 +329,6 @@ namespace SignIn.DataAccess.NDatabase
                     return -1;
                 }
             });
-            return result;
         }
 
         public override int UpdateByFilters(IList<FilterCondition> filters, Action<CLEventUserJoin> update)
@@ -338,7 +337,7 @@ namespace SignIn.DataAccess.NDatabase
             {
                 throw new ArgumentNullException("update");
             }
-            int result = NDatabaseHelper.Odb.Execute<int, CLEventUserJoin>(delegate(IOdb odb)
+            return NDatabaseHelper.Odb.Execute<int, CLEventUserJoin>(delegate(IOdb odb)
             {
                 try
                 {
@@ -371,7 +370,6 @@ namespace SignIn.DataAccess.NDatabase
                     return -1;
                 }
             });
-            return result;
         }
 
         /// <summary>

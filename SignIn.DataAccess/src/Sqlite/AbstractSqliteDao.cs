@@ -218,9 +218,7 @@ namespace SignIn.DataAccess.Sqlite
                     // Sqlite 查询
                     var tempList = db.Table<T>().Where(exp).OrderBy(t => t.LocalId).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList();
                     var count = db.Table<T>().Where(exp).Count();
-                    var pager = new PagerDto<T>(tempList, pageIndex, pageSize, count);
-                    
-                    return pager;
+                    return new PagerDto<T>(tempList, pageIndex, pageSize, count);
                 }
                 catch (Exception ex)
                 {
@@ -229,8 +227,7 @@ namespace SignIn.DataAccess.Sqlite
                     var seek = LinqSearchMethodHelper.ExpressionWhere(db.Table<T>().AsQueryable<T>(), predicate).OrderBy(t => t.LocalId);
                     var tempList = seek.Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList();
                     var count = seek.Count();
-                    var pager = new PagerDto<T>(tempList, pageIndex, pageSize, count);
-                    return pager;
+                    return new PagerDto<T>(tempList, pageIndex, pageSize, count);
                 }
             }
         }
@@ -383,10 +380,9 @@ namespace SignIn.DataAccess.Sqlite
                 {
                     var exp = predicate as Expression<Func<T, bool>>;
                         // Sqlite 查询
-                    var tempList = (from t in db.Table<T>().Where(exp)
+                    return (from t in db.Table<T>().Where(exp)
                                     orderby t.LocalId
                                     select t).ToList();
-                    return tempList;
                 }
                 catch (Exception ex)
                 {

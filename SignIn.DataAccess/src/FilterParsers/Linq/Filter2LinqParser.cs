@@ -36,8 +36,7 @@ namespace SignIn.DataAccess.FilterParsers.Linq
 
         public Expression Parse(IList<FilterCondition> queryFilters)
         {
-            Expression lambda = this.InnerParse(queryFilters);
-            return lambda;
+            return this.InnerParse(queryFilters);
         }
 
         public Expression GetOrderByKey(FilterCondition filterCondition)
@@ -193,8 +192,7 @@ namespace SignIn.DataAccess.FilterParsers.Linq
             Expression safeRight = this.IsMongoDb
                 ? rightExpression
                 : this.GetStringCompareSafeLeftExpression(rightExpression);
-            Expression compareExpression = Expression.Call(safeLeft, containsMethod, safeRight);
-            return compareExpression;
+            return Expression.Call(safeLeft, containsMethod, safeRight);
         }
 
         protected virtual Expression ParseNotLike(Expression leftExpression, Expression rightExpression)
@@ -204,8 +202,7 @@ namespace SignIn.DataAccess.FilterParsers.Linq
             Expression safeRight = this.IsMongoDb
                 ? rightExpression
                 : this.GetStringCompareSafeLeftExpression(rightExpression);
-            Expression compareExpression = Expression.Not(Expression.Call(safeLeft, containsMethod, safeRight));
-            return compareExpression;
+            return Expression.Not(Expression.Call(safeLeft, containsMethod, safeRight));
         }
 
         protected virtual Expression ParseStartsWith(Expression leftExpression, Expression rightExpression)
@@ -215,8 +212,7 @@ namespace SignIn.DataAccess.FilterParsers.Linq
             Expression safeRight = this.IsMongoDb
                 ? rightExpression
                 : this.GetStringCompareSafeLeftExpression(rightExpression);
-            Expression compareExpression = Expression.Call(safeLeft, containsMethod, safeRight);
-            return compareExpression;
+            return Expression.Call(safeLeft, containsMethod, safeRight);
         }
 
         protected virtual Expression ParseEndsWith(Expression leftExpression, Expression rightExpression)
@@ -226,8 +222,7 @@ namespace SignIn.DataAccess.FilterParsers.Linq
             Expression safeRight = this.IsMongoDb
                 ? rightExpression
                 : this.GetStringCompareSafeLeftExpression(rightExpression);
-            Expression compareExpression = Expression.Call(safeLeft, containsMethod, safeRight);
-            return compareExpression;
+            return Expression.Call(safeLeft, containsMethod, safeRight);
         }
 
         /// <summary>
@@ -259,8 +254,7 @@ namespace SignIn.DataAccess.FilterParsers.Linq
             // The right side is not wrapped here, so a null right value reaches CompareTo
             // unchanged.
             MethodCallExpression compareResult = Expression.Call(safeLeft, compareMethod, rightExpression);
-            Expression compareExpression = Expression.GreaterThan(compareResult, Expression.Constant(0, typeof(int)));
-            return compareExpression;
+            return Expression.GreaterThan(compareResult, Expression.Constant(0, typeof(int)));
         }
 
         protected virtual Expression ParseGreaterEqual(Expression leftExpression, Expression rightExpression)
@@ -272,9 +266,8 @@ namespace SignIn.DataAccess.FilterParsers.Linq
             Expression safeLeft = this.IsMongoDb ? leftExpression : this.GetStringCompareSafeLeftExpression(leftExpression);
             MethodInfo compareMethod = typeof(string).GetMethod("CompareTo", new[] { typeof(string) });
             MethodCallExpression compareResult = Expression.Call(safeLeft, compareMethod, rightExpression);
-            Expression compareExpression = Expression.GreaterThanOrEqual(compareResult, Expression.Constant(0,
+            return Expression.GreaterThanOrEqual(compareResult, Expression.Constant(0,
                 typeof(int)));
-            return compareExpression;
         }
 
         protected virtual Expression ParseLess(Expression leftExpression, Expression rightExpression)
@@ -286,8 +279,7 @@ namespace SignIn.DataAccess.FilterParsers.Linq
             Expression safeLeft = this.IsMongoDb ? leftExpression : this.GetStringCompareSafeLeftExpression(leftExpression);
             MethodInfo compareMethod = typeof(string).GetMethod("CompareTo", new[] { typeof(string) });
             MethodCallExpression compareResult = Expression.Call(safeLeft, compareMethod, rightExpression);
-            Expression compareExpression = Expression.LessThan(compareResult, Expression.Constant(0, typeof(int)));
-            return compareExpression;
+            return Expression.LessThan(compareResult, Expression.Constant(0, typeof(int)));
         }
 
         protected virtual Expression ParseLessEqual(Expression leftExpression, Expression rightExpression)
@@ -299,9 +291,8 @@ namespace SignIn.DataAccess.FilterParsers.Linq
             Expression safeLeft = this.IsMongoDb ? leftExpression : this.GetStringCompareSafeLeftExpression(leftExpression);
             MethodInfo compareMethod = typeof(string).GetMethod("CompareTo", new[] { typeof(string) });
             MethodCallExpression compareResult = Expression.Call(safeLeft, compareMethod, rightExpression);
-            Expression compareExpression = Expression.LessThanOrEqual(compareResult, Expression.Constant(0,
+            return Expression.LessThanOrEqual(compareResult, Expression.Constant(0,
                 typeof(int)));
-            return compareExpression;
         }
 
         /// <summary>
