@@ -115,8 +115,7 @@ namespace SignIn.Lan
             if (result.success == false) throw new SignInBaseException(result.msg);
             // The host returns one statistics object, so it is wrapped as a single-item page (one
             // item, page 1, page size 1) to fit the paged return type.
-            var dto = new PagerDto<EventJoinScanSpotStatistics>(new[] { result.data }, 1, 1, 1);
-            return dto;
+            return new PagerDto<EventJoinScanSpotStatistics>(new[] { result.data }, 1, 1, 1);
         }
 
         public DataPackage<CLScanLog> RefreshEventScanLogPackage(long eid)
