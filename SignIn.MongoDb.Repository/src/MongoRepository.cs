@@ -102,7 +102,7 @@ namespace SignIn.MongoDb.Repository
             var sequences = this.MongoDatabase.Database.GetCollection<SequenceInfo>("SequenceInfo");
             var info = sequences.FindOneAndUpdate(
                 Builders<SequenceInfo>.Filter.Eq(s => s.TableName, typeof(T).Name),
-                Builders<SequenceInfo>.Update.Inc(s => s.LastId, (long)count),
+                Builders<SequenceInfo>.Update.Inc(s => s.LastId, count),
                 new FindOneAndUpdateOptions<SequenceInfo> { IsUpsert = true, ReturnDocument = ReturnDocument.After });
             return info.LastId;
         }
