@@ -293,21 +293,21 @@ namespace SignIn.DataAccess.NDatabase
                     // that event.
                     var filter2NDatabaseParser = new EventJoinSearchFilterParser(ApplicationFramework.CurrentEvent.EventId);
                     filter2NDatabaseParser.Parse(query, filters);
-                    IObjectSet<CLEventUserJoin> result2 = query.Execute<CLEventUserJoin>();
-                    foreach (CLEventUserJoin item in result2)
+                    IObjectSet<CLEventUserJoin> matchedJoins = query.Execute<CLEventUserJoin>();
+                    foreach (CLEventUserJoin item in matchedJoins)
                     {
                         odb.Delete(item);
                     }
                     odb.Commit();
                     // The index entries are removed only after the main deletes are committed; any
                     // failure there is logged and the count is still returned.
-                    if (result2.Any())
+                    if (matchedJoins.Any())
                     {
                         try
                         {
 
                             EventJoinExtraQuickSearchIndexCenter indexCenter = EventJoinExtraQuickSearchIndexCenter.CreateSearchIndexCenter(ApplicationFramework.CurrentEvent.EventId);
-                            foreach (CLEventUserJoin join in result2)
+                            foreach (CLEventUserJoin join in matchedJoins)
                             {
                                 indexCenter.Delete(join);
                             }
@@ -318,7 +318,7 @@ namespace SignIn.DataAccess.NDatabase
                         }
                     }
 
-                    return result2.Count;
+                    return matchedJoins.Count;
                 }
                 catch (Exception ex)
                 {
@@ -347,21 +347,21 @@ namespace SignIn.DataAccess.NDatabase
                     // still needs CurrentEvent.
                     Filter2NDatabaseParser<CLEventUserJoin> filter2NDatabaseParser = ParserCreator();
                     filter2NDatabaseParser.Parse(query, filters);
-                    IObjectSet<CLEventUserJoin> result2 = query.Execute<CLEventUserJoin>();
-                    int num = 0;
-                    var td = EventJoinExtraQuickSearchIndexCenter.CreateSearchIndexCenter(ApplicationFramework.CurrentEvent.EventId);
-                    foreach (CLEventUserJoin item in result2)
+                    IObjectSet<CLEventUserJoin> matchedJoins = query.Execute<CLEventUserJoin>();
+                    int updatedCount = 0;
+                    var indexCenter = EventJoinExtraQuickSearchIndexCenter.CreateSearchIndexCenter(ApplicationFramework.CurrentEvent.EventId);
+                    foreach (CLEventUserJoin item in matchedJoins)
                     {
                         update(item);
                         odb.Store(item);
-                        num++;
+                        updatedCount++;
                         // The index entry is written before the main commit; after a rollback the
                         // index may already hold the updated values.
-                        td.AddOrUpdate(item);
-                        ShowProgress(0, string.Format("成功更新{0}条参会者数据...", num), true);
+                        indexCenter.AddOrUpdate(item);
+                        ShowProgress(0, string.Format("成功更新{0}条参会者数据...", updatedCount), true);
                     }
                     odb.Commit();
-                    return result2.Count;
+                    return matchedJoins.Count;
                 }
                 catch (Exception ex)
                 {

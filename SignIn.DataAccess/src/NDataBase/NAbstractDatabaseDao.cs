@@ -122,7 +122,7 @@ namespace SignIn.DataAccess.NDataBase
 
             return NDatabaseHelper<T>.Odb.Execute(odb =>
             {
-                int num = 0;
+                int storedCount = 0;
                 foreach (var t in entities)
                 {
                     if (t.LocalId > 0)
@@ -138,11 +138,11 @@ namespace SignIn.DataAccess.NDataBase
                         }
                     }
                     t.LocalId = odb.Store(t).ObjectId;
-                    num++;
+                    storedCount++;
                 }
                 // One commit covers the whole batch.
                 odb.Commit();
-                return num;
+                return storedCount;
             });
         }
 
