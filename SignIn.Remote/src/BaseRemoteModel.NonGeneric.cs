@@ -39,18 +39,18 @@ namespace SignIn.Remote
             {
                 string jsonContent = HttpHelper.GetUrlContent(OAuthBase.BuildUri(apiUrl), httpMethod, pairs);
 
-                var obj = JObject.Parse(jsonContent);
+                var reply = JObject.Parse(jsonContent);
 
                 // Expects a reply shaped as { success, data }; if data holds no error key when
                 // success is false, the lookup throws and the outer catch sets the message
                 // instead.
-                if (obj[RemoteResultSuccessKey].Value<bool>())
+                if (reply[RemoteResultSuccessKey].Value<bool>())
                 {
-                    return JsonConvert.DeserializeObject<TResult>(obj[RemoteResultDataKey].ToString());
+                    return JsonConvert.DeserializeObject<TResult>(reply[RemoteResultDataKey].ToString());
                 }
                 else
                 {
-                    errMessage = obj[RemoteResultDataKey][RemoteResultErrorKey].ToString();
+                    errMessage = reply[RemoteResultDataKey][RemoteResultErrorKey].ToString();
                     Common.Logger.Error(new Exception(errMessage));
                 }
             }

@@ -108,22 +108,22 @@ namespace SignIn.Remote
                     new KeyValuePair<string, string>("deviceCode",deviceCode??""),
                     new KeyValuePair<string, string>("ispc","1")
                 };
-                string data0;
+                string statusJson;
                 // A signed-in user (UserId above 0) gets a signed GET. Any other user gets an
                 // unsigned POST with the same args.
                 if (ApplicationFramework.CurrentUser.UserId > 0)
                 {
                     var url = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/event/signIn/GetSignInStatusHandler.ashx"), HttpMethod.GET, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, args);
-                    data0 = HttpHelper.GetUrlContent(url, HttpMethod.GET);
+                    statusJson = HttpHelper.GetUrlContent(url, HttpMethod.GET);
                 }
                 else
                 {
                     //网页端用户没相应的访问签名，故用POST方式不验证签名
                     var url = OAuthBase.BuildUri("/event/signIn/GetSignInStatusHandler.ashx?source=" + Application.AppKey);
-                    data0 = HttpHelper.GetUrlContent(url, HttpMethod.POST, args);
+                    statusJson = HttpHelper.GetUrlContent(url, HttpMethod.POST, args);
                 }
 
-                JObject jo = JObject.Parse(data0);
+                JObject jo = JObject.Parse(statusJson);
 
                 if (jo["success"].Value<bool>())
                 {
@@ -234,14 +234,14 @@ namespace SignIn.Remote
         public void DeleteScanLog(CLScanLog log)
         {
             var urlContent = HttpHelper.GetUrlContent(OAuthBase.BuildUri(string.Format("/EventV5/SignIn/DeleteSignInByLogId.ashx?source={0}&logid={1}&eid={2}", Application.AppKey, log.LogId, log.EventId)), HttpMethod.GET);
-            JObject jo2;
+            JObject jo;
 
-            if (urlContent.TryParse(out jo2))
+            if (urlContent.TryParse(out jo))
             {
-                if (!jo2[RemoteResultSuccessKey].Value<bool>())
+                if (!jo[RemoteResultSuccessKey].Value<bool>())
                 {
 
-                    throw new SignInBaseException(jo2[RemoteResultDataKey].Value<string>());
+                    throw new SignInBaseException(jo[RemoteResultDataKey].Value<string>());
                 }
             }
             else
@@ -432,18 +432,18 @@ namespace SignIn.Remote
             //签到情况统计接口在一个请求就返回全部的数据
             var data = HttpHelper.GetUrlContent(OAuthBase.BuildUri(url), HttpMethod.GET, parames.ToArray());
 
-            JObject jo2;
-            if (data.TryParse(out jo2))
+            JObject jo;
+            if (data.TryParse(out jo))
             {
-                if (!jo2[RemoteResultSuccessKey].Value<bool>())
+                if (!jo[RemoteResultSuccessKey].Value<bool>())
                 {
-                    throw new SignInBaseException(jo2[RemoteResultDataKey].ToString());
+                    throw new SignInBaseException(jo[RemoteResultDataKey].ToString());
                 }
-                var o2 = JsonConvert.DeserializeObject<EventJoinScanSpotStatistics>(jo2[RemoteResultDataKey].ToString());
+                var statistics = JsonConvert.DeserializeObject<EventJoinScanSpotStatistics>(jo[RemoteResultDataKey].ToString());
 
                 // The single statistics object is wrapped as a one-item page (index 1, size 1,
                 // total 1) to fit the pager contract.
-                return new PagerDto<EventJoinScanSpotStatistics>(new[] { o2 }, 1, 1, 1);
+                return new PagerDto<EventJoinScanSpotStatistics>(new[] { statistics }, 1, 1, 1);
             }
             else
             {
