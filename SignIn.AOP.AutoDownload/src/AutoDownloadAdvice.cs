@@ -200,15 +200,15 @@ namespace SignIn.AOP.AutoDownload
 
                         var argsNew = new List<object>(args);
                         argsNew.Add(page);
-                        var result2 = DoDownload(targetMethodInfo, remoteInterface, argsNew.ToArray());//with log
+                        var pageResult = DoDownload(targetMethodInfo, remoteInterface, argsNew.ToArray());//with log
 
-                        DoSaveDownloadResult(input, result2, false); //with log
+                        DoSaveDownloadResult(input, pageResult, false); //with log
 
-                        var result2List = result2 as IList;
-                        var count = result2List != null ? GetCount(result2List) : 0;
+                        var pageResultList = pageResult as IList;
+                        var count = pageResultList != null ? GetCount(pageResultList) : 0;
                         if (count > 0)
                         {
-                            foreach (var item in result2List)
+                            foreach (var item in pageResultList)
                             {
                                 resultList.Add(item);
                             }
