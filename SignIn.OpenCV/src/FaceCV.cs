@@ -52,10 +52,10 @@ namespace SignIn.OpenCV
                                     FaceRectPercent facePercent = new FaceRectPercent();
                                     // Fractions are relative to the decoded image, e.g. a face at
                                     // X 160 in a 640-wide image gives XPer 0.25.
-                                    facePercent.XPer = (double)face.X / (double)matImageToProcess.Width;
-                                    facePercent.YPer = (double)face.Y / (double)matImageToProcess.Height;
-                                    facePercent.WidthPer = (double)face.Width / (double)matImageToProcess.Width;
-                                    facePercent.HeightPer = (double)face.Height / (double)matImageToProcess.Height;
+                                    facePercent.XPer = (double)face.X / matImageToProcess.Width;
+                                    facePercent.YPer = (double)face.Y / matImageToProcess.Height;
+                                    facePercent.WidthPer = (double)face.Width / matImageToProcess.Width;
+                                    facePercent.HeightPer = (double)face.Height / matImageToProcess.Height;
                                     facePercents.Add(facePercent);
                                 }
                             }
