@@ -56,9 +56,9 @@ namespace SignIn.Presenters
                 && !string.IsNullOrEmpty(args[0])
                 && long.TryParse(args[0], out businessId)
                 && businessId > 0)
-            { ((IAddOrUpdateView<T>)CurrentView).CurrentEntity = CurrentModel.GetModelByBusinessId(businessId); }
+            { CurrentView.CurrentEntity = CurrentModel.GetModelByBusinessId(businessId); }
             else
-            { ((IAddOrUpdateView<T>)CurrentView).CurrentEntity = CurrentModel.Create(); }
+            { CurrentView.CurrentEntity = CurrentModel.Create(); }
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace SignIn.Presenters
         {
             // The cast succeeds because the constructor only accepts a paged view; the null check
             // still guards subclasses that replace the view.
-            var currentView = (CurrentView as IPagedListOperationView<T>);
+            var currentView = CurrentView;
             if (currentView != null)
             {
                 // Paging starts at page 1 with 4 records per page, so page 3 asks the model for
@@ -38,7 +38,7 @@ namespace SignIn.Presenters
 
         protected virtual void CurrentView_OnSearchConditionChanged(object sender, SearchConditionChangedEventArgs e)
         {
-            var currentView = (CurrentView as IPagedListOperationView<T>);
+            var currentView = CurrentView;
             if (currentView != null)
             {
                 // A new search condition always resets to the first page, since the old page index
@@ -55,7 +55,7 @@ namespace SignIn.Presenters
 
         protected virtual void PageMoveTo(int pageIndex)
         {
-            var currentView = (CurrentView as IPagedListOperationView<T>);
+            var currentView = CurrentView;
             if (currentView != null)
             {
                 // The query runs on the calling thread; only the assignment to the view goes
@@ -105,7 +105,7 @@ namespace SignIn.Presenters
 
         protected override void DoInitView(params string[] args)
         {
-            PageMoveTo(((IPagedListOperationView<T>) CurrentView).CurrentPageIndex);
+            PageMoveTo(CurrentView.CurrentPageIndex);
         }
     }
 }

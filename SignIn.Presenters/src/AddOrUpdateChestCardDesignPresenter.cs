@@ -64,7 +64,7 @@ namespace SignIn.Presenters
         protected override void InnerSave()
         {
             IAddOrUpdateChestCardDesignView view = (IAddOrUpdateChestCardDesignView)this.CurrentView;
-            ChestCardDesign design = ((IAddOrUpdateChestCardDesignView)view).CurrentEntity;
+            ChestCardDesign design = view.CurrentEntity;
 
             // Uploads must finish before AddOrUpdate so that the saved design holds remote paths
             // rather than local file paths.
@@ -187,7 +187,7 @@ namespace SignIn.Presenters
                         {
                             // Progress grows with each uploaded layer. For example, with
                             // startProgress 20 and 3 layers it shows 30, 40 and 50.
-                            this.ShowProgress(startProgress + (int)((float)(i + 1) / (float)uploadImageLayers.Count * 30), SR.GetResource("正在上传自定义图片..."));
+                            this.ShowProgress(startProgress + (int)((float)(i + 1) / uploadImageLayers.Count * 30), SR.GetResource("正在上传自定义图片..."));
                             ChestCardLayer layer = uploadImageLayers[i];
                             layer.ImagePath = EventUploadImageManager.UploadLocalFileToRemote(layer.ImagePath, destDir);
                         }

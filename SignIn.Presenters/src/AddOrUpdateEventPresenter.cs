@@ -39,7 +39,7 @@ namespace SignIn.Presenters
         {
             errMessage = "";
 
-            var view = (IAddOrUpdateView<CLEvent>)CurrentView;
+            var view = CurrentView;
 
             if (string.IsNullOrEmpty(view.CurrentEntity.Title))
             {
@@ -58,7 +58,7 @@ namespace SignIn.Presenters
 
         private void CheckIsAddEvent()
         {
-            var view = (IAddOrUpdateView<CLEvent>)CurrentView;
+            var view = CurrentView;
             // An id of 0 or less marks a meeting that has not been saved yet.
             _isAddEvent = view.CurrentEntity.EventId <= 0;
         }
@@ -67,7 +67,7 @@ namespace SignIn.Presenters
         {
             if (_isAddEvent)
             {
-                var view = (IAddOrUpdateView<CLEvent>)CurrentView;
+                var view = CurrentView;
                 long eid = 0;
 
                 // The id is read on the UI thread because the view's entity belongs to the form;

@@ -66,10 +66,10 @@ namespace SignIn.Presenters
 					}
 					// The entity is set through UiInvoke because this lambda runs off the UI
 					// thread.
-					view.UiInvoke.Invoke((System.Action)(() =>
+					view.UiInvoke.Invoke(() =>
 					{
 						view.CurrentEntity = invoice;
-					}));
+					});
 				}
 				catch (System.Exception ex)
 				{

@@ -45,7 +45,7 @@ namespace SignIn.Presenters
 		{
 			get
 			{
-				return BusinessInterfaceVisitor.GetInterface<ISpotModel>() as ISpotModel;
+				return BusinessInterfaceVisitor.GetInterface<ISpotModel>();
 			}
 		}
 

@@ -465,7 +465,7 @@ namespace SignIn.Presenters
             {
                 // Progress is a percentage of guests handled, for example guest 30 of 120 shows
                 // 25.
-                double total = (double)joins.Count;
+                double total = joins.Count;
                 double current = 0;
                 foreach (var item in joins)
                 {
@@ -648,7 +648,7 @@ namespace SignIn.Presenters
                 evt = EventInterface.RefrshEventInfo(evt.EventId);
             ApplicationFramework.ChangeCurrentEvent(evt);
             // Views that list event fields are told to refresh after the event has been replaced.
-            ApplicationFramework.Notify((object)"EventFieldChanged", EventArgs.Empty);
+            ApplicationFramework.Notify("EventFieldChanged", EventArgs.Empty);
         }
 
 

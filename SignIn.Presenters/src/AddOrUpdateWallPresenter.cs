@@ -14,7 +14,7 @@ namespace SignIn.Presenters
         protected override bool IsVaild(out string errMessage)
         {
             errMessage = "";
-            IAddOrUpdateView<CLWall> thisView = (IAddOrUpdateView<CLWall>)CurrentView;
+            IAddOrUpdateView<CLWall> thisView = CurrentView;
             if (string.IsNullOrEmpty(thisView.CurrentEntity.RoomName))
             { errMessage = "名称无效！"; return false; }
             return true;

@@ -41,7 +41,7 @@ namespace SignIn.Presenters
         /// </summary>
         public Framework.DataSynchronizer.DataResult DoUploadData(bool showProgress)
         {
-            return new EventDataUploader(ApplicationFramework.CurrentEvent.EventId).Upload(showProgress ? (IViewBase)CurrentView : null);
+            return new EventDataUploader(ApplicationFramework.CurrentEvent.EventId).Upload(showProgress ? CurrentView : null);
         }
         protected override void DoInitView(params string[] args)
         {

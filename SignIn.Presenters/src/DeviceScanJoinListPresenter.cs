@@ -65,7 +65,7 @@ namespace SignIn.Presenters
         {
             ShowProgress(0, SR.GetResource("正在分页数据..."));
 
-            IPagedListOperationView<CLEventUserJoin> ucView = CurrentView as IPagedListOperationView<CLEventUserJoin>;
+            IPagedListOperationView<CLEventUserJoin> ucView = CurrentView;
 
             PagerDto<CLEventUserJoin> dto = null;
             // With nothing loaded the view is cleared rather than queried.

@@ -399,7 +399,7 @@ namespace SignIn.Presenters
                 // Auto mode uses a new EventJoinModel instead of the presenter's model. The same
                 // choice is made in every edit below.
                 var model = ApplicationFramework.CurrentParameter.IsAuto ?
-                    new EventJoinModel() as IEventJoinModel : this.CurrentModel as IEventJoinModel;
+                    new EventJoinModel() : this.CurrentModel as IEventJoinModel;
                 var tempJoin = model.GetEventJoinByUuid(join.uuid, true);
                 tempJoin.PrintCount++;
                 model.AddOrUpdate(tempJoin);
@@ -414,14 +414,14 @@ namespace SignIn.Presenters
 
         public void ChangeJoinPhoto(string newFileName)
         {
-            var view = this.CurrentView as IAddOrUpdateView<CLEventUserJoin>;
+            var view = this.CurrentView;
             var entity = view.CurrentEntity;
             WorkExecuter.Process(() =>
             {
                 using (new SingleJoinTryLockScope(entity.uuid, SR.GetResource("修改头像")))
                 {
                     var model = ApplicationFramework.CurrentParameter.IsAuto ?
-                        new EventJoinModel() as IEventJoinModel : this.CurrentModel as IEventJoinModel;
+                        new EventJoinModel() : this.CurrentModel as IEventJoinModel;
                     var join = model.GetEventJoinByUuid(entity.uuid, false);
                     // Storing and uploading happen only when the file name actually changes.
                     if (join.EventUserJoinImage != newFileName)
@@ -454,7 +454,7 @@ namespace SignIn.Presenters
                 using (new SingleJoinTryLockScope(entity.uuid, SR.GetResource("签到匹卡")))
                 {
                     var model = ApplicationFramework.CurrentParameter.IsAuto ?
-                        new EventJoinModel() as IEventJoinModel : this.CurrentModel as IEventJoinModel;
+                        new EventJoinModel() : this.CurrentModel as IEventJoinModel;
                     var join = model.GetEventJoinByUuid(entity.uuid, false);
                     var needSave = false;
                     if (join == null)
@@ -523,14 +523,14 @@ namespace SignIn.Presenters
 
         public void SetNonOrderJoinToPaid()
         {
-            var view = this.CurrentView as IAddOrUpdateView<CLEventUserJoin>;
+            var view = this.CurrentView;
             var entity = view.CurrentEntity;
             WorkExecuter.Process(() =>
             {
                 using (new SingleJoinTryLockScope(entity.uuid, SR.GetResource("设为已付款")))
                 {
                     var model = ApplicationFramework.CurrentParameter.IsAuto ?
-                        new EventJoinModel() as IEventJoinModel : this.CurrentModel as IEventJoinModel;
+                        new EventJoinModel() : this.CurrentModel as IEventJoinModel;
                     var join = model.GetEventJoinByUuid(entity.uuid, false);
                     // A join that is already paid is left as it is, so its original pay time is
                     // kept.
@@ -554,14 +554,14 @@ namespace SignIn.Presenters
 
         public void SetNonOrderJoinToPaid(HYTicket newTicket, IList<CommodityInfo> commditys, double? needPayMoney = null, double? realPayMoney = null, string realPayRemark = null, bool needInvoice = false)
         {
-            var view = this.CurrentView as IAddOrUpdateView<CLEventUserJoin>;
+            var view = this.CurrentView;
             var entity = view.CurrentEntity;
             WorkExecuter.Process(() =>
             {
                 using (new SingleJoinTryLockScope(entity.uuid, SR.GetResource("立即支付")))
                 {
                     var model = ApplicationFramework.CurrentParameter.IsAuto ?
-                        new EventJoinModel() as IEventJoinModel : this.CurrentModel as IEventJoinModel;
+                        new EventJoinModel() : this.CurrentModel as IEventJoinModel;
                     var join = model.GetEventJoinByUuid(entity.uuid, false);
                     // Payment marks the join paid as an offline cash pledge. A changed ticket
                     // replaces the ticket list with a single entry.
@@ -678,7 +678,7 @@ namespace SignIn.Presenters
                     }
                 }
                 log.NeedUpload = true;
-                var model = ApplicationFramework.CurrentParameter.IsAuto ? new JoinOfflinePayLogModel() as IJoinOfflinePayLogModel : BusinessInterfaceVisitor.GetInterface<IJoinOfflinePayLogModel>();
+                var model = ApplicationFramework.CurrentParameter.IsAuto ? new JoinOfflinePayLogModel() : BusinessInterfaceVisitor.GetInterface<IJoinOfflinePayLogModel>();
                 model.AddOrUpdate(log);
             }
             catch (Exception ex)
@@ -693,7 +693,7 @@ namespace SignIn.Presenters
 
         public void SaveSignInEdit(IList<KeyValuePair<CLEventUserJoinField, Object>> keyValues)
         {
-            var view = this.CurrentView as IAddOrUpdateView<CLEventUserJoin>;
+            var view = this.CurrentView;
             var entity = view.CurrentEntity;
             WorkExecuter.Process(() =>
             {
@@ -703,7 +703,7 @@ namespace SignIn.Presenters
                     var changedVirtualRoomNo = false;
                     string oldVirtualRoomNo = "";
                     var model = ApplicationFramework.CurrentParameter.IsAuto ?
-                        new EventJoinModel() as IEventJoinModel : this.CurrentModel as IEventJoinModel;
+                        new EventJoinModel() : this.CurrentModel as IEventJoinModel;
                     var join = model.GetEventJoinByUuid(entity.uuid, false);
                     var newKeyValues = new List<KeyValuePair<CLEventUserJoinField, Object>>();
                     ShowProgress(0, SR.GetResource("正在合并数据..."), true);
@@ -786,14 +786,14 @@ namespace SignIn.Presenters
 
         public void SaveSignImagePath(string newSignImagePath)
         {
-            var view = this.CurrentView as IAddOrUpdateView<CLEventUserJoin>;
+            var view = this.CurrentView;
             var entity = view.CurrentEntity;
             WorkExecuter.Process(() =>
             {
                 using (new SingleJoinTryLockScope(entity.uuid, SR.GetResource("录入签名")))
                 {
                     var model = ApplicationFramework.CurrentParameter.IsAuto ?
-                        new EventJoinModel() as IEventJoinModel : this.CurrentModel as IEventJoinModel;
+                        new EventJoinModel() : this.CurrentModel as IEventJoinModel;
                     var join = model.GetEventJoinByUuid(entity.uuid, false);
                     // Storing and uploading happen only when the signature path changes.
                     if (join.SignImagePath != newSignImagePath)

@@ -851,7 +851,7 @@ namespace SignIn.Presenters
                             item.Key.NeedUpload = true;
                             // The percentage is handled/total × 100, truncated. For example, 3 of
                             // 12 gives 25.
-                            ShowProgress((int)((double)handledCount / (double)result.Count * 100), string.Format(SR.GetResource("正在处理[{0}]的[{1}]数据..."), item.Key.RealName, field.DisplayName), true);
+                            ShowProgress((int)((double)handledCount / result.Count * 100), string.Format(SR.GetResource("正在处理[{0}]的[{1}]数据..."), item.Key.RealName, field.DisplayName), true);
                             service.AddOrUpdate(item.Key);
                         }
                     })

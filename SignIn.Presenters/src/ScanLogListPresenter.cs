@@ -240,7 +240,7 @@ namespace SignIn.Presenters
 
             // Attendee details come only from the list cached on the view. If nothing is cached
             // yet, rows still get the six fixed columns but no attendee columns.
-            var joins = (this.CurrentView as IScanLogView).Joins as IList<CLEventUserJoin>;
+            var joins = (this.CurrentView as IScanLogView).Joins;
 
             if (logs != null && logs.Any())
             {

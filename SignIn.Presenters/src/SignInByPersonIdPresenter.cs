@@ -59,7 +59,7 @@ namespace SignIn.Presenters
                     Code = input,
                     IsSuccess = false,
                     Message = ex.InnerException != null ? ex.InnerException.Message : ex.Message,
-                    LastError = ex.InnerException != null ? ex.InnerException : ex as Exception,
+                    LastError = ex.InnerException != null ? ex.InnerException : ex,
                     EventId = eventId,
                     SpotId = spot.SpotId,
                     DeviceCode = deviceCode,

@@ -120,7 +120,7 @@ namespace SignIn.Presenters
                 return "";
             }
             var result = HttpUploadHelper.MongoUpload(OAuthBase.BuildUri(url).AbsoluteUri,
-                sourceFile, new NameValueCollection(), (BackgroundWorker)null);
+                sourceFile, new NameValueCollection(), null);
             // Only the path of the first upload result is used; a null or empty result gives "".
             if (result == null || result.Count < 1)
             {

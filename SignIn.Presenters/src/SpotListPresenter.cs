@@ -25,7 +25,7 @@ namespace SignIn.Presenters
 
         protected override void PageMoveTo(int pageIndex)
         {
-            var currentView = (IPagedListOperationView<CLSpot>)CurrentView;
+            var currentView = CurrentView;
             IList<CLSpot> allSpots = new List<CLSpot>();
             var re = new List<CLSpot>();
             WorkExecuter.Process(() =>

@@ -30,7 +30,7 @@ namespace SignIn.Presenters.ImportJoinPhoto
 
 		protected override void InnerMatchJoinPhoto()
 		{
-			BatchMatchJoinPhotoLog currentEntity = ((ISingleEntityOperationView<BatchMatchJoinPhotoLog>)(IBatchAddJoinPhotoView)base.CurrentView).CurrentEntity;
+			BatchMatchJoinPhotoLog currentEntity = ((IBatchAddJoinPhotoView)base.CurrentView).CurrentEntity;
 			// All result lists are cleared first, so a rerun never mixes results; a missing folder
 			// or unset field leaves them empty.
 			currentEntity.AllFiles.Clear();

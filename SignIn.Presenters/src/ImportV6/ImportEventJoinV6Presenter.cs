@@ -1252,7 +1252,7 @@ namespace SignIn.Presenters.ImportV6
                 //第一次显示成功导入*行...
                 if (successRowCount > 0)
                 {
-                    this.ShowProgress(40 + (int)((float)successRowCount / (float)result.CanImportRowCount * 40), string.Format(SR.GetResource("成功导入{0}条..."), successRowCount));
+                    this.ShowProgress(40 + (int)((float)successRowCount / result.CanImportRowCount * 40), string.Format(SR.GetResource("成功导入{0}条..."), successRowCount));
                 }
 
                 Thread.Sleep(1000);
@@ -1264,7 +1264,7 @@ namespace SignIn.Presenters.ImportV6
                 if (result.SuccessRowCount > successRowCount)
                 {
                     successRowCount = result.SuccessRowCount;
-                    this.ShowProgress(40 + (int)((float)successRowCount / (float)result.CanImportRowCount * 40), string.Format(SR.GetResource("成功导入{0}条..."), successRowCount));
+                    this.ShowProgress(40 + (int)((float)successRowCount / result.CanImportRowCount * 40), string.Format(SR.GetResource("成功导入{0}条..."), successRowCount));
                 }
             }
 

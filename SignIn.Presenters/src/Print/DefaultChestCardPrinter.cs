@@ -34,7 +34,7 @@ namespace SignIn.Presenters.Print
                 throw new ArgumentNullException("spot");
             }
             IChestCardDesignModel model = BusinessInterfaceVisitor.GetInterface<IChestCardDesignModel>();
-            Design = model.GetModelByBusinessId(spot.DesignId.Value) as ChestCardDesign;
+            Design = model.GetModelByBusinessId(spot.DesignId.Value);
             if (Design == null)
             {
                 throw new ArgumentException(SR.GetResource("无效的胸卡模板！"));
