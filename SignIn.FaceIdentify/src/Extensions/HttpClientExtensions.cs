@@ -20,8 +20,7 @@ namespace SignIn.FaceIdentify.Extensions
                 Content = content
             };
 
-            var response = await client.SendAsync(request);
-            return response;
+            return await client.SendAsync(request);
         }
 
         public static async Task<HttpResponseMessage> PatchAsync(this HttpClient client, System.Uri requestUri, HttpContent content)
@@ -31,8 +30,7 @@ namespace SignIn.FaceIdentify.Extensions
                 Content = content
             };
 
-            var response = await client.SendAsync(request);
-            return response;
+            return await client.SendAsync(request);
         }
 
         /// <summary>
@@ -45,8 +43,7 @@ namespace SignIn.FaceIdentify.Extensions
                 Content = content
             };
 
-            var response = await client.SendAsync(request, cancellationToken);
-            return response;
+            return await client.SendAsync(request, cancellationToken);
         }
 
         public static async Task<HttpResponseMessage> PatchAsync(this HttpClient client, System.Uri requestUri, HttpContent content, CancellationToken cancellationToken)
@@ -56,8 +53,7 @@ namespace SignIn.FaceIdentify.Extensions
                 Content = content
             };
 
-            var response = await client.SendAsync(request, cancellationToken);
-            return response;
+            return await client.SendAsync(request, cancellationToken);
         }
     }
 }
