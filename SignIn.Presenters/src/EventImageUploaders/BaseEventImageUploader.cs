@@ -38,8 +38,7 @@ namespace SignIn.Presenters.EventImageUploaders
 
             var basePath = string.IsNullOrEmpty(destDir) ? this.EventImageVisitor.BasePath : destDir;
             // Only the end of the base is trimmed: its leading '/' roots the path on Linux.
-            var newPath = $"{basePath.TrimEnd('/', '\\') }/{localPath.Trim('/', '\\') }";
-            return newPath;
+            return $"{basePath.TrimEnd('/', '\\') }/{localPath.Trim('/', '\\') }";
         }
     }
 }

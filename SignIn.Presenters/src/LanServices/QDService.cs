@@ -2745,8 +2745,7 @@ namespace SignIn.Presenters.LanServices
             response.ContentType = "text/html";
             response.StatusCode = System.Net.HttpStatusCode.OK;
             debugMessage += ("404! " + System.Net.WebUtility.HtmlEncode(content));
-            var stream = (Stream)new MemoryStream(Encoding.UTF8.GetBytes(debugMessage));
-            return stream;
+            return new MemoryStream(Encoding.UTF8.GetBytes(debugMessage));
         }
 
         /// <summary>

@@ -50,8 +50,7 @@ namespace SignIn.Presenters.Monitors
                 
                 var url = OAuthBase.BuildUri(string.Format("/Json/GetLastVersionHandler.ashx?from={0}&version={1}", this.CurrentUpgradeVersionKey, version));
                 string result = HttpHelper.GetUrlContent(url, HttpMethod.Get);
-                AppVersion appVersion = JsonConvert.DeserializeObject<AppVersion>(result);
-                return appVersion;
+                return JsonConvert.DeserializeObject<AppVersion>(result);
             }
             catch (Exception ex)
             {

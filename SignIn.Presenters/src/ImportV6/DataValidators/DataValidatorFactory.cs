@@ -72,9 +72,7 @@ namespace SignIn.Presenters.ImportV6.DataValidators
             // options.
             if (field.IsSelectField())
             {
-                IDataValidator result = new CustomFieldDataValidator(field);
-
-                return result;
+                return new CustomFieldDataValidator(field);
             }
             else
             {
