@@ -54,8 +54,7 @@ namespace Velraren.SignIn.LocalFaceEngine
             // The method is GET, so the pairs only affect the content type and are never written
             // to a body.
             var returnString = GetRequest(new Uri(url.ToString()), HttpMethod.Get, pairs);
-            var result = DataContractDeserialize<T>(returnString);
-            return result;
+            return DataContractDeserialize<T>(returnString);
         }
 
         /// <summary>
@@ -146,8 +145,7 @@ namespace Velraren.SignIn.LocalFaceEngine
                 {
                     using (StreamReader streamReader = new StreamReader(resStream, encoding))
                     {
-                        var text = streamReader.ReadToEnd();
-                        return text;
+                        return streamReader.ReadToEnd();
                     }
                 }
             }

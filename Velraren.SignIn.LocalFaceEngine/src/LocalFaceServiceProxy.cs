@@ -30,8 +30,7 @@ namespace Velraren.SignIn.LocalFaceEngine
                 bitmap.Save(ms, ImageFormat.Png);
                 var buffer = ms.ToArray();
                 var dataobj = new { groupId = groupId, personId = personId, name = name, personTag = personTag, imgData = buffer };
-                var result = LocalFaceServiceHttpHelper.PostRequest<WarpedResult<Person>>("/person/create", dataobj);
-                return result;
+                return LocalFaceServiceHttpHelper.PostRequest<WarpedResult<Person>>("/person/create", dataobj);
             }
         }
 
@@ -44,8 +43,7 @@ namespace Velraren.SignIn.LocalFaceEngine
         public static ActionResult DeletePerson(string groupId, string personId)
         {
 
-            var result = LocalFaceServiceHttpHelper.GetRequest<ActionResult>($"/person/delete?groupId={groupId}&personId={personId}");
-            return result;
+            return LocalFaceServiceHttpHelper.GetRequest<ActionResult>($"/person/delete?groupId={groupId}&personId={personId}");
         }
 
         /// <summary>
@@ -56,8 +54,7 @@ namespace Velraren.SignIn.LocalFaceEngine
         /// <returns></returns>
         public static ActionResult DeletePersonFace(string groupId, string personId, string persistedFaceId)
         {
-            var result = LocalFaceServiceHttpHelper.GetRequest<ActionResult>($"/person/deleteface?groupId={groupId}&personId={personId}&faceId={persistedFaceId}");
-            return result;
+            return LocalFaceServiceHttpHelper.GetRequest<ActionResult>($"/person/deleteface?groupId={groupId}&personId={personId}&faceId={persistedFaceId}");
         }
 
         #endregion
@@ -76,8 +73,7 @@ namespace Velraren.SignIn.LocalFaceEngine
                 bitmap.Save(ms, ImageFormat.Png);
                 var buffer = ms.ToArray();
                 var dataobj = new { imgData = buffer };
-                var result = LocalFaceServiceHttpHelper.PostRequest<WarpedResult<List<Face>>>("/facedetect", dataobj);
-                return result;
+                return LocalFaceServiceHttpHelper.PostRequest<WarpedResult<List<Face>>>("/facedetect", dataobj);
             }
         }
 
@@ -98,8 +94,7 @@ namespace Velraren.SignIn.LocalFaceEngine
                 img.Save(ms, ImageFormat.Png);
                 var buffer = ms.ToArray();
                 var dataobj = new { imgData = buffer, groupId = groupId, confidenceThreshold = confidenceThreshold, maxNumOfCandidatesReturned = maxNumOfCandidatesReturned };
-                var result = LocalFaceServiceHttpHelper.PostRequest<WarpedResult<List<FaceIdentifyResult>>>("/faceidentify", dataobj);
-                return result;
+                return LocalFaceServiceHttpHelper.PostRequest<WarpedResult<List<FaceIdentifyResult>>>("/faceidentify", dataobj);
             }
         }
 
@@ -116,8 +111,7 @@ namespace Velraren.SignIn.LocalFaceEngine
                 img.Save(ms, ImageFormat.Png);
                 var base64String = Convert.ToBase64String(ms.ToArray());
                 var dataobj = new { base64Image = base64String, groupId = groupId, confidenceThreshold = confidenceThreshold, maxNumOfCandidatesReturned = maxNumOfCandidatesReturned };
-                var result = LocalFaceServiceHttpHelper.PostRequest<WarpedResult<List<FaceIdentifyResult>>>("/faceidentifybase64", dataobj);
-                return result;
+                return LocalFaceServiceHttpHelper.PostRequest<WarpedResult<List<FaceIdentifyResult>>>("/faceidentifybase64", dataobj);
             }
         }
         #endregion
@@ -125,8 +119,7 @@ namespace Velraren.SignIn.LocalFaceEngine
         #region Person Face
         public static WarpedResult<Person> GetPerson(string groupId, string personId)
         {
-            var result = LocalFaceServiceHttpHelper.GetRequest<WarpedResult<Person>>($"/person/get?groupId={groupId}&personId={personId}");
-            return result;
+            return LocalFaceServiceHttpHelper.GetRequest<WarpedResult<Person>>($"/person/get?groupId={groupId}&personId={personId}");
         }
 
         /// <summary>
@@ -135,8 +128,7 @@ namespace Velraren.SignIn.LocalFaceEngine
         public static ActionResult UpdatePerson(string groupId, string personId, string name, string personTag)
         {
             var dataobj = new { groupId = groupId, personId = personId, name = name, personTag = personTag };
-            var result = LocalFaceServiceHttpHelper.PostRequest<WarpedResult<Person>>("/person/update", dataobj);
-            return result;
+            return LocalFaceServiceHttpHelper.PostRequest<WarpedResult<Person>>("/person/update", dataobj);
         }
 
         /// <summary>
@@ -148,8 +140,7 @@ namespace Velraren.SignIn.LocalFaceEngine
         /// <returns></returns>
         public static ActionResult RefreshPersonFace(string groupId, string personId)
         {
-            var result = LocalFaceServiceHttpHelper.GetRequest<ActionResult>($"/person/refreshface?groupId={groupId}&personId={personId}");
-            return result;
+            return LocalFaceServiceHttpHelper.GetRequest<ActionResult>($"/person/refreshface?groupId={groupId}&personId={personId}");
         }
 
         #endregion

@@ -118,9 +118,7 @@ namespace Velraren.SignIn.LocalFaceEngine
         {
             using (var featureEngine = FeatureEngineFactory.GetFeatureEngine())
             {
-                var features = featureEngine.GetFaceFeatures(bitmap);
-
-                return features;
+                return featureEngine.GetFaceFeatures(bitmap);
             }
         }
 
@@ -200,9 +198,7 @@ namespace Velraren.SignIn.LocalFaceEngine
         /// <returns></returns>
         public FaceIdentifyResult FaceFeatureIdentify(string featureBase64, string groupId, float confidenceThreshold = 0.2f, int maxNumOfCandidatesReturned = 5)
         {
-            var result = _identifier.IdentifyFace(groupId, featureBase64, confidenceThreshold, maxNumOfCandidatesReturned);
-
-            return result;
+            return _identifier.IdentifyFace(groupId, featureBase64, confidenceThreshold, maxNumOfCandidatesReturned);
         }
 
         /// <summary>
@@ -212,9 +208,7 @@ namespace Velraren.SignIn.LocalFaceEngine
         /// <returns></returns>
         public Person GetPerson(string groupId, string personId)
         {
-            var person = Repository.GetPerson(groupId, personId);
-
-            return person;
+            return Repository.GetPerson(groupId, personId);
         }
 
         /// <summary>

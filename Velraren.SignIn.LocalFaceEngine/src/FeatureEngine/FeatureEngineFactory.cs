@@ -12,9 +12,7 @@ namespace Velraren.SignIn.LocalFaceEngine.FeatureEngine
 
         public static IFeatureEngine GetFeatureEngine()
         {
-            var engine = new ArcSoftFaceFeatureEngine(AppId, SdkKey, 5);
-
-            return engine;
+            return new ArcSoftFaceFeatureEngine(AppId, SdkKey, 5);
         }
     }
 }
