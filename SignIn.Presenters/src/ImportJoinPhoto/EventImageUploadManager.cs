@@ -179,22 +179,22 @@ namespace SignIn.Presenters.ImportJoinPhoto
 			}
 			lock (this._waitTaskQueues)
 			{
-				List<UploadTask> list = new List<UploadTask>();
-				UploadTask[] array = this._waitTaskQueues.ToArray();
+				List<UploadTask> canceledTasks = new List<UploadTask>();
+				UploadTask[] waitTasks = this._waitTaskQueues.ToArray();
 				this._waitTaskQueues.Clear();
-				foreach (UploadTask uploadTask in array)
+				foreach (UploadTask uploadTask in waitTasks)
 				{
 					if (uploadTask.BatchNo == batchNo)
 					{
 						uploadTask.Status = TaskStatus.Cancel;
-						list.Add(uploadTask);
+						canceledTasks.Add(uploadTask);
 					}
 					else
 					{
 						this._waitTaskQueues.Enqueue(uploadTask);
 					}
 				}
-				return list;
+				return canceledTasks;
 			}
 		}
 	}

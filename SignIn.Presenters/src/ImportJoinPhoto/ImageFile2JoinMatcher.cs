@@ -75,13 +75,13 @@ namespace SignIn.Presenters.ImportJoinPhoto
 		{
 			// Grouping is case-insensitive, so "a.jpg" and "A.png" collide and both are rejected,
 			// because either could match the same attendee.
-			IEnumerable<IGrouping<string, FileInfo>> list = from t in this._imgFiles
+			IEnumerable<IGrouping<string, FileInfo>> duplicateNameGroups = from t in this._imgFiles
 			group t by Path.GetFileNameWithoutExtension(t.FullName).ToUpper() into t
 			where t.Count() > 1
 			select t;
-			if (list.Any())
+			if (duplicateNameGroups.Any())
 			{
-				foreach (IGrouping<string, FileInfo> current in list)
+				foreach (IGrouping<string, FileInfo> current in duplicateNameGroups)
 				{
 					foreach (FileInfo file in current.ToList())
 					{
@@ -112,30 +112,30 @@ namespace SignIn.Presenters.ImportJoinPhoto
 				while (enumerator.MoveNext())
 				{
 					FileInfo file = enumerator.Current;
-					List<CLEventUserJoin> list = (from t in matchedJoins
+					List<CLEventUserJoin> fileJoins = (from t in matchedJoins
 					where Path.GetFileNameWithoutExtension(file.Name) == $"{t.GetEventJoinFieldValue(this._field, true)}"
 					select t).ToList();
 					// Zero or several attendees is an error; an attendee with a photo is skipped
 					// unless replacement was requested.
-					if (!list.Any())
+					if (!fileJoins.Any())
 					{
 						this.RecordErrorMessage(file, SR.GetResource("未匹配到参会人;"));
 					}
-					else if (list.Count > 1)
+					else if (fileJoins.Count > 1)
 					{
 						this.RecordErrorMessage(file, SR.GetResource("匹配到多个参会人;"));
 					}
 					else
 					{
-						CLEventUserJoin cLEventUserJoin = list[0];
-						if (!this._isReplaceOld && !string.IsNullOrWhiteSpace(cLEventUserJoin.EventUserJoinImage))
+						CLEventUserJoin join = fileJoins[0];
+						if (!this._isReplaceOld && !string.IsNullOrWhiteSpace(join.EventUserJoinImage))
 						{
 							string resource = SR.GetResource("系统已存在头像，不进行覆盖，签到码{0};");
-							this.RecordErrorMessage(file, string.Format(resource, cLEventUserJoin.SignInCode));
+							this.RecordErrorMessage(file, string.Format(resource, join.SignInCode));
 						}
 						else
 						{
-							this._matchedJoins.Add(file, cLEventUserJoin);
+							this._matchedJoins.Add(file, join);
 						}
 					}
 				}
@@ -144,39 +144,39 @@ namespace SignIn.Presenters.ImportJoinPhoto
 
 		protected List<CLEventUserJoin> GetMatchedJoins()
 		{
-			List<CLEventUserJoin> list = new List<CLEventUserJoin>();
-			IEnumerable<FileInfo> enumerable = from t in this._imgFiles
+			List<CLEventUserJoin> joins = new List<CLEventUserJoin>();
+			IEnumerable<FileInfo> validFiles = from t in this._imgFiles
 			where !this._errFiles.ContainsKey(t)
 			select t;
-			int num = enumerable.Count();
+			int fileCount = validFiles.Count();
 			long eventId = ApplicationFramework.CurrentEvent.EventId;
 			// Loads every join when the event is small, or when it has fewer joins than there are
 			// files; otherwise it queries by file name.
-			if (EventJoinCountMonitor.DefaultMonitor.EventJoinCount < Builtin.ImportUploadBatchSize || EventJoinCountMonitor.DefaultMonitor.EventJoinCount < num)
+			if (EventJoinCountMonitor.DefaultMonitor.EventJoinCount < Builtin.ImportUploadBatchSize || EventJoinCountMonitor.DefaultMonitor.EventJoinCount < fileCount)
 			{
-				list.AddRange(this._joinModel.GetEventAllJoins(eventId));
+				joins.AddRange(this._joinModel.GetEventAllJoins(eventId));
 			}
 			else
 			{
 				// Ceiling division into pages of 50 names; for example 120 files give 2 + 1 = 3
 				// queries of 50, 50 and 20.
-				int num2 = num / 50 + ((num % 50 <= 0) ? 0 : 1);
+				int pageCount = fileCount / 50 + ((fileCount % 50 <= 0) ? 0 : 1);
 				FilterCondition filterCondition = FilterCondition.CreateFilterCondition("EventId", eventId, SignIn.Common.Enums.FilterCompareType.Equal, SignIn.Common.Enums.FilterLogicType.Or, false, null);
-				for (int i = 0; i < num2; i++)
+				for (int i = 0; i < pageCount; i++)
 				{
 					// The sub-conditions are replaced for each page, so the same root filter is
 					// reused with only that page's names.
 					filterCondition.SubFilterConditions = new List<FilterCondition>();
-					foreach (FileInfo file in enumerable.Skip(i * 50).Take(50))
+					foreach (FileInfo file in validFiles.Skip(i * 50).Take(50))
 					{
 						FilterCondition item = FilterCondition.CreateFilterCondition(this._field.FieldName, Path.GetFileNameWithoutExtension(file.Name), SignIn.Common.Enums.FilterCompareType.Equal, SignIn.Common.Enums.FilterLogicType.Or, false, null);
 						filterCondition.SubFilterConditions.Add(item);
 					}
 					IList<CLEventUserJoin> allByFilter = this._joinModel.GetAllByFilter(filterCondition);
-					list.AddRange(allByFilter);
+					joins.AddRange(allByFilter);
 				}
 			}
-			return list;
+			return joins;
 		}
 
 		/// <summary>

@@ -50,13 +50,13 @@ namespace SignIn.Presenters.ImportJoinPhoto
 					{
 						currentEntity.VerifyFailedFiles.Add(item, SR.GetResource("不支持的文件格式(仅支持.jpg、.jpeg和.png格式文件)"));
 					}
-					IEnumerable<FileInfo> enumerable = from t in imageInfos
+					IEnumerable<FileInfo> supportedFiles = from t in imageInfos
 					where this._supportImageTypes.Contains(t.Extension.ToUpper())
 					select t;
-					if (enumerable.Any())
+					if (supportedFiles.Any())
 					{
 						base.ShowProgress(30, SR.GetResource("正在验证并匹配头像..."), true);
-						ImageFile2JoinMatcher matcher = ImageFile2JoinMatcherFactory.GetMatcher(enumerable, currentEntity.NameField, currentEntity.IsReplaceOldPhoto);
+						ImageFile2JoinMatcher matcher = ImageFile2JoinMatcherFactory.GetMatcher(supportedFiles, currentEntity.NameField, currentEntity.IsReplaceOldPhoto);
 						matcher.VerifyAndMatchJoins();
 						base.ShowProgress(90, SR.GetResource("正在处理匹配结果...."), true);
 						foreach (KeyValuePair<FileInfo, string> verifyFailedFile in matcher.GetVerifyFailedFiles())

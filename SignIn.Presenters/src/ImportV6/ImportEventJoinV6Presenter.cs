@@ -618,15 +618,15 @@ namespace SignIn.Presenters.ImportV6
                         var cell = row.GetCell(ticketRelation.ColIndex);
                         string ticketTitle = "";
 
-                        var flag = false;
+                        var ticketExists = false;
                         if (cell != null)
                         {
                             ticketTitle = string.Format("{0}", cell.GetCellStringValue()).Trim();
 
-                            flag = usedCate.Tickets.Any(t => t.Title == ticketTitle);
+                            ticketExists = usedCate.Tickets.Any(t => t.Title == ticketTitle);
                         }
 
-                        if (!flag)
+                        if (!ticketExists)
                         {
                             var msg = string.IsNullOrEmpty(ticketTitle) ? SR.GetResource("数据为空") : string.Format(SR.GetResource("在通道【{0}】中不存在"), usedCate.Name);
                             errs.Add(string.Format(SR.GetResource("表格中第[{0}]行第[{1}]列的{2}{3}！"),
@@ -712,15 +712,15 @@ namespace SignIn.Presenters.ImportV6
                             // as an empty ticket.
                             object cell = ticketRelation.ColIndex < row.Count ? row[ticketRelation.ColIndex] : null;
 
-                            var flag = false;
+                            var ticketExists = false;
                             string ticketTitle = "";
                             if (cell != null && !string.IsNullOrEmpty(cell.ToString()))
                             {
                                 ticketTitle = string.Format("{0}", cell).Trim();
-                                flag = usedCate.Tickets.Any(t => t.Title == ticketTitle);
+                                ticketExists = usedCate.Tickets.Any(t => t.Title == ticketTitle);
                             }
 
-                            if (!flag)
+                            if (!ticketExists)
                             {
                                 var msg = string.IsNullOrEmpty(ticketTitle) ? SR.GetResource("数据为空") : string.Format(SR.GetResource("在通道【{0}】中不存在"), usedCate.Name);
                                 errs.Add(string.Format(SR.GetResource("表格中第[{0}]行第[{1}]列的{2}{3}！"),

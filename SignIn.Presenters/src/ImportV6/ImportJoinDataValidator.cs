@@ -611,17 +611,17 @@ namespace SignIn.Presenters.ImportV6
                         var joinUuid = item.Relation.MatchedJoins.Count > 0 ? item.Relation.MatchedJoins[0].uuid : "";
                         foreach (var ukItem in ukResult.FieldUniquekeyValidResults.Keys)
                         {
-                            var temp = ukResult.FieldUniquekeyValidResults[ukItem];
+                            var ukFieldResult = ukResult.FieldUniquekeyValidResults[ukItem];
                             // Any system registration other than the one matched by primary key
                             // counts as a clash. With no primary-key match, joinUuid is "", so
                             // every matched registration counts.
-                            if (temp.Relation.MatchedJoins.Any(t => t.uuid != joinUuid))//数据重复
+                            if (ukFieldResult.Relation.MatchedJoins.Any(t => t.uuid != joinUuid))//数据重复
                             {
-                                var ukDescription = "UniqueKey_" + temp.UniqueMatchInfo.ColTitle;
+                                var ukDescription = "UniqueKey_" + ukFieldResult.UniqueMatchInfo.ColTitle;
                                 string repeaterJoinsCode = string.Join(
                                     ",",
-                                    temp.Relation.MatchedJoins.Where(t => t.uuid != joinUuid).Select(t => t.SignInCode).Distinct().ToArray());
-                                string message = string.Format(Resource.SR.GetResource("字段【{0}】与系统中其它数据重复，系统数据签到码:{1}"), temp.UniqueMatchInfo.ColTitle, repeaterJoinsCode);
+                                    ukFieldResult.Relation.MatchedJoins.Where(t => t.uuid != joinUuid).Select(t => t.SignInCode).Distinct().ToArray());
+                                string message = string.Format(Resource.SR.GetResource("字段【{0}】与系统中其它数据重复，系统数据签到码:{1}"), ukFieldResult.UniqueMatchInfo.ColTitle, repeaterJoinsCode);
                                 foreach (var dr in item.Relation.SourceRows)
                                 {
                                     this.AppendRowError(dr, message);

@@ -2067,7 +2067,7 @@ namespace SignIn.Presenters.LanServices
             {
                 sid = entity.EventId;
             }
-            var dictionary = new[]
+            var pairs = new[]
              {
                  new KeyValuePair<string,string>("eid",entity.EventId.ToString()),
                  new KeyValuePair<string,string>("EventDeviceCode",entity.EventDeviceCode),
@@ -2080,11 +2080,11 @@ namespace SignIn.Presenters.LanServices
                  new KeyValuePair<string, string>("sid",sid.ToString()), 
                  new KeyValuePair<string, string>("isAdmin",entity.IsAdmin?"1":"0")
              };
-            var url = HttpHelper.GetUrlContent(OAuthBase.BuildUri(string.Format("/EventV5/OperationLog/SaveOperationLog.ashx?source={0}&enc={1}"
+            var responseText = HttpHelper.GetUrlContent(OAuthBase.BuildUri(string.Format("/EventV5/OperationLog/SaveOperationLog.ashx?source={0}&enc={1}"
                 , Builtin.Application.AppKey, Security.GetMd5(entity.EventId + sid + Builtin.Application.SmsPriKey)))
-                , Common.Enums.HttpMethod.Post, dictionary);
+                , Common.Enums.HttpMethod.Post, pairs);
             JObject responseObject;
-            if (url.TryParse(out responseObject))
+            if (responseText.TryParse(out responseObject))
             {
                 if (responseObject["success"].Value<bool>())
                 {
@@ -2097,7 +2097,7 @@ namespace SignIn.Presenters.LanServices
             }
             else
             {
-                result.msg = url;
+                result.msg = responseText;
             }
             return result;
         }

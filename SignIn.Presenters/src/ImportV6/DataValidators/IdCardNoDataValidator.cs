@@ -47,30 +47,30 @@ namespace SignIn.Presenters.ImportV6.DataValidators
                 return false;
             }
 
-            var ma = Regexs.IdCardNumber18Regex.Match(cardNo);
+            var match = Regexs.IdCardNumber18Regex.Match(cardNo);
 
-            var num = ma.Value;
+            var idCardNo = match.Value;
 
-            if (!string.IsNullOrEmpty(num))
+            if (!string.IsNullOrEmpty(idCardNo))
             {
                 // The first 17 digits are weighted, summed and taken modulo 11; the remainder
                 // picks the expected last character.
                 int[] factors = new int[] { 0x7, 0x9, 0xa, 0x5, 0x8, 0x4, 0x2, 0x1, 0x6, 0x3, 0x7, 0x9, 0xa, 0x5, 0x8, 0x4, 0x2, };
 
-                String[] research = new String[] { "1", "0", "X", "9", "8", "7", "6", "5", "4", "3", "2" };
+                String[] checkCodes = new String[] { "1", "0", "X", "9", "8", "7", "6", "5", "4", "3", "2" };
 
-                int res = 0;
+                int weightedSum = 0;
                 int i;
 
-                for (i = 0; i < num.Length - 1; i++)
+                for (i = 0; i < idCardNo.Length - 1; i++)
                 {
-                    res += int.Parse(num[i].ToString()) * factors[i];
+                    weightedSum += int.Parse(idCardNo[i].ToString()) * factors[i];
                 }
 
-                var s = res % 11;
+                var checkIndex = weightedSum % 11;
 
                 // The check character is compared in upper case, so a trailing x matches X.
-                return research[s] == num.Substring(17).ToUpper();
+                return checkCodes[checkIndex] == idCardNo.Substring(17).ToUpper();
             }
 
             return false;
