@@ -440,12 +440,12 @@ namespace SignIn.FaceIdentify.Apis
             {
                 using (FaceServiceClient client = this.GetFaceServiceClient())
                 {
-                    Guid temp;
+                    Guid personGuid;
                     // If the id does not parse as a Guid, no delete request is sent, but the
                     // method still reports success.
-                    if (Guid.TryParse(personId, out temp))
+                    if (Guid.TryParse(personId, out personGuid))
                     {
-                        client.DeletePersonAsync(groupId, temp).Wait();
+                        client.DeletePersonAsync(groupId, personGuid).Wait();
                     }
                 }
                 rslt.IsSuccessed = true;
@@ -474,10 +474,10 @@ namespace SignIn.FaceIdentify.Apis
             {
                 using (FaceServiceClient client = this.GetFaceServiceClient())
                 {
-                    Guid temp;
+                    Guid personGuid;
                     // A personId that is not a Guid yields a localized error instead of a service
                     // call.
-                    if (Guid.TryParse(personId, out temp))
+                    if (Guid.TryParse(personId, out personGuid))
                     {
                         FaceApiModel.FaceRectangle rect = null;
                         if (targetFace != null)
@@ -493,7 +493,7 @@ namespace SignIn.FaceIdentify.Apis
                         // If rect is null, the service uses the face it detects in the image. Any
                         // image without exactly one usable face makes this call throw, and that
                         // error becomes ErrorMessage.
-                        FaceApiModel.AddPersistedFaceResult result = client.AddPersonFaceAsync(groupId, temp, faceUrl, userData, rect).Result;
+                        FaceApiModel.AddPersistedFaceResult result = client.AddPersonFaceAsync(groupId, personGuid, faceUrl, userData, rect).Result;
                         rslt.Data = result.PersistedFaceId.ToString();
                         rslt.IsSuccessed = true;
                         rslt.Total = 1;
@@ -526,10 +526,10 @@ namespace SignIn.FaceIdentify.Apis
             WarpedResult<string> rslt = new WarpedResult<string>();
             try
             {
-                Guid temp;
+                Guid personGuid;
                 // The Guid check comes before creating the client, so an invalid id never opens a
                 // connection.
-                if (Guid.TryParse(personId, out temp))
+                if (Guid.TryParse(personId, out personGuid))
                 {
                     using (FaceServiceClient client = this.GetFaceServiceClient())
                     {
@@ -550,7 +550,7 @@ namespace SignIn.FaceIdentify.Apis
                             // for the same reason as in CreatePerson.
                             bitmap.Save(ms, ImageFormat.Png);
                             ms.Seek(0, SeekOrigin.Begin);
-                            FaceApiModel.AddPersistedFaceResult result = client.AddPersonFaceAsync(groupId, temp, ms, userData, rect).Result;
+                            FaceApiModel.AddPersistedFaceResult result = client.AddPersonFaceAsync(groupId, personGuid, ms, userData, rect).Result;
                             rslt.Data = result.PersistedFaceId.ToString();
                         }
                         rslt.IsSuccessed = true;
@@ -623,14 +623,14 @@ namespace SignIn.FaceIdentify.Apis
             WarpedResult<Person> rslt = new WarpedResult<Person>();
             try
             {
-                Guid temp;
+                Guid personGuid;
                 // A personId that is not a Guid returns a localized error without calling the
                 // service.
-                if (Guid.TryParse(personId, out temp))
+                if (Guid.TryParse(personId, out personGuid))
                 {
                     using (FaceServiceClient client = this.GetFaceServiceClient())
                     {
-                        FaceApiModel.Person person = client.GetPersonAsync(groupId, temp).Result;
+                        FaceApiModel.Person person = client.GetPersonAsync(groupId, personGuid).Result;
                         rslt.Data = new Person()
                         {
                             Name = person.Name,
@@ -710,15 +710,15 @@ namespace SignIn.FaceIdentify.Apis
             ActionResult rslt = new ActionResult();
             try
             {
-                Guid temp;
+                Guid personGuid;
                 // The id check comes before the update, so no request is sent for an invalid id.
-                if (Guid.TryParse(personId, out temp))
+                if (Guid.TryParse(personId, out personGuid))
                 {
                     using (FaceServiceClient client = this.GetFaceServiceClient())
                     {
                         // Name and userData are sent as given; a null or empty value is passed on
                         // to the service unchanged.
-                        client.UpdatePersonAsync(groupId, temp, name, userData).Wait();
+                        client.UpdatePersonAsync(groupId, personGuid, name, userData).Wait();
                     }
                     rslt.IsSuccessed = true;
                 }
@@ -998,13 +998,13 @@ namespace SignIn.FaceIdentify.Apis
                                 // strings. A detected face with no matching result keeps
                                 // Candidates unset, which is different from an empty candidate
                                 // list.
-                                var temp = list.FirstOrDefault(t => t.Face.FaceId == info.FaceId.ToString());
-                                if (temp != null)
+                                var faceResult = list.FirstOrDefault(t => t.Face.FaceId == info.FaceId.ToString());
+                                if (faceResult != null)
                                 {
-                                    temp.Candidates = new List<Candidate>();
+                                    faceResult.Candidates = new List<Candidate>();
                                     foreach (FaceApiModel.Candidate c in info.Candidates)
                                     {
-                                        temp.Candidates.Add(new Candidate()
+                                        faceResult.Candidates.Add(new Candidate()
                                         {
                                             PersonId = c.PersonId.ToString(),
                                             Confidence = c.Confidence
