@@ -63,10 +63,10 @@ namespace Velraren.SignIn.LocalFaceEngine
         /// </summary>
         public static T DataContractDeserialize<T>(string json)
         {
-            var m_objJson = new DataContractJsonSerializer(typeof(T));
+            var serializer = new DataContractJsonSerializer(typeof(T));
             using (MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(json)))
             {
-                T model = (T)m_objJson.ReadObject(ms);
+                T model = (T)serializer.ReadObject(ms);
                 ms.Close();
                 return model;
             }
@@ -82,10 +82,10 @@ namespace Velraren.SignIn.LocalFaceEngine
         /// </summary>
         public static string DataContractSerialize<T>(T obj)
         {
-            var m_objJson = new DataContractJsonSerializer(obj.GetType());
+            var serializer = new DataContractJsonSerializer(obj.GetType());
             using (MemoryStream ms = new MemoryStream())
             {
-                m_objJson.WriteObject(ms, obj);
+                serializer.WriteObject(ms, obj);
                 return Encoding.UTF8.GetString(ms.ToArray());
             }
         }
