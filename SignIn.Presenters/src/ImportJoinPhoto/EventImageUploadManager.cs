@@ -53,8 +53,7 @@ namespace SignIn.Presenters.ImportJoinPhoto
 					IEventImageUploader eventImageUploader = this.GetEventImageUploader(task);
 					// The returned remote path is needed later by the face store and the
 					// path-saving callback.
-					string text = eventImageUploader.Upload(task.LocalFileFullPath, "");
-					task.RemoteFilePath = text;
+					task.RemoteFilePath = eventImageUploader.Upload(task.LocalFileFullPath, "");
 					task.Status = TaskStatus.HandleSuccess;
 					this.UploadSuccessed(task);
 				}
