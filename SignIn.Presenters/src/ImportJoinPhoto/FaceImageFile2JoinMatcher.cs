@@ -42,12 +42,12 @@ namespace SignIn.Presenters.ImportJoinPhoto
 						// Zero or several faces record a message, but the file stays in the
 						// matched set; failures are reported separately through
 						// GetFaceDetectFailedFiles.
-						List<Rectangle> list = faceCV.Detect(image);
-						if (list.Count == 0)
+						List<Rectangle> faces = faceCV.Detect(image);
+						if (faces.Count == 0)
 						{
 							this.RecordFaceDetectFailMessage(matchedJoin.Key, SR.GetResource("图片不存在人脸;"));
 						}
-						else if (list.Count > 1)
+						else if (faces.Count > 1)
 						{
 							this.RecordFaceDetectFailMessage(matchedJoin.Key, SR.GetResource("图片中存在多个人脸;"));
 						}
