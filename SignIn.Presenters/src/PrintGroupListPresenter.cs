@@ -63,14 +63,14 @@ namespace SignIn.Presenters
                     {
                         // Status 4 is set when users are queued and 16 when there is nothing to
                         // print; the group is saved in both cases so the list shows the outcome.
-                        entity.PrintStatu = 4;
+                        entity.PrintStatu = (int)PrintCardStatus.正在打印;
                         foreach (var item in allUsers)
                         {
                             // Repeats the same filter as the selection above, so every selected
                             // user is marked with status 2.
                             if (item.PrintCount <= 0 | printAll)
                             {
-                                item.PrintStatus = 2;
+                                item.PrintStatus = (int)PrintCardStatus.等待打印;
                             }
                         }
                         model.AddOrUpdate(entity);
@@ -83,7 +83,7 @@ namespace SignIn.Presenters
                     }
                     else
                     {
-                        entity.PrintStatu = 16;
+                        entity.PrintStatu = (int)PrintCardStatus.打印完成;
                         model.AddOrUpdate(entity);
                     }
                 }).Completed(() =>
@@ -125,7 +125,7 @@ namespace SignIn.Presenters
                 {
                     // The user is marked and the group saved before printing starts, so the stored
                     // status reflects the queued reprint.
-                    cLPrintUser.PrintStatus = 2;
+                    cLPrintUser.PrintStatus = (int)PrintCardStatus.等待打印;
                     CurrentModel.AddOrUpdate(cLPrintGroup);
                     PrintTaskManager.Instance.PrintSingleUser(cLPrintGroup, cLPrintUser);
                 }

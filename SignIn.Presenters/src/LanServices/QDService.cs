@@ -368,7 +368,7 @@ namespace SignIn.Presenters.LanServices
                 PrintSetting = spot.PrintSetting,
                 SpotId = spot.SpotId,
                 SpotName = spot.Title,
-                PrintStatu = 2,
+                PrintStatu = (int)PrintCardStatus.等待打印,
                 ChestCardDesign = design,
                 UUId = uuid,
                 AllCount = 1,
@@ -377,7 +377,7 @@ namespace SignIn.Presenters.LanServices
                     CLPrintUser.CreateNewFromEventJoin(join,uuid)
                 }
             };
-            group.UserList[0].PrintStatus = 2;
+            group.UserList[0].PrintStatus = (int)PrintCardStatus.等待打印;
             _printGroupInterface.AddOrUpdate(group);
             PrintTaskManager.Instance.StartPrintNewTaskGroup(group, ApplicationFramework.CurrentUser.UserName,
                 PrintTypes.SignInPrint, string.IsNullOrEmpty(fromType) ? PrintTypeRemarks.LanClientOrExtScreenSignInPrint : fromType);

@@ -148,7 +148,7 @@ namespace SignIn.Presenters.Print
                 // A group task is skipped if its user's status is no longer 2, for example after
                 // StopPrintTaskGroup reset it. Nothing is logged or saved for it. Single prints
                 // skip this check.
-                if (!task.IsSinglePrint && task.User.PrintStatus != 2)
+                if (!task.IsSinglePrint && task.User.PrintStatus != (int)PrintCardStatus.等待打印)
                 {
                     _workingGroup = null;
                     return;
@@ -354,7 +354,7 @@ namespace SignIn.Presenters.Print
                 {
                     // Only users with status 2 are queued. Index is the position within this
                     // filtered list, not within UserList.
-                    var addedList = group.UserList.Where(t => t.PrintStatus == 2).ToList();
+                    var addedList = group.UserList.Where(t => t.PrintStatus == (int)PrintCardStatus.等待打印).ToList();
                     for (var i = 0; i < addedList.Count; i++)
                     {
                         _waittingPrintQueue.Enqueue(new RealPrintTask { Group = group, Index = i, User = addedList[i] ,Operator = operatorName,
