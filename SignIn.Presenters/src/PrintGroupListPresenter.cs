@@ -117,17 +117,17 @@ namespace SignIn.Presenters
         /// <param name="userUuid">指定的打印任务接收人员唯一标识。</param>
         public void PrintSingleUser(string groupUuid, string userUuid)
         {
-            CLPrintGroup cLPrintGroup = GetPrintGroup(groupUuid);
-            if (cLPrintGroup != null)
+            CLPrintGroup group = GetPrintGroup(groupUuid);
+            if (group != null)
             {
-                CLPrintUser cLPrintUser = cLPrintGroup.UserList.FirstOrDefault(t => t.UUId == userUuid);
-                if (cLPrintUser != null)
+                CLPrintUser user = group.UserList.FirstOrDefault(t => t.UUId == userUuid);
+                if (user != null)
                 {
                     // The user is marked and the group saved before printing starts, so the stored
                     // status reflects the queued reprint.
-                    cLPrintUser.PrintStatus = (int)PrintCardStatus.等待打印;
-                    CurrentModel.AddOrUpdate(cLPrintGroup);
-                    PrintTaskManager.Instance.PrintSingleUser(cLPrintGroup, cLPrintUser);
+                    user.PrintStatus = (int)PrintCardStatus.等待打印;
+                    CurrentModel.AddOrUpdate(group);
+                    PrintTaskManager.Instance.PrintSingleUser(group, user);
                 }
             }
         }
