@@ -286,13 +286,13 @@ namespace SignIn.Components.BaseControls
             // SelectedIndex above -1 guards the Items lookup; otherwise Text is shown as is.
             if (DataSource != null && !string.IsNullOrEmpty(DisplayMember) && SelectedIndex > -1)
             {
-                var p2 = Items[SelectedIndex].GetType().GetProperty(DisplayMember);
-                if (p2 != null)
+                var displayProperty = Items[SelectedIndex].GetType().GetProperty(DisplayMember);
+                if (displayProperty != null)
                 {
-                    var value2 = p2.GetValue(Items[SelectedIndex], null);
-                    if (value2 != null)
+                    var displayValue = displayProperty.GetValue(Items[SelectedIndex], null);
+                    if (displayValue != null)
                     {
-                        value = $"{value2}";
+                        value = $"{displayValue}";
 
                     }
                 }

@@ -119,8 +119,8 @@ namespace SignIn.Components.BaseControls
                 int width = cb.DropDownWidth;
                 foreach (CascadingMenuNode node in list)
                 {
-                    int temp = TextRenderer.MeasureText(node.Value, cb.Font).Width;
-                    width = temp > width ? temp : width;
+                    int tempWidth = TextRenderer.MeasureText(node.Value, cb.Font).Width;
+                    width = tempWidth > width ? tempWidth : width;
                 }
                 if (width > cb.DropDownWidth)
                 {
@@ -167,16 +167,16 @@ namespace SignIn.Components.BaseControls
             {
                 // The separator is split without its spaces, so "A - B" yields "A ", " B"; each
                 // segment is trimmed again when it is matched.
-                string[] array = value.Split(new string[] { SplitKey.Trim() }, StringSplitOptions.None);
+                string[] segments = value.Split(new string[] { SplitKey.Trim() }, StringSplitOptions.None);
 
-                if (array.Length > 0)
+                if (segments.Length > 0)
                 {
-                    var queue = new Queue<string>(array);
+                    var queue = new Queue<string>(segments);
                     var level = 0;
                     SetValueToCombox(_nodes, queue, ref level);
                     // The shown depth follows the segment count, not how many segments matched; "A
                     // - B - C" shows three dropdowns even if only "A" matched.
-                    DisplayLevel(array.Length);
+                    DisplayLevel(segments.Length);
                     return;
                 }
             }

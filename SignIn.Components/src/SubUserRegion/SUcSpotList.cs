@@ -150,13 +150,13 @@ namespace SignIn.Components.SubUserRegion
                     // every spot except a Regist spot with SpotAction 3 or more. Because the
                     // column's NullValue was cleared above, those cells show blank rather than the
                     // image column's placeholder.
-                    object[] objs = new object[]{ string.Empty, 
+                    object[] rowData = new object[]{ string.Empty, 
                                                 //历史记录可正常打印
                                                 (spot.SpotType == ScanSpotType.Regist && spot.SpotAction >= 3) ? Properties.Resources.SpotList_print : null,
                                                 spot.Title,
                                                 spot.IsRecycled ? SR.GetResource("还原") : SR.GetResource("详情")};
 
-                    dataGridViewSpotList.Rows.Add(objs);
+                    dataGridViewSpotList.Rows.Add(rowData);
                     // The row's Tag holds the CLSpot. The click handler and the online/offline
                     // restyling read it back.
                     DataGridViewRow row = dataGridViewSpotList.Rows[dataGridViewSpotList.Rows.Count - 1];

@@ -239,10 +239,10 @@ namespace SignIn.Components.UserRegion.DeviceCenter
         /// This is a case-sensitive substring test. Two null or empty strings count as a match.
         /// Like("Zhang San", "San") is true; Like(null, "x") is false.
         /// </summary>
-        private bool Like(string source, string obj)
+        private bool Like(string source, string keyword)
         {
-            return (string.IsNullOrEmpty(source) && string.IsNullOrEmpty(obj))
-                || (!string.IsNullOrEmpty(source) && source.Contains(obj));
+            return (string.IsNullOrEmpty(source) && string.IsNullOrEmpty(keyword))
+                || (!string.IsNullOrEmpty(source) && source.Contains(keyword));
         }
 
         protected override void DoBindEntites(IList<CLScanLog> entites)

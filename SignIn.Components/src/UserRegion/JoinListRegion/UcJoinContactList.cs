@@ -148,7 +148,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion
                     // The values must follow the column order exactly, eleven values for eleven
                     // columns. The three counts are fetched per row, so a page of 20 groups makes
                     // 60 presenter calls.
-                    object[] obj =
+                    object[] rowData =
                     {false, f.Company,
                         _presenter.GetEventJoinCountByContactId(f.EventId,f.JoinContactId),
                         _presenter.GetEventSignInJoinCountByContactId(f.EventId,f.JoinContactId),
@@ -157,7 +157,7 @@ namespace SignIn.Components.UserRegion.JoinListRegion
                         f.IsForbbitFetchTickets==1 ? SR.GetResource("已禁用") : SR.GetResource("已启用"),
                         f.IsForbbitFetchTickets==1 ? SR.GetResource("启用") : SR.GetResource("禁用")
                     };
-                    tableJoinList.Rows.Add(obj);
+                    tableJoinList.Rows.Add(rowData);
                     // The click handlers read the group back from the Tag of the row just added.
                     tableJoinList.Rows[tableJoinList.Rows.Count - 1].Tag = f;
                     if (f.IsForbbitFetchTickets == 1)

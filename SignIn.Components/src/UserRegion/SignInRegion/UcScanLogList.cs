@@ -191,24 +191,24 @@ namespace SignIn.Components.UserRegion.SignInRegion
             {
                 flc.SubFilterConditions.Add(fc);
             }
-            long tmp;
+            long selectedId;
             // Only a positive id filters. The "--请选择--" entry (id -1), an empty selector or a
             // hidden panel all mean every spot or device.
             if (panelSearchType.Visible &&
                 cbSearchType.SelectedIndex > -1 &&
                 cbSearchType.SelectedValue != null &&
-                long.TryParse(cbSearchType.SelectedValue.ToString(), out tmp) &&
-                tmp > 0)
+                long.TryParse(cbSearchType.SelectedValue.ToString(), out selectedId) &&
+                selectedId > 0)
             {
                 if (rbSpot.Checked)
                 {
-                    flc.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("SpotId", tmp,
+                    flc.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("SpotId", selectedId,
                             Common.Enums.FilterCompareType.Equal,
                             Common.Enums.FilterLogicType.And));
                 }
                 else
                 {
-                    flc.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("DeviceId", tmp,
+                    flc.SubFilterConditions.Add(FilterCondition.CreateFilterCondition("DeviceId", selectedId,
                             Common.Enums.FilterCompareType.Equal,
                             Common.Enums.FilterLogicType.And));
                 }
@@ -233,18 +233,18 @@ namespace SignIn.Components.UserRegion.SignInRegion
 
         private FilterCondition BuildQuickSearchFilterCondition()
         {
-            string tmp = tbSearchInput.Text.Trim();
+            string searchInput = tbSearchInput.Text.Trim();
             // Blank text, or attendees not cached yet, means no quick-search condition at all.
-            if (string.IsNullOrEmpty(tmp) || Joins == null || !Joins.Any())
+            if (string.IsNullOrEmpty(searchInput) || Joins == null || !Joins.Any())
             {
                 return null;
             }
             //database 获取数据，获取当前活动的参会者信息
-            var joins = Joins.Where(t => Like(t.RealName, tmp)
-                || Like(t.Mobile, tmp) || Like(t.Company, tmp)
-                || Like(t.TrackingCode, tmp) || Like(t.IdCardNo, tmp)
-                || Like(t.FullPY, tmp) || Like(t.Email, tmp)
-                || Like(t.SignInCode, tmp))
+            var joins = Joins.Where(t => Like(t.RealName, searchInput)
+                || Like(t.Mobile, searchInput) || Like(t.Company, searchInput)
+                || Like(t.TrackingCode, searchInput) || Like(t.IdCardNo, searchInput)
+                || Like(t.FullPY, searchInput) || Like(t.Email, searchInput)
+                || Like(t.SignInCode, searchInput))
                 .Select(t => new { t.uuid, t.JoinId, t.LocalId }).ToList();
             if (joins.Any())
             {
@@ -284,10 +284,10 @@ namespace SignIn.Components.UserRegion.SignInRegion
         /// A null or empty source never matches a non-empty term. Contains compares ordinally, so
         /// the search is case-sensitive; for example "li" does not match "Li Lei".
         /// </summary>
-        private bool Like(string source, string obj)
+        private bool Like(string source, string keyword)
         {
-            return (string.IsNullOrEmpty(source) && string.IsNullOrEmpty(obj))
-                || (!string.IsNullOrEmpty(source) && source.Contains(obj));
+            return (string.IsNullOrEmpty(source) && string.IsNullOrEmpty(keyword))
+                || (!string.IsNullOrEmpty(source) && source.Contains(keyword));
         }
 
 

@@ -141,9 +141,9 @@ namespace SignIn.Components.UserRegion.SignInRegion
 
             if (string.IsNullOrEmpty(this._spot.SignInDisplayFieldName))
                 this._spot.SignInDisplayFieldName = EventConstant.SpotDefaultSignInDisplayFieldName;
-            var str = this._spot.SignInDisplayFieldName;
+            var displayText = this._spot.SignInDisplayFieldName;
             var index = 0;
-            var dic = new Dictionary<string, CLEventUserJoinField>();
+            var keyFieldDic = new Dictionary<string, CLEventUserJoinField>();
             // The editors are rebuilt on every redraw, so stale editors from an earlier entity are
             // never saved.
             _editors.Clear();
@@ -156,14 +156,14 @@ namespace SignIn.Components.UserRegion.SignInRegion
                 // placeholder forms are removed from the template.
                 if (field.FieldName == "EventUserJoinImage")
                 {
-                    str = str.Replace(arg, "").Replace(editorArg, "");
+                    displayText = displayText.Replace(arg, "").Replace(editorArg, "");
                 }
 
                 // "{Field}" becomes read-only text in the form "DisplayName：value". For example,
                 // "{Title}" becomes "Title：Manager". IsPaid and IsSignIn show a word instead of
                 // the raw value. TicketId shows the ticket title only when the category has a
                 // matching ticket, and keeps the raw value otherwise.
-                if (str.Contains(arg))
+                if (displayText.Contains(arg))
                 {
                     var value = this._join.GetEventJoinFieldValue(field);
                     if (field.FieldName == "IsPaid")
@@ -180,13 +180,13 @@ namespace SignIn.Components.UserRegion.SignInRegion
                         if (ticket != null)
                             value = ticket.Title;
                     }
-                    str = str.Replace(arg, string.Format("{0}：{1}", field.DisplayName, value));
+                    displayText = displayText.Replace(arg, string.Format("{0}：{1}", field.DisplayName, value));
                 }
-                if (str.Contains(editorArg))
+                if (displayText.Contains(editorArg))
                 {
                     if (ApplicationFramework.CurrentParameter.IsPartialClient)
                     {
-                        str = str.Replace(editorArg, "");
+                        displayText = displayText.Replace(editorArg, "");
                     }
                     else
                     {
@@ -194,20 +194,20 @@ namespace SignIn.Components.UserRegion.SignInRegion
                         // Each "[Field]" occurrence is swapped for a marker on its own line. The
                         // loop repeats until none is left, and each pass gives the same field its
                         // own editor.
-                        var startIndex = str.IndexOf(editorArg);
+                        var startIndex = displayText.IndexOf(editorArg);
                         while (startIndex > -1)
                         {
-                            var preStr = startIndex > 0 ? str.Substring(0, startIndex) : "";
-                            var endStr = startIndex + editorArg.Length < str.Length ? str.Substring(startIndex + editorArg.Length, str.Length - startIndex - editorArg.Length) : "";
+                            var preStr = startIndex > 0 ? displayText.Substring(0, startIndex) : "";
+                            var endStr = startIndex + editorArg.Length < displayText.Length ? displayText.Substring(startIndex + editorArg.Length, displayText.Length - startIndex - editorArg.Length) : "";
                             index++;
-                            // The counter makes every marker unique, so dic.Add cannot throw when
+                            // The counter makes every marker unique, so keyFieldDic.Add cannot throw when
                             // the same "[Field]" appears twice. For example, the first replacement
                             // yields "\r\n__~!@_$%^__%&_1\r\n", and its trimmed key is
                             // "__~!@_$%^__%&_1".
                             var mark = "\r\n__~!@_$%^__%&_" + index + "\r\n";
-                            dic.Add(mark.Trim(), field);
-                            str = preStr + mark + endStr;
-                            startIndex = str.IndexOf(editorArg);
+                            keyFieldDic.Add(mark.Trim(), field);
+                            displayText = preStr + mark + endStr;
+                            startIndex = displayText.IndexOf(editorArg);
                         }
                     }
                 }
@@ -215,27 +215,27 @@ namespace SignIn.Components.UserRegion.SignInRegion
             // The text is split on either CR or LF with empty entries dropped, so each template
             // line and each editor marker becomes its own row. A row whose trimmed text is a
             // marker key becomes an editor; every other row becomes a label.
-            var texts = str.Split("\r\n".ToArray(), StringSplitOptions.RemoveEmptyEntries);
+            var texts = displayText.Split("\r\n".ToArray(), StringSplitOptions.RemoveEmptyEntries);
             int yIndex = 0;
             for (int i = 0; i < texts.Length; i++)
             {
-                var xx = texts[i].Trim();
-                Control su = null;
-                if (dic.ContainsKey(xx))
+                var curKey = texts[i].Trim();
+                Control item = null;
+                if (keyFieldDic.ContainsKey(curKey))
                 {
-                    su = CreateEditItem(dic[xx]);
+                    item = CreateEditItem(keyFieldDic[curKey]);
                 }
                 else
                 {
-                    su = CreateDisplayLabel(texts[i]);
+                    item = CreateDisplayLabel(texts[i]);
                 }
-                panelWords.Controls.Add(su);
-                su.Location = new Point(0, yIndex);
+                panelWords.Controls.Add(item);
+                item.Location = new Point(0, yIndex);
                 // Each row is placed 15 px below the bottom of the row before it.
-                yIndex = su.Bottom + 15;
+                yIndex = item.Bottom + 15;
             }
             // Save appears only when the template produced at least one editor.
-            btnSave.Visible = dic.Any();
+            btnSave.Visible = keyFieldDic.Any();
         }
 
         private Label CreateDisplayLabel(string text)
@@ -361,8 +361,8 @@ namespace SignIn.Components.UserRegion.SignInRegion
         {
             this.SafeRunMethod(() =>
             {
-                var s = e.Data;
-                var idCardInfo = JSONHelper.Deserialize<CardInfo>(s);
+                var data = e.Data;
+                var idCardInfo = JSONHelper.Deserialize<CardInfo>(data);
                 // The data is read as JSON. When it does not deserialize, the input box is left
                 // unchanged.
                 if (idCardInfo != null)

@@ -424,13 +424,13 @@ namespace SignIn.Components.UserRegion.SignInRegion
             int top = this._defaultTopLeftPoint.Y;
             for (int i = 0; i < items.Length; i++)
             {
-                var str = items[i].Trim();
+                var curKey = items[i].Trim();
                 Control ctrl = null;
                 // A line that matches a marker becomes an editor row; any other line becomes a
                 // label. The trim is needed because the markers were stored trimmed.
-                if (editItems.ContainsKey(str))
+                if (editItems.ContainsKey(curKey))
                 {
-                    ctrl = CreateEditItem(editItems[str], displayView.Width - 20);
+                    ctrl = CreateEditItem(editItems[curKey], displayView.Width - 20);
                 }
                 else
                 {

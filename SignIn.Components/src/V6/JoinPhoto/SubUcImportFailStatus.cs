@@ -44,8 +44,8 @@ namespace SignIn.Components.V6.JoinPhoto
                 // Rows follow the dictionary's enumeration order, one per failed file.
                 foreach (KeyValuePair<FileInfo, string> item in _failedFiles)
                 {
-                    object[] objArr = new object[] { item.Key.Name, item.Value };
-                    dt.Rows.Add(objArr);
+                    object[] rowData = new object[] { item.Key.Name, item.Value };
+                    dt.Rows.Add(rowData);
                 }
 
                 ExportHelper.ExportDataTableToExcel(dt, saveFileDialog.FileName);

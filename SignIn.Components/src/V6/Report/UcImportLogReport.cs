@@ -114,7 +114,7 @@ namespace SignIn.Components.V6.Report
                     // Values must follow the designer's column order. Index 0 is SelectColIndex
                     // and index 1 is the link column that CellContentClick treats as view. Column
                     // 0 always gets a bool, which the (bool) casts elsewhere rely on.
-                    object[] obj = new object[]
+                    object[] rowData = new object[]
                     {
                         IsSelectedAllPage||cbSelectPage.Checked, 
                         SR.GetResource("查看"),
@@ -129,7 +129,7 @@ namespace SignIn.Components.V6.Report
                         SR.GetResource(_persenter.GetImportStateDesc(log.State))
                     };
 
-                    tableJoinList.Rows.Add(obj);
+                    tableJoinList.Rows.Add(rowData);
                     // The log kept in Tag is what the detail view and the export read back.
                     tableJoinList.Rows[tableJoinList.Rows.Count - 1].Tag = log;
                 }

@@ -531,10 +531,10 @@ namespace SignIn.Components.V6.Report
         /// keyword. Two empty values count as a match, but callers here always pass a non-empty
         /// trimmed keyword.
         /// </summary>
-        private bool Like(string source, string obj)
+        private bool Like(string source, string keyword)
         {
-            return (string.IsNullOrEmpty(source) && string.IsNullOrEmpty(obj))
-                || (!string.IsNullOrEmpty(source) && source.Contains(obj));
+            return (string.IsNullOrEmpty(source) && string.IsNullOrEmpty(keyword))
+                || (!string.IsNullOrEmpty(source) && source.Contains(keyword));
         }
 
         #endregion

@@ -358,9 +358,9 @@ namespace SignIn.Components.V6.SignInRegion
         /// and the caller never passes one, so null fields never match. Example: ("Zhang San",
         /// "San") is true; (null, "a") is false.
         /// </summary>
-        private bool Like(string source, string obj)
+        private bool Like(string source, string keyword)
         {
-            return (string.IsNullOrEmpty(source) && string.IsNullOrEmpty(obj)) || (!string.IsNullOrEmpty(source) && source.Contains(obj));
+            return (string.IsNullOrEmpty(source) && string.IsNullOrEmpty(keyword)) || (!string.IsNullOrEmpty(source) && source.Contains(keyword));
         }
 
         /// <summary>
