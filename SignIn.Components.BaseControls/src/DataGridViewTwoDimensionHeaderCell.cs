@@ -77,8 +77,7 @@ namespace SignIn.Components.BaseControls
         /// </summary>
         public override object Clone()
         {
-            var v = new DataGridViewTwoDimensionHeaderCell(this);
-            return v;
+            return new DataGridViewTwoDimensionHeaderCell(this);
         }
 
         protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex,

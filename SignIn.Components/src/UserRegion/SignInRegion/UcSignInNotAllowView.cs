@@ -193,8 +193,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             {
                 _signInView.CurrentSpot.SignInDisplayFieldName = EventConstant.SpotDefaultSignInDisplayFieldName;
             }
-            string projection = GetReplaceRealValueDisplayText(_signInView.CurrentSpot.SignInDisplayFieldName, cate, fields, true, out editItems);
-            return projection;
+            return GetReplaceRealValueDisplayText(_signInView.CurrentSpot.SignInDisplayFieldName, cate, fields, true, out editItems);
         }
 
         private object GetDisplayValue(CLEventUserJoinField field, HYJoinCate cate)

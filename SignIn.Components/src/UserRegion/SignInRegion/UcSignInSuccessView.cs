@@ -307,8 +307,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
                 _signInView.CurrentSpot.SignInDisplayFieldName = EventConstant.SpotDefaultSignInDisplayFieldName;
             }
             this._editors.Clear();
-            string displayText = GetReplaceRealValueDisplayText(_signInView.CurrentSpot.SignInDisplayFieldName, cate, fields, true, out editItems);
-            return displayText;
+            return GetReplaceRealValueDisplayText(_signInView.CurrentSpot.SignInDisplayFieldName, cate, fields, true, out editItems);
         }
         private string GetReplaceRealValueDisplayText(string sourceText, HYJoinCate cate, IList<CLEventUserJoinField> fields, bool showFieldDisplayName, out Dictionary<string, CLEventUserJoinField> editItems)
         {

@@ -102,8 +102,7 @@ namespace SignIn.Components.V6.Spot.SubEditor
         {
             var currentEvent = ApplicationFramework.CurrentEvent;
             //类型字段
-            var joinTypeFields = currentEvent.GetCurrentFields(0L, true);
-            return joinTypeFields;
+            return currentEvent.GetCurrentFields(0L, true);
         }
 
         /// <summary>
