@@ -159,7 +159,7 @@ namespace SignIn.Components.BaseControls
                             // The float division and multiplication by realHeight cancel, so this
                             // comes to the track length, Height minus both arrows. For example,
                             // 300 - 2 * 17 = 266.
-                            LargeChange = (int)((float)(Height - ArrowSize.Height * 2) / (float)realHeight * realHeight);
+                            LargeChange = (int)((float)(Height - ArrowSize.Height * 2) / realHeight * realHeight);
                             // Every rebind, including one after a row is added or removed, resets
                             // the bar to the top.
                             Value = Minimum;

@@ -144,7 +144,7 @@ namespace SignIn.Components.BaseControls
         {
             // The pen is centered on the rectangle edges, and the rectangle is the full control
             // size. About half of BorderSize falls outside the control, so 1 of 2 pixels shows.
-            Pen pen = new Pen(this.BorderColor, (float)this.BorderSize);
+            Pen pen = new Pen(this.BorderColor, this.BorderSize);
             g.DrawRectangle(pen, new Rectangle(0, 0, this.Width, this.Height));
         }
     }
