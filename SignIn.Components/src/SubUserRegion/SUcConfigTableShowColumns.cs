@@ -134,11 +134,11 @@ namespace SignIn.Components.SubUserRegion
 
                 selectedIndexes = selectedIndexes.OrderBy(t => t).ToList();
 
-                var index1 = selectedIndexes[0];
+                var firstIndex = selectedIndexes[0];
                 var isOk = true;
                 for (int i = 1; i < selectedIndexes.Count; i++)
                 {
-                    if (index1 + i != selectedIndexes[i])
+                    if (firstIndex + i != selectedIndexes[i])
                     {
                         isOk = false;
                         break;

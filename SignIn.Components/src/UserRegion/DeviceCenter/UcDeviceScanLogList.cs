@@ -285,15 +285,15 @@ namespace SignIn.Components.UserRegion.DeviceCenter
 
                 // This column order must match the cell indices written below: select, spot,
                 // count, time, device, source, remark.
-                int i1 = 0;
-                builder.AddSpecColumn(i1++, colSelecte, false);
+                int index = 0;
+                builder.AddSpecColumn(index++, colSelecte, false);
 
-                builder.AddSpecColumn(i1++, this.SpotName, "");
-                builder.AddSpecColumn(i1++, this.ScanCount, "--");
-                builder.AddSpecColumn(i1++, this.ScanTime, "");
-                builder.AddSpecColumn(i1++, this.DeviceName, "");
-                builder.AddSpecColumn(i1++, this.FromType, "");
-                builder.AddSpecColumn(i1, this.Remark, "");
+                builder.AddSpecColumn(index++, this.SpotName, "");
+                builder.AddSpecColumn(index++, this.ScanCount, "--");
+                builder.AddSpecColumn(index++, this.ScanTime, "");
+                builder.AddSpecColumn(index++, this.DeviceName, "");
+                builder.AddSpecColumn(index++, this.FromType, "");
+                builder.AddSpecColumn(index, this.Remark, "");
 
                 builder.Bind(true);
 

@@ -706,10 +706,10 @@ namespace SignIn.Components.UserRegion.SignInRegion
         private void _checkNeedDistributeWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             long sid = (long)e.Argument;
-            var spots1 = this._presenter.GetNextSpots((long)e.Argument);
+            var nextSpots = this._presenter.GetNextSpots((long)e.Argument);
             // Keep only spots that are not recycled, are room spots (S6), and are not the
             // current spot. The completed handler offers only the first of them.
-            e.Result = spots1.Where(t => !t.IsRecycled && t.SpotType == HYEnum.ScanSpotType.S6_充值续费点 && t.SpotId != sid).ToList();
+            e.Result = nextSpots.Where(t => !t.IsRecycled && t.SpotType == HYEnum.ScanSpotType.S6_充值续费点 && t.SpotId != sid).ToList();
         }
         /// <summary>
         /// 分配房间
