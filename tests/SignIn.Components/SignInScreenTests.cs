@@ -60,7 +60,7 @@ namespace SignIn.Tests.Components
 
         /// <summary>
         /// A spot whose joins are chosen by a condition (as the condition builder stores it, here on a custom field)
-        /// admits the matching join only. The spot is a General one: check-in spots get the same rule with issue 28.
+        /// admits the matching join only. The spot is a General one.
         /// </summary>
         [Fact]
         public void ConditionSpotAdmitsOnlyTheMatchingJoin()
