@@ -344,11 +344,11 @@ namespace SignIn.Components.V6.SignInRegion
         {
             if (ticketInfo != null && !string.IsNullOrEmpty(ticketInfo.Uncid) && TbUncid != null)
             {
-                var val = TbUncid.Text.Trim();
+                var currentUncid = TbUncid.Text.Trim();
                 // An empty number box is filled without asking. The user is asked only when a
                 // different non-empty number would be overwritten. Answering No leaves both the
                 // number and the focus unchanged.
-                if (!string.IsNullOrEmpty(val) && ticketInfo.Uncid != val)
+                if (!string.IsNullOrEmpty(currentUncid) && ticketInfo.Uncid != currentUncid)
                 {
                     //填充的纳税人识别号与之前已经存在的值不一致，提示用户是否更新数据
                     if (ShowQuestion(SR.GetResource("当前已经填写的纳税人识别号与查询到的纳税人识别号不符，是否将覆盖已经填写的数据？"), "提示", MessageBoxDefaultButton.Button1) == DialogResult.No)

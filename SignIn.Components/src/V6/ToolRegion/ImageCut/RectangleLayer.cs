@@ -498,8 +498,8 @@ namespace SignIn.Components.V6.ToolRegion.ImageCut
         {
             Rectangle bounds = this.GetOwnerCanvasRectangle(this.Rectangle);
 
-            string str = (index + 1).ToString();
-            SizeF sizeF = g.MeasureString(str, this.SizeLocationFont);
+            string indexText = (index + 1).ToString();
+            SizeF sizeF = g.MeasureString(indexText, this.SizeLocationFont);
             // A square side of the larger text dimension plus 1 keeps the index number inside the
             // box, e.g. text 7.3 x 11.6 gives a side of 12.
             int wh = (int)Math.Max(sizeF.Width, sizeF.Height) + 1;
@@ -508,7 +508,7 @@ namespace SignIn.Components.V6.ToolRegion.ImageCut
             // the top.
             Rectangle rct = new Rectangle(new Point(bounds.Right - wh, bounds.Top + wh), new Size(wh, wh));
             rct = this.GetOwnerCanvasRectangle(rct);
-            g.DrawString(str, this.SizeLocationFont, new SolidBrush(this.SizeLocationForeColor), rct);
+            g.DrawString(indexText, this.SizeLocationFont, new SolidBrush(this.SizeLocationForeColor), rct);
         }
         #endregion
     }
