@@ -75,9 +75,9 @@ namespace ExpApp
         {
             // Values longer than 2549 characters come back truncated. A missing key or file gives
             // an empty string.
-            StringBuilder StringBuilder1 = new StringBuilder(2550);
-            IniHelper.GetPrivateProfileString(section, key, "", StringBuilder1, 2550, this.m_iniPath);
-            return StringBuilder1.ToString().Replace("\\n", "\n");
+            StringBuilder buffer = new StringBuilder(2550);
+            IniHelper.GetPrivateProfileString(section, key, "", buffer, 2550, this.m_iniPath);
+            return buffer.ToString().Replace("\\n", "\n");
         }
 
     }

@@ -159,11 +159,11 @@ namespace ExpApp
                 {
                     using (var file2Stream = new FileStream(path2, FileMode.Open))
                     {
-                        var res1 = hash.ComputeHash(file1Stream);
-                        var res2 = hash.ComputeHash(file2Stream);
-                        var str1 = BitConverter.ToString(res1);
-                        var str2 = BitConverter.ToString(res2);
-                        return str1 == str2;
+                        var hash1 = hash.ComputeHash(file1Stream);
+                        var hash2 = hash.ComputeHash(file2Stream);
+                        var hashText1 = BitConverter.ToString(hash1);
+                        var hashText2 = BitConverter.ToString(hash2);
+                        return hashText1 == hashText2;
                     }
                 }
             }

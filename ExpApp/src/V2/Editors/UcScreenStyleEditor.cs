@@ -944,10 +944,10 @@ namespace ExpApp.V2.Editors
             // An unset Tag counts as expanded, so the first click collapses the tool panel. A true
             // Tag means collapsed. 122 is the panel width 121 plus 1.
             if (btnLeftShrink.Tag == null) btnLeftShrink.Tag = false;
-            bool flag = (bool)btnLeftShrink.Tag;
+            bool isCollapsed = (bool)btnLeftShrink.Tag;
             int top = 200;
             int x = 0;
-            if (flag)
+            if (isCollapsed)
             {
                 panelToolLeft.Visible = true;
                 x = 121 + 1;
@@ -959,7 +959,7 @@ namespace ExpApp.V2.Editors
                 x = 0;
                 btnLeftShrink.BackgroundImage = Resources.btnLeftShrink1;
             }
-            btnLeftShrink.Tag = !flag;
+            btnLeftShrink.Tag = !isCollapsed;
             btnLeftShrink.Location = new Point(x, top);
         }
 
