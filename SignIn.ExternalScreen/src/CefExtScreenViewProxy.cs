@@ -662,10 +662,10 @@ namespace SignIn.ExternalScreen
 
         private ContentAlignment GetContentAlignment(string align)
         {
-            int t;
-            if (int.TryParse(align, out t) && Enum.IsDefined(typeof(ContentAlignment), t))
+            int alignValue;
+            if (int.TryParse(align, out alignValue) && Enum.IsDefined(typeof(ContentAlignment), alignValue))
             {
-                return (ContentAlignment)t;
+                return (ContentAlignment)alignValue;
             }
             return ContentAlignment.MiddleCenter;
         }
@@ -924,14 +924,14 @@ namespace SignIn.ExternalScreen
                     }
                     else
                     {
-                        var temp = QDServiceHelper.GetSpot(tspotId);
-                        if (temp != null && temp.success && temp.data != null)
+                        var spotResponse = QDServiceHelper.GetSpot(tspotId);
+                        if (spotResponse != null && spotResponse.success && spotResponse.data != null)
                         {
-                            warped.Data = temp.data;
+                            warped.Data = spotResponse.data;
                         }
                         else
                         {
-                            warped.Msg = temp != null ? temp.msg : SR.GetResource("获取签到失败，请检查网络");
+                            warped.Msg = spotResponse != null ? spotResponse.msg : SR.GetResource("获取签到失败，请检查网络");
                             warped.Success = false;
                             warped.Total = 0;
                         }
@@ -1010,11 +1010,11 @@ namespace SignIn.ExternalScreen
 
         public float GetScreenZoomScaleX(string configWidth)
         {
-            int width;
-            int width2 = GetScreenWidth();
-            if (!string.IsNullOrEmpty(configWidth) && int.TryParse(configWidth, out width) && width > 0 && width != width2)
+            int configuredWidth;
+            int screenWidth = GetScreenWidth();
+            if (!string.IsNullOrEmpty(configWidth) && int.TryParse(configWidth, out configuredWidth) && configuredWidth > 0 && configuredWidth != screenWidth)
             {
-                return ((float)width2) / width;
+                return ((float)screenWidth) / configuredWidth;
             }
             return 1f;
         }
@@ -1910,7 +1910,7 @@ namespace SignIn.ExternalScreen
 
         private List<CLEventUserJoin> GetNotFaceCutImageJoinsByResults(List<SignInWithCodeResult> signResults)
         {
-            var temp = new List<CLEventUserJoin>();
+            var joins = new List<CLEventUserJoin>();
             if (signResults != null && signResults.Count > 0)
             {
                 foreach (var r in signResults)
@@ -1919,12 +1919,12 @@ namespace SignIn.ExternalScreen
                     {
                         if (r.UserList != null && r.UserList.Count > 0 && string.IsNullOrEmpty(r.UserList[0].FaceCutImagePath))
                         {
-                            temp.Add(r.UserList[0]);
+                            joins.Add(r.UserList[0]);
                         }
                     }
                 }
             }
-            return temp;
+            return joins;
         }
 
         private void SaveSignInSuccessJoinsFaceCutImage(List<CLEventUserJoin> joins, List<PersonFace> faces)

@@ -49,10 +49,10 @@ namespace SignIn.ExternalScreen.Business
                 {
                     // Only the newest action of each batch runs and the earlier ones are dropped.
                     // For example, if A, B and C are queued within one 50 ms pause, only C runs.
-                    Action al = GetAndResetWaitActions().LastOrDefault();//获取待执行的动作
-                    if (al != null)
+                    Action lastAction = GetAndResetWaitActions().LastOrDefault();//获取待执行的动作
+                    if (lastAction != null)
                     {
-                        al();//执行动作
+                        lastAction();//执行动作
                     }
                     else
                     {

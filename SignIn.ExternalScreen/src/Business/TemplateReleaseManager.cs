@@ -171,10 +171,10 @@ namespace SignIn.ExternalScreen.Business
                         // A field named "Title" matches the marker <!--Title-->. Every occurrence
                         // is replaced.
                         string fieldFlag = string.Format("<!--{0}-->", field.FieldName);
-                        var plist = _currentEvent.GetType().GetProperty(field.FieldName);
-                        if (plist != null)
+                        var property = _currentEvent.GetType().GetProperty(field.FieldName);
+                        if (property != null)
                         {
-                            object val = plist.GetValue(_currentEvent, null);
+                            object val = property.GetValue(_currentEvent, null);
                             // A null property value leaves the marker in the page.
                             if (val != null)
                             {
