@@ -350,8 +350,7 @@ namespace SignIn.ExternalScreen
 
         public string GetFields()
         {
-            var t = GetAuthorizedFields();
-            return JSONHelper.Serialize(t);
+            return JSONHelper.Serialize(GetAuthorizedFields());
         }
 
         /// <summary>
@@ -777,15 +776,13 @@ namespace SignIn.ExternalScreen
         public string GetCount()
         {
             CardScreenServices services = new CardScreenServices();
-            var t = services.GetSignInJoinCount();
-            return JSONHelper.Serialize(t);
+            return JSONHelper.Serialize(services.GetSignInJoinCount());
         }
 
         public string GetLastN(int lastN)
         {
             CardScreenServices services = new CardScreenServices();
-            var t = services.GetLastNSignInJoins(lastN);
-            return JSONHelper.Serialize(t);
+            return JSONHelper.Serialize(services.GetLastNSignInJoins(lastN));
         }
 
         public bool VerifyPassword(string pwd)
