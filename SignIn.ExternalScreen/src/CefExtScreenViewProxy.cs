@@ -1703,7 +1703,7 @@ namespace SignIn.ExternalScreen
         private void ShowFaceSignInResult(SignInWithCodeResult result)
         {
             var isSucced = result != null && result.IsSuccess && result.LogId > 0;//先不考虑参会者不允许参会的情况，所以认为签到成功与失败之分在于LogId是否大于0
-            var realSuspendSeconds = (double)(isSucced ? _currentStyle.SystemSettingModel.SuccessfulWaitInterval : (decimal)(_currentStyle.SystemSettingModel.SuccessfulWaitInterval / 2)) + 0.6;
+            var realSuspendSeconds = (double)(isSucced ? _currentStyle.SystemSettingModel.SuccessfulWaitInterval : _currentStyle.SystemSettingModel.SuccessfulWaitInterval / 2) + 0.6;
             GetDefaultFaceIdentityEngine().Suspend(realSuspendSeconds);
             if (isSucced)
             {
