@@ -158,8 +158,8 @@ namespace SignIn.ChestCardDesigner {
         protected override void OnMouseWheel(MouseEventArgs e) {
             base.OnMouseWheel(e);
             Rectangle rect = RectangleToScreen(panelSystemDesigns.ClientRectangle);
-            Point lo = PointToScreen(e.Location);
-            if (rect.Contains(lo) && !panelSystemDesigns.Focused) {
+            Point mouseLocation = PointToScreen(e.Location);
+            if (rect.Contains(mouseLocation) && !panelSystemDesigns.Focused) {
                 panelSystemDesigns.Focus();
             }
         }

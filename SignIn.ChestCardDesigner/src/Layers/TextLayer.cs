@@ -112,15 +112,15 @@ namespace SignIn.ChestCardDesigner.Layers
                 {
                     // The rotation centre comes from the unrotated base rectangle, so it stays the
                     // same for every angle.
-                    var bx = this.GetRotateCenterPoint(this.BaseRectangle);
-                    var br = this.GetOwnerCanvasRectangle(this.BaseRectangle);
+                    var rotateCenter = this.GetRotateCenterPoint(this.BaseRectangle);
+                    var rect = this.GetOwnerCanvasRectangle(this.BaseRectangle);
                     // Example: a canvas rect at (10,20) sized 100x30 with a 16x16 icon gives
                     // (94,27), flush right and vertically centred.
-                    var bloc = new Point(br.X + br.Width - Resources.Icon_Warnning.Width,
-                        br.Y + (br.Height - Resources.Icon_Warnning.Height) / 2);
-                    var b = new Rectangle(bloc, Resources.Icon_Warnning.Size);
-                    br = this.GetRotatedRectangle(b, (int)this.RotationAngle, bx);
-                    return br.Location;
+                    var iconLocation = new Point(rect.X + rect.Width - Resources.Icon_Warnning.Width,
+                        rect.Y + (rect.Height - Resources.Icon_Warnning.Height) / 2);
+                    var iconRect = new Rectangle(iconLocation, Resources.Icon_Warnning.Size);
+                    rect = this.GetRotatedRectangle(iconRect, (int)this.RotationAngle, rotateCenter);
+                    return rect.Location;
                 }
 
                 // Unrotated case: the same right-edge, vertically centred point without rotation.
