@@ -208,7 +208,7 @@ namespace ExpApp.Classes
             sb.Append(string.Format("<!DOCTYPE html><html><head>    <title>扩展屏</title>    <meta charset='utf-8' /> {0}</head>", BuildRenderJavascript()));
             // An ARGB value of 0 or Color.Transparent falls back to rgb(0, 131, 201).
             // Transparent's ARGB value is not 0, so both checks are needed.
-            Color bg = style.BackgroundColorArgb == 0 || style.BackgroundColorArgb == Color.Transparent.ToArgb() ? Color.FromArgb(0, 131, 201) : Color.FromArgb(style.BackgroundColorArgb);
+            Color bg = style.BackgroundColorArgb == 0 || style.BackgroundColorArgb == Color.Transparent.ToArgb() ? ScreenStyle.DefaultBackColor : Color.FromArgb(style.BackgroundColorArgb);
             // Items are placed in pixels against a design width; 0 or negative means 1920. Zoom
             // scales that width to the main form, e.g. a form 1280 wide gives 1280 / 1920 ≈ 0.667.
             var width = style.Width <= 0 ? 1920 : style.Width;
@@ -238,7 +238,7 @@ namespace ExpApp.Classes
             // precedence. An empty name falls back to "Default".
             string styleName = string.IsNullOrEmpty(style.StyleName) ? "Default" : style.StyleName;
             sb.Append(string.Format("<!DOCTYPE html><html><head>    <title>扩展屏</title>    <meta charset='utf-8' /> <link rel='stylesheet' type='text/css' href='core.css'> <link rel='stylesheet' type='text/css' href='{0}.css'> {1} {2}</head>", styleName, BuildRenderJavascript(), BuildKeyboardSignInOperationScript()));
-            Color bg = style.BackgroundColorArgb == 0 || style.BackgroundColorArgb == Color.Transparent.ToArgb() ? Color.FromArgb(0, 131, 201) : Color.FromArgb(style.BackgroundColorArgb);
+            Color bg = style.BackgroundColorArgb == 0 || style.BackgroundColorArgb == Color.Transparent.ToArgb() ? ScreenStyle.DefaultBackColor : Color.FromArgb(style.BackgroundColorArgb);
             // Unlike BuildHtml, this page is never scaled to the form width.
             var zoom = 1;
             sb.Append(string.Format("<body onselectstart='return false;' style=\"width: 100%; height: 100%; background-image: url('{0}');zoom:{5}; background-color: rgba({1}, {2}, {3}, {4});overflow: hidden;\">", style.BackgroundImageName, bg.R, bg.G, bg.B, bg.A, zoom));

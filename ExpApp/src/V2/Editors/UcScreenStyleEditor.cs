@@ -373,7 +373,7 @@ namespace ExpApp.V2.Editors
             }
             else
             {
-                bgColor = Color.FromArgb(0, 131, 201);
+                bgColor = ScreenStyle.DefaultBackColor;
             }
 
             panelEditorContianer.BackColor = bgColor;
