@@ -24,8 +24,7 @@ namespace SignIn.Cef
             // Off the UI thread, the call is marshalled to it with BeginInvoke and not awaited.
             if (control.InvokeRequired)
             {
-                var act = new MethodInvoker(action);
-                return control.BeginInvoke(act);
+                return control.BeginInvoke(new MethodInvoker(action));
             }
 
             // Already on the UI thread, the delegate is queued to it through the control's
