@@ -284,8 +284,8 @@ namespace ExpApp.V2
             var result = DefaultChannelPort;
             if (arg.Contains(ArgSplitPortChar))
             {
-                var arr = arg.Substring(0, arg.IndexOf(ArgSplitPortChar));
-                if (!string.IsNullOrEmpty(arr) && int.TryParse(arr, out result) && result > 0)
+                var portText = arg.Substring(0, arg.IndexOf(ArgSplitPortChar));
+                if (!string.IsNullOrEmpty(portText) && int.TryParse(portText, out result) && result > 0)
                 {
                     anotherArgs = arg.Substring(arg.IndexOf(ArgSplitPortChar) + 1);
                 }
