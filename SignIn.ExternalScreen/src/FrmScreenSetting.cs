@@ -38,9 +38,9 @@ namespace SignIn.ExternalScreen
                 {
                     ss = Newtonsoft.Json.JsonConvert
                         .DeserializeObject<ExternalScreenSystemSetting>(_currentStyle.SystemSetting);
-                } catch (System.Exception ex1)
+                } catch (System.Exception ex)
                 {
-                    Common.Logger.Error<FrmScreenSetting>("尝试加载当前系统配置样式信息时出错", ex1);
+                    Common.Logger.Error<FrmScreenSetting>("尝试加载当前系统配置样式信息时出错", ex);
                 }
             }
             if (ss == null)
@@ -125,9 +125,9 @@ namespace SignIn.ExternalScreen
                 {
                     _currentStyle.SystemSettingModel = Newtonsoft.Json.JsonConvert
                         .DeserializeObject<ExternalScreenSystemSetting>(_currentStyle.SystemSetting);
-                } catch (System.Exception ex1)
+                } catch (System.Exception ex)
                 {
-                    Common.Logger.Error<FrmScreenSetting>("尝试加载当前系统配置样式信息时出错", ex1);
+                    Common.Logger.Error<FrmScreenSetting>("尝试加载当前系统配置样式信息时出错", ex);
                 }
             }
 
