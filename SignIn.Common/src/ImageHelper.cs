@@ -65,9 +65,9 @@ namespace SignIn.Common
                 Bitmap bmpd = new Bitmap(ww, hh);
                 Graphics g = Graphics.FromImage(bmpd);
                 g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.Default;
-                Rectangle a = new Rectangle(0, 0, ww, hh);
-                Rectangle b = new Rectangle(0, 0, srcImage.Width, srcImage.Height);
-                g.DrawImage(srcImage, a, b, GraphicsUnit.Pixel);
+                Rectangle destRect = new Rectangle(0, 0, ww, hh);
+                Rectangle srcRect = new Rectangle(0, 0, srcImage.Width, srcImage.Height);
+                g.DrawImage(srcImage, destRect, srcRect, GraphicsUnit.Pixel);
                 g.Dispose();
                 return bmpd;
             }

@@ -62,17 +62,17 @@ namespace SignIn.Common
                 // 全角转半角
                 text = ToDBC(text);
                 List<string> ls = new List<string>();
-                var l1 = GetFullPY(text, false);
-                if (l1 != null)
+                var fullSpellings = GetFullPY(text, false);
+                if (fullSpellings != null)
                 {
-                    ls.AddRange(l1);
+                    ls.AddRange(fullSpellings);
                 }
                 if (getFirstChar)
                 {
-                    var l2 = GetFullPY(text, true);
-                    if (l2 != null)
+                    var initialSpellings = GetFullPY(text, true);
+                    if (initialSpellings != null)
                     {
-                        ls.AddRange(l2);
+                        ls.AddRange(initialSpellings);
                     }
                 }
                 // Empty or blank input leaves the list empty, so the result is an empty string.
@@ -125,7 +125,7 @@ namespace SignIn.Common
                     var charPy = new ChineseChar(allItems[0]);
                     // Tone digits are stripped and the readings grouped, so readings differing
                     // only by tone count once.
-                    var p1 =
+                    var readings =
                         charPy.Pinyins.ToArray()
                             .Where(pi => !string.IsNullOrEmpty(pi))
                             .GroupBy(pi => Regex.Replace(pi, @"\d+", ""))
@@ -133,24 +133,24 @@ namespace SignIn.Common
                             .ToArray();
                     if (onlyFirstChar)
                     {
-                        var p2 = p1.Select(pi => pi.First().ToString()).ToList();
+                        var initials = readings.Select(pi => pi.First().ToString()).ToList();
                         // Also offers two-letter initials, so a reading starting with "ZH" yields
                         // both "Z" and "ZH".
                         foreach (var tmp in multiPY)
                         {
                             var tmpPy =
-                                p1.Where(pi => pi.StartsWith(tmp, StringComparison.CurrentCultureIgnoreCase))
+                                readings.Where(pi => pi.StartsWith(tmp, StringComparison.CurrentCultureIgnoreCase))
                                   .Select(pi => tmp);
                             if (tmpPy.Any())
                             {
-                                p2.AddRange(tmpPy);
+                                initials.AddRange(tmpPy);
                             }
                         }
-                        pis.Add(p2.GroupBy(pi => pi).Select(gi => gi.Key).ToArray());
+                        pis.Add(initials.GroupBy(pi => pi).Select(gi => gi.Key).ToArray());
                     }
                     else
                     {
-                        pis.Add(p1);
+                        pis.Add(readings);
                     }
                 }
 

@@ -39,11 +39,11 @@ namespace SignIn.Common
             var writer = new com.google.zxing.qrcode.QRCodeWriter();
             com.google.zxing.common.ByteMatrix byteMatrix = writer.encode(code, com.google.zxing.BarcodeFormat.QR_CODE, 260, 260, null);
             var vImage1 = new Bitmap(byteMatrix.Width, byteMatrix.Height);
-            for (int vWidth = 0; vWidth < vImage1.Height; vWidth++)
+            for (int vHeight = 0; vHeight < vImage1.Height; vHeight++)
             {
-                for (int vHeight = 0; vHeight < vImage1.Width; vHeight++)
+                for (int vWidth = 0; vWidth < vImage1.Width; vWidth++)
                 {
-                    vImage1.SetPixel(vHeight, vWidth, byteMatrix.get_Renamed(vHeight, vWidth) == -1 ? Color.White : Color.Black);
+                    vImage1.SetPixel(vWidth, vHeight, byteMatrix.get_Renamed(vWidth, vHeight) == -1 ? Color.White : Color.Black);
                 }
             }
             return vImage1;

@@ -54,31 +54,31 @@ namespace SignIn.Common.ScreenMonitor
         /// </summary>
         private static string GetMonitorProductId(byte[] bytes)
         {
-            byte x = bytes[8];
-            byte y = bytes[9];
-            byte z = bytes[11];
-            byte z2 = bytes[10];
+            byte nameHigh = bytes[8];
+            byte nameLow = bytes[9];
+            byte productHigh = bytes[11];
+            byte productLow = bytes[10];
 
             StringBuilder builder = new StringBuilder();
 
-            var name1 = ((x & 0x7c) >> 2) + 65 - 1;
-            builder.Append((char)name1);
-            var name2 = (((x & 0x03) << 3 | (y & 0xe0) >> 5) & 0x1f) + 65 - 1;
-            builder.Append((char)name2);
-            var name3 = ((y & 0x1f) + 65 - 1);
-            builder.Append((char)name3);
+            var letter1 = ((nameHigh & 0x7c) >> 2) + 65 - 1;
+            builder.Append((char)letter1);
+            var letter2 = (((nameHigh & 0x03) << 3 | (nameLow & 0xe0) >> 5) & 0x1f) + 65 - 1;
+            builder.Append((char)letter2);
+            var letter3 = ((nameLow & 0x1f) + 65 - 1);
+            builder.Append((char)letter3);
             builder.Append(" ");
             // Only a zero high byte is padded to "00". Other bytes print without leading zeros, so
             // 0x12 and 0x0A give "12A".
-            if (Convert.ToString(z, 16) == "0")
+            if (Convert.ToString(productHigh, 16) == "0")
             {
                 builder.Append("00");
             }
             else
             {
-                builder.Append(Convert.ToString(z, 16).ToUpper());
+                builder.Append(Convert.ToString(productHigh, 16).ToUpper());
             }
-            builder.Append(Convert.ToString(z2, 16).ToUpper());
+            builder.Append(Convert.ToString(productLow, 16).ToUpper());
             return builder.ToString();
         }
     }
