@@ -30,8 +30,7 @@ namespace SignIn.Common
         public static DateTime UnixTimeStampToDateTime(long unixTimeStamp)
         {
             DateTime dtStart = new DateTime(1970, 1, 1, 0, 0, 0, 0);
-            DateTime dt = dtStart.AddSeconds(unixTimeStamp).ToLocalTime();
-            return dt;
+            return dtStart.AddSeconds(unixTimeStamp).ToLocalTime();
         }
         /// <summary>
         /// 隐藏手机号中间4位
