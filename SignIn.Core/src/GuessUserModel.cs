@@ -144,12 +144,11 @@ namespace SignIn.Core
                 else
                 {
                     FilterCondition fx = new FilterCondition();
-                    string g = fromtype;
                     fx.SubFilterConditions.Add(new FilterCondition { 
                                                                     CompareType= SignIn.Common.Enums.FilterCompareType.Contain,
                                                                     KeyName="UserGroup",
                                                                     LogicType= SignIn.Common.Enums.FilterLogicType.Or,
-                                                                    Value= string.Format(",{0},",g)
+                                                                    Value= string.Format(",{0},",fromtype)
                     });
 
                     filters.Add(fx);

@@ -41,8 +41,7 @@ namespace SignIn.Core
                                                                                              FilterCompareType.Equal)
                                                    });
             filters.Add(subFilter);
-            var result = GetAllByFilters(filters);
-            return result;
+            return GetAllByFilters(filters);
         }
 
         public long GetWaitUploadLogsCount(long eid)
@@ -64,8 +63,7 @@ namespace SignIn.Core
                                                                                              FilterCompareType.Equal)
                                                    });
             filters.Add(subFilter);
-            var result = GetListCountByFilters(filters);
-            return result;
+            return GetListCountByFilters(filters);
         }
 
         /// <summary>

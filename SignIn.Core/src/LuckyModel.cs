@@ -41,8 +41,7 @@ namespace SignIn.Core
             {
                 return null;
             }
-            var fm = lm.LuckyItems.FirstOrDefault(x => x.LuckyItemId.Equals(itemId));
-            return fm;
+            return lm.LuckyItems.FirstOrDefault(x => x.LuckyItemId.Equals(itemId));
 
         }
     }

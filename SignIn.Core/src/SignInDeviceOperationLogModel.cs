@@ -29,8 +29,7 @@ namespace SignIn.Core
 
         public DeviceCenterTopInfo GetSignInDeviceCenterTitleInfo(long eid)
         {
-            DeviceCenterTopInfo result = null;
-            return result;
+            return null;
         }
 
         /// <summary>
@@ -39,8 +38,7 @@ namespace SignIn.Core
         /// </summary>
         public PagerDto<SignInDeviceOperationLog> GetPagedOperationLogs(long eid, int pageIndex = 1, int pageSize = 8, string deviceIds = "", string spotIds = "", DateTime? startTime = null, DateTime? endTime = null)
         {
-            PagerDto<SignInDeviceOperationLog> result = null;
-            return result;
+            return null;
         }
 
         /// <summary>
@@ -48,8 +46,7 @@ namespace SignIn.Core
         /// </summary>
         public PagerDto<CLEventUserJoin> GetPagedDeviceScanJoins(long eid, long logId, int pageIndex = 1, int pageSize = 10)
         {
-            PagerDto<CLEventUserJoin> result = null;
-            return result;
+            return null;
         }
 
     }

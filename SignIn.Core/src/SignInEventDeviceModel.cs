@@ -19,8 +19,7 @@ namespace SignIn.Core
 
         public IList<SignInEventDevice> RefreshSignInEventDevices(long eid)
         {
-            IList<SignInEventDevice> result = null;
-            return result;
+            return null;
         }
 
         /// <summary>
@@ -28,8 +27,7 @@ namespace SignIn.Core
         /// </summary>
         public PagerDto<SignInEventDevice> GetPagedSignInEventDevices(long eid, int pageIndex = 1, int pageSize = 8, string deviceIds = "", string spotIds = "", string status = "")
         {
-            PagerDto<SignInEventDevice> result = null;
-            return result;
+            return null;
         }
 
         /// <summary>
@@ -37,8 +35,7 @@ namespace SignIn.Core
         /// </summary>
         public PagerDto<SignInEventDevice> GetCanReciveMessageDevices(long eid, string excludeDeviceCode)
         {
-            PagerDto<SignInEventDevice> result = null;
-            return result;
+            return null;
         }
     }
 }
