@@ -122,8 +122,8 @@ namespace SignIn.Core
         /// </summary>
         public virtual TEntity GetModelByBusinessId(object id)
         {
-            var s = EntityHelper.GetBusinessProperty<TEntity>();
-            if (s == null)
+            var businessProperty = EntityHelper.GetBusinessProperty<TEntity>();
+            if (businessProperty == null)
                 throw new NotSupportedException(SR.GetResource("不支持当前操作，原因：没有定义相关业务主键！"));
             // Ids of other types (for example int) skip these checks and are queried as given.
             if (id == null || (id is long && (long)id <= 0) || (id is string && string.IsNullOrEmpty(id.ToString())))
@@ -131,7 +131,7 @@ namespace SignIn.Core
 
             var filter = new FilterCondition()
             {
-                KeyName = s.Name,
+                KeyName = businessProperty.Name,
                 CompareType = FilterCompareType.Equal,
                 Value = id,
                 IsExtendField = false
@@ -148,15 +148,15 @@ namespace SignIn.Core
         {
             // Returns null when there is no business key or the entity's key holds its type
             // default, e.g. 0 for a long key, so unsaved entities never match a stored row.
-            PropertyInfo s = EntityHelper.GetBusinessProperty<TEntity>();
-            if (s != null)
+            PropertyInfo businessProperty = EntityHelper.GetBusinessProperty<TEntity>();
+            if (businessProperty != null)
             {
-                object val = s.GetValue(entity, null);
-                if (val != null && !s.PropertyType.IsDefaultValue(val))
+                object val = businessProperty.GetValue(entity, null);
+                if (val != null && !businessProperty.PropertyType.IsDefaultValue(val))
                 {
                     FilterCondition filter = new FilterCondition()
                     {
-                        KeyName = s.Name,
+                        KeyName = businessProperty.Name,
                         CompareType = FilterCompareType.Equal,
                         Value = val,
                         IsExtendField = false
