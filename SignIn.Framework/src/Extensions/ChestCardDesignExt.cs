@@ -188,10 +188,10 @@ namespace SignIn.Framework.Extensions
                 float drawWidth = g.VisibleClipBounds.Width;
                 float drawHeight = g.VisibleClipBounds.Height;
 
-                RectangleF rectF1 = new RectangleF(0f, 0f, drawWidth, drawHeight);
+                RectangleF canvasRect = new RectangleF(0f, 0f, drawWidth, drawHeight);
 
                 #region 背景
-                g.FillRectangle(Brushes.White, rectF1);
+                g.FillRectangle(Brushes.White, canvasRect);
                 Image bgImg;
                 //填入背景图片
                 if (!string.IsNullOrEmpty(canvas.GetCanvasCoverBackgourndImagePath()) && canvas.ShowBackgroundImage && EventImageVisitorFactory.GetEventImageVisitor(canvas.EventId).TryGetImage(EventImageType.CardDesign, canvas.LocalBackgroundImagePath, out bgImg))
@@ -200,7 +200,7 @@ namespace SignIn.Framework.Extensions
                     var srcRect = bgImg.GetBounds(ref unit);
                     // The whole background image is stretched to the full drawable area. Its
                     // aspect ratio is not preserved.
-                    g.DrawImage(bgImg, rectF1, srcRect, unit);
+                    g.DrawImage(bgImg, canvasRect, srcRect, unit);
                 }
                 #endregion
 
@@ -325,12 +325,12 @@ namespace SignIn.Framework.Extensions
                 var old = g.Transform;
                 try
                 {
-                    RectangleF rectF1 = new RectangleF((float)drawLayerLeft, (float)drawLayerTop, (float)drawLayerWidth, (float)drawLayerHeight);
+                    RectangleF layerRect = new RectangleF((float)drawLayerLeft, (float)drawLayerTop, (float)drawLayerWidth, (float)drawLayerHeight);
                     // Only positive angles rotate, and the angle is truncated to whole degrees.
                     // The rotation is combined with the current transform.
                     if (field.Rotate > 0)
                     {
-                        PointF center = new PointF(rectF1.X + rectF1.Width / 2f, rectF1.Y + rectF1.Height / 2f);
+                        PointF center = new PointF(layerRect.X + layerRect.Width / 2f, layerRect.Y + layerRect.Height / 2f);
                         System.Drawing.Drawing2D.Matrix mt =
                             g.Transform;
                         mt.RotateAt((int)field.Rotate, center,
@@ -340,7 +340,7 @@ namespace SignIn.Framework.Extensions
                     // The image is inset by one unit on the left and top while the width and
                     // height shrink by one, so the right and bottom edges stay where the layer
                     // ends.
-                    var sizeDraw = new RectangleF(rectF1.X + 1, rectF1.Y + 1, rectF1.Width - 1, rectF1.Height - 1);
+                    var sizeDraw = new RectangleF(layerRect.X + 1, layerRect.Y + 1, layerRect.Width - 1, layerRect.Height - 1);
                     g.DrawImage(img, sizeDraw);
                 }
                 finally
@@ -440,9 +440,9 @@ namespace SignIn.Framework.Extensions
             System.Drawing.FontConverter converter = new System.Drawing.FontConverter();
             //客户端打印时会更新当前皮肤，所以需要用默认皮肤
 
-            Font font1 =(Font)converter.ConvertFromInvariantString(field.Font) ??ApplicationFramework.CurrentParameter.CurrentSkin.DefaultFont;
+            Font fieldFont =(Font)converter.ConvertFromInvariantString(field.Font) ??ApplicationFramework.CurrentParameter.CurrentSkin.DefaultFont;
 
-            Color color1 = Color.FromArgb(field.ForeColorArgb);
+            Color foreColor = Color.FromArgb(field.ForeColorArgb);
             
             var textRender = new StringFormat();
             var align = (ContentAlignment)field.TextAlign;
@@ -457,19 +457,19 @@ namespace SignIn.Framework.Extensions
             double drawLayerLeft = CovertMillimetersToGraphicsSize(graphics, isPrinter, field.Left, dpi);
             double drawLayerTop = CovertMillimetersToGraphicsSize(graphics, isPrinter, field.Top, dpi);
 
-            RectangleF rectF1 = new RectangleF((float)drawLayerLeft, (float)drawLayerTop, (float)drawLayerWidth,
+            RectangleF layerRect = new RectangleF((float)drawLayerLeft, (float)drawLayerTop, (float)drawLayerWidth,
                 (float) drawLayerHeight);
 
-            Font usedFont = field.IsAutoFontSize ? GetZoomedFont(graphics, font1, text, rectF1) : font1; 
+            Font usedFont = field.IsAutoFontSize ? GetZoomedFont(graphics, fieldFont, text, layerRect) : fieldFont; 
             if (field.Rotate > 0)
             {
                 UIHelper.DrawRotateString(graphics, text, field.Rotate, (int)drawLayerLeft, (int)drawLayerTop,
-                    (int)drawLayerWidth, (int)drawLayerHeight, usedFont, color1, textRender,
+                    (int)drawLayerWidth, (int)drawLayerHeight, usedFont, foreColor, textRender,
                     RotateCenterPointType.LayerCenter);
             }
             else
             {
-                graphics.DrawString(text, usedFont, new SolidBrush(color1), rectF1, textRender);
+                graphics.DrawString(text, usedFont, new SolidBrush(foreColor), layerRect, textRender);
             }
         }
         /// <summary>

@@ -256,13 +256,13 @@ namespace SignIn.Framework.Helper
                     header.CreateCell(titlesList.Count + 1).SetCellValue(SR.GetResource("票种"));
                 }
             }
-            int i2 = 0;
+            int rowIndex = 0;
             foreach (CLEventUserJoin user in users)
             {
                 // Data rows start at 1 under the header, counted separately because users is only
                 // enumerated.
-                IRow row = sheet.CreateRow(i2 + 1);
-                i2++;
+                IRow row = sheet.CreateRow(rowIndex + 1);
+                rowIndex++;
                 for (int j = 0; j < titlesList.Count; j++)
                 {
                     CLEventUserJoinField field = titlesList[j];

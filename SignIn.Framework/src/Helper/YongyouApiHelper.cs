@@ -45,11 +45,11 @@ namespace SignIn.Framework.Helper
         {
             string url = "https://api.yonyoucloud.com/apis/dst/enterpriseTicketQuery/enterpriseSearchByName";
             string method = "GET";
-            IDictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("keyword", name);
-            IDictionary<string, string> dictionary2 = new Dictionary<string, string>();
-            dictionary2.Add("apicode", ApiCode);
-            return sendPost(url, dictionary, dictionary2, method);
+            IDictionary<string, string> bodyParams = new Dictionary<string, string>();
+            bodyParams.Add("keyword", name);
+            IDictionary<string, string> headerParams = new Dictionary<string, string>();
+            headerParams.Add("apicode", ApiCode);
+            return sendPost(url, bodyParams, headerParams, method);
         }
         #region 根据企业纳税人识别号查询开票状态
 
@@ -79,11 +79,11 @@ namespace SignIn.Framework.Helper
         {
             string url = "https://api.yonyoucloud.com/apis/dst/enterpriseTicketQuery/enterpriseTicketInfo";
             string method = "GET";
-            IDictionary<string, string> dictionary = new Dictionary<string, string>();
-            dictionary.Add("id", ticketId);
-            IDictionary<string, string> dictionary2 = new Dictionary<string, string>();
-            dictionary2.Add("apicode", ApiCode);
-            return sendPost(url, dictionary, dictionary2, method);
+            IDictionary<string, string> bodyParams = new Dictionary<string, string>();
+            bodyParams.Add("id", ticketId);
+            IDictionary<string, string> headerParams = new Dictionary<string, string>();
+            headerParams.Add("apicode", ApiCode);
+            return sendPost(url, bodyParams, headerParams, method);
         }
         #endregion
 
@@ -162,13 +162,13 @@ namespace SignIn.Framework.Helper
 
         /// <summary>
         /// Produces "k1=v1&amp;k2=v2" in enumeration order. Entries with a null or empty key are
-        /// skipped. The flag puts "&amp;" only between entries, so there is none before the first
+        /// skipped. The hasEntry flag puts "&amp;" only between entries, so there is none before the first
         /// or after the last. With encode "utf8", the value "a b" becomes "a+b".
         /// </summary>
         private static string BuildQuery(IDictionary<string, string> parameters, string encode)
         {
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
-            bool flag = false;
+            bool hasEntry = false;
             using (IEnumerator<KeyValuePair<string, string>> enumerator = parameters.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -177,7 +177,7 @@ namespace SignIn.Framework.Helper
                     string value = enumerator.Current.Value;
                     if (!string.IsNullOrEmpty(key))
                     {
-                        if (flag)
+                        if (hasEntry)
                         {
                             stringBuilder.Append("&");
                         }
@@ -197,7 +197,7 @@ namespace SignIn.Framework.Helper
                             // unescaped.
                             stringBuilder.Append(value);
                         }
-                        flag = true;
+                        hasEntry = true;
                     }
                 }
             }

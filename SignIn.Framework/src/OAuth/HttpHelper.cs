@@ -72,20 +72,20 @@ namespace SignIn.Framework.OAuth
                     var reqstream = req.GetRequestStream();
                     foreach (var pair in pairs)
                     {
-                        var flag = false;
+                        var keyWritten = false;
                         // An empty key writes no "key=" part, and the value is then written
                         // without URL encoding.
                         if (!string.IsNullOrEmpty(pair.Key))
                         {
                             var bufferTemp = Builtin.DefaultEncoding.GetBytes(strMaster + HttpUtility.UrlEncode(pair.Key) + @"=");
                             reqstream.Write(bufferTemp, 0, bufferTemp.Length);
-                            flag = true;
+                            keyWritten = true;
                             strMaster = "&";
                         }
                         if (!string.IsNullOrEmpty(pair.Value))
                         {
                             var buffer =
-                                Builtin.DefaultEncoding.GetBytes(flag ? HttpUtility.UrlEncode(pair.Value) : pair.Value);
+                                Builtin.DefaultEncoding.GetBytes(keyWritten ? HttpUtility.UrlEncode(pair.Value) : pair.Value);
                             reqstream.Write(buffer, 0, buffer.Length);
                             // The separator is set once a key or value is written, so a pair
                             // with an empty value still adds "&" before the next key. With
