@@ -290,7 +290,7 @@ namespace SignIn.Framework.Extensions
                     obj = join.ExtraFields[fieldName];
                 else
                 {
-                    PropertyInfo pi = ((object)join).GetType().GetProperty(fieldName);
+                    PropertyInfo pi = join.GetType().GetProperty(fieldName);
                     if (pi != null)
                         obj = pi.GetValue(join, null);
                 }
@@ -522,7 +522,7 @@ namespace SignIn.Framework.Extensions
                     else if (double.TryParse(obj.ToString(), out var i))
                         result = DateTime.FromOADate(i);
                     else
-                        result = t == typeof(DateTime?) ? (DateTime?)null : (DateTime)Builtin.DefaultValueConstants.DefaultMinDateTime;
+                        result = t == typeof(DateTime?) ? (DateTime?)null : Builtin.DefaultValueConstants.DefaultMinDateTime;
                 }
                 else if (t.IsEnum)
                 {
@@ -595,7 +595,7 @@ namespace SignIn.Framework.Extensions
                     if (decimal.TryParse(obj.ToString(), out var i))
                         result = i;
                     else
-                        result = (decimal)0.00M;
+                        result = 0.00M;
                 }
                 else if (field.FieldType == EventCustomFieldType.DDate)
                 {
