@@ -943,12 +943,12 @@ namespace SignIn.Entity
                     var arr = value.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                     foreach (var s in arr)
                     {
-                        long temp;
+                        long orderId;
                         // Zero and negative ids are rejected here as well as text that fails to
                         // parse.
-                        if (long.TryParse(s, out temp) && temp > 0)
+                        if (long.TryParse(s, out orderId) && orderId > 0)
                         {
-                            OrderIdList.Add(temp);
+                            OrderIdList.Add(orderId);
                         }
                     }
                 }
