@@ -574,27 +574,27 @@ namespace SignIn.Framework.Helper {
         public static Image GetSafeLogo(Image logo, int qrcodeWidth) {
             Image bmp = null;
             if (logo != null) {
-                int _width = qrcodeWidth/6;
-                int _height = (logo.Height*_width)/logo.Width;
-                Bitmap _bmp = new Bitmap(_width, _height);
-                if (logo.Width > _width) {
-                    using (Graphics g2 = Graphics.FromImage(_bmp)) {
-                        g2.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, _width, _height));
-                        g2.DrawImage(logo, new Rectangle(5, 5, _width - 10, _height - 10));
-                        bmp = _bmp;
+                int logoWidth = qrcodeWidth/6;
+                int logoHeight = (logo.Height*logoWidth)/logo.Width;
+                Bitmap logoBmp = new Bitmap(logoWidth, logoHeight);
+                if (logo.Width > logoWidth) {
+                    using (Graphics g2 = Graphics.FromImage(logoBmp)) {
+                        g2.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, logoWidth, logoHeight));
+                        g2.DrawImage(logo, new Rectangle(5, 5, logoWidth - 10, logoHeight - 10));
+                        bmp = logoBmp;
                         g2.Dispose();
                     }
                 } else {
                     // A logo narrower than the target is scaled up, and its height is capped at
                     // the width so the result is at most square. Example: a 40×80 logo at width 50
                     // would be 100 tall and becomes 50×50.
-                    _height = _height > _width ? _width : _height;
+                    logoHeight = logoHeight > logoWidth ? logoWidth : logoHeight;
 
-                    _bmp = new Bitmap(_width, _height);
-                    using (Graphics g2 = Graphics.FromImage(_bmp)) {
-                        g2.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, _width, _height));
-                        g2.DrawImage(logo, new Rectangle(5, 5, _width - 10, _height - 10));
-                        bmp = _bmp;
+                    logoBmp = new Bitmap(logoWidth, logoHeight);
+                    using (Graphics g2 = Graphics.FromImage(logoBmp)) {
+                        g2.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, logoWidth, logoHeight));
+                        g2.DrawImage(logo, new Rectangle(5, 5, logoWidth - 10, logoHeight - 10));
+                        bmp = logoBmp;
                         g2.Dispose();
                     }
                 }

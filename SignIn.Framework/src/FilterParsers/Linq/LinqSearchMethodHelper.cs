@@ -14,17 +14,17 @@ namespace SignIn.Framework.FilterParsers.Linq
         /// </summary>
         static LinqSearchMethodHelper()
         {
-            var _type = typeof(LinqSearchMethodHelper);
-            LinqLike = _type.GetMethod("SqlLike", BindingFlags.Static | BindingFlags.NonPublic);
-            LinqNotLike = _type.GetMethod("SqlNotLike", BindingFlags.Static | BindingFlags.NonPublic);
-            LinqStartWith = _type.GetMethod("StartsWith", BindingFlags.Static | BindingFlags.NonPublic);
-            LinqEndWith = _type.GetMethod("EndsWith", BindingFlags.Static | BindingFlags.NonPublic);
+            var helperType = typeof(LinqSearchMethodHelper);
+            LinqLike = helperType.GetMethod("SqlLike", BindingFlags.Static | BindingFlags.NonPublic);
+            LinqNotLike = helperType.GetMethod("SqlNotLike", BindingFlags.Static | BindingFlags.NonPublic);
+            LinqStartWith = helperType.GetMethod("StartsWith", BindingFlags.Static | BindingFlags.NonPublic);
+            LinqEndWith = helperType.GetMethod("EndsWith", BindingFlags.Static | BindingFlags.NonPublic);
         }
 
-        private static bool SqlLike(object a, object b)
+        private static bool SqlLike(object fieldValue, object searchValue)
         {
-            var origin = a == null ? "" : a.ToString();
-            var contain = b == null ? "" : b.ToString();
+            var origin = fieldValue == null ? "" : fieldValue.ToString();
+            var contain = searchValue == null ? "" : searchValue.ToString();
             // An empty value on either side makes Like false, even though "" is contained in every
             // string.
             if (string.IsNullOrEmpty(origin) || string.IsNullOrEmpty(contain))
@@ -34,10 +34,10 @@ namespace SignIn.Framework.FilterParsers.Linq
             return origin.Contains(contain);
         }
 
-        private static bool SqlNotLike(object a, object b)
+        private static bool SqlNotLike(object fieldValue, object searchValue)
         {
-            var origin = a == null ? "" : a.ToString();
-            var contain = b == null ? "" : b.ToString();
+            var origin = fieldValue == null ? "" : fieldValue.ToString();
+            var contain = searchValue == null ? "" : searchValue.ToString();
             if (string.IsNullOrEmpty(origin) || string.IsNullOrEmpty(contain))
             {
                 return true;
@@ -45,10 +45,10 @@ namespace SignIn.Framework.FilterParsers.Linq
             return !origin.Contains(contain);
         }
 
-        private static bool StartsWith(object a, object b)
+        private static bool StartsWith(object fieldValue, object searchValue)
         {
-            var origin = a == null ? "" : a.ToString();
-            var contain = b == null ? "" : b.ToString();
+            var origin = fieldValue == null ? "" : fieldValue.ToString();
+            var contain = searchValue == null ? "" : searchValue.ToString();
             // Unlike Like, an empty search value makes StartsWith and EndsWith true, so an
             // empty search matches everything.
             if (string.IsNullOrEmpty(contain))
@@ -58,10 +58,10 @@ namespace SignIn.Framework.FilterParsers.Linq
             return origin.StartsWith(contain);
         }
 
-        private static bool EndsWith(object a, object b)
+        private static bool EndsWith(object fieldValue, object searchValue)
         {
-            var origin = a == null ? "" : a.ToString();
-            var contain = b == null ? "" : b.ToString();
+            var origin = fieldValue == null ? "" : fieldValue.ToString();
+            var contain = searchValue == null ? "" : searchValue.ToString();
             if (string.IsNullOrEmpty(contain))
             {
                 return true;
