@@ -23,19 +23,19 @@ namespace SignIn.Core
                 {
                     return _DbPath;
                 }
-                string _Path = ConfigurationManager.AppSettings["DbPath"];
-                if (string.IsNullOrEmpty(_Path))
+                string path = ConfigurationManager.AppSettings["DbPath"];
+                if (string.IsNullOrEmpty(path))
                 {
-                    _Path = AppDomain.CurrentDomain.BaseDirectory;
+                    path = AppDomain.CurrentDomain.BaseDirectory;
                 }
-                if (string.IsNullOrEmpty(_Path))
+                if (string.IsNullOrEmpty(path))
                 {
-                    _Path = "D:/31WallDb";
+                    path = "D:/31WallDb";
                 }
 
                 // The cache stays unset until the first read, so later config changes are not
                 // picked up.
-                _DbPath = _Path;
+                _DbPath = path;
                 return _DbPath;
             }
         }
