@@ -82,13 +82,13 @@ namespace SignIn.Framework.Helper {
             // bicubic smoothing. A narrower one is returned at its own size, so callers cannot
             // assume the result is exactly size wide.
             if (m.Width > size) {
-                Bitmap bmp2 = new Bitmap(size, size);
-                Graphics myg = Graphics.FromImage(bmp2);
-                myg.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, size, size));
-                myg.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                myg.DrawImage(bmp, 0, 0, size, size);
+                Bitmap scaledBmp = new Bitmap(size, size);
+                Graphics scaledGraphics = Graphics.FromImage(scaledBmp);
+                scaledGraphics.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, size, size));
+                scaledGraphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                scaledGraphics.DrawImage(bmp, 0, 0, size, size);
 
-                return bmp2;
+                return scaledBmp;
             } else {
                 return bmp;
             }
@@ -230,19 +230,19 @@ namespace SignIn.Framework.Helper {
                           new RectangleF(300, 120, 380, 50));
 
             //参会人
-            string code1 = SR.GetResource("参会人：") + name + "  签到码：" + code;
+            string attendeeLine = SR.GetResource("参会人：") + name + "  签到码：" + code;
             // The attendee line may wrap, so its box grows by 30 px for each 380 px of measured
             // width. Example: a 900 px string needs ceil(900/380)=3 lines, so height becomes 90.
             Font f = new Font("微软雅黑", 12);
-            SizeF ss = g.MeasureString(code1, f);
+            SizeF lineSize = g.MeasureString(attendeeLine, f);
             float w = 380;
             float h = 30;
             float height = h;
-            if (ss.Width > w) {
-                height = height * (float)Math.Ceiling(ss.Width / w);
+            if (lineSize.Width > w) {
+                height = height * (float)Math.Ceiling(lineSize.Width / w);
             }
 
-            g.DrawString(code1, f,
+            g.DrawString(attendeeLine, f,
                            new SolidBrush(Color.Black),
                            new RectangleF(300, 180, w, height));
 
