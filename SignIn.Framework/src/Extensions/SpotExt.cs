@@ -243,12 +243,12 @@ namespace SignIn.Framework.Extensions
         {
             switch (actionType)
             {
-                case 1: return SR.GetResource("发放记名二维码胸卡");//发放记名二维码胸卡
-                case 2: return SR.GetResource("发放不记名二维码或RFID胸卡");//发放不记名二维码胸卡
-                case 3: return SR.GetResource("现场打印胸卡");//现场打印胸卡
-                case 4: return SR.GetResource("现场打印胸卡前确认");//现场打印胸卡
-                case 5: return SR.GetResource("现场打印胸卡并采集头像");//现场打印胸卡并采集头像
-                case 6: return SR.GetResource("现场打印胸卡并发RFID卡");//现场打印胸卡并发RFID卡
+                case SpotActionType.ProvideRegisteredQrCard: return SR.GetResource("发放记名二维码胸卡");//发放记名二维码胸卡
+                case SpotActionType.ProvideNoRegisteredQrCardOrRfidCard: return SR.GetResource("发放不记名二维码或RFID胸卡");//发放不记名二维码胸卡
+                case SpotActionType.PrintCard: return SR.GetResource("现场打印胸卡");//现场打印胸卡
+                case SpotActionType.AfterConfirmPrintCard: return SR.GetResource("现场打印胸卡前确认");//现场打印胸卡
+                case SpotActionType.PrintCardAndPhotograph: return SR.GetResource("现场打印胸卡并采集头像");//现场打印胸卡并采集头像
+                case SpotActionType.PrintCardAndProvideRfidCard: return SR.GetResource("现场打印胸卡并发RFID卡");//现场打印胸卡并发RFID卡
 
                 default: return SR.GetResource("无签到后操作");
             }
@@ -268,13 +268,13 @@ namespace SignIn.Framework.Extensions
             if (spot == null) { return false; }
             // Action 5 captures a photo, so a photo is shown either for that action or when the
             // display template names the photo field.
-            return spot.SpotAction == 5 || (!string.IsNullOrEmpty(spot.SignInDisplayFieldName) && spot.SignInDisplayFieldName.Contains("EventUserJoinImage"));
+            return spot.SpotAction == SpotActionType.PrintCardAndPhotograph || (!string.IsNullOrEmpty(spot.SignInDisplayFieldName) && spot.SignInDisplayFieldName.Contains("EventUserJoinImage"));
         }
 
         public static bool SignInSuccessedNeedDisplayUploadPhoto(this CLSpot spot)
         {
             if (spot == null) { return false; }
-            return spot.SpotAction == 5;
+            return spot.SpotAction == SpotActionType.PrintCardAndPhotograph;
         }
 
         public static bool SignInSuccessedNeedDisplaySignImage(this CLSpot spot)
@@ -487,8 +487,8 @@ namespace SignIn.Framework.Extensions
             string strSpotTitle = SR.GetResource("^{签到点名称}~") + spot.Title;
             // Actions above 3 print on site (4, 5, 6). The print button is offered only for
             // touch-screen check-ins.
-            string strIfPrint = "^{IfPrint}~" + (((result.IsFromTouch && spot.SpotAction > 3) && isShowPrintButton) ? "1" : "0");
-            string strIfPhotograph = "^{ifPhotograph}~" + ((result.IsFromTouch && spot.SpotAction == 5) ? "1" : "0");
+            string strIfPrint = "^{IfPrint}~" + (((result.IsFromTouch && spot.SpotAction > SpotActionType.PrintCard) && isShowPrintButton) ? "1" : "0");
+            string strIfPhotograph = "^{ifPhotograph}~" + ((result.IsFromTouch && spot.SpotAction == SpotActionType.PrintCardAndPhotograph) ? "1" : "0");
             string strSpotId = "^{spotId}~" + spot.SpotId;
             string strJoinId = "^{joinId}~" + result.UserList[0].JoinId;
             foreach (var item in dict)
