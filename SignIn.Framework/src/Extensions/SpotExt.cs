@@ -476,8 +476,8 @@ namespace SignIn.Framework.Extensions
                     }
                     else
                     {
-                        object tmp = GetSignInDisplayRealValue(result.UserList[0], field);
-                        dict.Add(key, tmp == null ? "" : tmp.ToString());
+                        object fieldValue = GetSignInDisplayRealValue(result.UserList[0], field);
+                        dict.Add(key, fieldValue == null ? "" : fieldValue.ToString());
                     }
                 }
             }
@@ -693,8 +693,8 @@ namespace SignIn.Framework.Extensions
             {
                 if (join != null)
                 {
-                    object tmp = join.GetEventJoinFieldValue(field.Name);
-                    text = tmp != null ? tmp.ToString() : "";
+                    object fieldValue = join.GetEventJoinFieldValue(field.Name);
+                    text = fieldValue != null ? fieldValue.ToString() : "";
 
                     // Mobile numbers are masked when the user may not see full numbers, or when a
                     // partial client logs in at a spot that hides the middle digits.
@@ -814,15 +814,15 @@ namespace SignIn.Framework.Extensions
 
                 foreach (var kvp in dictDonationTypes)
                 {
-                    var tmp = new CLSpotGroup
+                    var spotGroup = new CLSpotGroup
                     {
                         GroupType = SpotGroupType.SignInDate,
                         Name = GetSpotDateGroupName(kvp.Key),
                         EventId = ApplicationFramework.CurrentEvent.EventId,
                         SpotIdList = kvp.Value.Select(t => t.SpotId).ToList(),
                     };
-                    if (spotType != null) { tmp.SpotType = spotType.Value; }
-                    result.Add(tmp);
+                    if (spotType != null) { spotGroup.SpotType = spotType.Value; }
+                    result.Add(spotGroup);
                 }
             }
 
@@ -845,14 +845,14 @@ namespace SignIn.Framework.Extensions
                 if (!spot.SignInStartTime.IsNull() && !spot.SignInEndTime.IsNull() &&
                     spot.SignInStartTime.Date < spot.SignInEndTime.Date.AddDays(-1))
                 {
-                    DateTime tmp = spot.SignInStartTime.Date.AddDays(1);
-                    while (tmp < spot.SignInEndTime.Date)
+                    DateTime day = spot.SignInStartTime.Date.AddDays(1);
+                    while (day < spot.SignInEndTime.Date)
                     {
-                        if (!dates.Contains(tmp))
+                        if (!dates.Contains(day))
                         {
-                            dates.Add(tmp);
+                            dates.Add(day);
                         }
-                        tmp = tmp.AddDays(1);
+                        day = day.AddDays(1);
                     }
                 }
             }
@@ -907,28 +907,28 @@ namespace SignIn.Framework.Extensions
 
                 foreach (var kvp in dictSpotAddresses)
                 {
-                    var tmp = new CLSpotGroup
+                    var spotGroup = new CLSpotGroup
                     {
                         GroupType = SpotGroupType.Address,
                         Name = kvp.Key,
                         EventId = ApplicationFramework.CurrentEvent.EventId,
                         SpotIdList = kvp.Value.Select(t => t.SpotId).ToList(),
                     };
-                    if (spotType != null) { tmp.SpotType = spotType.Value; }
-                    result.Add(tmp);
+                    if (spotType != null) { spotGroup.SpotType = spotType.Value; }
+                    result.Add(spotGroup);
                 }
 
                 if (showEmptyAddressGroup && noAddressSpots.Any())
                 {
-                    var tmp = new CLSpotGroup
+                    var spotGroup = new CLSpotGroup
                     {
                         GroupType = SpotGroupType.Address,
                         Name = SR.GetResource("未分组"),
                         EventId = ApplicationFramework.CurrentEvent.EventId,
                         SpotIdList = noAddressSpots.Select(t => t.SpotId).ToList(),
                     };
-                    if (spotType != null) { tmp.SpotType = spotType.Value; }
-                    result.Add(tmp);
+                    if (spotType != null) { spotGroup.SpotType = spotType.Value; }
+                    result.Add(spotGroup);
                 }
             }
 
