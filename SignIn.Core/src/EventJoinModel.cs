@@ -717,19 +717,19 @@ namespace SignIn.Core
                     // Loads the current row, through the cache when possible, so that only the
                     // listed fields are copied from the incoming join and every other value is
                     // kept.
-                    var temp = GetEventJoinByUuid(join.uuid);
-                    if (temp != null)
+                    var storedJoin = GetEventJoinByUuid(join.uuid);
+                    if (storedJoin != null)
                     {
                         foreach (var field in fields)
                         {
-                            temp.SetEventJoinFieldValue(field, join.GetEventJoinFieldValue(field));
+                            storedJoin.SetEventJoinFieldValue(field, join.GetEventJoinFieldValue(field));
                         }
-                        temp.NeedUpload = join.NeedUpload;
+                        storedJoin.NeedUpload = join.NeedUpload;
                         // The version, JoinId and upload flag are taken from the incoming join
                         // along with the edited fields.
-                        temp.__v = join.__v;
-                        temp.JoinId = join.JoinId;
-                        changedJoins.Add(temp);
+                        storedJoin.__v = join.__v;
+                        storedJoin.JoinId = join.JoinId;
+                        changedJoins.Add(storedJoin);
                     }
                 }
 
@@ -1063,11 +1063,11 @@ namespace SignIn.Core
         {
             // The remark is not stored. Only IsPaid is set, and the save goes through AddOrUpdate,
             // so the modify log and the cache are updated too.
-            var temp = GetModelByBusinessId(joinId);
-            if (temp != null)
+            var join = GetModelByBusinessId(joinId);
+            if (join != null)
             {
-                temp.IsPaid = true;
-                AddOrUpdate(temp);
+                join.IsPaid = true;
+                AddOrUpdate(join);
             }
         }
 
