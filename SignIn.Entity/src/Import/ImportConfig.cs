@@ -130,20 +130,20 @@ namespace SignIn.Entity.Import
             get
             {
                 // A null CanImportJoins is treated as empty, so this never returns null.
-                Dictionary<CLEventUserJoin, CLEventUserJoin> temp = CanImportJoins ?? new Dictionary<CLEventUserJoin, CLEventUserJoin>();
+                Dictionary<CLEventUserJoin, CLEventUserJoin> joinPairs = CanImportJoins ?? new Dictionary<CLEventUserJoin, CLEventUserJoin>();
                 // ImportSaveType 1 keeps only pairs whose Value is non-null. Example: {A→X,
                 // B→null} gives {A→X}.
                 if (this.ImportSaveType == 1)
                 {
-                    temp = temp.Where(t => t.Value != null).ToDictionary(t => t.Key, t => t.Value);
+                    joinPairs = joinPairs.Where(t => t.Value != null).ToDictionary(t => t.Key, t => t.Value);
                 }
                 else if (this.ImportSaveType == 2)
                 {
                     // ImportSaveType 2 keeps only pairs with a null Value: {A→X, B→null} gives
                     // {B→null}. Any other number returns every pair.
-                    temp = temp.Where(t => t.Value == null).ToDictionary(t => t.Key, t => t.Value);
+                    joinPairs = joinPairs.Where(t => t.Value == null).ToDictionary(t => t.Key, t => t.Value);
                 }
-                return temp;
+                return joinPairs;
             }
         }
 
