@@ -245,10 +245,10 @@ namespace SignIn.Framework
                 {
                     // Spreads the custom image downloads over 70 points, e.g. with 4 layers the
                     // steps give 17.5, 35, 52.5 and 70.
-                    float temp = ((i + 1) / ((float)downloadLayers.Count)) * 70;
+                    float layerProgress = ((i + 1) / ((float)downloadLayers.Count)) * 70;
                     // Adding 20 gives progress from about 21 up to 90, so it always stays below
                     // 100 and is never taken as success.
-                    _worker.ReportProgress(StartGenerateProgress, new GeneratingCoverImageEventArgs(design, 20 + (int)temp, SR.GetResource("正在下载自定义图片...")));
+                    _worker.ReportProgress(StartGenerateProgress, new GeneratingCoverImageEventArgs(design, 20 + (int)layerProgress, SR.GetResource("正在下载自定义图片...")));
 
                     ChestCardLayer customeImageLayer = downloadLayers[i];
                     //计算本地自定义图需要加载的远程地址

@@ -157,16 +157,16 @@ namespace SignIn.Framework.Extensions
             }
             else
             {
-                object objTmp = join.GetEventJoinFieldValue(fieldName);
-                if (objTmp != null)
+                object fieldValue = join.GetEventJoinFieldValue(fieldName);
+                if (fieldValue != null)
                 {
-                    if (objTmp.GetType() == typeof(DateTime))
+                    if (fieldValue.GetType() == typeof(DateTime))
                     {
-                        result = ((DateTime)objTmp).ToString(DefaultValueConstants.DefaultDateTimeStringFormater);
+                        result = ((DateTime)fieldValue).ToString(DefaultValueConstants.DefaultDateTimeStringFormater);
                     }
                     else
                     {
-                        result = objTmp.ToString();
+                        result = fieldValue.ToString();
                     }
                 }
             }

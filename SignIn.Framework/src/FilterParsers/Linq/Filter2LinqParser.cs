@@ -94,8 +94,8 @@ namespace SignIn.Framework.FilterParsers.Linq
                     // Conditions fold left to right with no precedence: for A or B and C the
                     // result is (A || B) && C, and each filter's LogicType joins it to everything
                     // before it.
-                    var tmp = ParseItem(exp, filter);
-                    if (tmp != null) exp = Combine(exp, tmp, filter.LogicType);
+                    var itemExp = ParseItem(exp, filter);
+                    if (itemExp != null) exp = Combine(exp, itemExp, filter.LogicType);
                 }
             }
 
