@@ -935,10 +935,10 @@ namespace SignIn.Core
                 }
 
                 var filterExp = new EventJoinFilter2LinqParser(true).Parse(filters);
-                var res = query.ExpressionWhere(filterExp).ToList();
+                var matches = query.ExpressionWhere(filterExp).ToList();
                 // Same paging as the store: ordered by JoinId, 1-based pageIndex, and the total is
                 // the full match count.
-                return new PagerDto<CLEventUserJoin>(res.OrderBy(t => t.JoinId).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList(), pageIndex, pageSize, res.Count);
+                return new PagerDto<CLEventUserJoin>(matches.OrderBy(t => t.JoinId).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList(), pageIndex, pageSize, matches.Count);
             }
 
             return DataAccess.GetPagerByFilter(filter, pageIndex, pageSize);
@@ -952,9 +952,9 @@ namespace SignIn.Core
                 var query = list.AsQueryable();
 
                 var filterExp = new EventJoinFilter2LinqParser(true).Parse(filters);
-                var res = query.ExpressionWhere(filterExp).ToList();
+                var matches = query.ExpressionWhere(filterExp).ToList();
 
-                return new PagerDto<CLEventUserJoin>(res.OrderBy(t => t.JoinId).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList(), pageIndex, pageSize, res.Count);
+                return new PagerDto<CLEventUserJoin>(matches.OrderBy(t => t.JoinId).Skip((pageIndex - 1) * pageSize).Take(pageSize).ToList(), pageIndex, pageSize, matches.Count);
             }
 
             return DataAccess.GetPagerByFilters(filters, pageIndex, pageSize);
