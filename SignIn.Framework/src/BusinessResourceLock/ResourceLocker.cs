@@ -42,12 +42,12 @@ namespace SignIn.Framework.BusinessResourceLock
                 {
                     if (!IsOwnedResource(resouceKey))
                     {
-                        var v = _lockedResources[resouceKey];
+                        var lockValue = _lockedResources[resouceKey];
                         // The message gives the seconds elapsed since the holder first locked the
                         // record, plus both operation sources.
                         throw new LockResourceFailedException(resourceType, resourceId,
                             string.Format(SR.GetResource("[{3}]资源的[{4}]数据，已于[{0}]秒前被锁定，锁定来源：[{1}]，本次锁定来源：[{2}]"),
-                            (DateTime.Now - v.OwnerTime).TotalSeconds, v.FromOperate, fromOperate, resourceType, resourceId));
+                            (DateTime.Now - lockValue.OwnerTime).TotalSeconds, lockValue.FromOperate, fromOperate, resourceType, resourceId));
                     }
                 }
                 else
@@ -63,8 +63,8 @@ namespace SignIn.Framework.BusinessResourceLock
         /// <param name="fromOperate">来源：业务操作</param>
         private void DoFirstLock(ResourceLockKey key, string fromOperate)
         {
-            var v = new ResouceLockValue(fromOperate);
-            _lockedResources.Add(key, v);
+            var lockValue = new ResouceLockValue(fromOperate);
+            _lockedResources.Add(key, lockValue);
         }
         /// <summary>
         /// 尝试锁定操作
@@ -94,9 +94,9 @@ namespace SignIn.Framework.BusinessResourceLock
                 {
                     if (!IsOwnedResource(resouceKey))
                     {
-                        var v = _lockedResources[resouceKey];
+                        var lockValue = _lockedResources[resouceKey];
                         failedMessage = string.Format(SR.GetResource("[{3}]资源的[{4}]数据，已于[{0}]秒前被锁定，锁定来源：[{1}]，本次锁定来源：[{2}]"),
-                            (DateTime.Now - v.OwnerTime).TotalSeconds, v.FromOperate, fromOperate, resourceType, resourceId);
+                            (DateTime.Now - lockValue.OwnerTime).TotalSeconds, lockValue.FromOperate, fromOperate, resourceType, resourceId);
                         return false;
                     }
                 }
@@ -133,12 +133,12 @@ namespace SignIn.Framework.BusinessResourceLock
             // real wait can run longer. With a timeout of 250 there are three attempts (100, 200,
             // 300 ≥ 250); with 0 there is one; with -1 it polls until it succeeds.
             var countMS = 0;
-            var loop = false;
-            var f = false;
-            while (!loop && !f)
+            var timedOut = false;
+            var locked = false;
+            while (!timedOut && !locked)
             {
-                f = TryLock(resourceType, resourceId, fromOperate, out failedMessage);
-                if (!f)
+                locked = TryLock(resourceType, resourceId, fromOperate, out failedMessage);
+                if (!locked)
                 {
                     countMS += 100;
                     Thread.Sleep(100);
@@ -147,12 +147,12 @@ namespace SignIn.Framework.BusinessResourceLock
                     // 非 -1 则统计尝试获取资源次数
                     if (-1 != millisecondsTimeout && countMS >= millisecondsTimeout)
                     {
-                        loop = true;
+                        timedOut = true;
                     }
                 }
             }
             // Returns true only when one of the attempts took the lock.
-            return f && !loop;
+            return locked && !timedOut;
         }
         /// <summary>
         /// 尝试一次性锁定指定的资源
@@ -179,20 +179,20 @@ namespace SignIn.Framework.BusinessResourceLock
             lock (_syncRoot)
             {
                 failedMessage = "";
-                var v = new List<string>();
+                var takenIds = new List<string>();
                 // Distinct stops a duplicate id from being tried twice. An id this thread already
                 // owned before the call is counted as taken here, and a rollback releases it too.
                 foreach (var i in resourceIds.Distinct())
                 {
                     if (TryLock(resourceType, i, fromOperate, out failedMessage))
                     {
-                        v.Add(i);
+                        takenIds.Add(i);
                     }
                     else
                     {
-                        if (v.Any())
+                        if (takenIds.Any())
                         {
-                            foreach (var j in v)
+                            foreach (var j in takenIds)
                             {
                                 Release(resourceType, j);
                             }

@@ -306,8 +306,8 @@ namespace SignIn.Framework.Extensions
                 {
                     // Convert.ChangeType cannot target Nullable types, so a TValue such as int?
                     // ends in the catch.
-                    object tv = Convert.ChangeType(obj, typeof(TValue));
-                    value = (TValue)tv;
+                    object converted = Convert.ChangeType(obj, typeof(TValue));
+                    value = (TValue)converted;
                 }
                 return true;
             }
@@ -368,11 +368,11 @@ namespace SignIn.Framework.Extensions
                     {
                         // The value is converted to the property type first. Non-empty strings are
                         // then trimmed.
-                        object v = GetRealValue(pi.PropertyType, value);
-                        if (v is string && !string.IsNullOrEmpty(v.ToString()))
-                            v = v.ToString().Trim();
+                        object realValue = GetRealValue(pi.PropertyType, value);
+                        if (realValue is string && !string.IsNullOrEmpty(realValue.ToString()))
+                            realValue = realValue.ToString().Trim();
 
-                        pi.SetValue(join, v, null);
+                        pi.SetValue(join, realValue, null);
                     }
                     catch (Exception ex)
                     {

@@ -61,9 +61,9 @@ namespace SignIn.Framework.Network
 
         public float NextSendValueKbps()
         {
-            var v = NextSendValue();
+            var bytesPerSecond = NextSendValue();
             // Bytes per second divided by 1024, so 2048 bytes/sec gives 2.
-            return v / 1024;
+            return bytesPerSecond / 1024;
         }
 
         internal float NextReceiveValue()
@@ -73,8 +73,8 @@ namespace SignIn.Framework.Network
 
         public float NextReceiveValueKbps()
         {
-            var v = NextReceiveValue();
-            return v / 1024;
+            var bytesPerSecond = NextReceiveValue();
+            return bytesPerSecond / 1024;
         }        
     }
 }
