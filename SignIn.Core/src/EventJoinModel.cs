@@ -157,10 +157,10 @@ namespace SignIn.Core
                 entity.SignInCode = SignInCodeGenerator.Default.GenerateNew();
             }
 
-            var e = GetEvent(entity.EventId);
+            var evt = GetEvent(entity.EventId);
             // Normalisation has to run before the origin lookup and the save, so that the stored
             // and cached copies hold the same formatted values.
-            FormartExtFieldValue(entity, e);
+            FormartExtFieldValue(entity, evt);
             // Reads the persisted row with the cache bypassed, so the origin reflects the stored
             // state rather than a cached copy that may already have been edited.
             var origin = GetModelByBusinessProperty(entity);
@@ -190,10 +190,10 @@ namespace SignIn.Core
             // a single event.
             if (entities.Any())
             {
-                var e = GetEvent(entities[0].EventId);
+                var evt = GetEvent(entities[0].EventId);
                 foreach (var item in entities)
                 {
-                    FormartExtFieldValue(item, e);
+                    FormartExtFieldValue(item, evt);
                 }
             }
 
@@ -813,10 +813,10 @@ namespace SignIn.Core
                     // the result.
                     if (!results.ContainsKey(id))
                     {
-                        var j = joins.FirstOrDefault(t => t.JoinId == id);
-                        if (j != null)
+                        var join = joins.FirstOrDefault(t => t.JoinId == id);
+                        if (join != null)
                         {
-                            results.Add(id, j.__v);
+                            results.Add(id, join.__v);
                         }
                     }
                 }
@@ -973,10 +973,10 @@ namespace SignIn.Core
             // entities must be non-null here, because Any is called before the null check below.
             if (entities.Any())
             {
-                var e = GetEvent(entities[0].EventId);
+                var evt = GetEvent(entities[0].EventId);
                 foreach (var item in entities)
                 {
-                    FormartExtFieldValue(item, e);
+                    FormartExtFieldValue(item, evt);
                 }
             }
 
