@@ -54,7 +54,7 @@ namespace SignIn.Framework.Helper.LanService
             return GetServiceBaseUrl.TrimEnd('/') + "/" + partUrl.TrimStart('/');
         }
 
-        private static KeyValuePair<string, string> P(string key, object value)
+        private static KeyValuePair<string, string> QueryPair(string key, object value)
         {
             return new KeyValuePair<string, string>(key, value == null ? null : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
         }
@@ -88,7 +88,7 @@ namespace SignIn.Framework.Helper.LanService
             return Request<T>(BuildUrl(partUrl), HttpMethod.POST, new KeyValuePair<string, string>("", json));
         }
 
-        private static KeyValuePair<string, object> W(string key, object value)
+        private static KeyValuePair<string, object> BodyPair(string key, object value)
         {
             return new KeyValuePair<string, object>(key, value);
         }
@@ -118,7 +118,7 @@ namespace SignIn.Framework.Helper.LanService
 
         public static CLEvent GetEvent(long eventId = 0)
         {
-            return DataOf(Get<WarpedResponse<CLEvent>>("event", P("id", eventId)));
+            return DataOf(Get<WarpedResponse<CLEvent>>("event", QueryPair("id", eventId)));
         }
 
         public static List<CLEvent> GetEventList()
@@ -128,7 +128,7 @@ namespace SignIn.Framework.Helper.LanService
 
         public static CLSpot GetActivedSpot(long eventId)
         {
-            return DataOf(Get<WarpedResponse<CLSpot>>("activespot", P("id", eventId)));
+            return DataOf(Get<WarpedResponse<CLSpot>>("activespot", QueryPair("id", eventId)));
         }
 
         public static ActionResult ChangeActivedSpot(CLSpot spot)
@@ -138,32 +138,32 @@ namespace SignIn.Framework.Helper.LanService
 
         public static WarpedResponse<CLSpot> GetSpot(long spotId)
         {
-            return Get<WarpedResponse<CLSpot>>("spot", P("id", spotId));
+            return Get<WarpedResponse<CLSpot>>("spot", QueryPair("id", spotId));
         }
 
         public static WarpedResponse<List<CLSpot>> GetSpotList(long eventId)
         {
-            return Get<WarpedResponse<List<CLSpot>>>("spots", P("eid", eventId));
+            return Get<WarpedResponse<List<CLSpot>>>("spots", QueryPair("eid", eventId));
         }
 
         public static WarpedResponse<List<CLSpotGroup>> GetEventSpotGroups(long eid, int spotType = 0)
         {
-            return Get<WarpedResponse<List<CLSpotGroup>>>("spot/spotgroups", P("eid", eid), P("spotType", spotType));
+            return Get<WarpedResponse<List<CLSpotGroup>>>("spot/spotgroups", QueryPair("eid", eid), QueryPair("spotType", spotType));
         }
 
         public static WarpedResponse<EventCanSignInJoinCountInfo> GetEventCanSignInJoinCountInfo(long eid)
         {
-            return Get<WarpedResponse<EventCanSignInJoinCountInfo>>("eventcansigninjoincount", P("eid", eid));
+            return Get<WarpedResponse<EventCanSignInJoinCountInfo>>("eventcansigninjoincount", QueryPair("eid", eid));
         }
 
         public static WarpedResponse<List<ChestCardDesign>> GetEventCardDesigns(long eid, long designId = 0)
         {
-            return Get<WarpedResponse<List<ChestCardDesign>>>("carddesigns", P("eid", eid), P("designId", designId));
+            return Get<WarpedResponse<List<ChestCardDesign>>>("carddesigns", QueryPair("eid", eid), QueryPair("designId", designId));
         }
 
         public static bool VerifyPassword(string pwd)
         {
-            return DataOf(Get<WarpedResponse<bool>>("verifypassword", P("pwd", pwd)));
+            return DataOf(Get<WarpedResponse<bool>>("verifypassword", QueryPair("pwd", pwd)));
         }
 
         #endregion
@@ -175,17 +175,17 @@ namespace SignIn.Framework.Helper.LanService
         /// </summary>
         public static WarpedResponse<List<CLEventUserJoin>> GetJoinList(long eid, IList<string> joinIds)
         {
-            return Get<WarpedResponse<List<CLEventUserJoin>>>("users", P("eid", eid), P("jids", joinIds == null ? null : string.Join(",", joinIds)));
+            return Get<WarpedResponse<List<CLEventUserJoin>>>("users", QueryPair("eid", eid), QueryPair("jids", joinIds == null ? null : string.Join(",", joinIds)));
         }
 
         public static WarpedResponse<List<CLEventUserJoin>> GetJoinByMobile(long eventId, string mobile)
         {
-            return Get<WarpedResponse<List<CLEventUserJoin>>>("userlist", P("mobile", mobile), P("eid", eventId));
+            return Get<WarpedResponse<List<CLEventUserJoin>>>("userlist", QueryPair("mobile", mobile), QueryPair("eid", eventId));
         }
 
         public static WarpedResponse<List<CLJoinContact>> GetContactList(long eid)
         {
-            return Get<WarpedResponse<List<CLJoinContact>>>("contacts", P("eid", eid));
+            return Get<WarpedResponse<List<CLJoinContact>>>("contacts", QueryPair("eid", eid));
         }
 
         public static WarpedResponse<CLEventUserJoin> SaveUser(CLEventUserJoin user)
@@ -195,12 +195,12 @@ namespace SignIn.Framework.Helper.LanService
 
         public static WarpedResponse<ActionResult> EditOneUserValue(long eid, string joinids, string key, string value)
         {
-            return Get<WarpedResponse<ActionResult>>("edituser", P("eid", eid), P("joinids", joinids), P("key", key), P("value", value));
+            return Get<WarpedResponse<ActionResult>>("edituser", QueryPair("eid", eid), QueryPair("joinids", joinids), QueryPair("key", key), QueryPair("value", value));
         }
 
         public static WarpedResponse<bool> SaveUserFaceCutImage(string uuid, string faceCutImage)
         {
-            return PostWrapped<WarpedResponse<bool>>("user/savefacecutImage", W("uuid", uuid), W("faceCutImage", faceCutImage));
+            return PostWrapped<WarpedResponse<bool>>("user/savefacecutImage", BodyPair("uuid", uuid), BodyPair("faceCutImage", faceCutImage));
         }
 
         #endregion
@@ -210,27 +210,27 @@ namespace SignIn.Framework.Helper.LanService
         public static SignInWithCodeResult SignInWithCode(long eid, long spotId, string code, string deviceCode,
             SignInDirection direction = SignInDirection.None, bool checkCanPrint = false, string inputFromType = "")
         {
-            return Get<SignInWithCodeResult>("signin", P("eid", eid), P("sid", spotId), P("code", code), P("deviceCode", deviceCode),
-                P("direction", (int)direction), P("checkCanPrint", checkCanPrint), P("inputFromType", inputFromType));
+            return Get<SignInWithCodeResult>("signin", QueryPair("eid", eid), QueryPair("sid", spotId), QueryPair("code", code), QueryPair("deviceCode", deviceCode),
+                QueryPair("direction", (int)direction), QueryPair("checkCanPrint", checkCanPrint), QueryPair("inputFromType", inputFromType));
         }
 
         public static SignInWithCodeResult SignInWithPersonId(long eid, long spotId, string personId, string deviceCode,
             SignInDirection direction = SignInDirection.None, bool checkCanPrint = false)
         {
-            return Get<SignInWithCodeResult>("signinbypersonid", P("eid", eid), P("sid", spotId), P("personId", personId), P("deviceCode", deviceCode),
-                P("direction", (int)direction), P("checkCanPrint", checkCanPrint));
+            return Get<SignInWithCodeResult>("signinbypersonid", QueryPair("eid", eid), QueryPair("sid", spotId), QueryPair("personId", personId), QueryPair("deviceCode", deviceCode),
+                QueryPair("direction", (int)direction), QueryPair("checkCanPrint", checkCanPrint));
         }
 
         public static List<SignInWithCodeResult> SignInWithPersonIds(long eid, long spotId, string personIds, string deviceCode,
             SignInDirection direction = SignInDirection.None, bool checkCanPrint = false)
         {
-            return DataOf(Get<WarpedResponse<List<SignInWithCodeResult>>>("signinbypersonids", P("eid", eid), P("sid", spotId), P("personIds", personIds),
-                P("deviceCode", deviceCode), P("direction", (int)direction), P("checkCanPrint", checkCanPrint)));
+            return DataOf(Get<WarpedResponse<List<SignInWithCodeResult>>>("signinbypersonids", QueryPair("eid", eid), QueryPair("sid", spotId), QueryPair("personIds", personIds),
+                QueryPair("deviceCode", deviceCode), QueryPair("direction", (int)direction), QueryPair("checkCanPrint", checkCanPrint)));
         }
 
         public static ActionResult CancelSignIn(long eid, long sid, long jid)
         {
-            return Get<ActionResult>("cancelsignin", P("eid", eid), P("sid", sid), P("jid", jid));
+            return Get<ActionResult>("cancelsignin", QueryPair("eid", eid), QueryPair("sid", sid), QueryPair("jid", jid));
         }
 
         /// <summary>
@@ -243,17 +243,17 @@ namespace SignIn.Framework.Helper.LanService
 
         public static WarpedResponse<List<CLScanLog>> GetScanLogList(long eid)
         {
-            return Get<WarpedResponse<List<CLScanLog>>>("scanlist", P("eid", eid));
+            return Get<WarpedResponse<List<CLScanLog>>>("scanlist", QueryPair("eid", eid));
         }
 
         public static Dictionary<string, long> GetStatis(long eid, long spotId, long scanCounting, string deviceCode = "")
         {
-            return DataOf(Get<WarpedResponse<Dictionary<string, long>>>("statis", P("eid", eid), P("sid", spotId), P("c", scanCounting), P("deviceCode", deviceCode)));
+            return DataOf(Get<WarpedResponse<Dictionary<string, long>>>("statis", QueryPair("eid", eid), QueryPair("sid", spotId), QueryPair("c", scanCounting), QueryPair("deviceCode", deviceCode)));
         }
 
         public static WarpedResponse<long> GetSpotSignInCount(long eventId, long spotId)
         {
-            return Get<WarpedResponse<long>>("spot/signincount", P("eventId", eventId), P("spotId", spotId));
+            return Get<WarpedResponse<long>>("spot/signincount", QueryPair("eventId", eventId), QueryPair("spotId", spotId));
         }
 
         public static WarpedResponse<EventJoinScanSpotStatistics> GetSpotSignInCountInfo(long eid, long sid, string deviceCode, DateTime? startTime, DateTime? endTime)
@@ -268,12 +268,12 @@ namespace SignIn.Framework.Helper.LanService
 
         public static ActionResult PushPrintOneUser(long eventId, long spotId, long joinId)
         {
-            return Get<ActionResult>("print", P("eventId", eventId), P("spotId", spotId), P("joinId", joinId));
+            return Get<ActionResult>("print", QueryPair("eventId", eventId), QueryPair("spotId", spotId), QueryPair("joinId", joinId));
         }
 
         public static ActionResult PushPrintJoin(long eventId, long spotId, string uuid, string fromType)
         {
-            return Get<ActionResult>("printJoin", P("eventId", eventId), P("spotId", spotId), P("uuid", uuid), P("fromType", fromType));
+            return Get<ActionResult>("printJoin", QueryPair("eventId", eventId), QueryPair("spotId", spotId), QueryPair("uuid", uuid), QueryPair("fromType", fromType));
         }
 
         public static WarpedResponse<PrintCardLog> SavePrintCardLog(PrintCardLog log)
@@ -283,17 +283,17 @@ namespace SignIn.Framework.Helper.LanService
 
         public static ActionResult SavePrintCardLogs(IList<PrintCardLog> logs)
         {
-            return PostWrapped<ActionResult>("printlog/adds", W("logs", logs == null ? null : logs.ToList()));
+            return PostWrapped<ActionResult>("printlog/adds", BodyPair("logs", logs == null ? null : logs.ToList()));
         }
 
         public static WarpedResponse<List<PrintCardLog>> GetEventAllPrintCardLogs(long eid)
         {
-            return Get<WarpedResponse<List<PrintCardLog>>>("printlogs", P("eid", eid));
+            return Get<WarpedResponse<List<PrintCardLog>>>("printlogs", QueryPair("eid", eid));
         }
 
         public static Dictionary<long, Dictionary<string, int>> GetEventJoinAllPrintCardLogCount(long eid, string uid, long sid = 0)
         {
-            return DataOf(Get<WarpedResponse<Dictionary<long, Dictionary<string, int>>>>("printlogcount", P("eid", eid), P("uid", uid), P("sid", sid)));
+            return DataOf(Get<WarpedResponse<Dictionary<long, Dictionary<string, int>>>>("printlogcount", QueryPair("eid", eid), QueryPair("uid", uid), QueryPair("sid", sid)));
         }
 
         #endregion
@@ -305,7 +305,7 @@ namespace SignIn.Framework.Helper.LanService
         /// </summary>
         public static string UploadFile(long eventId, string filePath)
         {
-            return PostWrapped<string>("upload", W("eventId", eventId), W("fileName", Path.GetFileName(filePath)), W("fileData", File.ReadAllBytes(filePath)));
+            return PostWrapped<string>("upload", BodyPair("eventId", eventId), BodyPair("fileName", Path.GetFileName(filePath)), BodyPair("fileData", File.ReadAllBytes(filePath)));
         }
 
         /// <summary>
@@ -313,7 +313,7 @@ namespace SignIn.Framework.Helper.LanService
         /// </summary>
         public static WarpedResponse<string> UploadAvatar(long eid, string fileName, string filePath)
         {
-            return PostWrapped<WarpedResponse<string>>("uploadavatar", W("eid", eid), W("fileName", fileName), W("fileData", File.ReadAllBytes(filePath)));
+            return PostWrapped<WarpedResponse<string>>("uploadavatar", BodyPair("eid", eid), BodyPair("fileName", fileName), BodyPair("fileData", File.ReadAllBytes(filePath)));
         }
 
         /// <summary>
@@ -321,7 +321,7 @@ namespace SignIn.Framework.Helper.LanService
         /// </summary>
         public static void DownloadAvatar(long eid, string fileName, string localPath)
         {
-            var response = Get<WarpedResponse<byte[]>>("downloadavatar", P("fileName", fileName), P("eid", eid));
+            var response = Get<WarpedResponse<byte[]>>("downloadavatar", QueryPair("fileName", fileName), QueryPair("eid", eid));
             if (response == null || !response.success || response.data == null)
             {
                 throw new IOException(string.Format("{0}: {1}", fileName, response != null ? response.msg : "no response"));
@@ -337,7 +337,7 @@ namespace SignIn.Framework.Helper.LanService
 
         public static WarpedResponse<CLSignInDevice> GetDeviceByCode(string code)
         {
-            return Get<WarpedResponse<CLSignInDevice>>("device", P("code", code));
+            return Get<WarpedResponse<CLSignInDevice>>("device", QueryPair("code", code));
         }
 
         public static WarpedResponse<CLSignInDevice> SaveDevice(CLSignInDevice device)
@@ -357,7 +357,7 @@ namespace SignIn.Framework.Helper.LanService
 
         public static ActionResult ExternalDeviceStatusChanged(string type, bool connected)
         {
-            return Get<ActionResult>("externalstatus", P("type", type), P("connected", connected));
+            return Get<ActionResult>("externalstatus", QueryPair("type", type), QueryPair("connected", connected));
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace SignIn.Framework.Helper.LanService
         /// </summary>
         public static ActionResult ExternalDeviceReadData(string type, string data, SignInDirection direction = SignInDirection.None)
         {
-            return PostWrapped<ActionResult>("externaldata", W("type", type), W("data", data));
+            return PostWrapped<ActionResult>("externaldata", BodyPair("type", type), BodyPair("data", data));
         }
 
         #endregion
@@ -374,22 +374,22 @@ namespace SignIn.Framework.Helper.LanService
 
         public static WarpedResponse<SelfMachineUseAuthorizationInfo> LoginSignMachine(string authAccessCode, string machineCode)
         {
-            return Get<WarpedResponse<SelfMachineUseAuthorizationInfo>>("signmachinelogin", P("authAccessCode", authAccessCode), P("machineCode", machineCode));
+            return Get<WarpedResponse<SelfMachineUseAuthorizationInfo>>("signmachinelogin", QueryPair("authAccessCode", authAccessCode), QueryPair("machineCode", machineCode));
         }
 
         public static ActionResult SignMachineLogout(string authAccessCode)
         {
-            return Get<ActionResult>("signmachinelogout", P("authAccessCode", authAccessCode));
+            return Get<ActionResult>("signmachinelogout", QueryPair("authAccessCode", authAccessCode));
         }
 
         public static ActionResult SendSignMachineUrl(string url)
         {
-            return Get<ActionResult>("signmachineurl", P("url", url));
+            return Get<ActionResult>("signmachineurl", QueryPair("url", url));
         }
 
         public static WarpedResponse<SelfMachineUseAuthorizationInfo> ChangeSelfMachineUseAuth(string authAccessCode, string machineCode, CLSpot spot)
         {
-            return PostWrapped<WarpedResponse<SelfMachineUseAuthorizationInfo>>("signmachinechange", W("authAccessCode", authAccessCode), W("machineCode", machineCode), W("spot", spot));
+            return PostWrapped<WarpedResponse<SelfMachineUseAuthorizationInfo>>("signmachinechange", BodyPair("authAccessCode", authAccessCode), BodyPair("machineCode", machineCode), BodyPair("spot", spot));
         }
 
         public static WarpedResponse<SelfMachineInitInfo> GetSelfMachineInitInfo()
@@ -409,7 +409,7 @@ namespace SignIn.Framework.Helper.LanService
 
         public static ActionResult SaveJoinPhoto(string uuid, string filename)
         {
-            return PostWrapped<ActionResult>("savejoinphoto", W("uuid", uuid), W("filename", filename));
+            return PostWrapped<ActionResult>("savejoinphoto", BodyPair("uuid", uuid), BodyPair("filename", filename));
         }
 
         public static WarpedResponse<AppConfig> GetCurrentAppConfig()
@@ -423,27 +423,27 @@ namespace SignIn.Framework.Helper.LanService
 
         public static List<WxSignInSpot> GetWxSignInSpots(long eid)
         {
-            return DataOf(Get<WarpedResponse<List<WxSignInSpot>>>("GetWxSignInSpots", P("eid", eid)));
+            return DataOf(Get<WarpedResponse<List<WxSignInSpot>>>("GetWxSignInSpots", QueryPair("eid", eid)));
         }
 
         public static List<WxSignInSpot> GetOrCreateWxSignInSpots(long eid, long sid)
         {
-            return DataOf(Get<WarpedResponse<List<WxSignInSpot>>>("GetOrCreateWxSignInSpots", P("eid", eid), P("sid", sid)));
+            return DataOf(Get<WarpedResponse<List<WxSignInSpot>>>("GetOrCreateWxSignInSpots", QueryPair("eid", eid), QueryPair("sid", sid)));
         }
 
         public static ActionResult SaveWxSignInSpotBound(long eid, long spotId, long wxSpotId)
         {
-            return Get<ActionResult>("SaveWxSignInSpotBound", P("eid", eid), P("spotId", spotId), P("wxSpotId", wxSpotId));
+            return Get<ActionResult>("SaveWxSignInSpotBound", QueryPair("eid", eid), QueryPair("spotId", spotId), QueryPair("wxSpotId", wxSpotId));
         }
 
         public static WarpedResponse<List<WxSignInResult>> GetWxSignInResults(long eid, long sid, string guids, bool needCheckCanPrint = false)
         {
-            return Get<WarpedResponse<List<WxSignInResult>>>("GetWxSignInJoins", P("eid", eid), P("sid", sid), P("guids", guids), P("needCheckCanPrint", needCheckCanPrint));
+            return Get<WarpedResponse<List<WxSignInResult>>>("GetWxSignInJoins", QueryPair("eid", eid), QueryPair("sid", sid), QueryPair("guids", guids), QueryPair("needCheckCanPrint", needCheckCanPrint));
         }
 
         public static ActionResult SetWxSignInComplated(long eid, long sid, string logIds)
         {
-            return Get<ActionResult>("SetWxSignInComplated", P("eid", eid), P("sid", sid), P("logIds", logIds));
+            return Get<ActionResult>("SetWxSignInComplated", QueryPair("eid", eid), QueryPair("sid", sid), QueryPair("logIds", logIds));
         }
 
         #endregion
