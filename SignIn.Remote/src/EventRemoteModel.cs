@@ -180,16 +180,16 @@ namespace SignIn.Remote
             // everything else.
             if (isCreate)
             {
-                var temp = JsonConvert.DeserializeObject<CLEvent>(respObj["data"].ToString());
+                var savedEvent = JsonConvert.DeserializeObject<CLEvent>(respObj["data"].ToString());
 
-                if (temp != null)
+                if (savedEvent != null)
                 {
-                    e.EventId = temp.EventId;
+                    e.EventId = savedEvent.EventId;
 
-                    e.Fields = temp.Fields;
-                    e.JoinCates = temp.JoinCates;
-                    e.ScrmCompanyId = temp.ScrmCompanyId;
-                    e.EnableModules = temp.EnableModules;
+                    e.Fields = savedEvent.Fields;
+                    e.JoinCates = savedEvent.JoinCates;
+                    e.ScrmCompanyId = savedEvent.ScrmCompanyId;
+                    e.EnableModules = savedEvent.EnableModules;
                 }
                 else
                 {
@@ -199,11 +199,11 @@ namespace SignIn.Remote
             }
             else
             {
-                var temp = JsonConvert.DeserializeObject<CLEvent>(respObj["data"].ToString());
+                var savedEvent = JsonConvert.DeserializeObject<CLEvent>(respObj["data"].ToString());
 
-                if (temp != null)
+                if (savedEvent != null)
                 {
-                    e.EnableModules = temp.EnableModules;
+                    e.EnableModules = savedEvent.EnableModules;
                 }
                 else
                 {

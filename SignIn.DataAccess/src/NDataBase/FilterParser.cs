@@ -148,10 +148,10 @@ namespace SignIn.DataAccess.NDataBase
                 // Only the top filter's ordering applies; nested OrderBy values are cleared before
                 // the recursive parse so they cannot add sort keys.
                 ClearSubOrderByCondition(filter);
-                var temp = Parse(query, filter.SubFilterConditions);
+                var subConstraint = Parse(query, filter.SubFilterConditions);
                 // The sub-conditions join this filter's own constraint using this filter's
                 // LogicType.
-                current = Combine(current, temp, filter.LogicType);
+                current = Combine(current, subConstraint, filter.LogicType);
             }
             //根据排序条件排序
             if (filter.OrderBy != null && !string.IsNullOrEmpty(filter.OrderBy.OrderKeyName))
