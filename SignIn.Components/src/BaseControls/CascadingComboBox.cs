@@ -119,8 +119,8 @@ namespace SignIn.Components.BaseControls
                 int width = cb.DropDownWidth;
                 foreach (CascadingMenuNode node in list)
                 {
-                    int tempWidth = TextRenderer.MeasureText(node.Value, cb.Font).Width;
-                    width = tempWidth > width ? tempWidth : width;
+                    int textWidth = TextRenderer.MeasureText(node.Value, cb.Font).Width;
+                    width = textWidth > width ? textWidth : width;
                 }
                 if (width > cb.DropDownWidth)
                 {
