@@ -17,7 +17,7 @@ namespace SignIn.Remote
         {
             try
             {
-                var result = HttpHelper.GetUrlContent(OAuthBase.BuildRequestTokenUri(), HttpMethod.POST);
+                var result = HttpHelper.GetUrlContent(OAuthBase.BuildRequestTokenUri(), HttpMethod.GET);
                 var resultDict = HYOAuth.Result2Dict(result);
                 var token = resultDict["oauth_token"];
                 var tokenSecret = resultDict["oauth_token_secret"];
@@ -27,19 +27,19 @@ namespace SignIn.Remote
                      new System.Collections.Generic.KeyValuePair<string,string>("channel","WALLPC"),
                      new System.Collections.Generic.KeyValuePair<string,string>("oauth_token",token)
                  };
-                result = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/oauth/authorize.aspx"), HttpMethod.GET, ps);
+                result = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/oauth/authorize.aspx"), HttpMethod.POST, ps);
                 resultDict = HYOAuth.Result2Dict(result);
                 if (resultDict.ContainsKey("oauth_verifier"))
                 {
                     var verifier = HttpUtility.UrlDecode(resultDict["oauth_verifier"]);
-                    result = HttpHelper.GetUrlContent(OAuthBase.BuildAccessTokenUri(token, tokenSecret, verifier), HttpMethod.POST);
+                    result = HttpHelper.GetUrlContent(OAuthBase.BuildAccessTokenUri(token, tokenSecret, verifier), HttpMethod.GET);
                     resultDict = HYOAuth.Result2Dict(result);
                     var accessToken = resultDict["oauth_token"];
                     var secret = resultDict["oauth_token_secret"];
                     var user = new CLUser();
                     user.AccessToken = accessToken;
                     user.AccessTokenSecret = secret;
-                    result = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/user/RefreshUserInfoHandler.ashx"), HttpMethod.POST, accessToken, secret), HttpMethod.POST);
+                    result = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/user/RefreshUserInfoHandler.ashx"), HttpMethod.GET, accessToken, secret), HttpMethod.GET);
                     var json = Newtonsoft.Json.Linq.JObject.Parse(result);
                     if (result.Contains("success"))
                     {
@@ -71,7 +71,7 @@ namespace SignIn.Remote
             errMessage = "";
             try
             {
-                var result = HttpHelper.GetUrlContent(OAuthBase.BuildRequestTokenUri(), HttpMethod.POST);
+                var result = HttpHelper.GetUrlContent(OAuthBase.BuildRequestTokenUri(), HttpMethod.GET);
                 var resultDict = HYOAuth.Result2Dict(result);
                 var token = resultDict["oauth_token"];
                 var tokenSecret = resultDict["oauth_token_secret"];
@@ -81,19 +81,19 @@ namespace SignIn.Remote
                      new System.Collections.Generic.KeyValuePair<string,string>("password",password),
                      new System.Collections.Generic.KeyValuePair<string,string>("oauth_token",token)
                  };
-                result = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/oauth/authorize.aspx"), HttpMethod.GET, ps);
+                result = HttpHelper.GetUrlContent(OAuthBase.BuildUri("/oauth/authorize.aspx"), HttpMethod.POST, ps);
                 resultDict = HYOAuth.Result2Dict(result);
                 if (resultDict.ContainsKey("oauth_verifier"))
                 {
                     var verifier = HttpUtility.UrlDecode(resultDict["oauth_verifier"]);
-                    result = HttpHelper.GetUrlContent(OAuthBase.BuildAccessTokenUri(token, tokenSecret, verifier), HttpMethod.POST);
+                    result = HttpHelper.GetUrlContent(OAuthBase.BuildAccessTokenUri(token, tokenSecret, verifier), HttpMethod.GET);
                     resultDict = HYOAuth.Result2Dict(result);
                     var accessToken = resultDict["oauth_token"];
                     var secret = resultDict["oauth_token_secret"];
                     var user = new CLUser();
                     user.AccessToken = accessToken;
                     user.AccessTokenSecret = secret;
-                    result = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/user/RefreshUserInfoHandler.ashx"), HttpMethod.POST, accessToken, secret), HttpMethod.POST);
+                    result = HttpHelper.GetUrlContent(OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri("/user/RefreshUserInfoHandler.ashx"), HttpMethod.GET, accessToken, secret), HttpMethod.GET);
                     var json = Newtonsoft.Json.Linq.JObject.Parse(result);
                     if (result.Contains("success"))
                     {

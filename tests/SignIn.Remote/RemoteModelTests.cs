@@ -88,6 +88,28 @@ namespace SignIn.Tests.Remote
         }
 
         [Fact]
+        public void UserRemoteLogin_SignsInWithThePasswordPostedInTheBody()
+        {
+            _api.Handler = r =>
+                r.Path == OAuthBase.RequestTokenPath ? "oauth_token=rt&oauth_token_secret=rts" :
+                r.Path == "/oauth/authorize.aspx" ? (r.Form["password"] == "p" ? "oauth_token=rt&oauth_verifier=v1" : "error=bad") :
+                r.Path == OAuthBase.AccessTokenPath ? "oauth_token=at&oauth_token_secret=ats" :
+                r.Path == "/user/RefreshUserInfoHandler.ashx" ? UserJson : "";
+
+            string err;
+            var user = new UserRemote().GetUserByLoginIdAndPassword("u", "p", out err);
+
+            Assert.Equal(42, user.UserId);
+            var authorize = _api.Single("/oauth/authorize.aspx");
+            Assert.Equal("POST", authorize.Method);
+            Assert.Equal(new[] { "u", "WALLPC", "rt" }, new[] { authorize.Form["username"], authorize.Form["channel"], authorize.Form["oauth_token"] });
+            Assert.Null(authorize.Query["password"]);
+            _api.Requests.Clear();
+            Assert.Equal(42, new UserRemote().GetUserByLoginIdAndPassword("u", "p").UserId);
+            Assert.Equal("POST", _api.Single("/oauth/authorize.aspx").Method);
+        }
+
+        [Fact]
         public void SpotList_IsReadSignedAndSpotsWithoutTimeoutGetTheDefault()
         {
             SignInAs("at", "ats");
