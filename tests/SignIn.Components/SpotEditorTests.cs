@@ -53,6 +53,22 @@ namespace SignIn.Tests.Components
             Assert.False(new SpotModel().GetSignInResult(EventId, SpotId, "100004", "", 0).CanScan);
         }
 
+        /// <summary>Ticking the not-paid and own message boxes of a spot's check-in messages, then Cancel, leaves the spot as it was.</summary>
+        [Fact]
+        public void CancelledCheckInMessageSettingsLeaveTheSpotAsItWas()
+        {
+            var spot = new CLSpot { EventId = EventId, SpotId = SpotId, Title = "Hall C" };
+            using (var dialog = new SignIn.Components.UserRegion.SpotManage.FrmConfigSpotSignInMessage(spot, new CLEventUserJoinField[0]))
+            {
+                dialog.Show();
+                ((CheckBox)dialog.Controls.Find("cbShowNotPayMessage", true).Single()).Checked = true;
+                ((CheckBox)dialog.Controls.Find("cbShowUserDefineMessage", true).Single()).Checked = true;
+                Click(dialog.Controls.Find("btnCancel", true).Single());
+            }
+            Assert.False(spot.ShowNotPayMessage);
+            Assert.False(spot.ShowUseDefineMessage);
+        }
+
         /// <summary>Opens the stored spot in the editor, in the main window (its save shows the waiting layer), with the test event current.</summary>
         private static void InEditor(Action<UcAddOrUpdateSpot> check)
         {

@@ -19,11 +19,15 @@ namespace SignIn.Components.UserRegion.SpotManage
     {
         private readonly CLSpot _currentSpot;
         private readonly IList<CLEventUserJoinField> _fields;
+        // The flags as they came in, put back on Cancel.
+        private readonly bool _oldShowNotPayMessage, _oldShowUseDefineMessage;
 
         public FrmConfigSpotSignInMessage(CLSpot spot, IList<CLEventUserJoinField> fields)
         {
             _currentSpot = spot;
             _fields = fields;
+            _oldShowNotPayMessage = spot.ShowNotPayMessage;
+            _oldShowUseDefineMessage = spot.ShowUseDefineMessage;
             InitializeComponent();
         }
 
@@ -50,7 +54,7 @@ namespace SignIn.Components.UserRegion.SpotManage
         {
             lblNotPayMessage.ForeColor = cbShowNotPayMessage.Checked ? ApplicationFramework.CurrentParameter.CurrentSkin.DefaultForeColor : Color.Silver;
             btnEditNotPayMessage.Visible = cbShowNotPayMessage.Checked;
-            // The spot changes as soon as the box toggles, so Cancel leaves the new value on it.
+            // The spot changes as soon as the box toggles; Cancel puts the old value back.
             _currentSpot.ShowNotPayMessage = cbShowNotPayMessage.Checked;
         }
 
@@ -130,6 +134,8 @@ namespace SignIn.Components.UserRegion.SpotManage
 
         private void btnExit_Click(object sender, EventArgs e)
         {
+            _currentSpot.ShowNotPayMessage = _oldShowNotPayMessage;
+            _currentSpot.ShowUseDefineMessage = _oldShowUseDefineMessage;
             DialogResult = System.Windows.Forms.DialogResult.Cancel;
         }
     }
