@@ -41,6 +41,20 @@ namespace SignIn.Tests.Components
             if (ApplicationFramework.App == null) ApplicationFramework.App = new AppConfig();
         }
 
+        /// <summary>The spot picker names the last spot used under 上次进入, not the designer's sample spot.</summary>
+        [Fact]
+        public void SpotPickerNamesTheLastSpotUsed()
+        {
+            var spot = new CLSpot { EventId = EventId, SpotId = SpotId, Title = "Gate A" };
+            using (var form = new Form())
+            using (var picker = new UcSelectSignInSpot(new List<CLSpot> { spot }, spot))
+            {
+                form.Controls.Add(picker);
+                form.Show();
+                Assert.Equal("Gate A", picker.Controls.Find("lblLastActivedSpot", true).Single().Text);
+            }
+        }
+
         [Fact]
         public void FirstCheckInSucceedsAndTheSecondIsARepeat()
         {

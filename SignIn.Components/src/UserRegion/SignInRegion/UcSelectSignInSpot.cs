@@ -53,6 +53,7 @@ namespace SignIn.Components.UserRegion.SignInRegion
             bool visible = _lastActivedSpot != null;
             lblTitle.Visible = visible;
             lblLastActivedSpot.Visible = visible;
+            if (visible) lblLastActivedSpot.Text = _lastActivedSpot.Title;
             lblLastActivedSpot.Tag = _lastActivedSpot;
         }
 
