@@ -372,7 +372,7 @@ namespace SignIn.FaceIdentify.Apis
                 // An empty group or a missing group counts as a successful search with no matches,
                 // so that sign-in against a new group is not treated as an error. Data stays null
                 // in this case.
-                if (ee.InnerException.Message.Contains("InvalidParameterValue.NoFaceInGroups") || ee.InnerException.Message.Contains("InvalidParameterValue.GroupIdNotExist"))
+                if ((ee.InnerException ?? ee).Message.Contains("InvalidParameterValue.NoFaceInGroups") || (ee.InnerException ?? ee).Message.Contains("InvalidParameterValue.GroupIdNotExist"))
                 {
                     result.ProcessTimeMillseconds = 0;
                     result.IsSuccessed = true;
