@@ -4,9 +4,12 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using NPOI.XSSF.UserModel;
 using SignIn.Entity;
 using SignIn.Entity.Import;
+using SignIn.Framework;
+using SignIn.Presenters.Import;
 using SignIn.Presenters.ImportV6;
 using SignIn.Presenters.ImportV6.Readers;
 using Xunit;
@@ -109,6 +112,41 @@ namespace SignIn.Tests.Presenters
             var log = MatchTitles(file);
 
             AssertRead(log, new ExcelDataTableReader(log));
+        }
+
+        [Fact]
+        public void StoppingTheV1ImportStopsReadingTheCsvFile()
+        {
+            var csv = Path.Combine(_dir, "stop.csv");
+            File.WriteAllText(csv, "姓名\r\n张三\r\n李四\r\n");
+            var reporter = ApplicationFramework.ProgressReporter;
+            if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
+            ApplicationFramework.CurrentUser = new OnlineUserInfo(new CLUser { UserId = 42 }, "u", "p"); // the rows' owner
+            try
+            {
+                foreach (var file in new[] { csv })
+                {
+                    var config = new ImportConfig
+                    {
+                        SourceFileName = file,
+                        ObjectEvent = new CLEvent { EventId = 9011 },
+                        FieldMatchInfos = new List<ImportJoinFieldMatchInfo> { new ImportJoinFieldMatchInfo { ColTitle = "姓名", IsImport = true, MatchedField = new CLEventUserJoinField { FieldName = "RealName" } } },
+                    };
+                    var processor = new ImportJoinProcessorV1(config) { HandleProgressReport = true };
+                    // the user stops the import while the first row is read
+                    ApplicationFramework.ProgressReporter = (progress, msg, show) => processor.StopProcess();
+                    processor.StartProcess();
+
+                    Assert.True(SpinWait.SpinUntil(() => processor.IsProcessCompleted, 10000));
+                    Assert.Null(processor.ReadDataException);
+                    Assert.Null(config.ImportAllJoins);
+                }
+            }
+            finally
+            {
+                ApplicationFramework.ProgressReporter = reporter;
+                ApplicationFramework.CurrentUser = null;
+            }
         }
     }
 }

@@ -44,7 +44,7 @@ namespace SignIn.Presenters.Import.Readers
                 {
                     // Cancellation returns without setting e.Result, so no partial list is
                     // reported.
-                    if (e.Cancel) { return; }
+                    if (ReadWorker.CancellationPending) { e.Cancel = true; return; }
 
                     // rowCount counts data rows from 1 and excludes the header row.
                     rowCount++;
