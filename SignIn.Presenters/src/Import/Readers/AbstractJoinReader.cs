@@ -63,8 +63,8 @@ namespace SignIn.Presenters.Import.Readers
 
 
         /// <summary>
-        /// The worker supports cancellation, but subclasses must poll e.Cancel themselves for
-        /// CancelRead to have any effect.
+        /// The worker supports cancellation, but subclasses must poll CancellationPending themselves
+        /// for CancelRead to have any effect.
         /// </summary>
         protected readonly BackgroundWorker ReadWorker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
         #endregion
