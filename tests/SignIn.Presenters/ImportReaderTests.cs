@@ -115,16 +115,21 @@ namespace SignIn.Tests.Presenters
         }
 
         [Fact]
-        public void StoppingTheV1ImportStopsReadingTheCsvFile()
+        public void StoppingTheV1ImportStopsReadingTheCsvAndTheExcelFile()
         {
             var csv = Path.Combine(_dir, "stop.csv");
             File.WriteAllText(csv, "姓名\r\n张三\r\n李四\r\n");
+            var xlsx = Path.Combine(_dir, "stop.xlsx");
+            var book = new XSSFWorkbook();
+            var sheet = book.CreateSheet("参会者");
+            foreach (var name in new[] { "姓名", "张三", "李四" }) sheet.CreateRow(sheet.PhysicalNumberOfRows).CreateCell(0).SetCellValue(name);
+            using (var stream = File.Create(xlsx)) book.Write(stream);
             var reporter = ApplicationFramework.ProgressReporter;
             if (ApplicationFramework.CurrentParameter == null) ApplicationFramework.CurrentParameter = new RunningParameter();
             ApplicationFramework.CurrentUser = new OnlineUserInfo(new CLUser { UserId = 42 }, "u", "p"); // the rows' owner
             try
             {
-                foreach (var file in new[] { csv })
+                foreach (var file in new[] { csv, xlsx })
                 {
                     var config = new ImportConfig
                     {

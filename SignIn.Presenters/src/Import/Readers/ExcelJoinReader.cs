@@ -62,7 +62,7 @@ namespace SignIn.Presenters.Import.Readers
                 {
                     // Cancellation returns without setting e.Result, so partial results are
                     // dropped.
-                    if (e.Cancel) { return; }
+                    if (ReadWorker.CancellationPending) { e.Cancel = true; return; }
                     OnProgressChanged(new ProgressChangedEventArgs(0, string.Format(SR.GetResource("正在读取第[{0}]行数据..."), rowIdx)));
 
                     // GetRow returns null for rows that were never written; these are skipped and
