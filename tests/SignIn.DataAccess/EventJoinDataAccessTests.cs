@@ -8,6 +8,7 @@ using SignIn.Common.Enums;
 using SignIn.Common.Filters;
 using SignIn.DataAccess.FilterParsers.Linq;
 using SignIn.DataAccess.Interface;
+using SignIn.DataAccess.NDatabase;
 using SignIn.Entity;
 using SignIn.Entity.JoinModifyLogs;
 using Xunit;
@@ -142,6 +143,31 @@ namespace SignIn.Tests.DataAccess
             {
                 dao.Clear();
                 events.Clear();
+            }
+        }
+
+        [Fact]
+        public void QuickSearchIndexJoinsCustomFieldFiltersByTheirLogic()
+        {
+            // The index keeps one row per custom field of a join.
+            var center = EventJoinExtraQuickSearchIndexCenter.CreateSearchIndexCenter(EventId);
+            try
+            {
+                center.CreateSyncTag();
+                center.AddOrUpdateBatch(new List<CLEventUserJoin>
+                {
+                    new CLEventUserJoin { uuid = "u-1", ExtraFields = new Dictionary<string, string> { { "Room", "A101" }, { "Meal", "Yes" } } },
+                    new CLEventUserJoin { uuid = "u-2", ExtraFields = new Dictionary<string, string> { { "Room", "A101" }, { "Meal", "No" } } },
+                    new CLEventUserJoin { uuid = "u-3", ExtraFields = new Dictionary<string, string> { { "Room", "B202" }, { "Meal", "Yes" } } },
+                });
+                var room = FilterCondition.CreateFilterCondition("Room", "A101", FilterCompareType.Equal, FilterLogicType.And, true);
+
+                Assert.Equal(new[] { "u-1" }, center.SearchUuid(new[] { room, FilterCondition.CreateFilterCondition("Meal", "Yes", FilterCompareType.Equal, FilterLogicType.And, true) }).ToArray());
+                Assert.Equal(new[] { "u-1", "u-2", "u-3" }, center.SearchUuid(new[] { room, FilterCondition.CreateFilterCondition("Meal", "Yes", FilterCompareType.Equal, FilterLogicType.Or, true) }).OrderBy(u => u).ToArray());
+            }
+            finally
+            {
+                EventJoinExtraQuickSearchIndexCenter.DeleteTable(EventId);
             }
         }
     }

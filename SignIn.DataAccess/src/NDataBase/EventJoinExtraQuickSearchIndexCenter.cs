@@ -247,12 +247,13 @@ namespace SignIn.DataAccess.NDatabase
         {
             using (var odb = OdbFactory.Open(GetDbName(_currentEventId)))
             {
-                IQuery query = odb.Query<ExtraQuickSearchIndex>();
-                IConstraint resultConstraint = null;
+                IEnumerable<string> uuids = null;
                 DebugToTxt("SearchUUId Condition:");
                 foreach (var filter in filters)
                 {
                     DebugToTxt(filter.ToString());
+                    // Each stored row holds one field, so each filter is searched on its own.
+                    IQuery query = odb.Query<ExtraQuickSearchIndex>();
                     // Each filter becomes a FieldName match joined by AND to a Value match; empty
                     // filter values are mapped to "{null}" as when stored.
                     var emptyValueFilterList = new List<FilterCondition>()
@@ -274,14 +275,15 @@ namespace SignIn.DataAccess.NDatabase
                     };
                     var parser =
                         new Filter2NDatabaseParser(typeof(ExtraQuickSearchIndex));
-                    IConstraint tempConstraint = parser.Parse(query, emptyValueFilterList);
-                    // The per-filter constraints are joined by each filter's own LogicType;
-                    // resultConstraint starts as null for the first filter.
-                    resultConstraint = parser.Combine(resultConstraint, tempConstraint, filter.LogicType);
+                    parser.Parse(query, emptyValueFilterList);
+                    var filterUuids = query.Execute<ExtraQuickSearchIndex>().Select(t => t.uuid);
+                    // The per-filter uuids are joined by each filter's own LogicType (Or a union,
+                    // else an intersection); uuids starts as null for the first filter.
+                    uuids = uuids == null ? filterUuids.ToList() : filter.LogicType == FilterLogicType.Or ? uuids.Union(filterUuids).ToList() : uuids.Intersect(filterUuids).ToList();
                 }
-                var list = query.Execute<ExtraQuickSearchIndex>();
-                // A uuid can appear more than once when several rows match.
-                var uuidList = list.Select(t => t.uuid).ToList();
+                // With no filter every row is returned. A uuid can appear more than once when
+                // one filter matches several rows.
+                var uuidList = (uuids ?? odb.Query<ExtraQuickSearchIndex>().Execute<ExtraQuickSearchIndex>().Select(t => t.uuid)).ToList();
                 if (uuidList.Any())
                 {
                     DebugToTxt("SearchUUId Result:" + uuidList.Aggregate((a, b) => a + "," + b));
