@@ -170,5 +170,29 @@ namespace SignIn.Tests.DataAccess
                 EventJoinExtraQuickSearchIndexCenter.DeleteTable(EventId);
             }
         }
+
+        [Fact]
+        public void WallPagedNewestFirstReportsTheAskedPage()
+        {
+            var dao = new WallDataAccess();
+            try
+            {
+                dao.Clear();
+                for (var day = 1; day <= 5; day++) dao.AddOrUpdate(new CLWall { EventId = EventId, RoomName = "W" + day, CreateTime = new DateTime(2020, 1, day) });
+
+                // two filters take the in-memory paging
+                var page = dao.GetPagerByFilters(new[] { FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal, FilterLogicType.And),
+                    FilterCondition.CreateFilterCondition("RoomName", "W", FilterCompareType.Like, FilterLogicType.And) }, 2, 2);
+
+                Assert.Equal(new[] { "W3", "W2" }, page.Data.Select(w => w.RoomName).ToArray());
+                Assert.Equal(5, page.Total);
+                Assert.Equal(2, page.PageIndex);
+                Assert.Equal(2, page.PageSize);
+            }
+            finally
+            {
+                dao.Clear();
+            }
+        }
     }
 }

@@ -52,6 +52,8 @@ namespace SignIn.DataAccess.NDatabase
                 i++;
             }
             dto.Data = data;
+            dto.PageIndex = pageIndex;
+            dto.PageSize = pageSize;
             return dto;
         }
     }
