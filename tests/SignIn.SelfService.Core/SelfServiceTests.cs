@@ -5,10 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using SignIn.Entity.SelfServiceMachine;
 using SignIn.Framework.Helper.LanService;
+using SignIn.Framework.OAuth;
 using SignIn.SelfService.Core;
 using SignIn.SelfService.Core.Business;
 using SignIn.SelfService.Core.Entites;
@@ -111,6 +113,47 @@ namespace SignIn.Tests.SelfService
                     if (ctx.Request.Url.AbsolutePath == path) return ctx.Request.QueryString[key];
                 }
             });
+        }
+
+        /// <summary>Points the cloud API at <paramref name="address"/>; gives back the address it had.</summary>
+        private static string SetCloudAddress(string address)
+        {
+            var field = typeof(URLHelper).GetField("_ApiServerBaseUri", BindingFlags.NonPublic | BindingFlags.Instance);
+            var old = (string)field.GetValue(URLHelper.instance);
+            field.SetValue(URLHelper.instance, address);
+            return old;
+        }
+
+        /// <summary>Makes <paramref name="auth"/> the kiosk's auth state, logged in with code C1 (null: none).</summary>
+        private static void SetAuthState(AuthStateMananger auth)
+        {
+            if (auth != null) auth.ChangeAuthorizationInfo(new SelfMachineUseAuthorizationInfo { Code = "C1" });
+            typeof(App).GetProperty("AuthStateMananger").SetValue(null, auth);
+        }
+
+        [Fact]
+        public void AKioskStartedInEditModeLogsOutThroughTheCloud()
+        {
+            // The cloud is a listener here: its calls come under /qd/.
+            var http = StartOwnerService(out var port);
+            var logout = AnswerUntil(http, "true", "/qd/EventV5/SignMachine/ExitUserAuthorization.ashx", "Code");
+            var oldCloud = SetCloudAddress("http://127.0.0.1:" + port + "/qd");
+            try
+            {
+                // Edit mode builds the auth state from the app config.
+                var auth = new AuthStateMananger(new SignIn.Entity.AppConfig());
+                SetAuthState(auth);
+
+                auth.Logout();
+
+                Assert.Equal("C1", logout.Result);
+            }
+            finally
+            {
+                SetAuthState(null);
+                SetCloudAddress(oldCloud);
+                http.Close();
+            }
         }
 
         [Fact]

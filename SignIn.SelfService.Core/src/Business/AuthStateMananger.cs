@@ -23,6 +23,7 @@ namespace SignIn.SelfService.Core.Business
         public AuthStateMananger(Entity.AppConfig authAppConfig)
         {
             AuthAppConfig = authAppConfig;
+            _authRemoteModel = new AuthRemoteModel();
         }
 
         public string StartupAuthCode { get; private set; }
