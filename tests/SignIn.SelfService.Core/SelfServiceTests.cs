@@ -98,19 +98,20 @@ namespace SignIn.Tests.SelfService
             return http;
         }
 
-        /// <summary>Answers each request with the given success until one comes for <paramref name="path"/>; gives its <paramref name="key"/> query value.</summary>
-        private static Task<string> AnswerUntil(HttpListener http, string success, string path, string key)
+        /// <summary>Answers each request with the given success until one comes for <paramref name="path"/> (with <paramref name="data"/>, if given); gives its <paramref name="key"/> query value.</summary>
+        private static Task<string> AnswerUntil(HttpListener http, string success, string path, string key, string data = null)
         {
             return Task.Run(() =>
             {
                 while (true)
                 {
                     var ctx = http.GetContext();
-                    var body = Encoding.UTF8.GetBytes("{\"success\":" + success + "}");
+                    var last = ctx.Request.Url.AbsolutePath == path;
+                    var body = Encoding.UTF8.GetBytes("{\"success\":" + success + (last && data != null ? ",\"data\":" + data : "") + "}");
                     ctx.Response.ContentType = "application/json";
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();
-                    if (ctx.Request.Url.AbsolutePath == path) return ctx.Request.QueryString[key];
+                    if (last) return ctx.Request.QueryString[key];
                 }
             });
         }
@@ -153,6 +154,49 @@ namespace SignIn.Tests.SelfService
                 SetAuthState(null);
                 SetCloudAddress(oldCloud);
                 http.Close();
+            }
+        }
+
+        [Fact]
+        public void ATemplateSavedOutsideEditModeIsRunWithTheKiosksCode()
+        {
+            // The template in use, as the kiosk's code gives it.
+            var template = new ScreenViewTemplateInfo
+            {
+                EventId = 20091, EventTemplateId = 7, TemplateTitle = "年会模板",
+                TemplateDetailList = new List<ScreenView>
+                {
+                    new ScreenView
+                    {
+                        Template = TemplateType.WelcomeScreen, Width = 1920, Height = 1080,
+                        ItemList = new List<ScreenViewPart> { new ScreenViewPart { ItemName = "FieldCustome", ItemType = "FieldCustome", Text = "欢迎光临" } }
+                    }
+                }
+            };
+            var http = StartOwnerService(out var port);
+            var refreshed = AnswerUntil(http, "true", "/qd/EventV5/SignMachine/GetEventTemplate.ashx", "Code",
+                Newtonsoft.Json.JsonConvert.SerializeObject(new { Template = template }));
+            var oldCloud = SetCloudAddress("http://127.0.0.1:" + port + "/qd");
+            var manager = new TemplateManager(new SignIn.Entity.CLEvent { EventId = 20091 });
+            App.RunFrameworkManager.Clear();
+            try
+            {
+                SetAuthState(new AuthStateMananger("C1"));
+                App.WorkingScreen = System.Windows.Forms.Screen.PrimaryScreen;
+                App.RunFrameworkManager.ChangeCurrentTemplateInfo(template);
+
+                manager.SaveAndRunCurrentTemplate(template, TemplateSaveType.Save, false);
+
+                Assert.Equal("C1", refreshed.Result);
+                Assert.Contains("欢迎光临", File.ReadAllText(Path.Combine(manager.FilePathManager.GetRuntimeTemplateDirPath(), TemplateType.WelcomeScreen + ".html")));
+            }
+            finally
+            {
+                App.RunFrameworkManager.Clear();
+                SetAuthState(null);
+                SetCloudAddress(oldCloud);
+                http.Close();
+                Directory.Delete(manager.FilePathManager.GetTemplateBasePath(), true);
             }
         }
 

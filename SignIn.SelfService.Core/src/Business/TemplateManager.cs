@@ -396,7 +396,7 @@ namespace SignIn.SelfService.Core.Business
             //保存
           var tempEditId=  _templateRemoteMangager.SaveEventTemplate(currentEditTemplate);
 
-          RunApplyTemplate(tempEditId, isEidt, "", true, false);
+          RunApplyTemplate(tempEditId, isEidt, App.AuthStateMananger.AuthorizationInfo.Code, true, false);
         }
     }
 }
