@@ -88,7 +88,7 @@ namespace SignIn.Tests.ExpApp
                 RemotingServices.Disconnect(owner);
                 ChannelServices.UnregisterChannel(channel);
                 UnregisterClientChannels();
-                foreach (var dir in new[] { Path.Combine("expConf", "T1"), Path.Combine(Application.StartupPath, "expConf", "T1") })
+                foreach (var dir in new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expConf", "T1"), Path.Combine(Application.StartupPath, "expConf", "T1") })
                 {
                     if (Directory.Exists(dir)) Directory.Delete(dir, true);
                 }
@@ -119,10 +119,36 @@ namespace SignIn.Tests.ExpApp
             {
                 if (form != null) form.Dispose();
                 UnregisterClientChannels();
-                foreach (var dir in new[] { Path.Combine("expConf", "T2"), Path.Combine(Application.StartupPath, "expConf", "T2") })
+                foreach (var dir in new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expConf", "T2"), Path.Combine(Application.StartupPath, "expConf", "T2") })
                 {
                     if (Directory.Exists(dir)) Directory.Delete(dir, true);
                 }
+            }
+        }
+
+        [Fact]
+        public void AStyleFolderMadeFromAnotherWorkingDirectoryLandsBesideTheProgram()
+        {
+            var cwd = Environment.CurrentDirectory;
+            var elsewhere = Path.Combine(Path.GetTempPath(), "expcwd-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(elsewhere);
+            try
+            {
+                // A file dialog left the working directory elsewhere.
+                Environment.CurrentDirectory = elsewhere;
+                var manager = new StyleManager("T4");
+
+                // The pages are written under the base directory: their background and stylesheets must be there.
+                var folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, manager.ConfigPath);
+                Assert.True(File.Exists(Path.Combine(folder, "bg.jpg")));
+                Assert.True(File.Exists(Path.Combine(folder, "core.css")));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                Directory.Delete(elsewhere, true);
+                var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expConf", "T4");
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
             }
         }
 

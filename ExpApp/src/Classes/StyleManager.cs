@@ -14,10 +14,8 @@ using ExpApp.V2.Editors;
 namespace ExpApp.Classes
 {
     /// <summary>
-    /// Keeps each event's screen layouts under expConf\{eventId}. Reads, writes and asset copies
-    /// use this relative path, resolved against the working directory. The HTML output is written
-    /// under the application base directory. Both land in the same folder only when the working
-    /// directory is the base directory.
+    /// Keeps each event's screen layouts under expConf\{eventId}, a path relative to the
+    /// application base directory, where the ini, layout, asset and HTML files all land.
     /// </summary>
     public class StyleManager
     {
@@ -104,8 +102,9 @@ namespace ExpApp.Classes
         /// </summary>
         private void EnsureConfigExists(string sectionName = "")
         {
-            if (!Directory.Exists(_configPath))
-                Directory.CreateDirectory(_configPath);
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, _configPath);
+            if (!Directory.Exists(folder))
+                Directory.CreateDirectory(folder);
 
             List<string> files;
             if (!string.IsNullOrEmpty(sectionName))
@@ -154,7 +153,7 @@ namespace ExpApp.Classes
             {
                 try
                 {
-                    string path = Path.Combine(_configPath, file);
+                    string path = Path.Combine(folder, file);
                     if (!File.Exists(path))
                     {
                         // If no resource has this name, the stream is null and input.Length
