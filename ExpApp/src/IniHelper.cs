@@ -66,8 +66,9 @@ namespace ExpApp
         public void IniWriteValue(String section, String key, String value)
         {
             // INI values are single-line, so newlines are stored as the two characters \n and
-            // restored on read. A null value throws here.
-            value = value.Replace("\n", "\\n");
+            // restored on read; a backslash is stored doubled, so a \n already in the text comes
+            // back as written. A null value throws here.
+            value = value.Replace("\\", "\\\\").Replace("\n", "\\n");
             IniHelper.WritePrivateProfileString(section, key, value, this.m_iniPath);
         }
 
@@ -77,7 +78,7 @@ namespace ExpApp
             // an empty string.
             StringBuilder buffer = new StringBuilder(2550);
             IniHelper.GetPrivateProfileString(section, key, "", buffer, 2550, this.m_iniPath);
-            return buffer.ToString().Replace("\\n", "\n");
+            return System.Text.RegularExpressions.Regex.Replace(buffer.ToString(), @"\\(\\|n)", m => m.Groups[1].Value == "n" ? "\n" : "\\");
         }
 
     }

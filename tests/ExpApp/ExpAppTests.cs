@@ -127,6 +127,32 @@ namespace SignIn.Tests.ExpApp
         }
 
         [Fact]
+        public void ABackgroundPathIsReadBackAsItWasSaved()
+        {
+            UnregisterClientChannels();
+            ExpMain form = null;
+            try
+            {
+                form = new ExpMain(new[] { Port + "|姓名`T3`测试会" });
+                var manager = form.CurrentParameter.StyleManager;
+                var style = manager.LoadStyle(StyleManager.Sections.WelcomeSection);
+                style.BackgroundImageName = @"D:\pictures\new\bg.jpg"; // a picture chosen by its full path
+                manager.SaveStyle(StyleManager.Sections.WelcomeSection, style);
+
+                Assert.Equal(@"D:\pictures\new\bg.jpg", manager.LoadStyle(StyleManager.Sections.WelcomeSection).BackgroundImageName);
+            }
+            finally
+            {
+                if (form != null) form.Dispose();
+                UnregisterClientChannels();
+                foreach (var dir in new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expConf", "T3"), Path.Combine(Application.StartupPath, "expConf", "T3") })
+                {
+                    if (Directory.Exists(dir)) Directory.Delete(dir, true);
+                }
+            }
+        }
+
+        [Fact]
         public void AStyleFolderMadeFromAnotherWorkingDirectoryLandsBesideTheProgram()
         {
             var cwd = Environment.CurrentDirectory;
