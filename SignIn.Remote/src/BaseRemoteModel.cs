@@ -105,9 +105,7 @@ namespace SignIn.Remote
             // user no request is sent and the caller gets default(TResult) plus a message.
             if (null != ApplicationFramework.CurrentUser)
             {
-                // The signature is always computed for GET, whatever httpMethod is, so a non-GET
-                // call is sent with a signature built for another method.
-                var serviceUri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri(apiUrl), HttpMethod.GET, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs);
+                var serviceUri = OAuthBase.BuildServiceCallUri(OAuthBase.BuildUri(apiUrl), httpMethod, ApplicationFramework.CurrentUser.AccessToken, ApplicationFramework.CurrentUser.AccessTokenSecret, pairs);
                 return InnerGetEntityFromRemote<TResult>(serviceUri, httpMethod, pairs, out errMessage);
             }
             else

@@ -174,6 +174,26 @@ namespace SignIn.Tests.Remote
             Assert.Equal("token expired", ex.Message);
         }
 
+        [Fact]
+        public void AuthorizedPost_IsSignedForPost()
+        {
+            SignInAs("at", "ats");
+            _api.Handler = r => "{\"success\":true,\"data\":7}";
+            string err;
+
+            var data = new DistributionRuleRemoteModel().GetAuthorizedEntityFromRemote<int>("/x.ashx", SignIn.Common.Enums.HttpMethod.POST, new[] { new KeyValuePair<string, string>("eid", "7") }, out err);
+
+            Assert.Equal(7, data);
+            var request = _api.Single("/x.ashx");
+            Assert.Equal("POST", request.Method);
+            var pairs = request.Query.AllKeys.Where(k => k != "oauth_signature").Select(k => new KeyValuePair<string, string>(k, request.Query[k]))
+                .Concat(request.Form.AllKeys.Select(k => new KeyValuePair<string, string>(k, request.Form[k])))
+                .Select(p => OAuthBase.UrlEncode(p.Key) + "=" + OAuthBase.UrlEncode(p.Value)).OrderBy(p => p, StringComparer.Ordinal);
+            var signatureBase = "POST&" + OAuthBase.UrlEncode(_api.BaseUri.TrimEnd('/') + request.Path) + "&" + OAuthBase.UrlEncode(string.Join("&", pairs));
+            using (var hmac = new System.Security.Cryptography.HMACSHA1(Encoding.ASCII.GetBytes(OAuthBase.UrlEncode(Builtin.Application.AppSecret) + "&ats")))
+                Assert.Equal(Convert.ToBase64String(hmac.ComputeHash(Encoding.ASCII.GetBytes(signatureBase))), request.Query["oauth_signature"]);
+        }
+
         /// <summary>
         /// A local HTTP server that records each request and answers with Handler's text.
         /// </summary>
