@@ -33,6 +33,7 @@ namespace SignIn.Remote
         {
             var paras = new List<KeyValuePair<string, string>>(){new KeyValuePair<string,string>("eid", group.EventId.ToString()),
                 new KeyValuePair<string,string>("uuid", group.UUId),
+                new KeyValuePair<string,string>("model", JsonConvert.SerializeObject(group)),
                 new KeyValuePair<string,string>("source", Builtin.Application.AppKey),
                 new KeyValuePair<string,string>("gzip", "true")}.ToArray();
 
@@ -43,7 +44,7 @@ namespace SignIn.Remote
             {
                 if (dataObj[RemoteResultSuccessKey].Value<bool>())
                 {
-                    var result = JsonConvert.DeserializeObject<CLPrintGroup>(dataObj[RemoteResultDataKey].Value<string>());
+                    var result = JsonConvert.DeserializeObject<CLPrintGroup>(dataObj[RemoteResultDataKey].ToString());
                     if (result != null)
                     {
                         group.NeedUpload = false;

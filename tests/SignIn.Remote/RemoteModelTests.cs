@@ -194,6 +194,21 @@ namespace SignIn.Tests.Remote
                 Assert.Equal(Convert.ToBase64String(hmac.ComputeHash(Encoding.ASCII.GetBytes(signatureBase))), request.Query["oauth_signature"]);
         }
 
+        [Fact]
+        public void PrintGroupSave_PostsTheGroupAndMarksItUploaded()
+        {
+            SignInAs("at", "ats");
+            _api.Handler = r => "{\"success\":true,\"data\":{\"UUId\":\"g1\",\"EventId\":7,\"Name\":\"VIP\"}}";
+            var group = new CLPrintGroup { UUId = "g1", EventId = 7, Name = "VIP", NeedUpload = true };
+
+            new PrintGroupRemoteModel().AddOrUpdate(group);
+
+            var sent = JsonConvert.DeserializeObject<CLPrintGroup>(_api.Single("/event/SavePrintGroupHandler.ashx").Form["model"]);
+            Assert.Equal("g1", sent.UUId);
+            Assert.Equal("VIP", sent.Name);
+            Assert.False(group.NeedUpload);
+        }
+
         /// <summary>
         /// A local HTTP server that records each request and answers with Handler's text.
         /// </summary>
