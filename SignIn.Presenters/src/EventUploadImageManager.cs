@@ -238,6 +238,7 @@ namespace SignIn.Presenters
                         // FailedCount on the task is never used here; a failed task is not
                         // retried.
                         Interlocked.Increment(ref _failedCount);
+                        task.FailedHandler?.Invoke();
                     }
                     finally
                     {
