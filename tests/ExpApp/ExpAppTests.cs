@@ -48,6 +48,15 @@ namespace SignIn.Tests.ExpApp
         /// <summary>
         /// The screen registers the one client channel of its process ("tcp"); another test's may still be there.
         /// </summary>
+        /// <summary>Deletes an event's style folder, beside the program and beside the runner.</summary>
+        private static void DeleteStyleFolders(string eventId)
+        {
+            foreach (var dir in new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expConf", eventId), Path.Combine(Application.StartupPath, "expConf", eventId) })
+            {
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+        }
+
         private static void UnregisterClientChannels()
         {
             foreach (var tcp in ChannelServices.RegisteredChannels.Where(c => c.ChannelName == "tcp").ToList())
@@ -88,10 +97,7 @@ namespace SignIn.Tests.ExpApp
                 RemotingServices.Disconnect(owner);
                 ChannelServices.UnregisterChannel(channel);
                 UnregisterClientChannels();
-                foreach (var dir in new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expConf", "T1"), Path.Combine(Application.StartupPath, "expConf", "T1") })
-                {
-                    if (Directory.Exists(dir)) Directory.Delete(dir, true);
-                }
+                DeleteStyleFolders("T1");
             }
         }
 
@@ -119,10 +125,7 @@ namespace SignIn.Tests.ExpApp
             {
                 if (form != null) form.Dispose();
                 UnregisterClientChannels();
-                foreach (var dir in new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expConf", "T2"), Path.Combine(Application.StartupPath, "expConf", "T2") })
-                {
-                    if (Directory.Exists(dir)) Directory.Delete(dir, true);
-                }
+                DeleteStyleFolders("T2");
             }
         }
 
@@ -145,10 +148,7 @@ namespace SignIn.Tests.ExpApp
             {
                 if (form != null) form.Dispose();
                 UnregisterClientChannels();
-                foreach (var dir in new[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expConf", "T3"), Path.Combine(Application.StartupPath, "expConf", "T3") })
-                {
-                    if (Directory.Exists(dir)) Directory.Delete(dir, true);
-                }
+                DeleteStyleFolders("T3");
             }
         }
 
@@ -173,8 +173,7 @@ namespace SignIn.Tests.ExpApp
             {
                 Environment.CurrentDirectory = cwd;
                 Directory.Delete(elsewhere, true);
-                var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "expConf", "T4");
-                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+                DeleteStyleFolders("T4");
             }
         }
 
