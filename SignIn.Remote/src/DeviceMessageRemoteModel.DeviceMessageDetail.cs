@@ -49,7 +49,7 @@ namespace SignIn.Remote
             {
                 long spotId = ApplicationFramework.ActivedSpot != null ? ApplicationFramework.ActivedSpot.SpotId : 0;
                 getMessagesUrl = Framework.OAuth.OAuthBase.BuildUri(
-                            string.Format("/EventV5/Message/GetPCMessageDetailList.ashx?source={0}&sid={1}&eid={2}&end={3}&gzip=true&EventDeviceCode={4}&Page={5}&Pagesize={6}&searchStartTime={7}&searchEndTime={8}&fromDeviceIds={9}&isRead={10}",
+                            string.Format("/EventV5/Message/GetPCMessageDetailList.ashx?source={0}&sid={1}&eid={2}&enc={3}&gzip=true&EventDeviceCode={4}&Page={5}&Pagesize={6}&searchStartTime={7}&searchEndTime={8}&fromDeviceIds={9}&isRead={10}",
                             Builtin.Application.AppKey,
                             spotId,
                             eid,

@@ -209,6 +209,17 @@ namespace SignIn.Tests.Remote
             Assert.False(group.NeedUpload);
         }
 
+        [Fact]
+        public void DeviceMessageDetails_ASpotRequestCarriesItsChecksumAsEnc()
+        {
+            // no user signed in: the request is authorised by the spot checksum, which the cloud reads as enc
+            _api.Handler = r => r.Query["enc"] != null ? "{\"success\":true,\"data\":[{\"MessageBodyId\":5,\"MessageContent\":\"hi\"}],\"total\":1}" : "{\"success\":false,\"data\":{\"error\":\"unauthorised\"}}";
+
+            var page = new DeviceMessageRemoteModel().GetDeviceMessageDetailsPage(7, "PC1", 1, 10);
+
+            Assert.Equal("hi", Assert.Single(page.Data).MessageContent);
+        }
+
         /// <summary>
         /// A local HTTP server that records each request and answers with Handler's text.
         /// </summary>
