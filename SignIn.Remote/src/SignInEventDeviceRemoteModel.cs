@@ -41,7 +41,7 @@ namespace SignIn.Remote
             {
                 var sid = ApplicationFramework.ActivedSpot != null ? ApplicationFramework.ActivedSpot.SpotId : 0;
                 var enc = Security.GetMd5((eid + sid) + Builtin.Application.SmsPriKey);
-                url = OAuthBase.BuildUri(string.Format("/EventV5/OperationLog/GetEventDeviceList.ashx?source={0}&sid={1}&eid={2}&end={3}&gzip=true&page={4}&pagesize={5}&deviceids={6}&spotids={7}&devicestatus={8}", new object[] { Builtin.Application.AppKey, sid, eid, enc, pageIndex, pageSize, deviceIds, spotIds, status }));
+                url = OAuthBase.BuildUri(string.Format("/EventV5/OperationLog/GetEventDeviceList.ashx?source={0}&sid={1}&eid={2}&enc={3}&gzip=true&page={4}&pagesize={5}&deviceids={6}&spotids={7}&devicestatus={8}", new object[] { Builtin.Application.AppKey, sid, eid, enc, pageIndex, pageSize, deviceIds, spotIds, status }));
             }
             else
             {

@@ -220,6 +220,16 @@ namespace SignIn.Tests.Remote
             Assert.Equal("hi", Assert.Single(page.Data).MessageContent);
         }
 
+        [Fact]
+        public void EventDevices_ASpotRequestCarriesItsChecksumAsEnc()
+        {
+            _api.Handler = r => r.Query["enc"] != null ? "{\"success\":true,\"data\":{\"List\":[{\"EventDeviceCode\":\"PC1\"}],\"Total\":1}}" : "{\"success\":false,\"data\":{\"error\":\"unauthorised\"}}";
+
+            var page = new SignInEventDeviceRemoteModel().GetPagedSignInEventDevices(7);
+
+            Assert.Equal("PC1", Assert.Single(page.Data).EventDeviceCode);
+        }
+
         /// <summary>
         /// A local HTTP server that records each request and answers with Handler's text.
         /// </summary>
