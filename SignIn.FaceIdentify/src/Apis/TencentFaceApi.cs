@@ -153,10 +153,9 @@ namespace SignIn.FaceIdentify.Apis
             catch (Exception excc)
             {
                 // If the group is missing, it is created on the spot and the same request is sent
-                // once more. Any other failure is rethrown unchanged. InnerException is read
-                // without a null check, so an exception that has no inner exception throws again
-                // from here.
-                if (excc.InnerException.Message.Contains("InvalidParameterValue.GroupIdNotExist"))
+                // once more. Any other failure is rethrown unchanged. The error code is read from
+                // the inner exception, or from the exception itself when it has none.
+                if ((excc.InnerException ?? excc).Message.Contains("InvalidParameterValue.GroupIdNotExist"))
                 {
                     var rrr = AddPersonGroup(groupId, string.Format(SR.GetResource("添加人员{0}时自动创建分组"), name));
                     if (rrr.IsSuccessed)
