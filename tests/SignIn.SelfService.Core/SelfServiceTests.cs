@@ -329,5 +329,20 @@ namespace SignIn.Tests.SelfService
                 http.Close();
             }
         }
+
+        [Fact]
+        public void AHexColourOpensTheColourDialogWithThatColour()
+        {
+            using (var accept = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                // The user accepts the colour the dialog opened with.
+                accept.Tick += (s, e) => { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList()) f.DialogResult = System.Windows.Forms.DialogResult.OK; };
+                accept.Start();
+                var menu = new RightMenuManager(null);
+
+                Assert.Equal("rgb(255,0,0)", menu.SetForeColor("#ff0000"));
+                Assert.Equal("rgb(0,255,0)", menu.SetForeColor("#0f0"));
+            }
+        }
     }
 }

@@ -199,10 +199,15 @@ namespace SignIn.SelfService.Core.Business
         public string SetForeColor(string oldColor)
         {
             oldColor = string.IsNullOrEmpty(oldColor) ? "" : oldColor;
-            // Strips rgb/rgba and the parentheses, then splits on commas. Input without three
-            // integer parts, such as hex, skips the dialog.
+            // Strips rgb/rgba and the parentheses, then splits on commas; hex (#ff0000, #0f0) is read
+            // into its r,g,b parts. Input without three integer parts skips the dialog.
             string[] newOldColors = oldColor.ToUpper().Replace("RGBA", "").Replace("RGB", "").Replace("(", "").Replace(")", "").
                 Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+            if (oldColor.StartsWith("#"))
+            {
+                Color hexColor = ColorTranslator.FromHtml(oldColor);
+                newOldColors = new string[] { hexColor.R.ToString(), hexColor.G.ToString(), hexColor.B.ToString() };
+            }
             int oldR, oldG, oldB;
             if (newOldColors.Length >= 3 &&
                 int.TryParse(newOldColors[0], out oldR) &&
