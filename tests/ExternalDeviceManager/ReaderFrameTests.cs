@@ -85,6 +85,45 @@ namespace SignIn.Tests.ExternalDeviceManagerApp
             }
         }
 
+        [Fact]
+        public void RollerGatePackagesSharingOneReadOrSplitOverTwoAreAllRaised()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var reads = new BlockingCollection<RecivedTcpMessageData>();
+            var reader = new RollerGateTcpReader(new TcpClient(), new RollerGateConfig { ServerEndPoint = (IPEndPoint)listener.LocalEndpoint });
+            reader.DataRecived += (s, e) => reads.Add((RecivedTcpMessageData)e.RecivedData);
+            try
+            {
+                reader.StartMonitor();
+                using (var gate = listener.AcceptTcpClient())
+                {
+                    var stream = gate.GetStream();
+                    stream.ReadTimeout = 5000;
+                    Assert.True(stream.Read(new byte[4096], 0, 4096) > 0); // the clock is set first
+
+                    var two = Package(0x53, 1, CardData(1001, 1)).Concat(Package(0x53, 1, CardData(1002, 1))).ToArray();
+                    stream.Write(two, 0, two.Length);
+                    Thread.Sleep(500);
+                    var split = Package(0x53, 1, CardData(1003, 1));
+                    stream.Write(split, 0, 20);
+                    Thread.Sleep(500);
+                    stream.Write(split, 20, split.Length - 20);
+
+                    var cards = new System.Collections.Generic.List<string>();
+                    RecivedTcpMessageData read;
+                    while (cards.Count < 3 && reads.TryTake(out read, 2000))
+                        cards.Add(read.CardNoString);
+                    Assert.Equal(new[] { "1001", "1002", "1003" }, cards);
+                }
+            }
+            finally
+            {
+                reader.StopMonitor();
+                listener.Stop();
+            }
+        }
+
         private class Carpet : BeeDancingCarpetReader
         {
             public Carpet() : base(new ComCommunicator("COM9")) { }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using SignIn.Entity;
 
@@ -17,6 +18,8 @@ namespace ExternalDeviceManager.Readers.RollerGate
         private readonly RollerGateConfig2TcpMessageParser _messageParser;
 
         private byte _lastCmd;
+
+        private byte[] _unconsumed = new byte[0];
 
         /// <summary>
         /// 构造
@@ -118,7 +121,16 @@ namespace ExternalDeviceManager.Readers.RollerGate
                     var readLength = state.Stream.EndRead(ar);
                     if (readLength > 0)
                     {
-                        OnRecivedMessage(state.ReadBuffer, readLength);
+                        // 一次读取可含多条或半条报文：逐条处理完整报文（02起始，长度在第5、6字节），余下字节留待下次
+                        var received = _unconsumed.Concat(state.ReadBuffer.Take(readLength)).ToArray();
+                        int packageLength;
+                        while ((received = received.SkipWhile(b => b != 2).ToArray()).Length >= 7
+                            && (packageLength = received[5] * 256 + received[6] + 9) <= received.Length)
+                        {
+                            OnRecivedMessage(received, packageLength);
+                            received = received.Skip(packageLength).ToArray();
+                        }
+                        _unconsumed = received;
                         BeginRecive();
                     }
                 }
