@@ -674,6 +674,11 @@ namespace SignIn.ExternalScreen
             oldColor = string.IsNullOrEmpty(oldColor) ? "" : oldColor;
             var arrStr = oldColor.ToUpper().Replace("RGBA", "").Replace("RGB", "").Replace("(", "").Replace(")", "").
                 Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+            if (oldColor.StartsWith("#"))
+            {
+                Color hexColor = ColorTranslator.FromHtml(oldColor);
+                arrStr = new[] { hexColor.R.ToString(), hexColor.G.ToString(), hexColor.B.ToString() };
+            }
             int r, g, b;
             if (arrStr.Length >= 3 && int.TryParse(arrStr[0], out r) && int.TryParse(arrStr[1], out g) && int.TryParse(arrStr[2], out b) &&
                 r >= 0 && r <= 255 && g >= 0 && g <= 255 && b >= 0 && b <= 255)

@@ -278,5 +278,28 @@ namespace SignIn.Tests.ExternalScreen
                 listener.Close();
             }
         }
+
+        [Fact]
+        public void AHexColourFromThePageOpensTheColourDialogWithThatColour()
+        {
+            // On a thread of its own: the watchdog test can end this thread's message loops (a FrmMain left subscribed calls Application.Exit).
+            string colour = null;
+            var ui = new Thread(() =>
+            {
+                using (var accept = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    // The user accepts the colour the dialog opened with.
+                    accept.Tick += (s, e) => { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList()) f.DialogResult = System.Windows.Forms.DialogResult.OK; };
+                    accept.Start();
+                    var proxy = (CefExtScreenViewProxy)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(CefExtScreenViewProxy));
+                    colour = proxy.SetForeColor("#ff0000");
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ui.Join();
+
+            Assert.Equal("rgb(255,0,0)", colour);
+        }
     }
 }
