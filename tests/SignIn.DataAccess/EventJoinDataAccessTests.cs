@@ -147,6 +147,27 @@ namespace SignIn.Tests.DataAccess
         }
 
         [Fact]
+        public void NDatabaseUpdateThatCannotBeStoredKeepsTheSavedItem()
+        {
+            var dao = new LuckyItemDataAccess();
+            try
+            {
+                dao.Clear();
+                var item = new LuckyItem { Name = "Prize" };
+                dao.AddOrUpdate(item);
+                var id = item.LocalId;
+                item.Content = new string('x', 20 * 1024 * 1024); // beyond the store's document size
+                dao.AddOrUpdate(item);
+                Assert.Equal(id, item.LocalId);
+                Assert.Equal("Prize", dao.GetModelById(id).Name);
+            }
+            finally
+            {
+                dao.Clear();
+            }
+        }
+
+        [Fact]
         public void QuickSearchIndexJoinsCustomFieldFiltersByTheirLogic()
         {
             // The index keeps one row per custom field of a join.

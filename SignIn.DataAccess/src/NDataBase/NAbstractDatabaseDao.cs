@@ -61,7 +61,8 @@ namespace SignIn.DataAccess.NDataBase
         }
 	    /// <summary>
 	    /// Opens the file for each call and disposes it afterward. Exceptions are logged and
-	    /// swallowed, so callers get default(TResult): 0, false or null.
+	    /// swallowed after what the callback left uncommitted is rolled back, so callers get
+	    /// default(TResult): 0, false or null.
 	    /// </summary>
 	    public TResult Execute<TResult>(Func<IOdb, TResult> callback)
 		{
@@ -76,6 +77,7 @@ namespace SignIn.DataAccess.NDataBase
                 catch (Exception e)
                 {
                     Common.Logger.Error<NDatabaseHelper<T>>(e);
+                    odb.Rollback();
                 }
             }
           
@@ -97,15 +99,15 @@ namespace SignIn.DataAccess.NDataBase
         public virtual void AddOrUpdate(T entity)
         {
            
-            // If the callback fails, Execute returns 0 and LocalId is reset to 0.
-            entity.LocalId = NDatabaseHelper<T>.Odb.Execute(odb => {
+            // If the callback fails, the delete is rolled back and LocalId keeps the stored id.
+            NDatabaseHelper<T>.Odb.Execute(odb => {
                 // An update is done as delete plus store, so the entity receives a new object id
                 // that is written back to LocalId.
                 if(entity.LocalId>0)
                 odb.DeleteObjectWithId(OIDFactory.BuildObjectOID(entity.LocalId));
                 var result= odb.Store(entity).ObjectId;
                 odb.Commit();
-                return result;
+                return entity.LocalId = result;
             });
             
         }
