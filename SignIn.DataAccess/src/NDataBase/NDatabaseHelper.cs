@@ -98,7 +98,8 @@ namespace SignIn.DataAccess.NDatabase
 
     /// <summary>
     /// Opens the entity's database for one callback and always disposes it afterwards. Exceptions
-    /// are logged and default(TResult) is returned, so a null or zero result may mean failure.
+    /// are logged, what the callback left uncommitted is rolled back and default(TResult) is
+    /// returned, so a null or zero result may mean failure.
     /// </summary>
     public TResult Execute<TResult, TModel>(Func<IOdb, TResult> callback)
         where TModel : class
@@ -116,6 +117,7 @@ namespace SignIn.DataAccess.NDatabase
         catch (Exception ex)
         {
           Logger.Error<TModel>(ex);
+          db.Rollback();
         }
         return value;
       }
