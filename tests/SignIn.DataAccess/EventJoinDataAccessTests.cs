@@ -147,19 +147,26 @@ namespace SignIn.Tests.DataAccess
         }
 
         [Fact]
-        public void NDatabaseUpdateThatCannotBeStoredKeepsTheSavedItem()
+        public void NDatabaseUpdateThatCannotBeStoredKeepsTheSavedRecord()
         {
-            var dao = new LuckyItemDataAccess();
+            // Both object-database bases: NAbstractDatabaseDao (lucky items) and AbstractNDatabaseDao (contacts).
+            AssertFailedUpdateKeepsTheSavedRecord(new LuckyItemDataAccess(), new LuckyItem { Name = "Prize" }, i => i.Content = new string('x', 20 * 1024 * 1024), i => i.Name);
+            AssertFailedUpdateKeepsTheSavedRecord(new JoinContactDataAccess(), new CLJoinContact { RealName = "Li Lei" }, c => c.Remarks = new string('x', 20 * 1024 * 1024), c => c.RealName);
+        }
+
+        private static void AssertFailedUpdateKeepsTheSavedRecord<T>(IDataAccess<T> dao, T entity, Action<T> growBeyondTheStoresDocumentSize, Func<T, string> name)
+            where T : EntityObjectBase, new()
+        {
             try
             {
                 dao.Clear();
-                var item = new LuckyItem { Name = "Prize" };
-                dao.AddOrUpdate(item);
-                var id = item.LocalId;
-                item.Content = new string('x', 20 * 1024 * 1024); // beyond the store's document size
-                dao.AddOrUpdate(item);
-                Assert.Equal(id, item.LocalId);
-                Assert.Equal("Prize", dao.GetModelById(id).Name);
+                dao.AddOrUpdate(entity);
+                var id = entity.LocalId;
+                var saved = name(entity);
+                growBeyondTheStoresDocumentSize(entity);
+                dao.AddOrUpdate(entity);
+                Assert.Equal(id, entity.LocalId);
+                Assert.Equal(saved, name(dao.GetModelById(id)));
             }
             finally
             {

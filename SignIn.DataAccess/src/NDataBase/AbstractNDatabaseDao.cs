@@ -43,11 +43,11 @@ namespace SignIn.DataAccess.NDatabase
 
         /// <summary>
         /// Updates by deleting the stored object and storing the entity again, so LocalId changes
-        /// on every save.
+        /// on every save; a store that fails leaves LocalId and the stored object as they were.
         /// </summary>
         public virtual void AddOrUpdate(T entity)
         {
-            entity.LocalId = NDatabaseHelper.Odb.Execute<long, T>(odb =>
+            NDatabaseHelper.Odb.Execute<long, T>(odb =>
             {
 
                 // The store in finally runs even if the delete throws, so the entity is still
