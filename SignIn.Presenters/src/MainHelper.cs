@@ -723,6 +723,7 @@ namespace SignIn.Presenters
                     LuckyItemId = itemId,
                     Name = "摇一摇的奖品",
                     Content = "神秘奖品",
+                    WinningCount = 10,
                     Numbers = 10
                 };
             }
