@@ -69,5 +69,31 @@ namespace SignIn.Tests.Presenters
             var titles = json["data"].Where(e => (long)e["EventId"] >= EventId).Select(e => (string)e["Title"]).OrderBy(t => t).ToArray();
             Assert.Equal(new[] { "发布会", "年会" }, titles);
         }
+
+        [Fact]
+        public void EditUserRouteSetsAJoinPropertyThatIsNoEventField()
+        {
+            var oldState = ApplicationFramework.CurrentParameter.NetworkState;
+            ApplicationFramework.CurrentParameter.ChangeNetworkState(RunNetworkState.Offline);
+            ApplicationFramework.ChangeCurrentEvent(new EventModel().GetModelByBusinessId(EventId));
+            var joins = new EventJoinModel();
+            var ofEvent = FilterCondition.CreateFilterCondition("EventId", EventId, FilterCompareType.Equal);
+            try
+            {
+                joins.AddOrUpdate(new CLEventUserJoin { EventId = EventId, JoinId = 91110, RealName = "Li Lei" });
+                using (var client = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+                {
+                    Assert.True((bool)JObject.Parse(client.DownloadString(_baseUri + "edituser?eid=" + EventId + "&joinids=91110&key=Company&value=ACME"))["success"]);
+                }
+
+                Assert.Equal("ACME", joins.GetModelByBusinessId(91110L).Company);
+            }
+            finally
+            {
+                joins.DeleteByFilter(ofEvent);
+                ApplicationFramework.ChangeCurrentEvent(null);
+                ApplicationFramework.CurrentParameter.ChangeNetworkState(oldState);
+            }
+        }
     }
 }

@@ -1035,6 +1035,7 @@ namespace SignIn.Presenters.LanServices
                 result.msg = SR.GetResource("无效的字段！");
                 return result;
             }
+            field = field ?? new CLEventUserJoinField() { FieldName = key };
             try
             {
                 var jids = joinids.Split(',').ToArray();
