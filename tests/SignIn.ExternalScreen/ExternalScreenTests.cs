@@ -273,6 +273,8 @@ namespace SignIn.Tests.ExternalScreen
             finally
             {
                 Communicator.Default.Stop();
+                // The form's owner-exit handler (Application.Exit) would end this thread's later message loops.
+                Communicator.Default.OwnerProcessExited -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "Default_OnOwnerProcessExited");
                 SynchronizationContext.SetSynchronizationContext(context);
                 form.Dispose();
                 listener.Close();
@@ -282,24 +284,15 @@ namespace SignIn.Tests.ExternalScreen
         [Fact]
         public void AHexColourFromThePageOpensTheColourDialogWithThatColour()
         {
-            // On a thread of its own: the watchdog test can end this thread's message loops (a FrmMain left subscribed calls Application.Exit).
-            string colour = null;
-            var ui = new Thread(() =>
+            using (var accept = new System.Windows.Forms.Timer { Interval = 200 })
             {
-                using (var accept = new System.Windows.Forms.Timer { Interval = 200 })
-                {
-                    // The user accepts the colour the dialog opened with.
-                    accept.Tick += (s, e) => { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList()) f.DialogResult = System.Windows.Forms.DialogResult.OK; };
-                    accept.Start();
-                    var proxy = (CefExtScreenViewProxy)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(CefExtScreenViewProxy));
-                    colour = proxy.SetForeColor("#ff0000");
-                }
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            ui.Join();
+                // The user accepts the colour the dialog opened with.
+                accept.Tick += (s, e) => { foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Modal).ToList()) f.DialogResult = System.Windows.Forms.DialogResult.OK; };
+                accept.Start();
+                var proxy = (CefExtScreenViewProxy)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(CefExtScreenViewProxy));
 
-            Assert.Equal("rgb(255,0,0)", colour);
+                Assert.Equal("rgb(255,0,0)", proxy.SetForeColor("#ff0000"));
+            }
         }
     }
 }
